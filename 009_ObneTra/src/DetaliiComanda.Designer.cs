@@ -1,0 +1,48 @@
+namespace ObneTra
+{
+    partial class DetaliiComanda
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DetaliiComanda));
+            this.webBrowser_my = new System.Windows.Forms.WebBrowser();
+            this.SuspendLayout();
+            // 
+            // webBrowser_my
+            // 
+            this.webBrowser_my.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.webBrowser_my.Location = new System.Drawing.Point(0, 0);
+            this.webBrowser_my.MinimumSize = new System.Drawing.Size(20, 20);
+            this.webBrowser_my.Name = "webBrowser_my";
+            this.webBrowser_my.Size = new System.Drawing.Size(822, 458);
+            this.webBrowser_my.TabIndex = 0;
+            // 
+            // DetaliiComanda
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(822, 458);
+            this.Controls.Add(this.webBrowser_my);
+            this.ForeColor = System.Drawing.Color.Black;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "DetaliiComanda";
+            this.ShowIcon = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Detalii comanda";
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.WebBrowser webBrowser_my;
+    }
+}
