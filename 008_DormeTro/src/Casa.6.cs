@@ -35,7 +35,7 @@ namespace DormeTro
                 // any terminal is contacted.
                 if (this.MultiPayCard)
                 {
-                    ObneTra.PayMethod PayForm = new ObneTra.PayMethod(this.vfdbcon, vfu, true, false);
+                    PayMethod PayForm = new PayMethod(this.vfdbcon, vfu, true, false);
                     PayForm.ShowDialog();
                     this.tipcard_id = PayForm.payTypeId;
                     // Each pick is appended after a '#' separator, so payinfo grows across

@@ -266,7 +266,7 @@ namespace DormeTro
                 timer_email_bf.Interval = email_send_every_min * 60000;//min
                 timer_email_bf.Start();
             }
-            s2c = new ELNOTIXCloud(vfdbcon, vfu);
+            s2c = new S2SCloud(vfdbcon, vfu);
             UseEnter = vfu.SET_EnterNeedForSearch();
             CheckResources();
             SetSkin();

@@ -112,7 +112,7 @@ namespace DormeTro
 
         private void btn_retiparire_bon_Click(object sender, EventArgs e)
         {
-            ObneTra.RetiparireNotaPlataCaBf nplatacabf = new ObneTra.RetiparireNotaPlataCaBf(this.vfdbcon, vfu, terminal_model, this.terminal_ip, this.terminal_port);
+            RetiparireNotaPlataCaBf nplatacabf = new RetiparireNotaPlataCaBf(this.vfdbcon, vfu, terminal_model, this.terminal_ip, this.terminal_port);
             nplatacabf.ShowDialog();
             nplatacabf.Dispose();
         }
@@ -487,7 +487,7 @@ namespace DormeTro
             bool permitere = true;
             if (this.retur_doar_de_admin)
             {
-                ObneTra.AdminCard adminL = new ObneTra.AdminCard(vfdbcon, vfu);
+                AdminCard adminL = new AdminCard(vfdbcon, vfu);
                 adminL.ShowDialog();
                 permitere = adminL.admin_logged;
                 adminL.Dispose();

@@ -48,7 +48,7 @@ namespace DormeTro
             this.MF = MF;
             mylog = new vflog();
             ts = new TableStyle();
-            ts.s2sFonts = MF.s2sFonts;
+            ts.elnotixFonts = MF.elnotixFonts;
             
             // The stock column is hidden by the setting or by either marker file in root_path.
             if (MF.vfu.SET_NO_STOC() || File.Exists(MF.vfu.root_path + "/nostoc.txt") || File.Exists(MF.vfu.root_path + "/hidestoc.txt"))

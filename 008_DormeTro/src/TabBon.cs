@@ -371,7 +371,7 @@ namespace DormeTro
                 //if last search was with keyboard then go back to cashier
                 if (MF.tastatura_la_cautare == true)
                 {
-                    if (MF.vk is VKeyboard && !MF.vk.IsDisposed)
+                    if (MF.vk is VirtualKeyboard && !MF.vk.IsDisposed)
                     {
                         MF.vk.str2ret = "";
                         MF.vk.Close(); MF.vk.Dispose();

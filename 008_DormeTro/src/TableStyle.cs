@@ -24,9 +24,9 @@ namespace DormeTro
         /// </summary>
         public void SetTableStyle(System.Windows.Forms.DataGridView dgv)
         {
-            // Needs elnotixFonts set and holding at least one family before this call; otherwise
-            // this throws. A new font is built on every call and shared by all three styles below.
-            elnotix_10 = new System.Drawing.Font(elnotixFonts.Families[0], 9.75f);
+            // Uses the first family of elnotixFonts, or the default sans serif family when none was
+            // loaded. A new font is built on every call and shared by all three styles below.
+            elnotix_10 = new System.Drawing.Font(elnotixFonts != null && elnotixFonts.Families.Length > 0 ? elnotixFonts.Families[0] : System.Drawing.FontFamily.GenericSansSerif, 9.75f);
 
             // Alternating and normal rows get identical colours, so the grid shows no striping;
             // they are kept as two objects so either can change alone.

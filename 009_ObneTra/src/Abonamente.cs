@@ -4,7 +4,6 @@ using FirebirdSql.Data.FirebirdClient;
 using System.Management;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using FPCom;
 using System.Drawing;
 
 namespace ObneTra

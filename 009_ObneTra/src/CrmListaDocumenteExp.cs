@@ -11,12 +11,8 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using Google.Apis.Auth.OAuth2;
-using Google.Apis.Drive.v3;
-using Google.Apis.Drive.v3.Data;
 using Google.Apis.Services;
 using Google.Apis.Upload;
-using UblSharp;
-using UblSharp.CommonAggregateComponents;
 using System.Data.Common;
 using FluentFTP;
 

@@ -9,19 +9,13 @@ using System.Diagnostics;
 using FirebirdSql.Data.FirebirdClient;
 using System.Security.Cryptography;
 using System.Drawing;
-using CustomEngineering.CeFCom;
 using GoogleCredential = Google.Apis.Auth.OAuth2.GoogleCredential;
 using GCredService = Google.Apis.Auth.OAuth2.ServiceAccountCredential;
-using DriveService = Google.Apis.Drive.v3.DriveService;
 using ApplicationCredentials = Google.Apis.Auth.OAuth2.ServiceAccountCredential;
-using ServiceFile = Google.Apis.Drive.v3.Data.File;
 using Google.Apis.Auth.OAuth2.Responses;
 using Google.Apis.Services;
-using Google.Apis.Drive.v3;
-using Google.Apis.Drive.v3.Data;
 using Google.Apis.Upload;
 using System.Web.UI;
-using WooCommerceNET;
 namespace ObneTra
 {
     public class Dispozitie : System.Windows.Forms.Form

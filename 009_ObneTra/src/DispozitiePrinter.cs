@@ -185,9 +185,8 @@ namespace ObneTra
 
             NumberCls nrc = new NumberCls(vfu);
 
-            // The amount appears in figures and in words. Both come from the same suma, so they
-            // cannot disagree.
-            thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Suma " + vfu.DoubleToString(suma) + " " + exchange_name + " " + nrc.cifretolitere(suma), Font_Text));
+            // The amount appears in figures and in words.
+            thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Suma " + vfu.DoubleToString(suma) + " " + exchange_name + " " + nrc.cifretolitere(suma, true), Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 4 + 8;
             thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right

@@ -1396,7 +1396,7 @@ namespace ObneTra {
         /// </summary>
         private void RefreshGestiuni() {
             try {
-                ELNOTIXWebApi mywebapi = new ELNOTIXWebApi(vfu);
+                S2SWebApi mywebapi = new S2SWebApi(vfu);
                 string gestiuniLista = mywebapi.GetGestiuni(WebApiUser);
                 combo_idpl.Items.Clear();
                 combo_idpl.Items.Add("Necunoscut");
@@ -1426,7 +1426,7 @@ namespace ObneTra {
         private bool CardClientValid(string CardClient) {
             bool result = false;
             try {
-                ELNOTIXWebApi mywebapi = new ELNOTIXWebApi(vfu);
+                S2SWebApi mywebapi = new S2SWebApi(vfu);
                 string gestiuniLista = mywebapi.GetGestiuni(WebApiUser);
                 string[] locations = gestiuniLista.Split('|');
                 foreach (string location in locations) {

@@ -3,7 +3,6 @@ namespace ObneTra
     #region Using directives
 
     using FirebirdSql.Data.FirebirdClient;
-    using Zenverex;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using System;

@@ -1,6 +1,5 @@
 using FluentFTP;
 using FirebirdSql.Data.FirebirdClient;
-using FPcore;
 using Google;
 using Newtonsoft.Json.Linq;
 using System;

@@ -25,7 +25,7 @@ namespace ObneTra
             System.Windows.Forms.DataVisualization.Charting.Series series5 = new System.Windows.Forms.DataVisualization.Charting.Series();
             System.Windows.Forms.DataVisualization.Charting.Series series6 = new System.Windows.Forms.DataVisualization.Charting.Series();
             System.Windows.Forms.DataVisualization.Charting.Series series7 = new System.Windows.Forms.DataVisualization.Charting.Series();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(MainForm));
             this.ObneTraMenu = new System.Windows.Forms.MenuStrip();
             this.menu_fisier = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_general_settings = new System.Windows.Forms.ToolStripMenuItem();
@@ -246,6 +246,7 @@ namespace ObneTra
             this.menu_etichete_lp50 = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_etichete_dibal = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_elnotix_shop = new System.Windows.Forms.ToolStripMenuItem();
+            this.menu_s2s_shop = this.menu_elnotix_shop;
             this.menu_import_online = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_shop_categorii = new System.Windows.Forms.ToolStripMenuItem();
             this.sincronizareMagazinWooCommerceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -321,6 +322,7 @@ namespace ObneTra
             this.panel4 = new System.Windows.Forms.Panel();
             this.chart_incasari = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.lbl_foot_elnotix = new System.Windows.Forms.Label();
+            this.lbl_foot_s2s = this.lbl_foot_elnotix;
             this.lbl_foot1 = new System.Windows.Forms.Label();
             this.panel_front_vanzari = new System.Windows.Forms.Panel();
             this.btn_analiza = new System.Windows.Forms.Button();

@@ -166,6 +166,8 @@ namespace ObneTra
         private System.Windows.Forms.ToolStripMenuItem menu_event_list;
         private System.Windows.Forms.ToolStripMenuItem menu_date_pl;
         private System.Windows.Forms.ToolStripMenuItem menu_elnotix_shop;
+        private System.Windows.Forms.ToolStripMenuItem menu_s2s_shop;
+        private System.Windows.Forms.Label lbl_foot_s2s;
 		private System.Windows.Forms.ToolStripMenuItem menu_shop_categorii;
         private System.Windows.Forms.ToolStripMenuItem menu_rap_prod_pe_baza_facturilor;
         private System.Windows.Forms.ToolStripMenuItem menu_curs_valutar;

@@ -10,9 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using RestSharp;
 using Newtonsoft.Json;
-using UblSharp.CommonAggregateComponents;
-using UblSharp.UnqualifiedDataTypes;
-using UblSharp;
 using FirebirdSql.Data.FirebirdClient;
 using Renci.SshNet;
 

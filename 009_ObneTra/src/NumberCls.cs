@@ -28,9 +28,7 @@ namespace ObneTra
                 // Rounding to two places first guarantees Y[1] holds at most two digits, so G
                 // stays within 0..99.
                 P_SUMA = decimal.Round(P_SUMA, 2, MidpointRounding.AwayFromZero);
-                // Splitting on '.' assumes the current culture prints a dot as the decimal
-                // separator; under a comma culture Y has one element and any cents are dropped.
-                string X = P_SUMA.ToString();
+                string X = P_SUMA.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 string[] Y = X.Split('.');
                 E = int.Parse(Y[0].ToString());
                 if (Y.Length >= 2)

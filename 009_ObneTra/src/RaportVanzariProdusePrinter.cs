@@ -4,8 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using CeFComNet;
-using UblSharp;
 
 namespace ObneTra
 {

@@ -15,8 +15,6 @@ using System.Data.Common;
 using System.Media;
 using System.Security.Cryptography;
 
-using RawPrint;
-using ZalvarenDB;
 
 namespace ObneTra
 {

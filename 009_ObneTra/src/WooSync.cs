@@ -1,4 +1,3 @@
-using CustomEngineering.CeFCom;
 using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Collections.Generic;

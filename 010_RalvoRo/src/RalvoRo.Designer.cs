@@ -1,0 +1,44 @@
+namespace RalvoRo
+{
+    partial class RalvoRo
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.webBrowser_my = new System.Windows.Forms.WebBrowser();
+            this.SuspendLayout();
+            // 
+            // webBrowser_my
+            // 
+            this.webBrowser_my.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.webBrowser_my.Location = new System.Drawing.Point(0, 0);
+            this.webBrowser_my.MinimumSize = new System.Drawing.Size(20, 20);
+            this.webBrowser_my.Name = "webBrowser_my";
+            this.webBrowser_my.Size = new System.Drawing.Size(984, 661);
+            this.webBrowser_my.TabIndex = 0;
+            // 
+            // RalvoRo
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(984, 661);
+            this.Controls.Add(this.webBrowser_my);
+            this.Name = "RalvoRo";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.WebBrowser webBrowser_my;
+    }
+}

@@ -1,0 +1,46 @@
+#!/bin/bash
+# Shared setup of test.sh and start.sh: installs what is missing, starts Firebird,
+# (re)creates the database from 009_ObneTra/db/schema.sql, restores and builds Enterprise.sln.
+# Source it from the repository root. RECREATE_DB=0 keeps an existing database.
+set -e
+ROOT="$(pwd)"
+export DEBIAN_FRONTEND=noninteractive
+need=""
+command -v mono >/dev/null || need="$need mono-complete"
+command -v Xvfb >/dev/null || need="$need xvfb"
+[ -x /usr/sbin/fbguard ] || need="$need firebird3.0-server"
+command -v isql-fb >/dev/null || need="$need firebird3.0-utils"
+command -v import >/dev/null || need="$need imagemagick"
+command -v pdftotext >/dev/null || need="$need poppler-utils"
+command -v xdg-open >/dev/null || need="$need xdg-utils"
+if [ -n "$need" ]; then
+  apt-get update -qq
+  echo "firebird3.0-server shared/firebird/enabled boolean true" | debconf-set-selections
+  apt-get install -y -qq $need >/dev/null
+fi
+# Firebird: SYSDBA/masterkey, started once
+if ! pgrep -x firebird >/dev/null; then
+  echo "create or alter user SYSDBA password 'masterkey'; commit;" | isql-fb -q -user SYSDBA /var/lib/firebird/3.0/system/security3.fdb >/dev/null 2>&1 || true
+  /usr/sbin/fbguard -daemon -forever
+  for i in $(seq 1 30); do (echo > /dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 1; done
+fi
+# the database the programs use (config/obnetra.conf below points at it)
+DBDIR="$ROOT/data"
+DB="$DBDIR/VF.FDB"
+mkdir -p "$DBDIR"; chmod 777 "$DBDIR"
+if [ "${RECREATE_DB:-1}" = "1" ] || [ ! -f "$DB" ]; then
+  rm -f "$DB"
+  echo "CREATE DATABASE 'localhost:$DB' USER 'SYSDBA' PASSWORD 'masterkey' PAGE_SIZE 16384 DEFAULT CHARACTER SET UTF8;" | isql-fb -q >/dev/null
+  isql-fb -q -user SYSDBA -password masterkey "localhost:$DB" -i 009_ObneTra/db/schema.sql >/dev/null
+fi
+# build: every program lands in bin/, beside the shared config/ folder
+dotnet build Enterprise.sln -nologo -v:q -clp:ErrorsOnly
+mkdir -p bin/config
+[ -f bin/config/use.default ] || echo "NO" > bin/config/use.default
+printf 'FBS=localhost\nFBD=%s\nFBU=SYSDBA\nFBP=masterkey\n' "$DB" > bin/config/obnetra.conf
+for c in bar hotel autodeviz; do cp bin/config/obnetra.conf bin/config/$c.conf; done
+export MONO_IOMAP=all
+if [ -z "$DISPLAY" ]; then
+  export DISPLAY=:99
+  pgrep -x Xvfb >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+fi

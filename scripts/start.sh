@@ -1,0 +1,20 @@
+#!/bin/bash
+# scripts/start.sh NAME [args]: setup (keeping an existing database), then start program NAME under Mono.
+# NAME: backoffice, bar, casa, fastfood, hotel, crm, pontaj, restapi, pdf
+set -e
+cd "$(dirname "$0")/.."
+NAME="$1"; shift || true
+RECREATE_DB=${RECREATE_DB:-0} source scripts/setup.sh
+cd bin
+case "$NAME" in
+  backoffice) exec mono ObneTra.exe "$@" ;;
+  bar) exec mono bar.exe "$@" ;;
+  casa) exec mono DormeTro.exe "$@" ;;
+  fastfood) exec mono AlmeRen.exe "$@" ;;
+  hotel) exec mono Hotel.exe "$@" ;;
+  crm) exec mono MellaLix.exe "$@" ;;
+  pontaj) exec mono PriviNex.exe "$@" ;;
+  restapi) exec mono-service -d:"$(pwd)" --no-daemon RestWCFWinService.exe "$@" ;;
+  pdf) exec mono RalvoRo.exe "$@" ;;
+  *) echo "usage: scripts/start.sh backoffice|bar|casa|fastfood|hotel|crm|pontaj|restapi|pdf [args]"; exit 2 ;;
+esac
