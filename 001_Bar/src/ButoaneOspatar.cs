@@ -10,6 +10,7 @@ namespace Bar
     {
         private SerialPort comport_buton;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         public string model_buton;
 
         /// <summary>

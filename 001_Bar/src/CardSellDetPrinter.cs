@@ -19,6 +19,7 @@ namespace Bar
 
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         private VFUtils vfu;
 
         // set datele client de mai jos

@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 
 using FirebirdSql.Data.FirebirdClient;
-using System.Windows;
 using System.Windows.Forms;
 
 
@@ -61,6 +60,7 @@ namespace Bar
 
 		private FirebirdSql.Data.FirebirdClient.FbConnection vfdbcon;
 		private vflog mylog;
+		private ObneTra.VFUtils vfuvf;
 		private int page_number=0;
 
 		private int gestiune2load=-1;

@@ -14,6 +14,7 @@ namespace Bar
     {
         FbConnection vfdbcon;
         vflog mylog;
+        ObneTra.VFUtils vfuvf;
         VFUtils vfu;
         ButoaneOspatar butoane;
         Font Font_elnotix;

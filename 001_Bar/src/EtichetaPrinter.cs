@@ -53,6 +53,7 @@ namespace Bar
         private Pen WhitePen = new Pen(Color.White);
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         private string refer = "";
         private decimal total_plata = 0;
         public EtichetaPrinter(FbConnection vfdbcon, ObneTra.VFUtils vfuvf)

@@ -15,7 +15,7 @@ namespace Bar
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExtraOptiuni));
+            System.ComponentModel.ComponentResourceManager resources = new global::Bar.Properties.FormResources(typeof(ExtraOptiuni));
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();

@@ -33,6 +33,7 @@ namespace Bar
 
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfu;
 
         private decimal brutprod = 0;
         private decimal total = 0;
@@ -51,7 +52,7 @@ namespace Bar
         /// <summary>
         /// The connection is stored, not opened. It must be open before Load runs LoadProduct.
         /// </summary>
-        public ExtraOptiuni(FbConnection vfdbcon, VFUtils vfu)
+        public ExtraOptiuni(FbConnection vfdbcon, ObneTra.VFUtils vfu)
         {
             InitializeComponent();
             this.vfdbcon = vfdbcon;

@@ -6,7 +6,6 @@ using ObneTra;
 using FirebirdSql.Data;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data;
-using pos;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -19,6 +18,7 @@ namespace Bar
 
         private FirebirdSql.Data.FirebirdClient.FbConnection vfdbcon;
         vflog mylog;
+        ObneTra.VFUtils vfuvf;
         VFUtils vfu;
         private int masa_id;
         private bool scadeingredientele;

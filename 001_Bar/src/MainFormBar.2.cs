@@ -507,7 +507,7 @@ namespace Bar
                 if (masa_open_data > 0)
                 {
                     string infos = "";
-                    vfuvf.Masa_CheckIfCanBlock(id, masa_open_data, true, ref infos);
+                    vfuvf.Masa_CheckIfCanBlock(id, masa_open_data, true, out infos);
                 }
                 else
                 {

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using ObneTra;
 using System.Xml.Serialization;
-using FPcore;
 using Newtonsoft.Json;
-using S2S_Class;
 
 namespace Bar
 {

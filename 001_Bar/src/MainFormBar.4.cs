@@ -9,7 +9,6 @@ using System.Diagnostics;
 using System.ComponentModel;
 
 using FirebirdSql.Data.FirebirdClient;
-using GenericVariable;
 using ObneTra;
 using Bar.Properties;
 

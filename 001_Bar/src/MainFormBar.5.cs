@@ -5,6 +5,7 @@ using System.Data;
 using System.Resources;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
+using ObneTra;
 using System.Drawing.Drawing2D;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -13,12 +14,9 @@ using RestSharp;
 using RestSharp.Authenticators;
 using System.Security.Cryptography.X509Certificates;
 using RestSharp.Deserializers;
-using FPcore;
 using System.IO;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
-using CustomEngineering.CeFCom;
-using zalvaren_rapid;
 
 namespace Bar
 {
@@ -156,7 +154,7 @@ namespace Bar
                         {
                             if (vfu.np_dezactivat == false)
                             {
-                                TotalMasa formTotalMasa = new TotalMasa(vfdbcon, vfu, vfuvf, id_masa_i, -1, displ, Resources, Culture);
+                                TotalMasa formTotalMasa = new TotalMasa(vfdbcon, vfu, vfuvf, id_masa_i, -1, displ, rm, ci);
                                 formTotalMasa.zona = current_zona;
                                 formTotalMasa.TiparireNotaPlata();
                                 formTotalMasa.Dispose();

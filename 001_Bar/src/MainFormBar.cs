@@ -154,6 +154,7 @@ namespace Bar
         private System.Windows.Forms.Label lbl_logged_user;
         private FbConnection vfdbcon;
         private VFUtils vfu;
+        private ObneTra.VFUtils vfuvf;
         private Panel[] mese;
         private Panel CurentMasa;
         private Label CurentLabel;
@@ -451,10 +452,9 @@ namespace Bar
                 this.vfuvf.LoadSetariCasaFiscala();
                 if ((this.vfuvf.BF_casa_model == this.vfuvf.CASA_N1) || (this.vfuvf.BF_casa_model == this.vfuvf.CASA_N1FP))
                 {
-                    // This creates a COM object from its CLSID. It throws if that component is not
-                    // registered on this machine, and the opening of the day is printed right
-                    // after it is created.
-                    this.vfuvf.myDude = (CFD_DUDE)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("a5a6dce0-449a-43fc-b31c-3ce5442b1ccf")));
+                    // The DUDE driver object is created, and the opening of the day is printed right
+                    // after it.
+                    this.vfuvf.myDude = new dude.CFD_DUDE();
                     new BFPrinterN(this.vfdbcon, this.vfuvf).PrintDeschidereZi();
                 }
                 if ((this.vfuvf.BF_casa_model == this.vfuvf.CASA_N10) || (this.vfuvf.BF_casa_model == this.vfuvf.CASA_N10FP))

@@ -11,8 +11,6 @@ using System.Drawing.Imaging;
 using System.Drawing;
 using WooCommerceNET;
 using WooCommerceNET.WooCommerce.v2;
-using FPcore;
-using CustomEngineering.CeFCom;
 
 namespace Bar
 {

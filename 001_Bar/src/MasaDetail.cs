@@ -332,8 +332,8 @@ namespace Bar
                 // block returns CMD_EXC.
                 double total_cu_tva = Math.Round(double.Parse(lbl_plata.Text), 2);
                 int tvaid = vfu.GetTvaCatProdus(prodbiliard);
-                double val_tva = vfu.GetValueTva(tvaid);
-                double totalfara = vfu.CALC_GetNetValueFromBrut(total_cu_tva, val_tva);
+                double val_tva = (double)vfu.GetValueTva(tvaid);
+                double totalfara = (double)vfu.CALC_GetNetValueFromBrut((decimal)total_cu_tva, (decimal)val_tva);
                 // The VAT amount is the gross minus the net, rounded to 2 decimals.
                 double val_tva_doi = Math.Round((total_cu_tva - totalfara), 2);
                 // The zero check comes after the VAT has been calculated but before anything is

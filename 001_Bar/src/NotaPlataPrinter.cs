@@ -40,6 +40,7 @@ namespace Bar
         private decimal discount_np = 0;
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         private int products_printed = 0;
         private bool all_products_printed = false;
         private bool footer_printed = false;
@@ -65,7 +66,7 @@ namespace Bar
         public string adresa_livrare = "";
         public int todayId;
         ///CONSTRUCTOR
-        public NotaPlataPrinter(FbConnection vfdbcon, VFUtils vfuvf)
+        public NotaPlataPrinter(FbConnection vfdbcon, ObneTra.VFUtils vfuvf)
             : base()
         {
             this.vfdbcon = vfdbcon;

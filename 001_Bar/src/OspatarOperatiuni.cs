@@ -11,6 +11,7 @@ namespace Bar
     {
         FbConnection vfdbcon;
         vflog mylog;
+        ObneTra.VFUtils vfuvf;
         VFUtils vfu;
         /// <summary>
         /// Stays empty unless a Z report on the N3 model succeeded, in which case it is "CLOSEALL".

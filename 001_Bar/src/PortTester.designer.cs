@@ -32,7 +32,7 @@ namespace Bar
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PortTester));
+            System.ComponentModel.ComponentResourceManager resources = new global::Bar.Properties.FormResources(typeof(PortTester));
             this.btn_close_test = new System.Windows.Forms.Button();
             this.rtfTerminal = new System.Windows.Forms.RichTextBox();
             this.button_start = new System.Windows.Forms.Button();

@@ -33,7 +33,7 @@ namespace Bar
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PrintTester));
+            System.ComponentModel.ComponentResourceManager resources = new global::Bar.Properties.FormResources(typeof(PrintTester));
             this.btn_close_test = new System.Windows.Forms.Button();
             this.rtfTerminal = new System.Windows.Forms.RichTextBox();
             this.button_start = new System.Windows.Forms.Button();

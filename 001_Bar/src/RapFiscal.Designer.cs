@@ -28,7 +28,7 @@ namespace Bar
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle9 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle10 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle11 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RapFiscal));
+            System.ComponentModel.ComponentResourceManager resources = new global::Bar.Properties.FormResources(typeof(RapFiscal));
             this.dataGridView_prod_vindute = new System.Windows.Forms.DataGridView();
             this.label1 = new System.Windows.Forms.Label();
             this.dateTime_masa_to = new System.Windows.Forms.DateTimePicker();

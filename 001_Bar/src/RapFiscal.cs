@@ -30,6 +30,7 @@ namespace Bar
     {
         FbConnection vfdbcon;
         vflog mylog;
+        ObneTra.VFUtils vfuvf;
 
         private VFUtils vfu;
 

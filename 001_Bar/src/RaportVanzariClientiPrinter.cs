@@ -2,13 +2,10 @@ using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Linq;
 
-using Invoices;
-using Generator;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
-using VFPrinter.Attributes;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 

@@ -214,7 +214,7 @@ namespace Bar
         {
             DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(SearchDalnoraCustomers));
+            ComponentResourceManager resources = new global::Bar.Properties.FormResources(typeof(SearchDalnoraCustomers));
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle4 = new DataGridViewCellStyle();
             dataGridView_list = new DataGridView();

@@ -13,6 +13,7 @@ namespace Bar
         /// </summary>
         FbConnection vfdbcon;
         vflog mylog;
+        ObneTra.VFUtils vfuvf;
         /// <summary>
         /// Keeps the shared connection and the helper object that supplies the VAT lookup, the
         /// price calculation, root_path and the date format for marker files. Nothing runs until

@@ -12,6 +12,7 @@ namespace Bar
     {
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         private VFUtils vfu;
 
         public TrashDetail(FbConnection vfdbcon, VFUtils vfu, ObneTra.VFUtils vfuvf)

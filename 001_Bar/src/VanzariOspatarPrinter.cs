@@ -356,7 +356,7 @@ namespace Bar
 
 
                             string pr1 = dgv.Rows[i].Cells["ProdIdColumn"].Value.ToString();
-                            string tva_cat = vfu.GetTvaCatProdus(pr1);
+                            int tva_cat = vfu.GetTvaCatProdus(pr1);
 
                             double cantitate = 0;
                             try

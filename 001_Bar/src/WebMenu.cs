@@ -18,6 +18,7 @@ namespace Bar
     {
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         private VFUtils vfu;
         private bool scadeingredientele;
         private bool debugmode;
@@ -291,7 +292,7 @@ namespace Bar
                     // is written.
                     int newmasaid = vfu.GetNextMasaDelivery();
                     string curdet = "";
-                    vfuvf.Masa_CheckIfCanBlock(newmasaid, curangajatid, true, ref curdet);
+                    vfuvf.Masa_CheckIfCanBlock(newmasaid, curangajatid, true, out curdet);
                     // The same reload command is sent once per configured terminal number; pnr
                     // itself is not passed to the call.
                     for(int pnr = 1; pnr <= vfuvf.TotalPosNr; pnr++)

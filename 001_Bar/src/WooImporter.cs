@@ -1,4 +1,5 @@
 using FirebirdSql.Data.FirebirdClient;
+using ObneTra;
 using Newtonsoft.Json.Linq;
 using RestSharp;
 using System;
@@ -17,6 +18,7 @@ namespace Bar
     {
         FbConnection vfdbcon;
         vflog mylog;
+        ObneTra.VFUtils vfuvf;
         VFUtils vfu;
         public bool WooReady;
 
@@ -265,7 +267,7 @@ namespace Bar
                         }
                         else
                         {
-                            CLIENTID = vfuvf.GetDistribuitorByWoo(UserId, ref ClientName);
+                            CLIENTID = vfuvf.GetDistribuitorByWoo(UserId, out ClientName);
                         }
                         if (CLIENTID > 0)
                         {
@@ -477,7 +479,7 @@ namespace Bar
                                 // Each order gets the next delivery table; the table is blocked
                                 // for the web employee and every POS is told to reload it.
                                 int MID = vfu.GetNextMasaDelivery();
-                                vfuvf.Masa_CheckIfCanBlock(MID, AGID, true, ref reasonname);
+                                vfuvf.Masa_CheckIfCanBlock(MID, AGID, true, out reasonname);
 
                                 for (int p = 1; p <= vfuvf.TotalPosNr; p++)
                                 {

@@ -36,6 +36,7 @@ namespace Bar
 
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         private VFUtils vfu;
 
         private int banda;

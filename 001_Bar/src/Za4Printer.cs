@@ -13,6 +13,7 @@ namespace Bar
         private DateTime data_emiterii = System.DateTime.Now;
         private FbConnection vfdbcon;
         private vflog mylog;
+        private ObneTra.VFUtils vfuvf;
         private VFUtils vfu;
         public Za4Printer(FbConnection vfdbcon, VFUtils vfu, ObneTra.VFUtils vfuvf)
         {

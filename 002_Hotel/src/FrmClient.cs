@@ -399,6 +399,7 @@ namespace Hotel
 				}
 // SAVE TURIST ====================================
 
+				this.selected_turist_id=selected_client_id;	// the caller reads back the guest saved
 				int delegat_id=this.vfu.GetIdDelegat(nume+" "+prenume);
 				// The delegate caps (2 for seria, 20 for nr) are applied after REGCOM was built.
 				// REGCOM keeps the longer values, up to 30 characters.

@@ -1,4 +1,3 @@
-using BusinessLogicCS;
 using FirebirdSql.Data.FirebirdClient;
 using iTextSharp.text;
 using iTextSharp.text.pdf;

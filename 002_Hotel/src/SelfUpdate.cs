@@ -1653,7 +1653,7 @@ namespace Hotel
                         // without stopping the rest.
                         try
                         {
-                            int camera_libera_id = vfu.stare_camera_liber_curat;
+                            string camera_libera_id = vfu.stare_camera_liber_curat;
                             int rezid = 0;
                             int client_id = -1;
                             string scopcal = "";

@@ -62,8 +62,8 @@ namespace Hotel
         private void dv_rez_Resize(object sender, EventArgs e)
         {
             // Column widths come from the grid width, so a resize rebuilds everything, including
-            // the database reads.
-            BuildCamereAllRez();
+            // the database reads. InitializeComponent can raise it before MF is set.
+            if (MF != null) BuildCamereAllRez();
         }
         private void dt_start_ValueChanged(object sender, EventArgs e)
         {

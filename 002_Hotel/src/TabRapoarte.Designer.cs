@@ -46,6 +46,14 @@ namespace Hotel
             this.check_r_servicii = new System.Windows.Forms.CheckBox();
             this.check_r_bf = new System.Windows.Forms.CheckBox();
             this.check_r_puncte = new System.Windows.Forms.CheckBox();
+            this.btn_curatenie = new System.Windows.Forms.Button();
+            this.btn_lista7zile = new System.Windows.Forms.Button();
+            this.btn_stare_camere = new System.Windows.Forms.Button();
+            this.btn_lista_rezervari = new System.Windows.Forms.Button();
+            this.btn_rez_garantate = new System.Windows.Forms.Button();
+            this.btn_mancare = new System.Windows.Forms.Button();
+            this.btn_facturi_emise = new System.Windows.Forms.Button();
+            this.combo_masa = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
             // lbl_camere_ocupate
@@ -264,12 +272,130 @@ namespace Hotel
             this.check_r_puncte.Text = "Puncte";
             this.check_r_puncte.UseVisualStyleBackColor = true;
             // 
+            // btn_curatenie
+            // 
+            this.btn_curatenie.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_curatenie.Image = global::Hotel.Properties.Resources.ico_bed_w;
+            this.btn_curatenie.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btn_curatenie.Location = new System.Drawing.Point(251, 167);
+            this.btn_curatenie.Name = "btn_curatenie";
+            this.btn_curatenie.Size = new System.Drawing.Size(182, 43);
+            this.btn_curatenie.TabIndex = 25;
+            this.btn_curatenie.Text = "Raport curatenie";
+            this.btn_curatenie.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btn_curatenie.UseVisualStyleBackColor = true;
+            this.btn_curatenie.Click += new System.EventHandler(this.btn_curatenie_Click);
+            // 
+            // btn_lista7zile
+            // 
+            this.btn_lista7zile.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_lista7zile.Image = global::Hotel.Properties.Resources.ico_hotel_w;
+            this.btn_lista7zile.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btn_lista7zile.Location = new System.Drawing.Point(251, 216);
+            this.btn_lista7zile.Name = "btn_lista7zile";
+            this.btn_lista7zile.Size = new System.Drawing.Size(182, 43);
+            this.btn_lista7zile.TabIndex = 26;
+            this.btn_lista7zile.Text = "Zile de la ultima sosire";
+            this.btn_lista7zile.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btn_lista7zile.UseVisualStyleBackColor = true;
+            this.btn_lista7zile.Click += new System.EventHandler(this.btn_lista7zile_Click);
+            // 
+            // btn_stare_camere
+            // 
+            this.btn_stare_camere.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_stare_camere.Image = global::Hotel.Properties.Resources.ico_hotel_w;
+            this.btn_stare_camere.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btn_stare_camere.Location = new System.Drawing.Point(251, 265);
+            this.btn_stare_camere.Name = "btn_stare_camere";
+            this.btn_stare_camere.Size = new System.Drawing.Size(182, 43);
+            this.btn_stare_camere.TabIndex = 27;
+            this.btn_stare_camere.Text = "Starea camerelor";
+            this.btn_stare_camere.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btn_stare_camere.UseVisualStyleBackColor = true;
+            this.btn_stare_camere.Click += new System.EventHandler(this.btn_stare_camere_Click);
+            // 
+            // btn_lista_rezervari
+            // 
+            this.btn_lista_rezervari.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_lista_rezervari.Image = global::Hotel.Properties.Resources.ico_rezervare_w;
+            this.btn_lista_rezervari.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btn_lista_rezervari.Location = new System.Drawing.Point(439, 118);
+            this.btn_lista_rezervari.Name = "btn_lista_rezervari";
+            this.btn_lista_rezervari.Size = new System.Drawing.Size(182, 43);
+            this.btn_lista_rezervari.TabIndex = 28;
+            this.btn_lista_rezervari.Text = "Lista rezervari";
+            this.btn_lista_rezervari.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btn_lista_rezervari.UseVisualStyleBackColor = true;
+            this.btn_lista_rezervari.Click += new System.EventHandler(this.btn_lista_rezervari_Click);
+            // 
+            // btn_rez_garantate
+            // 
+            this.btn_rez_garantate.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_rez_garantate.Image = global::Hotel.Properties.Resources.ico_rezervare_w;
+            this.btn_rez_garantate.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btn_rez_garantate.Location = new System.Drawing.Point(439, 167);
+            this.btn_rez_garantate.Name = "btn_rez_garantate";
+            this.btn_rez_garantate.Size = new System.Drawing.Size(182, 43);
+            this.btn_rez_garantate.TabIndex = 29;
+            this.btn_rez_garantate.Text = "Garantate fara sosire";
+            this.btn_rez_garantate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btn_rez_garantate.UseVisualStyleBackColor = true;
+            this.btn_rez_garantate.Click += new System.EventHandler(this.btn_rez_garantate_Click);
+            // 
+            // btn_mancare
+            // 
+            this.btn_mancare.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_mancare.Image = global::Hotel.Properties.Resources.ico_servbar;
+            this.btn_mancare.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btn_mancare.Location = new System.Drawing.Point(439, 216);
+            this.btn_mancare.Name = "btn_mancare";
+            this.btn_mancare.Size = new System.Drawing.Size(182, 43);
+            this.btn_mancare.TabIndex = 30;
+            this.btn_mancare.Text = "Raport masa";
+            this.btn_mancare.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btn_mancare.UseVisualStyleBackColor = true;
+            this.btn_mancare.Click += new System.EventHandler(this.btn_mancare_Click);
+            // 
+            // btn_facturi_emise
+            // 
+            this.btn_facturi_emise.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_facturi_emise.Image = global::Hotel.Properties.Resources.ico_factura_w;
+            this.btn_facturi_emise.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btn_facturi_emise.Location = new System.Drawing.Point(439, 265);
+            this.btn_facturi_emise.Name = "btn_facturi_emise";
+            this.btn_facturi_emise.Size = new System.Drawing.Size(182, 43);
+            this.btn_facturi_emise.TabIndex = 31;
+            this.btn_facturi_emise.Text = "Facturi emise";
+            this.btn_facturi_emise.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btn_facturi_emise.UseVisualStyleBackColor = true;
+            this.btn_facturi_emise.Click += new System.EventHandler(this.btn_facturi_emise_Click);
+            // 
+            // combo_masa
+            // 
+            this.combo_masa.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.combo_masa.Items.AddRange(new object[] {
+            "MIC DEJUN",
+            "PRANZ",
+            "CINA"});
+            this.combo_masa.Location = new System.Drawing.Point(627, 227);
+            this.combo_masa.Name = "combo_masa";
+            this.combo_masa.Size = new System.Drawing.Size(100, 21);
+            this.combo_masa.TabIndex = 32;
+            // 
             // TabRapoarte
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(48)))), ((int)(((byte)(55)))), ((int)(((byte)(74)))));
             this.ClientSize = new System.Drawing.Size(788, 565);
+            this.Controls.Add(this.btn_curatenie);
+            this.Controls.Add(this.btn_lista7zile);
+            this.Controls.Add(this.btn_stare_camere);
+            this.Controls.Add(this.btn_lista_rezervari);
+            this.Controls.Add(this.btn_rez_garantate);
+            this.Controls.Add(this.btn_mancare);
+            this.Controls.Add(this.btn_facturi_emise);
+            this.Controls.Add(this.combo_masa);
             this.Controls.Add(this.check_r_puncte);
             this.Controls.Add(this.check_r_bf);
             this.Controls.Add(this.check_r_servicii);
@@ -318,5 +444,13 @@ namespace Hotel
         private System.Windows.Forms.CheckBox check_r_servicii;
         private System.Windows.Forms.CheckBox check_r_bf;
         private System.Windows.Forms.CheckBox check_r_puncte;
+        private System.Windows.Forms.Button btn_curatenie;
+        private System.Windows.Forms.Button btn_lista7zile;
+        private System.Windows.Forms.Button btn_stare_camere;
+        private System.Windows.Forms.Button btn_lista_rezervari;
+        private System.Windows.Forms.Button btn_rez_garantate;
+        private System.Windows.Forms.Button btn_mancare;
+        private System.Windows.Forms.Button btn_facturi_emise;
+        private System.Windows.Forms.ComboBox combo_masa;
     }
 }

@@ -89,6 +89,51 @@ namespace Hotel
             LoadGradOcupare();
         }
 
+        /// <summary>Shows a report PDF in RalvoRo.exe; an empty path means none was made.</summary>
+        private void ShowPdf(string pdf)
+        {
+            if (pdf != "") Process.Start("RalvoRo.exe", "\"" + pdf + "\"");
+        }
+
+        private void btn_curatenie_Click(object sender, EventArgs e)
+        {
+            ShowPdf(new Raport_Curatenie(MF.vfdbcon, MF.hut, MF.vfuvf).PrintRaport());
+        }
+
+        private void btn_lista7zile_Click(object sender, EventArgs e)
+        {
+            ShowPdf(new Raport_lista7zile(MF.vfdbcon, MF.vfuvf).PrintRaport());
+        }
+
+        private void btn_stare_camere_Click(object sender, EventArgs e)
+        {
+            ShowPdf(new Raport_StareaCamerelor(MF.vfdbcon, MF.hut, MF.vfuvf).PrintRaport(DateTime.Now));
+        }
+
+        private void btn_lista_rezervari_Click(object sender, EventArgs e)
+        {
+            ShowPdf(new Raport_ListaRezervari(MF.vfdbcon, MF.vfuvf).PrintRaport(DateTime.Now, "toate"));
+        }
+
+        /// <summary>Guaranteed bookings whose guest has not arrived ("gnep").</summary>
+        private void btn_rez_garantate_Click(object sender, EventArgs e)
+        {
+            ShowPdf(new Raport_ListaRezervari(MF.vfdbcon, MF.vfuvf).PrintRaport(DateTime.Now, "gnep"));
+        }
+
+        private void btn_mancare_Click(object sender, EventArgs e)
+        {
+            if (combo_masa.SelectedIndex < 0) combo_masa.SelectedIndex = 0;
+            ShowPdf(new Raport_Mancare(MF.vfdbcon, MF.hut, MF.vfuvf, combo_masa.Text).PrintRaport());
+        }
+
+        private void btn_facturi_emise_Click(object sender, EventArgs e)
+        {
+            ListaFacturiEmise lf = new ListaFacturiEmise(MF.vfdbcon, MF.hut, MF.vfuvf);
+            lf.ShowDialog();
+            lf.Dispose();
+        }
+
         private void btn_rap_today_Click(object sender, EventArgs e)
         {
             // Reports run in the order shown, and only when their box is checked. An exception in

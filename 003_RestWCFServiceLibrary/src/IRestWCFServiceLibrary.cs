@@ -12,18 +12,18 @@ namespace RestWCFServiceLibrary
         /// unchanged.
         /// </summary>
         [OperationContract]
-        [WebInvoke(ResponseFormat = WebMessageFormat.Xml)]
+        [WebGet(ResponseFormat = WebMessageFormat.Xml)]
         string XMLData(string id);
 
         [OperationContract]
-        [WebInvoke(ResponseFormat = WebMessageFormat.Json)]
+        [WebGet(ResponseFormat = WebMessageFormat.Json)]
         string JSONData(string id);
 
         /// <summary>
         /// The body arrives as a raw Stream, so no JSON deserialization happens before JSONPost.
         /// </summary>
         [OperationContract]
-        [WebInvoke(ResponseFormat = WebMessageFormat.Json, Method = "POST")]
+        [WebInvoke(ResponseFormat = WebMessageFormat.Json, Method = "POST", UriTemplate = "JSONPost?id={id}")]
         string JSONPost(string id, Stream streamdata);
     }
 

@@ -12,9 +12,19 @@ namespace RestWCFServiceLibrary
 {
     public partial class RestWCFServiceLibrary : IRestWCFServiceLibrary
     {
-        public static VFUtils vfu;
+        /// <summary>
+        /// Answers a request: "id", or "id|body" from JSONPost. The one id the API names is
+        /// get-version, answered with apiversion; any other id is logged and answered as unknown.
+        /// </summary>
+        private string ProcessData(string data)
+        {
+            string[] parts = (data ?? "").Split(new char[] { '|' }, 2);
+            string id = parts[0].Trim().ToLower();
+            Log("id=" + id + (parts.Length > 1 ? " body=" + ClearJson(parts[1]) : ""));
+            if (id == "get-version") return apiversion;
+            return "unknown id: " + ClearJson(id);
+        }
 
-       
         /// <summary>
         /// Keeps only letters, digits, space and the characters " [ ] { } , . : - +, so
         /// backslashes, line breaks, tabs, apostrophes and underscores are dropped. Empty input

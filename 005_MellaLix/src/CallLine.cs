@@ -12,7 +12,6 @@ using System.Linq;
 using System.Web;
 using Microsoft.Win32;
 using System.Windows.Forms.DataVisualization.Charting;
-using Microsoft.Web.WebView2.Core;
 
 namespace MellaLix
 {
@@ -350,7 +349,7 @@ namespace MellaLix
                     selectForm.PhoneNumber = this._PhoneNumber;
                     selectForm.ShowDialog();
                     int selectedId = selectForm.selected_client;
-                    int NewClientGenerated = selectForm.NewClientGenerated;
+                    bool NewClientGenerated = selectForm.NewClientGenerated;
                     selectForm.Dispose();
                     // Nothing is changed unless the dialog returns a customer id above 0.
                     if (selectedId > 0)

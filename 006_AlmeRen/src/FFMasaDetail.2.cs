@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using ObneTra;
 using DormeTro;
-using BonFiscal.InterfataUtilizator;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace AlmeRen

@@ -92,7 +92,7 @@ namespace AlmeRen {
           vfuvf.BF_TerminalId = vfuvf.GET_SmartPaymentTid();
 
           DateTime abon_valid_date = new DateTime(1970, 01, 01);
-          if (vfuvf.API_get_Module("SmartPayment", ref abon_valid_date)) {
+          if (vfuvf.API_get_Module("SmartPayment", out abon_valid_date)) {
             if (abon_valid_date.Year > 2000) { //avem valid pana la data
               if ((abon_valid_date - DateTime.Now).Days <= 0) {
                 MessageBox.Show("Atentie! Abonamentul dvs pentru driverul POS a expirat!", "Eroare terminal", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -128,7 +128,7 @@ namespace AlmeRen {
           }
 
           DateTime abon_valid_date = new DateTime(1970, 01, 01);
-          if (vfuvf.API_get_Module("MyPos", ref abon_valid_date)) {
+          if (vfuvf.API_get_Module("MyPos", out abon_valid_date)) {
             if (abon_valid_date.Year > 2000) { //avem valid pana la data
               if ((abon_valid_date - DateTime.Now).Days <= 0) {
                 MessageBox.Show("Atentie! Abonamentul dvs pentru driverul MyPos a expirat!", "Eroare terminal", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -154,7 +154,7 @@ namespace AlmeRen {
           terminal_ip = vfuvf.GET_VivaWalletIP();
 
           DateTime abon_valid_date = new DateTime(1970, 01, 01);
-          if (vfuvf.API_get_Module("VivaWallet", ref abon_valid_date)) {
+          if (vfuvf.API_get_Module("VivaWallet", out abon_valid_date)) {
             if (abon_valid_date.Year > 2000) { //avem valid pana la data
               if ((abon_valid_date - DateTime.Now).Days <= 0) {
                 MessageBox.Show("Atentie! Abonamentul dvs pentru driverul Viva Wallet a expirat!", "Eroare terminal", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -176,7 +176,7 @@ namespace AlmeRen {
 
         if (terminal_model == vfuvf.TERMINAL_P) {
           DateTime abon_valid_date = new DateTime(1970, 01, 01);
-          if (vfuvf.API_get_Module("SmartPayment", ref abon_valid_date)) {
+          if (vfuvf.API_get_Module("SmartPayment", out abon_valid_date)) {
             if (abon_valid_date.Year > 2000) { //avem valid pana la data
               if ((abon_valid_date - DateTime.Now).Days <= 0) {
                 MessageBox.Show("Atentie! Abonamentul dvs pentru driverul de pos bancar a expirat!", "Eroare terminal", MessageBoxButtons.OK, MessageBoxIcon.Error);

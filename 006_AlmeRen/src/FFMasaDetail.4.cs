@@ -11,7 +11,7 @@ using System.Drawing.Printing;
 
 using FirebirdSql.Data.FirebirdClient;
 
-using CustomEngineering.CeFCom;
+using static DormeTro.Casa;
 
 using AlmeRen.Properties;
 
@@ -930,7 +930,7 @@ namespace AlmeRen
                 {
                     string produs_id = dataGridView_facturate.Rows[ind].Cells["F_IdColumn"].Value.ToString();
                     int tvaId = vfu.GetTvaId4Produs(produs_id);
-                    double pu = vfu.CALC_GetNetValueFromBrut((double)val2add, vfu.GetValueTva(tvaId));
+                    double pu = (double)vfu.CALC_GetNetValueFromBrut(val2add, vfu.GetValueTva(tvaId));
                     IDbCommand cmd = vfdbcon.CreateCommand();
                     cmd.CommandText = "UPDATE PRODUSE SET PRET=@pret, BRUT=@brut WHERE ID=@id";
                     IDbDataParameter prmPret = cmd.CreateParameter();

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 using ObneTra;
 using DormeTro;
+using static DormeTro.Casa;
 using System.Diagnostics;
 
 namespace AlmeRen
@@ -318,7 +319,7 @@ namespace AlmeRen
             bool user_has_rights = true;
             if (retur_doar_de_admin)
             {
-                Bar.AdminCard admincard = new Bar.AdminCard(vfdbcon, vfuvf);
+                DormeTro.AdminCard admincard = new DormeTro.AdminCard(vfdbcon, vfuvf);
                 admincard.ShowDialog();
                 user_has_rights = admincard.admin_logged;
                 admincard.Dispose();
@@ -555,7 +556,7 @@ namespace AlmeRen
                     bool user_has_rights = true;
                     if (this.retur_doar_de_admin == true)
                     {
-                        Bar.AdminCard admincard = new Bar.AdminCard(this.vfdbcon, this.vfuvf);
+                        DormeTro.AdminCard admincard = new DormeTro.AdminCard(this.vfdbcon, this.vfuvf);
                         admincard.ShowDialog();
                         user_has_rights = admincard.admin_logged;
                         admincard.Dispose();
@@ -619,7 +620,7 @@ namespace AlmeRen
             bool user_has_rights = true;
             if (this.retur_doar_de_admin == true)
             {
-                Bar.AdminCard admincard = new Bar.AdminCard(this.vfdbcon, this.vfuvf);
+                DormeTro.AdminCard admincard = new DormeTro.AdminCard(this.vfdbcon, this.vfuvf);
                 admincard.ShowDialog();
                 user_has_rights = admincard.admin_logged;
                 admincard.Dispose();

@@ -224,7 +224,7 @@ namespace AlmeRen
                     if (pid != "" && pid != "-1")
                     {
                         string pnume = vfu.GetNumeProdus(pid);
-                        double pbrut = vfu.GetPretBrutProdus(pid);
+                        double pbrut = (double)vfu.GetPretBrutProdus(pid);
                         Panel panel_prod = new Panel();
                         Label lbl_prod_nume = new Label();
                         Label lbl_prod_pret = new Label();

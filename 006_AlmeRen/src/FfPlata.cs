@@ -51,6 +51,8 @@ namespace AlmeRen
 
 		private ObneTra.vflog mylog;
 
+		private ObneTra.VFUtils vfu;
+
 		public int page = 1;
 
 		public int pagecard = 1;

@@ -14,6 +14,7 @@ namespace AlmeRen
 		public string barcode="";
 		private vflog mylog;
 		private VFUtils vfu;
+		private VFUtils vfuvf;
 		FirebirdSql.Data.FirebirdClient.FbConnection vfdbcon;
 		/// <summary>
 		/// Starting from 5, the timer shows 5 down to 0 and closes on the sixth tick, about six

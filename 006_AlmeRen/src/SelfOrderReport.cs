@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using ObneTra;
 using Bar;
+using VFUtils = ObneTra.VFUtils;
 
 namespace AlmeRen
 {
@@ -10,6 +11,7 @@ namespace AlmeRen
     {
         FbConnection vfdbcon;
         vflog mylog;
+        VFUtils vfuvf;
 
         public SelfOrderReport(FbConnection vfdbcon, VFUtils vfuvf)
         {

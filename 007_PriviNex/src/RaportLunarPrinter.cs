@@ -120,15 +120,14 @@ namespace PriviNex
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             dataTable.AddCell(cell);
 
-            // The header order puts "Ore ctr." before "Ore lucr.", but the data rows fill these
-            // from OreColumn and then OreContractuale. Keep both orders in step when changing
-            // either.
-            cell = new Cell(new Phrase(10, "Ore ctr.", FontFactory.GetFont("Courier", 7, Font.BOLD)));
+            // The data rows fill these from OreColumn (worked) and then OreContractuale. Keep both
+            // orders in step when changing either.
+            cell = new Cell(new Phrase(10, "Ore lucr.", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Border = 6;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             dataTable.AddCell(cell);
 
-            cell = new Cell(new Phrase(10, "Ore lucr.", FontFactory.GetFont("Courier", 7, Font.BOLD)));
+            cell = new Cell(new Phrase(10, "Ore ctr.", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Border = 14;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             dataTable.AddCell(cell);

@@ -7,7 +7,6 @@ using System.Resources;
 using System.IO;
 using ObneTra;
 using FirebirdSql.Data.FirebirdClient;
-using CustomEngineering;
 
 
 namespace DormeTro

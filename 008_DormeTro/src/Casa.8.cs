@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using FirebirdSql.Data.FirebirdClient;
-using CustomEngineering.CeFCom;
-using CustomEngineering;
 using System.Security.Cryptography;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;

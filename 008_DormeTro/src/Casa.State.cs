@@ -165,7 +165,7 @@ namespace DormeTro
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
             public string szIPAddr;
             [MarshalAs(UnmanagedType.U2)]
-            public ushort usPort;
+            public ushort usTCPPort;
         }
 
         [DllImport("QEcrProtocol.dll", EntryPoint = "ECR_SetPOSType")]

@@ -382,7 +382,7 @@ namespace DormeTro
                         client.Dispose();
                     }
                     DateTime exp = new DateTime(1970, 1, 1);
-                    if (vfu.API_get_Module("SmartPayment", ref exp))
+                    if (vfu.API_get_Module("SmartPayment", out exp))
                     {
                         if (exp.Year > 2000)
                         {
@@ -420,7 +420,7 @@ namespace DormeTro
                     }
                     //abonare 26.04.2021
                     DateTime exp = new DateTime(1970, 1, 1);
-                    if (vfu.API_get_Module("MyPos", ref exp))
+                    if (vfu.API_get_Module("MyPos", out exp))
                     {
                         if (exp.Year > 2000)
                         {
@@ -446,7 +446,7 @@ namespace DormeTro
                     terminal_ip = vfu.GET_VivaWalletIP();
                     //abonare 26.04.2021
                     DateTime exp = new DateTime(1970, 1, 1);
-                    if (vfu.API_get_Module("VivaWallet", ref exp))
+                    if (vfu.API_get_Module("VivaWallet", out exp))
                     {
                         if (exp.Year > 2000)
                         {
@@ -468,7 +468,7 @@ namespace DormeTro
                 if (terminal_model == vfu.TERMINAL_P)
                 {
                     DateTime exp = new DateTime(1970, 1, 1);
-                    if (vfu.API_get_Module("SmartPayment", ref exp))
+                    if (vfu.API_get_Module("SmartPayment", out exp))
                     {
                         if (exp.Year > 2000)
                         {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace ObneTra
 {
     /// <summary>
-    /// Start-up warning: the MySQL driver (MySQLDriverCS.dll) is missing from the program folder.
+    /// Start-up warning (closes itself after 10 s so the start goes on): the MySQL driver (MySQLDriverCS.dll) is missing from the program folder.
     /// </summary>
     public class Alert_MysqlDll : Form
     {
@@ -18,14 +18,35 @@ namespace ObneTra
             this.Close();
         }
 
+        private void timer_close_Tick(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null) components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private System.ComponentModel.IContainer components;
+        private Timer timer_close;
         private Label label1;
         private Button btn_ok;
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.timer_close = new System.Windows.Forms.Timer(this.components);
             this.label1 = new System.Windows.Forms.Label();
             this.btn_ok = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // 
+            // timer_close
+            // 
+            this.timer_close.Enabled = true;
+            this.timer_close.Interval = 10000;
+            this.timer_close.Tick += new System.EventHandler(this.timer_close_Tick);
             // 
             // label1
             // 

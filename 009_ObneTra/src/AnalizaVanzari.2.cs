@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using FirebirdSql.Data.FirebirdClient;
-using TRepart;
 
 using System.Text;
 using System.ServiceProcess;
 using System.Drawing.Printing;
-using CustomEngineering.CeFCom;
 
 using RestSharp;
 using Newtonsoft.Json;

@@ -1,5 +1,4 @@
 using FirebirdSql.Data.FirebirdClient;
-using myPOSTerminal;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

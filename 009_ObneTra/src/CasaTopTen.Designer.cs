@@ -80,7 +80,7 @@ namespace ObneTra
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CasaTopTen));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(CasaTopTen));
             this.label1 = new System.Windows.Forms.Label();
             this.box_prod1 = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();

@@ -114,7 +114,7 @@ namespace ObneTra
             this.dataGridView_list.ReadOnly = true;
             this.dataGridView_list.RowHeadersVisible = false;
             this.dataGridView_list.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView_list.Size = new System.Drawing.Size(578, 218);
+            this.dataGridView_list.Size = new System.Drawing.Size(578, 188);
             this.dataGridView_list.TabIndex = 2;
             this.dataGridView_list.SelectionChanged += new System.EventHandler(this.dataGridView_list_SelectionChanged);
             // 
@@ -157,7 +157,7 @@ namespace ObneTra
             // 
             this.label_nume.AutoSize = true;
             this.label_nume.ForeColor = System.Drawing.Color.White;
-            this.label_nume.Location = new System.Drawing.Point(8, 261);
+            this.label_nume.Location = new System.Drawing.Point(8, 231);
             this.label_nume.Name = "label_nume";
             this.label_nume.Size = new System.Drawing.Size(70, 13);
             this.label_nume.TabIndex = 3;
@@ -165,7 +165,7 @@ namespace ObneTra
             // 
             // box_numefirma
             // 
-            this.box_numefirma.Location = new System.Drawing.Point(90, 258);
+            this.box_numefirma.Location = new System.Drawing.Point(90, 228);
             this.box_numefirma.Name = "box_numefirma";
             this.box_numefirma.Size = new System.Drawing.Size(300, 20);
             this.box_numefirma.TabIndex = 4;
@@ -174,7 +174,7 @@ namespace ObneTra
             // 
             this.label_cui.AutoSize = true;
             this.label_cui.ForeColor = System.Drawing.Color.White;
-            this.label_cui.Location = new System.Drawing.Point(400, 261);
+            this.label_cui.Location = new System.Drawing.Point(400, 231);
             this.label_cui.Name = "label_cui";
             this.label_cui.Size = new System.Drawing.Size(30, 13);
             this.label_cui.TabIndex = 5;
@@ -182,7 +182,7 @@ namespace ObneTra
             // 
             // box_cui
             // 
-            this.box_cui.Location = new System.Drawing.Point(450, 258);
+            this.box_cui.Location = new System.Drawing.Point(450, 228);
             this.box_cui.Name = "box_cui";
             this.box_cui.Size = new System.Drawing.Size(130, 20);
             this.box_cui.TabIndex = 6;
@@ -191,7 +191,7 @@ namespace ObneTra
             // 
             this.label_regcom.AutoSize = true;
             this.label_regcom.ForeColor = System.Drawing.Color.White;
-            this.label_regcom.Location = new System.Drawing.Point(8, 287);
+            this.label_regcom.Location = new System.Drawing.Point(8, 257);
             this.label_regcom.Name = "label_regcom";
             this.label_regcom.Size = new System.Drawing.Size(70, 13);
             this.label_regcom.TabIndex = 7;
@@ -199,7 +199,7 @@ namespace ObneTra
             // 
             // box_regcom
             // 
-            this.box_regcom.Location = new System.Drawing.Point(90, 284);
+            this.box_regcom.Location = new System.Drawing.Point(90, 254);
             this.box_regcom.Name = "box_regcom";
             this.box_regcom.Size = new System.Drawing.Size(140, 20);
             this.box_regcom.TabIndex = 8;
@@ -208,7 +208,7 @@ namespace ObneTra
             // 
             this.label_loc.AutoSize = true;
             this.label_loc.ForeColor = System.Drawing.Color.White;
-            this.label_loc.Location = new System.Drawing.Point(240, 287);
+            this.label_loc.Location = new System.Drawing.Point(240, 257);
             this.label_loc.Name = "label_loc";
             this.label_loc.Size = new System.Drawing.Size(60, 13);
             this.label_loc.TabIndex = 9;
@@ -216,7 +216,7 @@ namespace ObneTra
             // 
             // box_localitate
             // 
-            this.box_localitate.Location = new System.Drawing.Point(305, 284);
+            this.box_localitate.Location = new System.Drawing.Point(305, 254);
             this.box_localitate.Name = "box_localitate";
             this.box_localitate.Size = new System.Drawing.Size(120, 20);
             this.box_localitate.TabIndex = 10;
@@ -225,7 +225,7 @@ namespace ObneTra
             // 
             this.label_jud.AutoSize = true;
             this.label_jud.ForeColor = System.Drawing.Color.White;
-            this.label_jud.Location = new System.Drawing.Point(432, 287);
+            this.label_jud.Location = new System.Drawing.Point(432, 257);
             this.label_jud.Name = "label_jud";
             this.label_jud.Size = new System.Drawing.Size(40, 13);
             this.label_jud.TabIndex = 11;
@@ -235,7 +235,7 @@ namespace ObneTra
             // 
             this.combo_judet.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combo_judet.FormattingEnabled = true;
-            this.combo_judet.Location = new System.Drawing.Point(475, 284);
+            this.combo_judet.Location = new System.Drawing.Point(475, 254);
             this.combo_judet.Name = "combo_judet";
             this.combo_judet.Size = new System.Drawing.Size(105, 21);
             this.combo_judet.TabIndex = 12;
@@ -244,7 +244,7 @@ namespace ObneTra
             // 
             this.label_strada.AutoSize = true;
             this.label_strada.ForeColor = System.Drawing.Color.White;
-            this.label_strada.Location = new System.Drawing.Point(8, 313);
+            this.label_strada.Location = new System.Drawing.Point(8, 283);
             this.label_strada.Name = "label_strada";
             this.label_strada.Size = new System.Drawing.Size(70, 13);
             this.label_strada.TabIndex = 13;
@@ -252,7 +252,7 @@ namespace ObneTra
             // 
             // box_strada
             // 
-            this.box_strada.Location = new System.Drawing.Point(90, 310);
+            this.box_strada.Location = new System.Drawing.Point(90, 280);
             this.box_strada.Name = "box_strada";
             this.box_strada.Size = new System.Drawing.Size(300, 20);
             this.box_strada.TabIndex = 14;
@@ -261,7 +261,7 @@ namespace ObneTra
             // 
             this.label_nr.AutoSize = true;
             this.label_nr.ForeColor = System.Drawing.Color.White;
-            this.label_nr.Location = new System.Drawing.Point(400, 313);
+            this.label_nr.Location = new System.Drawing.Point(400, 283);
             this.label_nr.Name = "label_nr";
             this.label_nr.Size = new System.Drawing.Size(30, 13);
             this.label_nr.TabIndex = 15;
@@ -269,7 +269,7 @@ namespace ObneTra
             // 
             // box_numar
             // 
-            this.box_numar.Location = new System.Drawing.Point(450, 310);
+            this.box_numar.Location = new System.Drawing.Point(450, 280);
             this.box_numar.Name = "box_numar";
             this.box_numar.Size = new System.Drawing.Size(130, 20);
             this.box_numar.TabIndex = 16;
@@ -278,7 +278,7 @@ namespace ObneTra
             // 
             this.label_tel.AutoSize = true;
             this.label_tel.ForeColor = System.Drawing.Color.White;
-            this.label_tel.Location = new System.Drawing.Point(8, 339);
+            this.label_tel.Location = new System.Drawing.Point(8, 309);
             this.label_tel.Name = "label_tel";
             this.label_tel.Size = new System.Drawing.Size(70, 13);
             this.label_tel.TabIndex = 17;
@@ -286,7 +286,7 @@ namespace ObneTra
             // 
             // box_tel
             // 
-            this.box_tel.Location = new System.Drawing.Point(90, 336);
+            this.box_tel.Location = new System.Drawing.Point(90, 306);
             this.box_tel.Name = "box_tel";
             this.box_tel.Size = new System.Drawing.Size(140, 20);
             this.box_tel.TabIndex = 18;
@@ -295,7 +295,7 @@ namespace ObneTra
             // 
             this.label_email.AutoSize = true;
             this.label_email.ForeColor = System.Drawing.Color.White;
-            this.label_email.Location = new System.Drawing.Point(240, 339);
+            this.label_email.Location = new System.Drawing.Point(240, 309);
             this.label_email.Name = "label_email";
             this.label_email.Size = new System.Drawing.Size(60, 13);
             this.label_email.TabIndex = 19;
@@ -303,7 +303,7 @@ namespace ObneTra
             // 
             // box_email
             // 
-            this.box_email.Location = new System.Drawing.Point(305, 336);
+            this.box_email.Location = new System.Drawing.Point(305, 306);
             this.box_email.Name = "box_email";
             this.box_email.Size = new System.Drawing.Size(275, 20);
             this.box_email.TabIndex = 20;
@@ -312,7 +312,7 @@ namespace ObneTra
             // 
             this.label_iban.AutoSize = true;
             this.label_iban.ForeColor = System.Drawing.Color.White;
-            this.label_iban.Location = new System.Drawing.Point(8, 365);
+            this.label_iban.Location = new System.Drawing.Point(8, 335);
             this.label_iban.Name = "label_iban";
             this.label_iban.Size = new System.Drawing.Size(70, 13);
             this.label_iban.TabIndex = 21;
@@ -320,7 +320,7 @@ namespace ObneTra
             // 
             // box_iban
             // 
-            this.box_iban.Location = new System.Drawing.Point(90, 362);
+            this.box_iban.Location = new System.Drawing.Point(90, 332);
             this.box_iban.Name = "box_iban";
             this.box_iban.Size = new System.Drawing.Size(190, 20);
             this.box_iban.TabIndex = 22;
@@ -329,7 +329,7 @@ namespace ObneTra
             // 
             this.label_banca.AutoSize = true;
             this.label_banca.ForeColor = System.Drawing.Color.White;
-            this.label_banca.Location = new System.Drawing.Point(290, 365);
+            this.label_banca.Location = new System.Drawing.Point(290, 335);
             this.label_banca.Name = "label_banca";
             this.label_banca.Size = new System.Drawing.Size(40, 13);
             this.label_banca.TabIndex = 23;
@@ -337,7 +337,7 @@ namespace ObneTra
             // 
             // box_banca
             // 
-            this.box_banca.Location = new System.Drawing.Point(335, 362);
+            this.box_banca.Location = new System.Drawing.Point(335, 332);
             this.box_banca.Name = "box_banca";
             this.box_banca.Size = new System.Drawing.Size(245, 20);
             this.box_banca.TabIndex = 24;
@@ -346,7 +346,7 @@ namespace ObneTra
             // 
             this.label_card.AutoSize = true;
             this.label_card.ForeColor = System.Drawing.Color.White;
-            this.label_card.Location = new System.Drawing.Point(8, 391);
+            this.label_card.Location = new System.Drawing.Point(8, 361);
             this.label_card.Name = "label_card";
             this.label_card.Size = new System.Drawing.Size(70, 13);
             this.label_card.TabIndex = 25;
@@ -354,7 +354,7 @@ namespace ObneTra
             // 
             // box_card
             // 
-            this.box_card.Location = new System.Drawing.Point(90, 388);
+            this.box_card.Location = new System.Drawing.Point(90, 358);
             this.box_card.Name = "box_card";
             this.box_card.Size = new System.Drawing.Size(140, 20);
             this.box_card.TabIndex = 26;
@@ -363,7 +363,7 @@ namespace ObneTra
             // 
             this.check_asigurare.AutoSize = true;
             this.check_asigurare.ForeColor = System.Drawing.Color.White;
-            this.check_asigurare.Location = new System.Drawing.Point(240, 390);
+            this.check_asigurare.Location = new System.Drawing.Point(240, 360);
             this.check_asigurare.Name = "check_asigurare";
             this.check_asigurare.Size = new System.Drawing.Size(80, 17);
             this.check_asigurare.TabIndex = 27;
@@ -374,7 +374,7 @@ namespace ObneTra
             // 
             this.label_datanast.AutoSize = true;
             this.label_datanast.ForeColor = System.Drawing.Color.White;
-            this.label_datanast.Location = new System.Drawing.Point(8, 417);
+            this.label_datanast.Location = new System.Drawing.Point(8, 387);
             this.label_datanast.Name = "label_datanast";
             this.label_datanast.Size = new System.Drawing.Size(75, 13);
             this.label_datanast.TabIndex = 28;
@@ -384,7 +384,7 @@ namespace ObneTra
             // 
             this.dt_datanast.CustomFormat = "dd.MM.yyyy";
             this.dt_datanast.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dt_datanast.Location = new System.Drawing.Point(90, 414);
+            this.dt_datanast.Location = new System.Drawing.Point(90, 384);
             this.dt_datanast.Name = "dt_datanast";
             this.dt_datanast.Size = new System.Drawing.Size(100, 20);
             this.dt_datanast.TabIndex = 29;
@@ -393,7 +393,7 @@ namespace ObneTra
             // 
             this.label_locnast.AutoSize = true;
             this.label_locnast.ForeColor = System.Drawing.Color.White;
-            this.label_locnast.Location = new System.Drawing.Point(200, 417);
+            this.label_locnast.Location = new System.Drawing.Point(200, 387);
             this.label_locnast.Name = "label_locnast";
             this.label_locnast.Size = new System.Drawing.Size(65, 13);
             this.label_locnast.TabIndex = 30;
@@ -401,7 +401,7 @@ namespace ObneTra
             // 
             // box_locnast
             // 
-            this.box_locnast.Location = new System.Drawing.Point(270, 414);
+            this.box_locnast.Location = new System.Drawing.Point(270, 384);
             this.box_locnast.Name = "box_locnast";
             this.box_locnast.Size = new System.Drawing.Size(110, 20);
             this.box_locnast.TabIndex = 31;
@@ -410,24 +410,24 @@ namespace ObneTra
             // 
             this.label_tara.AutoSize = true;
             this.label_tara.ForeColor = System.Drawing.Color.White;
-            this.label_tara.Location = new System.Drawing.Point(390, 417);
+            this.label_tara.Location = new System.Drawing.Point(390, 387);
             this.label_tara.Name = "label_tara";
-            this.label_tara.Size = new System.Drawing.Size(35, 13);
+            this.label_tara.Size = new System.Drawing.Size(60, 13);
             this.label_tara.TabIndex = 32;
-            this.label_tara.Text = "Tara:";
+            this.label_tara.Text = "Tara (cod):";
             // 
             // box_tara
             // 
-            this.box_tara.Location = new System.Drawing.Point(430, 414);
+            this.box_tara.Location = new System.Drawing.Point(455, 384);
             this.box_tara.Name = "box_tara";
-            this.box_tara.Size = new System.Drawing.Size(150, 20);
+            this.box_tara.Size = new System.Drawing.Size(40, 20);
             this.box_tara.TabIndex = 33;
             // 
             // label_act
             // 
             this.label_act.AutoSize = true;
             this.label_act.ForeColor = System.Drawing.Color.White;
-            this.label_act.Location = new System.Drawing.Point(8, 443);
+            this.label_act.Location = new System.Drawing.Point(8, 413);
             this.label_act.Name = "label_act";
             this.label_act.Size = new System.Drawing.Size(70, 13);
             this.label_act.TabIndex = 34;
@@ -435,14 +435,14 @@ namespace ObneTra
             // 
             // box_bulser
             // 
-            this.box_bulser.Location = new System.Drawing.Point(90, 440);
+            this.box_bulser.Location = new System.Drawing.Point(90, 410);
             this.box_bulser.Name = "box_bulser";
             this.box_bulser.Size = new System.Drawing.Size(60, 20);
             this.box_bulser.TabIndex = 35;
             // 
             // box_bulnr
             // 
-            this.box_bulnr.Location = new System.Drawing.Point(155, 440);
+            this.box_bulnr.Location = new System.Drawing.Point(155, 410);
             this.box_bulnr.Name = "box_bulnr";
             this.box_bulnr.Size = new System.Drawing.Size(120, 20);
             this.box_bulnr.TabIndex = 36;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using FirebirdSql.Data.FirebirdClient;
 
-using myUtils;
 
 namespace ObneTra
 {

@@ -93,7 +93,7 @@ namespace ObneTra
             this.dataGridView_list.ReadOnly = true;
             this.dataGridView_list.RowHeadersVisible = false;
             this.dataGridView_list.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView_list.Size = new System.Drawing.Size(614, 338);
+            this.dataGridView_list.Size = new System.Drawing.Size(614, 308);
             this.dataGridView_list.TabIndex = 2;
             this.dataGridView_list.SelectionChanged += new System.EventHandler(this.dataGridView_list_SelectionChanged);
             // 
@@ -150,7 +150,7 @@ namespace ObneTra
             // 
             this.label_nume.AutoSize = true;
             this.label_nume.ForeColor = System.Drawing.Color.White;
-            this.label_nume.Location = new System.Drawing.Point(8, 381);
+            this.label_nume.Location = new System.Drawing.Point(8, 351);
             this.label_nume.Name = "label_nume";
             this.label_nume.Size = new System.Drawing.Size(70, 13);
             this.label_nume.TabIndex = 3;
@@ -158,7 +158,7 @@ namespace ObneTra
             // 
             // box_nume
             // 
-            this.box_nume.Location = new System.Drawing.Point(90, 378);
+            this.box_nume.Location = new System.Drawing.Point(90, 348);
             this.box_nume.Name = "box_nume";
             this.box_nume.Size = new System.Drawing.Size(380, 20);
             this.box_nume.TabIndex = 4;
@@ -167,7 +167,7 @@ namespace ObneTra
             // 
             this.label_codbare.AutoSize = true;
             this.label_codbare.ForeColor = System.Drawing.Color.White;
-            this.label_codbare.Location = new System.Drawing.Point(8, 407);
+            this.label_codbare.Location = new System.Drawing.Point(8, 377);
             this.label_codbare.Name = "label_codbare";
             this.label_codbare.Size = new System.Drawing.Size(70, 13);
             this.label_codbare.TabIndex = 5;
@@ -175,7 +175,7 @@ namespace ObneTra
             // 
             // box_codbare
             // 
-            this.box_codbare.Location = new System.Drawing.Point(90, 404);
+            this.box_codbare.Location = new System.Drawing.Point(90, 374);
             this.box_codbare.Name = "box_codbare";
             this.box_codbare.Size = new System.Drawing.Size(160, 20);
             this.box_codbare.TabIndex = 6;
@@ -184,7 +184,7 @@ namespace ObneTra
             // 
             this.label_brut.AutoSize = true;
             this.label_brut.ForeColor = System.Drawing.Color.White;
-            this.label_brut.Location = new System.Drawing.Point(260, 407);
+            this.label_brut.Location = new System.Drawing.Point(260, 377);
             this.label_brut.Name = "label_brut";
             this.label_brut.Size = new System.Drawing.Size(55, 13);
             this.label_brut.TabIndex = 7;
@@ -198,7 +198,7 @@ namespace ObneTra
             0,
             0,
             0});
-            this.num_brut.Location = new System.Drawing.Point(320, 404);
+            this.num_brut.Location = new System.Drawing.Point(320, 374);
             this.num_brut.Name = "num_brut";
             this.num_brut.Size = new System.Drawing.Size(80, 20);
             this.num_brut.TabIndex = 8;
@@ -207,7 +207,7 @@ namespace ObneTra
             // 
             this.label_tva.AutoSize = true;
             this.label_tva.ForeColor = System.Drawing.Color.White;
-            this.label_tva.Location = new System.Drawing.Point(8, 433);
+            this.label_tva.Location = new System.Drawing.Point(8, 403);
             this.label_tva.Name = "label_tva";
             this.label_tva.Size = new System.Drawing.Size(70, 13);
             this.label_tva.TabIndex = 9;
@@ -217,7 +217,7 @@ namespace ObneTra
             // 
             this.combo_tva.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combo_tva.FormattingEnabled = true;
-            this.combo_tva.Location = new System.Drawing.Point(90, 430);
+            this.combo_tva.Location = new System.Drawing.Point(90, 400);
             this.combo_tva.Name = "combo_tva";
             this.combo_tva.Size = new System.Drawing.Size(160, 21);
             this.combo_tva.TabIndex = 10;

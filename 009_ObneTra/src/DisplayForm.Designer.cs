@@ -29,7 +29,7 @@ namespace ObneTra
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DisplayForm));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(DisplayForm));
             this.split_main = new System.Windows.Forms.SplitContainer();
             this.pb_promo = new System.Windows.Forms.PictureBox();
             this.lbl_line2 = new System.Windows.Forms.Label();

@@ -6,8 +6,6 @@ using System.Resources;
 using System.Net.Mail;
 using System.Xml.Serialization;
 using System.Net.Http;
-using SCPRes;
-using ObneTra.Model;
 using FirebirdSql.Data.FirebirdClient;
 using iTextSharp.text;
 using iTextSharp.text.pdf;

@@ -6,12 +6,7 @@ using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json;
 using Renci.SshNet;
 using Renci.SshNet.Common;
-using ObneTra.Common.OblioAPI;
-using ObneTra.Factura57;
-using ObneTra.MERS;
 using ObneTra.Properties;
-using ObneTra.Sagrio;
-using ObneTra.SpvUpload;
 using Formatting = Newtonsoft.Json.Formatting;
 
 namespace ObneTra

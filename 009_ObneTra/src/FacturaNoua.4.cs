@@ -4,9 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text;
 using WooCommerceNET;
-using WooCommerceNET.WooCommerce.v3;
 using RestSharp.Authenticators;
-using uhtmp = ObneTra.UHFunctions;
 
 namespace ObneTra {
     public partial class FacturaNoua : Form {

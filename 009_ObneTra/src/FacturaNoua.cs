@@ -1,26 +1,19 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using ObneTra.Reports;
 using System.Drawing;
 using FirebirdSql.Data.FirebirdClient;
 using System.Drawing.Printing;
 using Newtonsoft.Json;
 using System.Data.Common;
 using System.Text;
-using dsbarcode;
 using Google.Apis.Auth.OAuth2;
-using Google.Apis.Drive.v3;
 using Google.Apis.Services;
 using Google.Apis.Upload;
 using System.Security.Cryptography.X509Certificates;
 using UblSharp;
-using CustomEngineering.CeFCom;
-using CustomEngineering.CeFCom.Connector;
-using Google.Apis.Drive.v3.Data;
 using System.Net.Http;
 using RestSharp;
-using WooCommerceNET.WooCommerce.v3;
 namespace ObneTra
 {
     public partial class FacturaNoua: Form

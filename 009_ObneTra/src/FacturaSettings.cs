@@ -319,7 +319,7 @@ namespace ObneTra
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FacturaSettings));
+			System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(FacturaSettings));
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.sediul_l2_y = new System.Windows.Forms.TextBox();
 			this.sediul_l2_x = new System.Windows.Forms.TextBox();

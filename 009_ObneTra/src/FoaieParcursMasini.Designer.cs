@@ -61,7 +61,7 @@ namespace ObneTra
             this.dataGridView_list.ReadOnly = true;
             this.dataGridView_list.RowHeadersVisible = false;
             this.dataGridView_list.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView_list.Size = new System.Drawing.Size(414, 260);
+            this.dataGridView_list.Size = new System.Drawing.Size(414, 230);
             this.dataGridView_list.TabIndex = 0;
             this.dataGridView_list.SelectionChanged += new System.EventHandler(this.dataGridView_list_SelectionChanged);
             // 
@@ -90,7 +90,7 @@ namespace ObneTra
             // 
             this.label_nr.AutoSize = true;
             this.label_nr.ForeColor = System.Drawing.Color.White;
-            this.label_nr.Location = new System.Drawing.Point(8, 303);
+            this.label_nr.Location = new System.Drawing.Point(8, 273);
             this.label_nr.Name = "label_nr";
             this.label_nr.Size = new System.Drawing.Size(70, 13);
             this.label_nr.TabIndex = 1;
@@ -98,7 +98,7 @@ namespace ObneTra
             // 
             // box_nr
             // 
-            this.box_nr.Location = new System.Drawing.Point(90, 300);
+            this.box_nr.Location = new System.Drawing.Point(90, 270);
             this.box_nr.Name = "box_nr";
             this.box_nr.Size = new System.Drawing.Size(150, 20);
             this.box_nr.TabIndex = 2;
@@ -107,7 +107,7 @@ namespace ObneTra
             // 
             this.label_km.AutoSize = true;
             this.label_km.ForeColor = System.Drawing.Color.White;
-            this.label_km.Location = new System.Drawing.Point(250, 303);
+            this.label_km.Location = new System.Drawing.Point(250, 273);
             this.label_km.Name = "label_km";
             this.label_km.Size = new System.Drawing.Size(30, 13);
             this.label_km.TabIndex = 3;
@@ -121,7 +121,7 @@ namespace ObneTra
             0,
             0,
             0});
-            this.num_km.Location = new System.Drawing.Point(285, 300);
+            this.num_km.Location = new System.Drawing.Point(285, 270);
             this.num_km.Name = "num_km";
             this.num_km.Size = new System.Drawing.Size(90, 20);
             this.num_km.TabIndex = 4;

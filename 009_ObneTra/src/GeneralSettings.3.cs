@@ -5,14 +5,9 @@ using System.Resources;
 using System.Xml.Serialization;
 using System.Data.Odbc;
 using FirebirdSql.Data.FirebirdClient;
-using myPOSTerminal;
 using RestSharp;
 using UblSharp;
 using UblSharp.CommonBasicComponents;
-using myNetP;
-using NetP;
-using NetD;
-using VfDB;
 
 namespace ObneTra
 {

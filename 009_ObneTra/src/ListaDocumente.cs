@@ -36,6 +36,8 @@ namespace ObneTra
         public bool Optiune { get { return chk_optiune.Checked; } }
         public int Gest { get { return combo_gest.SelectedItem == null ? -1 : Vfu.GetIdCategorie(combo_gest.SelectedItem.ToString(), true); } }
         public string Perioada { get { return De.ToString(Vfu.clientdateformat) + " - " + Pana.ToString(Vfu.clientdateformat); } }
+        public string[] Butoane { get { return spec.Actiuni.ConvertAll(a => a.Key).ToArray(); } }
+        public static ICollection<string> Meniuri { get { return specs.Keys; } }
         Spec spec;
         vflog mylog = new vflog();
 

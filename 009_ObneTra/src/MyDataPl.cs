@@ -183,7 +183,7 @@ namespace ObneTra
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MyDataPl));
+			System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(MyDataPl));
 			this.label1 = new System.Windows.Forms.Label();
 			this.box_numefirma = new System.Windows.Forms.TextBox();
 			this.box_regcom = new System.Windows.Forms.TextBox();

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+namespace ObneTra {
 internal class PicturePanel : Panel
 {
     public PicturePanel()
@@ -29,4 +30,5 @@ internal class PicturePanel : Panel
         }
     }
 
+}
 }

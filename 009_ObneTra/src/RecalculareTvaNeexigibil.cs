@@ -50,7 +50,7 @@ namespace ObneTra
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecalculareTvaNeexigibil));
+			System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(RecalculareTvaNeexigibil));
             progressBar_status = new System.Windows.Forms.ProgressBar();
             rtfTerminal = new System.Windows.Forms.RichTextBox();
             btn_go = new System.Windows.Forms.Button();

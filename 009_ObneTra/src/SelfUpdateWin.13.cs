@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using vfLogTrimiteri;
 using System.Text;
 using Newtonsoft.Json;
-using vbarcod;
-using vfDefectari;
 
 namespace ObneTra
 {

@@ -11,7 +11,6 @@ using System.ServiceProcess;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http.Headers;
-using FP;
 using System.Drawing.Printing;
 using System.Net.Http;
 using RestSharp;

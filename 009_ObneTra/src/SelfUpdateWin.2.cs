@@ -3,12 +3,9 @@ using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
-using myPOSTerminal;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Util.Store;
-using Google.Apis.Drive.v3;
 using Google.Apis.Upload;
-using FPcore;
 
 namespace ObneTra
 {

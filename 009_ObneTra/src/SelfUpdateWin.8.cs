@@ -3,7 +3,6 @@ using System.Data;
 using System.Net.Mail;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using FPcore;
 using ObneTra.Properties;
 
 

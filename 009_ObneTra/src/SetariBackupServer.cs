@@ -154,7 +154,7 @@ namespace ObneTra
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetariBackupServer));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(SetariBackupServer));
             this.label2 = new System.Windows.Forms.Label();
             this.box_server = new System.Windows.Forms.TextBox();
             this.btn_save = new System.Windows.Forms.Button();

@@ -24,7 +24,7 @@ namespace ObneTra {
         /// </summary>
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetariEmail));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(SetariEmail));
             this.label2 = new System.Windows.Forms.Label();
             this.box_server = new System.Windows.Forms.TextBox();
             this.btn_save = new System.Windows.Forms.Button();

@@ -10,9 +10,8 @@ using System.Text;
 using System.Web;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CustomEngineering.CeFCom;
+using RestSharp;
 using FirebirdSql.Data.FirebirdClient;
-using myPOSTerminal;
 using QRCoder;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -23,7 +22,7 @@ namespace ObneTra {
     public partial class SetariEmail : System.Windows.Forms.Form {
         private vflog mylog;
         private VFUtils vfu;
-        private ELNOTIXCloud s2c;
+        private S2SCloud s2c;
         private FbConnection vfdbcon;
 
         /// <summary>
@@ -34,7 +33,7 @@ namespace ObneTra {
             this.vfdbcon = vfdbcon;
             this.vfu = vfu;
             this.mylog = new vflog();
-            s2c = new ELNOTIXCloud(this.vfdbcon, this.vfu);
+            s2c = new S2SCloud(this.vfdbcon, this.vfu);
             InitializeComponent();
         }
 

@@ -1,4 +1,3 @@
-using myPOSTerminal;
 using Newtonsoft.Json;
 using RestSharp;
 using System;

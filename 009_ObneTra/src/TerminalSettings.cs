@@ -9,7 +9,6 @@ using FirebirdSql.Data.FirebirdClient;
 using System.Net;
 using System.Net.Http;
 using WooCommerceNET;
-using WooCommerceNET.WooCommerce.v3;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 

@@ -3,12 +3,9 @@ using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data;
-using TransferObjects;
 
 using System.IO;
-using BCnet;
 using System.Drawing.Imaging;
-using FPCore;
 using Newtonsoft.Json;
 
 #if __MonoCS__
@@ -16,13 +13,9 @@ using Newtonsoft.Json;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using RestSharp;
-using UblSharp;
 
 //DRIVE
-using GADrive = Google.Apis.Drive.v3;
-using GData = Google.Apis.Drive.v3.Data;
 using GAuth = Google.Apis.Auth.OAuth2;
-using MySQLDriverCS;
 using System.Net.Sockets;
 
 #endif

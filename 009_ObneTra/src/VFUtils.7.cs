@@ -10,7 +10,6 @@ using System.Data;
 using System.Windows.Forms;
 using Renci.SshNet;
 using System.Drawing.Imaging;
-using WooCommerceNET.WooCommerce.v3;
 
 namespace ObneTra
 {

@@ -1127,6 +1127,33 @@ namespace ObneTra
         /// non-zero code the object has still been released in its finally block, yet the flags
         /// keep their old values.
         /// </summary>
+        /// <summary>
+        /// Starts the COM server (creates the DUDE object when none is set) and marks it started.
+        /// </summary>
+        public string StartServer()
+        {
+            string result = "OK";
+            try
+            {
+                if (vfu.myDude == null)
+                {
+                    vfu.myDude = new dude.CFD_DUDE();
+                }
+                vfu.dude_comServer_Started = true;
+                SetComServerStarted();
+                if (debugmode)
+                {
+                    Log("Server started.");
+                }
+            }
+            catch (Exception exception1)
+            {
+                Log("StartServer ERROR: " + exception1.Message);
+                result = exception1.ToString();
+            }
+            return result;
+        }
+
         public string StopServer()
         {
             string result = "OK";
@@ -1598,8 +1625,8 @@ namespace ObneTra
             }
             finally
             {
-                while ((System.Runtime.InteropServices.Marshal.ReleaseComObject(vfu.myDude)) > 0) ;
-                while ((System.Runtime.InteropServices.Marshal.FinalReleaseComObject(vfu.myDude)) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(vfu.myDude) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(vfu.myDude)) > 0) ;
+                while (System.Runtime.InteropServices.Marshal.IsComObject(vfu.myDude) && (System.Runtime.InteropServices.Marshal.FinalReleaseComObject(vfu.myDude)) > 0) ;
                 // The reference is cleared before the forced collection so the wrapper has no live
                 // root and its finalizer can run during WaitForPendingFinalizers.
                 vfu.myDude = null;

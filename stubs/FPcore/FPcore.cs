@@ -7,6 +7,22 @@ using System.Linq;
 using System.Xml.Linq;
 using Stubs.Fiscal;
 
+// SException and SErrorType stand in the global namespace: the driver names them without a using.
+public enum SErrorType
+{
+    OK, wrongLibraryVersion, wrongFMversion, fsServerAddressNotSet, fsTcpNotConnected, stSDtcpCanNotConnectTo,
+    stSDtcpWrongDeviceTcpPassword, itSDtcpOtherClientWorks, fsxServerSidesXception = 40
+}
+
+public class SException : Exception
+{
+    public SException(SErrorType type, string message, int ste1 = 0, int ste2 = 0) : base(message) { ErrType = type; STE1 = ste1; STE2 = ste2; }
+    public SErrorType ErrType { get; }
+    public int STE1 { get; }
+    public int STE2 { get; }
+}
+
+
 namespace LansaNex
 {
     public class XTag
@@ -14,20 +30,6 @@ namespace LansaNex
         public XTag(string name, object value) { Name = name; Value = Convert.ToString(value, CultureInfo.InvariantCulture); }
         public string Name { get; }
         public string Value { get; }
-    }
-
-    public enum SErrorType
-    {
-        OK, wrongLibraryVersion, wrongFMversion, fsServerAddressNotSet, fsTcpNotConnected, stSDtcpCanNotConnectTo,
-        stSDtcpWrongDeviceTcpPassword, itSDtcpOtherClientWorks, fsxServerSidesXception = 40
-    }
-
-    public class SException : Exception
-    {
-        public SException(SErrorType type, string message, int ste1 = 0, int ste2 = 0) : base(message) { ErrType = type; STE1 = ste1; STE2 = ste2; }
-        public SErrorType ErrType { get; }
-        public int STE1 { get; }
-        public int STE2 { get; }
     }
 
     public class FPcore

@@ -56,7 +56,7 @@ namespace UblSharp
         {
             var settings = new XmlWriterSettings { Indent = true, Encoding = new UTF8Encoding(false) };
             using (var w = XmlWriter.Create(stream, settings))
-                new XmlSerializer(typeof(T)).Serialize(w, document);
+                new XmlSerializer(typeof(T)).Serialize(w, document, (document as InvoiceType)?.Xmlns ?? new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty }));
         }
 
         public static void Save<T>(T document, string path)

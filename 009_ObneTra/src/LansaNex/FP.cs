@@ -411,7 +411,7 @@ namespace LansaNex
         ***/
 
 
-        public void SellPLUwithSpecifiedVATfromDep( string namePLU, OptionVATClass optionVATClass, decimal price, decimal? quantity , decimal? discAddP , decimal? discAddV , decimal? discNamed , decimal? category , int depNum , string namePLUextension , string additionalNamePLU )
+        public void SellPLUwithSpecifiedVATfromDep( string namePLU, OptionVATClass optionVATClass, decimal price, decimal? quantity , decimal? discAddP , decimal? discAddV , decimal? discNamed , decimal? category , int depNum , string namePLUextension = null, string additionalNamePLU = null )
         {
             // Parameter order on the wire follows this list; quantity, discounts and category are
             // optional, while depNum is a plain int and so is always sent.

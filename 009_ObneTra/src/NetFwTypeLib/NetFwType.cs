@@ -29,6 +29,14 @@ namespace NetFwTypeLib
         NET_FW_RULE_DIR_OUT = 2
     }
 
+    [TypeIdentifier("58fbcf7c-e7a9-467c-80b3-fc65e8fcca08", "NetFwTypeLib.NET_FW_IP_PROTOCOL_")]
+    public enum NET_FW_IP_PROTOCOL_
+    {
+        NET_FW_IP_PROTOCOL_TCP = 6,
+        NET_FW_IP_PROTOCOL_UDP = 17,
+        NET_FW_IP_PROTOCOL_ANY = 256
+    }
+
     /// <summary>
     /// InterfaceType 2 is InterfaceIsIDispatch, so calls are bound through the DispId numbers, not
     /// by member order. Each DispId must match the type library.
