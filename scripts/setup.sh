@@ -13,6 +13,8 @@ command -v isql-fb >/dev/null || need="$need firebird3.0-utils"
 command -v import >/dev/null || need="$need imagemagick"
 command -v pdftotext >/dev/null || need="$need poppler-utils"
 command -v xdg-open >/dev/null || need="$need xdg-utils"
+command -v matchbox-window-manager >/dev/null || need="$need matchbox-window-manager"
+command -v xdotool >/dev/null || need="$need xdotool"
 if [ -n "$need" ]; then
   apt-get update -qq
   echo "firebird3.0-server shared/firebird/enabled boolean true" | debconf-set-selections
@@ -24,12 +26,18 @@ if ! pgrep -x firebird >/dev/null; then
   /usr/sbin/fbguard -daemon -forever
   for i in $(seq 1 30); do (echo > /dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 1; done
 fi
+# a display with a window manager (forms wait for Activated, which needs one)
+if [ -z "$DISPLAY" ]; then
+  export DISPLAY=:99
+  pgrep -x Xvfb >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+fi
+pgrep -x matchbox-window >/dev/null || pgrep -f matchbox-window-manager >/dev/null || { matchbox-window-manager -use_titlebar no >/dev/null 2>&1 & sleep 1; }
 # the database the programs use (config/obnetra.conf below points at it)
 DBDIR="$ROOT/data"
 DB="$DBDIR/VF.FDB"
 mkdir -p "$DBDIR"; chmod 777 "$DBDIR"
 if [ "${RECREATE_DB:-1}" = "1" ] || [ ! -f "$DB" ]; then
-  rm -f "$DB"
+  rm -f "$DB"; NEW_DB=1
   echo "CREATE DATABASE 'localhost:$DB' USER 'SYSDBA' PASSWORD 'masterkey' PAGE_SIZE 16384;" | isql-fb -q >/dev/null
   isql-fb -q -user SYSDBA -password masterkey "localhost:$DB" -i 009_ObneTra/db/schema.sql >/dev/null
 fi
@@ -40,7 +48,12 @@ mkdir -p bin/config
 printf 'FBS=localhost\nFBD=%s\nFBU=SYSDBA\nFBP=masterkey\n' "$DB" > bin/config/obnetra.conf
 for c in bar hotel autodeviz; do cp bin/config/obnetra.conf bin/config/$c.conf; done
 export MONO_IOMAP=all
-if [ -z "$DISPLAY" ]; then
-  export DISPLAY=:99
-  pgrep -x Xvfb >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+# a new database gets the programs' own updaters, as at their first start; their questions
+# (e.g. re-indexing old stock movements) take the default answer
+if [ "${NEW_DB:-0}" = "1" ]; then
+  (cd bin && rm -f update_*.log && timeout 900 csharp -r:FirebirdSql.Data.FirebirdClient.dll -r:ObneTra.exe -r:bar.exe \
+    -r:Hotel.exe -r:System.Windows.Forms.dll -r:System.Data.dll ../scripts/updaters.csx > ../data/updaters.log 2>&1) &
+  upd=$!
+  while kill -0 $upd 2>/dev/null; do sleep 4; xdotool key Return 2>/dev/null || true; done
+  grep -q "updaters: done" data/updaters.log || { cat data/updaters.log; exit 1; }
 fi

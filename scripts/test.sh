@@ -6,8 +6,11 @@ source scripts/setup.sh
 RUNNER="$HOME/.nuget/packages/nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
 cd bin
 set +e
+# safety net: a modal message box of the programs' own code takes its default answer
+( while sleep 5; do xdotool key Return 2>/dev/null; done ) & dismisser=$!
 mono "$RUNNER" Enterprise.Tests.dll --noresult --labels=Off | tee ../data/nunit.out
 rc=${PIPESTATUS[0]}
+kill $dismisser 2>/dev/null
 line=$(grep -m1 "Test Count:" ../data/nunit.out)
 passed=$(echo "$line" | sed -E 's/.*Passed: ([0-9]+).*/\1/'); failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
 echo "tests: ${passed:-0} passed, ${failed:-0} failed"

@@ -468,7 +468,7 @@ namespace ObneTra
                 .A("Tipareste retete (selectate)", f => new RetetePrinter(f.Con, f.Vfu).PrintRetetePdf(string.Join("#", f.Selectate("IdColumn")), 1));
 
             Add("raport_de_productie", "Rapoarte de productie", "IdColumn,DataColumn,SumaColumn,GestColumn,NotaColumn",
-                "SELECT X.ID,CAST(X.DATA_ADD AS DATE)," + N("X.VALOARE_CU_TVA", 2) + "," + T("X.GEST") + ",COALESCE(X.NOTA,'') FROM PRODUCTIE X WHERE " + Per("X.DATA_ADD") + " ORDER BY X.DATA_ADD,X.ID")
+                "SELECT X.ID,CAST(X.DATA_ADD AS DATE)," + N("X.VALOARE_CU_TVA", 2) + ",COALESCE(G.DENUMIRE,''),COALESCE(X.NOTA,'') FROM PRODUCTIE X LEFT JOIN GRUP_PRODUSE G ON G.ID=X.GEST WHERE " + Per("X.DATA_ADD") + " ORDER BY X.DATA_ADD,X.ID")
                 .A("Raport selectat", f => new ProductiePrinter(f.Con, f.Vfu).PrintRaportProductie(Int(f.Sel("IdColumn"))));
 
             Add("centarlizator_raport_productie", "Centralizator raport productie", "IdColumn,NumeColumn,CantColumn",

@@ -111,7 +111,7 @@ namespace ObneTra
 		private void menuItem_happy_hour_Click(object sender, EventArgs e) { }
 		private void menu_produse_oferta_Click(object sender, EventArgs e) { }
 		private void updateListaArticolePeTableteToolStripMenuItem_Click(object sender, EventArgs e) { }
-		private void menu_tabel_cantar_Click(object sender, EventArgs e) { }
+		private void menu_tabel_cantar_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "tabel_cantar"); }
 		private void menu_export_cintar_Click(object sender, EventArgs e) { }
 		private void menu_export_cantar_sm300_Click(object sender, EventArgs e) { }
 		private void menu_export_bizerba_Click(object sender, EventArgs e) { }
@@ -151,9 +151,9 @@ namespace ObneTra
 		private void exportAgendaTelefonToolStripMenuItem_Click(object sender, EventArgs e) { Open(new ImportClientiCsv(vfdbcon, vfu)); }
 		private void menu_tip_abonament_Click(object sender, EventArgs e) { Open(new Abonamente(vfdbcon, vfu)); }
 		private void menu_verific_puncte_card_Click(object sender, EventArgs e) { }
-		private void raportPuncteToolStripMenuItem_Click(object sender, EventArgs e) { }
+		private void raportPuncteToolStripMenuItem_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "raportPuncte"); }
 		private void menu_setari_carduri_Click(object sender, EventArgs e) { }
-		private void menu_clientcardprint_Click(object sender, EventArgs e) { }
+		private void menu_clientcardprint_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "clientcardprint"); }
 		private void menu_carduri_valorice_Click(object sender, EventArgs e) { }
 
 		/// <summary>Loyalty points are a ledger (FIDELIZARE, last PUNCTETOTAL per card): emptying it sets every card to 0.</summary>
@@ -169,31 +169,31 @@ namespace ObneTra
 		#region Facturi
 		private void menu_gen_factura_Click(object sender, EventArgs e) { Open(new FacturaNoua(vfdbcon, vfu)); }
 		private void menu_introducere_facturi_fara_receptie_Click(object sender, EventArgs e) { Open(new DalnoraReceptieFacturi(vfdbcon, vfu)); }
-		private void menu_lista_facturi_receptionate_Click(object sender, EventArgs e) { }
-		private void menu_fact_emise_Click(object sender, EventArgs e) { }
-		private void menufact_emise_cum_Click(object sender, EventArgs e) { }
+		private void menu_lista_facturi_receptionate_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_facturi_receptionate"); }
+		private void menu_fact_emise_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "fact_emise"); }
+		private void menufact_emise_cum_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "fact_emise_cum"); }
 		private void menu_rap_fact_incasat_Click(object sender, EventArgs e) { }
 		private void menu_plati_Click(object sender, EventArgs e) { }
-		private void menuI_lista_plati_Click(object sender, EventArgs e) { }
+		private void menuI_lista_plati_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_plati"); }
 		private void menu_introducere_z_Click(object sender, EventArgs e) { }
 		private void menu_alte_incasari_Click(object sender, EventArgs e) { Open(new IncasareAlteFacturi(vfdbcon, vfu)); }
-		private void menu_lista_incasari_Click(object sender, EventArgs e) { }
+		private void menu_lista_incasari_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_incasari"); }
 		private void menu_serii_facturi_Click(object sender, EventArgs e) { Open(new SeriiFactura(vfdbcon, vfu)); }
 		private void menu_nota_subsol_Click(object sender, EventArgs e) { Open(new NotaSubsol(vfdbcon, vfu)); }
 		private void menu_dispoz_inc_plata_nou_Click(object sender, EventArgs e) { Open(new Dispozitie(vfdbcon, vfu)); }
-		private void menu_disp_inc_plata_lista_Click(object sender, EventArgs e) { }
-		private void menu_lista_proforme_emise_Click(object sender, EventArgs e) { }
-		private void menu_lista_avize_emise_Click(object sender, EventArgs e) { }
+		private void menu_disp_inc_plata_lista_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "disp_inc_plata_lista"); }
+		private void menu_lista_proforme_emise_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_proforme_emise"); }
+		private void menu_lista_avize_emise_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_avize_emise"); }
 		private void menu_dispozitie_cu_impozit_Click(object sender, EventArgs e) { Open(new DispozitiePlataCuRetinereImpozit(vfdbcon, vfu)); }
-		private void menu_lista_plati_cu_impozitare_Click(object sender, EventArgs e) { }
+		private void menu_lista_plati_cu_impozitare_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_plati_cu_impozitare"); }
 		private void menu_dispozitii_generate_Click(object sender, EventArgs e) { OpenFolder("Dispozitie"); }
 		private void menu_adeverinte_generate_Click(object sender, EventArgs e) { OpenFolder("AdeverintaDePrimireSiPlata"); }
 		#endregion
 
 		#region Productie
-		private void menu_retete_Click(object sender, EventArgs e) { }
+		private void menu_retete_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "retete"); }
 		private void menu_raport_de_productie_Click(object sender, EventArgs e) { Open(new DalnoraProductie(vfdbcon, vfu)); }
-		private void menu_centarlizator_raport_productie_Click(object sender, EventArgs e) { }
+		private void menu_centarlizator_raport_productie_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "centarlizator_raport_productie"); }
 		private void menu_rap_prod_list_Click(object sender, EventArgs e) { OpenFolder("Productie"); }
 		private void extraoptiuniProduseToolStripMenuItem_Click(object sender, EventArgs e) { }
 		#endregion
@@ -202,42 +202,42 @@ namespace ObneTra
 		private void menu_stoc_actual_Click(object sender, EventArgs e) { Open(new Stoc(vfdbcon, vfu)); }
 		private void menu_receptie_en_gros_Click(object sender, EventArgs e) { }
 		private void menu_receptie_cu_amanuntul_Click(object sender, EventArgs e) { Open(new DalnoraReceptieProduseCuAmanuntul(vfdbcon, vfu)); }
-		private void menu_rec_lista_Click(object sender, EventArgs e) { }
-		private void menu_centralizator_nota_receptie_Click(object sender, EventArgs e) { }
+		private void menu_rec_lista_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "rec_lista"); }
+		private void menu_centralizator_nota_receptie_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "centralizator_nota_receptie"); }
 		private void menu_central_rec_csv_Click(object sender, EventArgs e) { }
 		private void menu_import_factura_aviz_Click(object sender, EventArgs e) { Open(new ImportFoaieDeDrum(vfdbcon, vfu)); }
 		private void menu_import_fact_furn_Click(object sender, EventArgs e) { }
 		private void metro_menu_Click(object sender, EventArgs e) { Open(new MetroApi(vfdbcon, vfu)); }
-		private void menu_gen_bon_consum_Click(object sender, EventArgs e) { }
-		private void menuItem_bontransfer_Click(object sender, EventArgs e) { }
+		private void menu_gen_bon_consum_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "gen_bon_consum"); }
+		private void menuItem_bontransfer_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "menuItem_bontransfer"); }
 		private void menu_schimb_marfa_Click(object sender, EventArgs e) { }
 		private void menu_bc_deviz_Click(object sender, EventArgs e) { }
 		private void menu_centralizator_bon_consum_Click(object sender, EventArgs e) { Open(new centralizator_bon_consum(vfdbcon, vfu)); }
-		private void menu_centralizator_bon_ransfer_Click(object sender, EventArgs e) { }
+		private void menu_centralizator_bon_ransfer_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "centralizator_bon_ransfer"); }
 		private void menu_adaug_doc_gest_Click(object sender, EventArgs e) { }
-		private void menu_raport_de_gestiune_Click(object sender, EventArgs e) { }
-		private void menu_centr_proces_verbal_de_modif_pret_Click(object sender, EventArgs e) { }
-		private void menu_pvcompensare_Click(object sender, EventArgs e) { }
+		private void menu_raport_de_gestiune_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "raport_de_gestiune"); }
+		private void menu_centr_proces_verbal_de_modif_pret_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "centr_proces_verbal_de_modif_pret"); }
+		private void menu_pvcompensare_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "pvcompensare"); }
 		private void menu_gen_fisa_magazie_Click(object sender, EventArgs e) { }
 		private void menu_list_stocuri_pdf_Click(object sender, EventArgs e) { OpenFolder("Stoc"); }
 		private void menu_nota_rec_list_Click(object sender, EventArgs e) { OpenFolder("NotaReceptie"); }
 		private void menu_centralizator_nir_csv_Click(object sender, EventArgs e) { OpenFolder("ExportCentralizatorReceptie"); }
 		private void menu_bon_consum_list_Click(object sender, EventArgs e) { OpenFolder("BonConsum"); }
 		private void menu_fise_magazie_list_Click(object sender, EventArgs e) { OpenFolder("RaportVanzariProduse"); }
-		private void menuItem_stocminimproduse_Click(object sender, EventArgs e) { }
-		private void menu_raport_inout_Click(object sender, EventArgs e) { }
+		private void menuItem_stocminimproduse_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "menuItem_stocminimproduse"); }
+		private void menu_raport_inout_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "raport_inout"); }
 		private void menu_trimite_stoc_pe_server_Click(object sender, EventArgs e) { Open(new StocSync(vfdbcon, vfu)); }
-		private void comandaFurnizorToolStripMenuItem_Click(object sender, EventArgs e) { }
+		private void comandaFurnizorToolStripMenuItem_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "comandaFurnizor"); }
 		#endregion
 
 		#region Statistici
 		private void menu_rap_vinz_prod_Click(object sender, EventArgs e) { Open(new RaportProd(vfdbcon, vfu, true, false)); }
-		private void menu_rap_prod_pe_baza_facturilor_Click(object sender, EventArgs e) { }
+		private void menu_rap_prod_pe_baza_facturilor_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "rap_prod_pe_baza_facturilor"); }
 		private void menu_rapcasaluna_Click(object sender, EventArgs e) { Open(new rap_casa_luna(vfdbcon, vfu)); }
 		private void menu_jurnale_Click(object sender, EventArgs e) { Open(new jurnale(vfdbcon, vfu)); }
-		private void menu_reg_casa_Click(object sender, EventArgs e) { }
+		private void menu_reg_casa_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "reg_casa"); }
 		private void menu_lista_bonuri_Click(object sender, EventArgs e) { Open(new RaportBF(vfdbcon, vfu)); }
-		private void menu_rap_prod_bf_anulat_Click(object sender, EventArgs e) { }
+		private void menu_rap_prod_bf_anulat_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "rap_prod_bf_anulat"); }
 		private void menu_rapfidbf_Click(object sender, EventArgs e) { }
 		private void menu_raportanual_Click(object sender, EventArgs e) { Open(new AnalizaVanzari(vfdbcon, vfu)); }
 		private void menu_rap_inchirieri_Click(object sender, EventArgs e) { }
@@ -259,13 +259,13 @@ namespace ObneTra
 		private void menu_shop_categorii_Click(object sender, EventArgs e) { Open(new ShopSync(vfdbcon, vfu)); }
 		private void sincronizareMagazinWooCommerceToolStripMenuItem_Click(object sender, EventArgs e) { Open(new WooSync(vfdbcon, vfu)); }
 		private void menuItem_comenzi_Click(object sender, EventArgs e) { Open(new DetaliiComanda(vfdbcon, vfu)); }
-		private void menu_lista_comenzi_Click(object sender, EventArgs e) { }
+		private void menu_lista_comenzi_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_comenzi"); }
 		private void menu_verificare_continut_pachet_Click(object sender, EventArgs e) { }
-		private void menuItem_ofertapret_Click(object sender, EventArgs e) { }
+		private void menuItem_ofertapret_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "menuItem_ofertapret"); }
 		private void menu_centralizator_inv_Click(object sender, EventArgs e) { Open(new InventarLoader(vfdbcon, vfu)); }
-		private void menuItem_formular_inventar_Click(object sender, EventArgs e) { }
+		private void menuItem_formular_inventar_Click(object sender, EventArgs e) { Open(new InventarLoader(vfdbcon, vfu)); }
 		private void menu_trimitere_avize_Click(object sender, EventArgs e) { Open(new ImportExportFtpNew(vfdbcon, vfu)); }
-		private void menu_organizare_traseu_Click(object sender, EventArgs e) { }
+		private void menu_organizare_traseu_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "organizare_traseu"); }
 		private void menu_rca_Click(object sender, EventArgs e) { Open(new CrmListaDocumenteExp(vfdbcon, vfu)); }
 		#endregion
 
