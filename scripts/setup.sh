@@ -29,9 +29,10 @@ fi
 # a display with a window manager (forms wait for Activated, which needs one)
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
-  pgrep -x Xvfb >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+  [ -e /tmp/.X11-unix/X99 ] || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
 fi
-pgrep -x matchbox-window >/dev/null || pgrep -f matchbox-window-manager >/dev/null || { matchbox-window-manager -use_titlebar no >/dev/null 2>&1 & sleep 1; }
+# (a second window manager on a display that has one ends at once)
+(matchbox-window-manager -use_titlebar no >/dev/null 2>&1 &); sleep 1
 # the database the programs use (config/obnetra.conf below points at it)
 DBDIR="$ROOT/data"
 DB="$DBDIR/VF.FDB"
