@@ -89,7 +89,7 @@ namespace Bar
                 {
                     double cant = r.IsDBNull(2) ? 0 : (double)r.GetDecimal(2);
                     double tot = r.IsDBNull(3) ? 0 : (double)r.GetDecimal(3);
-                    if (cant != 0) AddToComandateList(r.IsDBNull(0) ? "" : r.GetString(0), r.IsDBNull(1) ? "" : r.GetString(1), cant, Math.Round(tot / cant, 2));
+                    if (cant != 0) AddToComandateList(r.IsDBNull(0) ? "" : r.GetString(0), r.IsDBNull(1) ? "" : r.GetString(1), cant, tot);
                     if (!r.IsDBNull(4) && r.GetString(4) != "") lbl_adresa_livrare.Text = r.GetString(4);
                 }
             cmd.Dispose();
@@ -318,15 +318,15 @@ namespace Bar
                         decimal take = Math.Min(rest, r.GetDecimal(1));
                         tva = r.GetInt32(2); nume = r.GetString(3);
                         decimal ramas = r.GetDecimal(1) - take;
-                        Exec("UPDATE COMENZI_PROD SET CANT=@p0,VALOARE_CU_TVA=@p1 WHERE ID=@p2", ramas, Math.Round(ramas * pret, 2), r.GetInt32(0));
+                        Exec("UPDATE COMENZI_PROD SET CANT=@p0,VALOARE_CU_TVA=@p1 WHERE ID=@p2", ramas, pret, r.GetInt32(0));
                         rest -= take;
                     }
                 q.Dispose();
                 Exec("INSERT INTO COMENZI_PROD(COMANDA_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,CANT_ACHITAT,PRODUCTIE) VALUES(@p0,@p1,@p2,@p3,@p4,0,0,@p5,0,0)",
-                    cmd_id, prod, nume, cant - rest, tva, Math.Round((cant - rest) * pret, 2));
+                    cmd_id, prod, nume, cant - rest, tva, pret);
             }
             if (cmd_id == -1) return;
-            Exec("UPDATE COMENZI C SET VALOARE_CU_TVA=(SELECT COALESCE(SUM(P.VALOARE_CU_TVA),0) FROM COMENZI_PROD P WHERE P.COMANDA_ID=C.ID) WHERE C.MASA IN (@p0,@p1) AND C.STATUS='OPEN'", masa_id, dest);
+            Exec("UPDATE COMENZI C SET VALOARE_CU_TVA=(SELECT COALESCE(SUM(P.VALOARE_CU_TVA*P.CANT),0) FROM COMENZI_PROD P WHERE P.COMANDA_ID=C.ID) WHERE C.MASA IN (@p0,@p1) AND C.STATUS='OPEN'", masa_id, dest);
             Exec("DELETE FROM COMENZI_PROD WHERE CANT=0 AND COMANDA_ID IN (SELECT ID FROM COMENZI WHERE MASA=@p0 AND STATUS='OPEN')", masa_id);
             mylog.LogEvent("Mutare masa " + masa_id + " -> " + dest + " comanda " + cmd_id + " " + vfu.loggedusername);
             vfuvf.SetCommandForAll("RELOAD_MASA", dest.ToString(), "BLBY:" + vfu.IsMasaOpen(dest, false));

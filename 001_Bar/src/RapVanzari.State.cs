@@ -51,7 +51,7 @@ namespace Bar
             try
             {
                 FbCommand cmd = vfdbcon.CreateCommand();
-                cmd.CommandText = "SELECT P.PRODID,P.PRODUS,SUM(P.CANT),SUM(P.VALOARE_CU_TVA) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA<>999 AND C.DATA_ADD>=@f AND C.DATA_ADD<=@t"
+                cmd.CommandText = "SELECT P.PRODID,P.PRODUS,SUM(P.CANT),SUM(P.VALOARE_CU_TVA*P.CANT) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA<>999 AND C.DATA_ADD>=@f AND C.DATA_ADD<=@t"
                     + (checkBox_just_open.Checked ? " AND C.STATUS='OPEN'" : "") + (angajat_id > 0 ? " AND C.ANGAJAT_ID=@a" : "") + " GROUP BY P.PRODID,P.PRODUS ORDER BY P.PRODUS";
                 cmd.Parameters.AddWithValue("@f", from);
                 cmd.Parameters.AddWithValue("@t", to);

@@ -41,7 +41,7 @@ namespace Bar
             dataGridView_nota.Rows.Clear();
             total = 0;
             FbCommand cmd = vfdbcon.CreateCommand();
-            cmd.CommandText = "SELECT P.PRODID,P.PRODUS,SUM(P.CANT),SUM(P.VALOARE_CU_TVA),MAX(P.DISC_SUT),SUM(P.DISC_VAL*P.CANT) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID "
+            cmd.CommandText = "SELECT P.PRODID,P.PRODUS,SUM(P.CANT),SUM(P.VALOARE_CU_TVA*P.CANT),MAX(P.DISC_SUT),SUM(P.DISC_VAL*P.CANT) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID "
                 + "WHERE C.MASA=@m AND C.STATUS='OPEN' GROUP BY P.PRODID,P.PRODUS HAVING SUM(P.CANT)<>0";
             cmd.Parameters.AddWithValue("@m", masa_id);
             using (FbDataReader r = cmd.ExecuteReader())
@@ -101,14 +101,14 @@ namespace Bar
                     string prod = r.Cells["F_IdColumn"].Value.ToString();
                     decimal val = Convert.ToDecimal(r.Cells["F_TotalColumn"].Value);
                     int tvaid = vfu.GetTvaId4Produs(prod);
-                    decimal tva = vfuvf.CALC_GetTvaValueFromBrut(val, vfuvf.GetValueTva(tvaid));
+                    decimal tva = vfuvf.CALC_GetTvaValueFromBrut(val, vfuvf.GetValueTva(tvaid), true);
                     tva_total += tva;
                     c = vfdbcon.CreateCommand();
                     c.CommandText = "INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,VALOARE_FARA_DISCOUNT) VALUES (@b,@p,@n,@c,@t,@f,@v,@val,@fd)";
                     c.Parameters.AddWithValue("@b", bon_id); c.Parameters.AddWithValue("@p", prod); c.Parameters.AddWithValue("@n", r.Cells["F_NumeColumn"].Value.ToString());
                     c.Parameters.AddWithValue("@c", Convert.ToDecimal(r.Cells["F_CantColumn"].Value)); c.Parameters.AddWithValue("@t", tvaid);
-                    c.Parameters.AddWithValue("@f", val - tva); c.Parameters.AddWithValue("@v", tva); c.Parameters.AddWithValue("@val", val);
-                    c.Parameters.AddWithValue("@fd", val + Convert.ToDecimal(r.Cells["DiscValColumn"].Value));
+                    c.Parameters.AddWithValue("@f", val - tva); c.Parameters.AddWithValue("@v", tva); c.Parameters.AddWithValue("@val", Convert.ToDecimal(r.Cells["F_BrutColumn"].Value));
+                    c.Parameters.AddWithValue("@fd", Math.Round((val + Convert.ToDecimal(r.Cells["DiscValColumn"].Value)) / Convert.ToDecimal(r.Cells["F_CantColumn"].Value), 2));
                     c.ExecuteNonQuery();
                     c.Dispose();
                 }

@@ -47,9 +47,12 @@ namespace Bar
         /// <summary>Billiard tariff per hour for a table type, weekday (0 = Sunday as DayOfWeek), member or not, in the band holding hour ora.</summary>
         public double GetTarifBiliard(int tipmasa, int zi, bool membru, int ora)
         {
-            object o = BarScalar("GetTarifBiliard", "SELECT FIRST 1 PRET FROM BILIARD_TARIFE WHERE TIP_MASA=@p0 AND ZIUA=@p1 AND MEMBRU=@p2 AND DELA<=@p3 AND PINALA>@p3 ORDER BY PER", tipmasa, zi == 0 ? 7 : zi, membru ? 1 : 0, ora);
+            object o = BarScalar("GetTarifBiliard", "SELECT FIRST 1 PRET FROM BILIARD_TARIFE WHERE TIP_MASA=@p0 AND ZIUA=@p1 AND MEMBRU=@p2 AND ((DELA<=@p3 AND PINALA>@p3) OR (DELA>PINALA AND (DELA<=@p3 OR PINALA>@p3))) ORDER BY PER", tipmasa, zi == 0 ? 7 : zi, membru ? 1 : 0, ora);
             return o == null ? 0 : Convert.ToDouble(o);
         }
+
+        /// <summary>Price of a tariff period; the order screen passes the weekday as DayOfWeek (0 = Sunday, stored as 7).</summary>
+        public new double GetTarifBiliardPePerioada(int tipmasa, int zi, bool membru, int per) { return base.GetTarifBiliardPePerioada(tipmasa, zi == 0 ? 7 : zi, membru, per); }
 
         /// <summary>Sale categories (FOOD groups) of a stock group for this POS, or the stock groups themselves when called with the fast-food rule.</summary>
         public int CountCategory4Bar(int gest_id)

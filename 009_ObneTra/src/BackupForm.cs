@@ -334,11 +334,11 @@ namespace ObneTra
                                 mylog.ShowError("Eroare citire fisier: " + file + ". Acest fisier nu va fi arhivat!");
                             }
                         }
-                        foreach (string file in Directory.GetFiles(temp_folder_user + "/tva"))
+                        foreach (string sub in new[] { "tva", "config" }) foreach (string file in Directory.GetFiles(temp_folder_user + "/" + sub))
                         {
                             try
                             {
-                                var entry = new ZipEntry("tva/" + Path.GetFileName(file));
+                                var entry = new ZipEntry(sub + "/" + Path.GetFileName(file));
                                 entry.DateTime = DateTime.Now;
                                 s.PutNextEntry(entry);
                                 using (FileStream fs = File.OpenRead(file))

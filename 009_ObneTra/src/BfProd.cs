@@ -58,7 +58,7 @@ namespace ObneTra
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(BfProd));
+            ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(BfProd));
             this.label1 = new Label();
             this.box_nr_bf = new TextBox();
             this.label2 = new Label();

@@ -376,7 +376,7 @@ namespace ObneTra
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Contracte));
+			System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(Contracte));
 			this.label1 = new System.Windows.Forms.Label();
 			this.box_nr_contract = new System.Windows.Forms.TextBox();
 			this.label3 = new System.Windows.Forms.Label();

@@ -15,7 +15,7 @@ namespace ObneTra
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DetaliiComanda));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(DetaliiComanda));
             this.webBrowser_my = new System.Windows.Forms.WebBrowser();
             this.SuspendLayout();
             // 

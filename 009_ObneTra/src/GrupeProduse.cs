@@ -331,7 +331,7 @@ namespace ObneTra
           DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
           DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
           DataGridViewCellStyle dataGridViewCellStyle4 = new DataGridViewCellStyle();
-          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GrupeProduse));
+          System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(GrupeProduse));
           DataGridViewCellStyle dataGridViewCellStyle5 = new DataGridViewCellStyle();
           DataGridViewCellStyle dataGridViewCellStyle6 = new DataGridViewCellStyle();
           this.dataGridView_list = new DataGridView();

@@ -142,7 +142,7 @@ namespace ObneTra {
         }
 
         private void InitializeComponent() {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImportExportFtpNew));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(ImportExportFtpNew));
             this.progressBar_status = new System.Windows.Forms.ProgressBar();
             this.rtfTerminal = new System.Windows.Forms.RichTextBox();
             this.folderBrowserDialog_dir = new System.Windows.Forms.FolderBrowserDialog();

@@ -160,7 +160,7 @@ namespace ObneTra
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImportFoaieDeDrum));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(ImportFoaieDeDrum));
             this.label1 = new System.Windows.Forms.Label();
             this.btn_import = new System.Windows.Forms.Button();
             this.box_filename = new System.Windows.Forms.TextBox();

@@ -49,7 +49,7 @@ namespace ObneTra
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(ImportSm5000));
+            ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(ImportSm5000));
             this.label1 = new Label();
             this.btn_import = new Button();
             this.ofd = new OpenFileDialog();

@@ -692,7 +692,7 @@ namespace ObneTra
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(NA_ImportExportRapid));
+            ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(NA_ImportExportRapid));
             this.label1 = new Label();
             this.box_filename = new TextBox();
             this.progressBar_status = new ProgressBar();

@@ -71,13 +71,13 @@ namespace ObneTra
                 drcell = new Cell(new Phrase(10, "Nr.Crt.", FontFactory.GetFont("Courier", 8)));
                 drcell.HorizontalAlignment = Element.ALIGN_LEFT;
                 drcell.BorderWidth = 1;
-                drcell.SetWidth("10mm");
+                drcell.SetWidth("10");
                 drcnttbl.AddCell(drcell);
 
                 drcell = new Cell(new Phrase(10, "Nr.Crt.Casa", FontFactory.GetFont("Courier", 8)));
                 drcell.HorizontalAlignment = Element.ALIGN_LEFT;
                 drcell.BorderWidth = 1;
-                drcell.SetWidth("50 mm");
+                drcell.SetWidth("50");
                 drcnttbl.AddCell(drcell);
 
                 drcell = new Cell(new Phrase(10, "Nr.Anexa", FontFactory.GetFont("Courier", 8)));

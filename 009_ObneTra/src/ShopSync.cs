@@ -133,7 +133,7 @@ namespace ObneTra
 		/// </summary>
 		private void InitializeComponent()
 		{
-			ComponentResourceManager resources = new ComponentResourceManager(typeof(ShopSync));
+			ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(ShopSync));
 			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();

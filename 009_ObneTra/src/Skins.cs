@@ -50,7 +50,7 @@ namespace ObneTra
         {
             // Any other value, including an empty one, selects the standard radio, so one option
             // is always checked when the dialog opens.
-            if (vfu.SET_SKIN() == "craciun")
+            if (vfu.SET_SKIN() == "christmas")
             {
                 this.radio_craciun.Checked = true;
             }

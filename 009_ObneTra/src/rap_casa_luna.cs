@@ -165,7 +165,7 @@ namespace ObneTra
 
         void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecalcularePlati));
+            System.ComponentModel.ComponentResourceManager resources = new global::ObneTra.Properties.FormResources(typeof(RecalcularePlati));
             this.progressBar_status = new System.Windows.Forms.ProgressBar();
             this.rtfTerminal = new System.Windows.Forms.RichTextBox();
             this.label4 = new System.Windows.Forms.Label();

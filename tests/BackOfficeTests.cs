@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using ObneTra;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The back office as it starts: one MainForm (its constructor runs the updater modally), its login and its menus.</summary>
+    [TestFixture, Apartment(ApartmentState.STA)]
+    public class BackOfficeTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        MainForm mf;
+        FbConnection con;
+
+        static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
+        static void Call(object o, string method, params object[] args) { o.GetType().GetMethod(method, Any).Invoke(o, args); }
+        VFUtils Vfu { get { return Get<VFUtils>(mf, "vfu"); } }
+
+        [OneTimeSetUp]
+        public void Start()
+        {
+            con = TestDb.Open();
+            // the start's alerts about client DLLs beside the test runner (not beside the programs) are dismissed
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.GetType().Name.StartsWith("Alert_")) f.Close(); };
+            t.Start();
+            var sw = Stopwatch.StartNew();
+            mf = new MainForm();
+            t.Dispose();
+            TestContext.Progress.WriteLine("new MainForm(): " + sw.ElapsedMilliseconds + " ms");
+            mf.Show();
+            Application.DoEvents();
+        }
+
+        [OneTimeTearDown]
+        public void Stop()
+        {
+            mf.Dispose();
+            con.Close();
+        }
+
+        /// <summary>
+        /// Calls a MainForm menu handler; while the form it shows is open (modal or not), hands the
+        /// first new form of type T to inside, then closes it. Other new windows (message boxes) are closed.
+        /// </summary>
+        T Menu<T>(string handler, Action<T> inside = null) where T : Form
+        {
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            T seen = null;
+            Exception err = null;
+            bool busy = false;
+            EventHandler look = (s, e) =>
+            {
+                if (busy) return;
+                busy = true;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => !before.Contains(x)).ToList())
+                {
+                    if (seen == null && f is T)
+                    {
+                        seen = (T)f;
+                        try { if (inside != null) inside(seen); } catch (Exception ex) { err = ex; }
+                    }
+                    if (!f.IsDisposed) f.Close();
+                }
+                busy = false;
+            };
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += look;
+            t.Start();
+            Application.Idle += look;
+            try { Call(mf, handler, null, EventArgs.Empty); }
+            finally { Application.Idle -= look; t.Dispose(); }
+            if (seen == null) look(null, EventArgs.Empty);
+            if (err != null) throw new Exception(handler + ": " + err.Message, err);
+            Assert.That(seen, Is.Not.Null, handler + " did not open a " + typeof(T).Name);
+            return seen;
+        }
+
+        [Test, Order(1)]
+        public void WrongPasswordIsRefused()
+        {
+            Get<TextBox>(mf, "box_username").Text = "admin";
+            Get<TextBox>(mf, "box_password").Text = "wrong" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Menu<Form>("btn_login_Click");   // the refusal is a message box, closed here
+            Assert.That(Vfu.loggeduserid, Is.EqualTo(-1));
+            Assert.That(Get<Panel>(mf, "panel_login").Visible, Is.True);
+            Assert.That(Get<ToolStripMenuItem>(mf, "menu_date_fixe").Enabled, Is.False);
+            Assert.That(Get<Label>(mf, "lbl_lic_info").Text, Is.EqualTo("Demo"), "an unregistered copy starts as demo");
+        }
+
+        [Test, Order(2)]
+        public void AdminLogsInThroughTheLoginButton()
+        {
+            Get<TextBox>(mf, "box_username").Text = "admin";
+            Get<TextBox>(mf, "box_password").Text = "admin";
+            Call(mf, "btn_login_Click", null, EventArgs.Empty);
+            Assert.That(Vfu.loggeduserid, Is.EqualTo(1));
+            Assert.That(Vfu.loggedusername, Is.EqualTo("admin"));
+            Assert.That(Vfu.loggeduserrights, Is.EqualTo("ADM"));
+            Assert.That(Get<Panel>(mf, "panel_login").Visible, Is.False);
+            foreach (string m in new[] { "menu_date_fixe", "menu_facturi", "menu_stoc", "menu_general_settings", "menu_logout" })
+                Assert.That(Get<ToolStripMenuItem>(mf, m).Enabled, Is.True, m);
+            Assert.That(Get<TextBox>(mf, "box_password").Text, Is.Empty, "the password does not stay in the box");
+        }
+
+        [Test, Order(3)]
+        public void SettingsMenusOpenTheirForms()
+        {
+            Menu<GeneralSettings>("menu_general_settings_Click");
+            string db = null;
+            Menu<SetariBd>("menu_set_database_Click", f => db = Get<TextBox>(f, "box_db").Text);
+            Assert.That(db, Is.EqualTo(Get<string>(mf, "FirebirdDb")), "SetariBd shows the database MainForm connected to");
+            // the skin chosen and saved is the one shown when the screen opens again
+            string conf = System.IO.Path.Combine(Vfu.root_path, "config/skin.conf");
+            string old = System.IO.File.Exists(conf) ? System.IO.File.ReadAllText(conf) : null;
+            try
+            {
+                Menu<Skins>("menu_skin_Click", f => { Get<RadioButton>(f, "radio_craciun").Checked = true; Call(f, "btn_save_Click", null, EventArgs.Empty); });
+                bool christmas = false;
+                Menu<Skins>("menu_skin_Click", f => christmas = Get<RadioButton>(f, "radio_craciun").Checked);
+                Assert.That(christmas, Is.True);
+            }
+            finally { if (old == null) System.IO.File.Delete(conf); else System.IO.File.WriteAllText(conf, old); }
+        }
+
+        [Test, Order(3)]
+        public void EmployeeAddedInTheMasterDataTableIsSavedAndCanLogIn()
+        {
+            string uname = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Menu<TabelEditor>("menu_angajat_firma_Click", f =>
+            {
+                Assert.That(f.Text, Is.EqualTo("Angajati firma"));
+                var dt = Get<DataTable>(f, "dt");
+                var dgv = Get<DataGridView>(f, "dgv");
+                DataRow r = dt.NewRow();
+                r["NUME"] = "Test " + uname;
+                r["UNAME"] = uname;
+                r["STATUS"] = "CPR";
+                int col = dgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "PASSW").Index;
+                var pe = new DataGridViewCellParsingEventArgs(0, col, "pw1", typeof(string), new DataGridViewCellStyle());
+                Call(f, "dgv_CellParsing", dgv, pe);
+                r["PASSW"] = pe.Value;
+                dt.Rows.Add(r);
+                Call(f, "btn_save_Click", null, EventArgs.Empty);
+            });
+            try
+            {
+                Assert.That(TestDb.Scalar(con, "SELECT NUME FROM ANGAJAT WHERE UNAME=@p0", uname), Is.EqualTo("Test " + uname));
+                var v = new VFUtils(con);
+                v.CheckAngajat(uname, new EncDec().Encrypt("pw1", v.SecurityKey));
+                Assert.That(v.loggeduserid, Is.GreaterThan(1), "the typed password is stored as the login compares it");
+                Assert.That(v.loggeduserrights, Is.EqualTo("CPR"));
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM ANGAJAT WHERE UNAME=@p0", uname); }
+        }
+
+        [Test, Order(3)]
+        public void DocumentMenusOpenTheirForms()
+        {
+            Menu<FacturaNoua>("menu_gen_factura_Click");
+            Menu<DalnoraReceptieProduseCuAmanuntul>("menu_receptie_cu_amanuntul_Click");
+            Menu<AnalizaVanzari>("menu_raportanual_Click");
+        }
+
+        [Test, Order(3)]
+        public void ListMenuOpensTheListOfIssuedInvoices()
+        {
+            var f = Menu<ListaDocumente>("menu_fact_emise_Click");
+            Assert.That(f.Text, Does.Contain("facturi emise"));
+        }
+
+        [Test, Order(3)]
+        public void MaintenanceMenusOpenTheRightJob()
+        {
+            int code = 0;
+            Menu<OptimizareBd>("menu_optimizarebd_Click", f => code = Get<int>(f, "code2go"));
+            Assert.That(code, Is.EqualTo(1));
+            Menu<OptimizareBd>("menu_barcode_filter_Click", f => code = Get<int>(f, "code2go"));
+            Assert.That(code, Is.EqualTo(2));
+            Menu<RecalculareStoc>("menu_recalculare_stoc_Click");
+            Menu<BackupForm>("menu_generare_backup_Click");
+        }
+
+        [Test, Order(4)]
+        public void LogoutShowsTheLoginPanelAgain()
+        {
+            Call(mf, "menu_logout_Click", null, EventArgs.Empty);
+            Assert.That(Vfu.loggeduserid, Is.EqualTo(-1));
+            Assert.That(Get<Panel>(mf, "panel_login").Visible, Is.True);
+            Assert.That(Get<ToolStripMenuItem>(mf, "menu_facturi").Enabled, Is.False);
+        }
+    }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Reflection;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using ObneTra;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The shared rules of ObneTra.VFUtils and EncDec, and the database the setup leaves.</summary>
+    [TestFixture]
+    public class CoreTests
+    {
+        FbConnection con;
+        VFUtils vfu;
+
+        [OneTimeSetUp]
+        public void Connect()
+        {
+            con = TestDb.Open();
+            vfu = new VFUtils(con);
+        }
+
+        [OneTimeTearDown]
+        public void Disconnect() { con.Close(); }
+
+        [Test]
+        public void VatMathsGoesBothWaysForARate()
+        {
+            Assert.That(vfu.CALC_GetBrutValueProd(100m, 19m), Is.EqualTo(119m));
+            Assert.That(vfu.CALC_GetNetValueFromBrut(119m, 19m), Is.EqualTo(100m));
+            Assert.That(vfu.CALC_GetTvaValueProd(100m, 19m), Is.EqualTo(19m));
+            Assert.That(vfu.CALC_GetTvaValueFromBrut(119m, 19m), Is.EqualTo(19m));
+            Assert.That(vfu.CALC_GetNetValueFromTva(9m, 9m), Is.EqualTo(100m));
+            Assert.That(vfu.CALC_GetNetValueFromTva(5m, 0m), Is.EqualTo(0m), "a rate of 0 gives no net");
+            // rounded to 2 decimals, half away from zero: 10.01 + 9 % = 10.9109; VAT in 12.35 at 5 % = 0.588...
+            Assert.That(vfu.CALC_GetBrutValueProd(10.01m, 9m, true), Is.EqualTo(10.91m));
+            Assert.That(vfu.CALC_GetTvaValueFromBrut(12.35m, 5m, true), Is.EqualTo(0.59m));
+            Assert.That(vfu.CALC_GetTotalBrutValueProd(2.5m, 19m, 4m), Is.EqualTo(11.9m));
+            Assert.That(vfu.CALC_GetTotalTvaValueProd(2.5m, 19m, 4m), Is.EqualTo(1.9m));
+            foreach (decimal rate in new[] { 0m, 5m, 9m, 19m, 21m })
+            {
+                decimal gross = vfu.CALC_GetBrutValueProd(37.45m, rate);
+                Assert.That(vfu.CALC_GetNetValueFromBrut(gross, rate, true), Is.EqualTo(37.45m), "net -> gross -> net at " + rate);
+                Assert.That(vfu.CALC_GetNetValueFromBrut(gross, rate) + vfu.CALC_GetTvaValueFromBrut(gross, rate), Is.EqualTo(gross).Within(0.0000001m));
+            }
+        }
+
+        [Test]
+        public void DbDateFormatsRoundTripThroughFirebird()
+        {
+            // day 5, month 3: a swapped day/month pattern gives another date, not an error
+            DateTime t = new DateTime(2024, 3, 5, 14, 7, 9);
+            string sql = "SELECT CAST('" + t.ToString(vfu.dbdateformat) + "' AS DATE), CAST('" + t.ToString(vfu.dblongdateformat)
+                + "' AS TIMESTAMP) FROM RDB$DATABASE";
+            using (var cmd = new FbCommand(sql, con))
+            using (var r = cmd.ExecuteReader())
+            {
+                Assert.That(r.Read());
+                Assert.That(r.GetDateTime(0), Is.EqualTo(t.Date));
+                Assert.That(r.GetDateTime(1), Is.EqualTo(t));
+            }
+        }
+
+        [Test]
+        public void SettingsAreReadBackAfterTheyWereWritten()
+        {
+            string oldBrut = vfu.GetSettingsForItem("FTP_IMPBRUT"), oldTid = vfu.GetSettingsForItem("POSNET_TID");
+            string oldCount = vfu.GetSettingsForItem("BackupCounter");
+            try
+            {
+                vfu.SET_FTP_ImportaBrutSet(false);
+                Assert.That(vfu.SET_FTP_ImportaBrut(), Is.False);
+                vfu.SET_FTP_ImportaBrutSet(true);
+                Assert.That(vfu.SET_FTP_ImportaBrut(), Is.True);
+                string tid = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                vfu.SET_PosNetTid(tid);
+                Assert.That(new VFUtils(con).GET_PosNetTid(), Is.EqualTo(tid));
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM VF_SETTINGS WHERE VFKEY='POSNET_TID'"), Is.EqualTo(1), "one row per key");
+                // the first commit's reader of a value that GeneralSettings writes as text
+                vfu.SetSettingsForItem("BackupCounter", "5");
+                Assert.That(vfu.SET_BackupCount(), Is.EqualTo(5));
+            }
+            finally
+            {
+                vfu.SetSettingsForItem("FTP_IMPBRUT", oldBrut == "" ? "YES" : oldBrut);
+                vfu.SetSettingsForItem("POSNET_TID", oldTid);
+                if (oldCount == "") TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY='BackupCounter'");
+                else vfu.SetSettingsForItem("BackupCounter", oldCount);
+            }
+        }
+
+        [Test]
+        public void EncDecRoundTripsWithItsKeyOnly()
+        {
+            var ed = new EncDec();
+            string secret = "Parolă ș-" + Guid.NewGuid();
+            string enc = ed.Encrypt(secret, vfu.SettingsSecurityKey);
+            Assert.That(enc, Is.Not.EqualTo(secret).And.Not.Contains("Parol"));
+            Assert.That(ed.Encrypt(secret, vfu.SettingsSecurityKey), Is.EqualTo(enc), "the login compares stored passwords");
+            Assert.That(ed.Decrypt(enc, vfu.SettingsSecurityKey), Is.EqualTo(secret));
+            Assert.That(ed.Decrypt(enc, vfu.SecurityKey), Is.Not.EqualTo(secret), "another key does not open it");
+            Assert.That(ed.Decrypt("not base64 !", vfu.SettingsSecurityKey), Is.EqualTo(""));
+        }
+
+        [Test]
+        public void UnregisteredStartLeavesTheLicenceFlagsOff()
+        {
+            var v = new VFUtils(con);
+            v.CheckRegistered();
+            Assert.That(v.RegisteredVersion, Is.False);
+            Assert.That(v.TrialVersion, Is.False);
+            Assert.That(v.HackFirma(), Is.False, "must never fire on a clean install");
+            Assert.That(v.NumeFirma, Is.Not.Empty);
+            int flags = 0;
+            foreach (FieldInfo f in typeof(VFUtils).GetFields())
+                if (f.Name.StartsWith("ThisVersionCan_")) { flags++; Assert.That(f.GetValue(v), Is.EqualTo(false), f.Name); }
+            Assert.That(flags, Is.GreaterThan(10));
+        }
+
+        [Test]
+        public void SetupDatabaseHasWhatTheUpdatersCreate()
+        {
+            // tables made by the back office's SelfUpdateWin, the bar's and the hotel's SelfUpdate (none is in schema.sql)
+            foreach (string t in new[] { "BON_FISCAL", "BAR_MESE", "HOTEL_CAMERE" })
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME=@p0", t), Is.EqualTo(1), t);
+            // a column an updater adds with ALTER TABLE
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM RDB$RELATION_FIELDS WHERE RDB$RELATION_NAME='PRODUSE' AND RDB$FIELD_NAME='BRUT'"), Is.EqualTo(1));
+        }
+    }
+}

@@ -1,0 +1,174 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using MellaLix;
+using NUnit.Framework;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The CRM window (VoipPhone): call lines, call notes, a customer's invoice history, and the activity import.</summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class CrmTests
+    {
+        FbConnection con;
+        VoipPhone vp;
+        string sfx;
+
+        static object F(object o, string n) { return o.GetType().GetField(n, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o); }
+        static void Call(object o, string n, params object[] a) { o.GetType().GetMethod(n, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, a); }
+        static void Click(object o, string n) { Call(o, n, null, EventArgs.Empty); }
+        int NextId(string table) { return Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM " + table)); }
+
+        int Customer(string name)
+        {
+            int id = NextId("DISTRIBUITORI");
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA) VALUES(@p0,@p1)", id, name);
+            return id;
+        }
+
+        int CallRow(string dirc, string nr, int secs, int cust, string custName, string ipCall, string ipAns, int crm2 = 0)
+        {
+            return Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO VOIP_LIST(DIRC,DATA_CALL,NRTEL,CUSTOMER_ID,CUSTOMER_NAME,IP_CALL,IP_ANSWER,SECS_CALL,CRM2) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8) RETURNING ID",
+                dirc, DateTime.Now, nr, cust, custName, ipCall, ipAns, secs, crm2));
+        }
+
+        [OneTimeSetUp]
+        public void StartAndLogIn()
+        {
+            con = TestDb.Open();
+            sfx = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+            vp = new VoipPhone();
+            int ang = NextId("ANGAJAT");
+            TestDb.Scalar(con, "INSERT INTO ANGAJAT(ID,NUME,STATUS,UNAME,PASSW) VALUES(@p0,@p1,'ADM',@p2,@p3)", ang, "Crm " + sfx, "crm" + sfx, new ObneTra.EncDec().Encrypt("pw" + sfx, vp.vfu.SecurityKey));
+            ((TextBox)F(vp, "box_pass")).Text = "pw" + sfx;
+            vp.Show();
+            Click(vp, "btn_login_Click");
+            Assert.That(vp.vfu.loggeduserid, Is.EqualTo(ang), "logged in by password");
+            ((Timer)F(vp, "timer_calls")).Stop();
+        }
+
+        [OneTimeTearDown]
+        public void Stop()
+        {
+            vp?.Close();
+            vp?.Dispose();
+            con?.Dispose();
+        }
+
+        CallLine[] Lines() { return ((Control)F(vp, "panel_calls")).Controls.OfType<CallLine>().ToArray(); }
+
+        [Test]
+        public void CallLinesShowNewCallsOnTopAndANoteIsSavedFromALine()
+        {
+            int cust = Customer("Firma " + sfx);
+            TestDb.Scalar(con, "INSERT INTO VOIP_INT(ID,NAME,IP,ANG_ID) VALUES(@p0,@p1,@p2,0)", NextId("VOIP_INT"), "Int " + sfx, "i" + sfx);
+            int a = CallRow("in", "0721000111", 125, cust, "Firma " + sfx, "", "i" + sfx);
+            int b = CallRow("in", "0721000222", 0, -1, "NA", "", "");
+            TestDb.Scalar(con, "INSERT INTO CRM_NOTES(REFTYPE,REFID,TEXT,DATA_DOC) VALUES('CALL',@p0,'sunati_inapoi',@p1)", b, DateTime.Now);
+            vp.LoadCalls();
+            int c = CallRow("out", "0721000333", 30, cust, "Firma " + sfx, "i" + sfx, "");
+            vp.LoadCalls();
+            var lines = Lines();
+            Assert.That(lines.Take(3).Select(l => l.CallId), Is.EqualTo(new[] { c, b, a }), "newest on top");
+            Assert.That(lines.Count(l => l.CallId == a), Is.EqualTo(1), "a second load adds only the new calls");
+            CallLine la = lines[2], lb = lines[1], lc = lines[0];
+            Assert.That(new[] { la.CallDirection, lb.CallDirection, lc.CallDirection }, Is.EqualTo(new[] { "in", "miss", "out" }), "an unanswered incoming call is missed");
+            Assert.That(new[] { la.AngajatNume, lc.AngajatNume }, Is.EqualTo(new[] { "Int " + sfx, "Int " + sfx }), "the extension that answered or called");
+            Assert.That(la.ClientName + "|" + la.ClientId + "|" + la.PhoneNumber + "|" + la.CallDuration, Is.EqualTo("Firma " + sfx + "|" + cust + "|0721000111|125"));
+            Assert.That(lb.CallNote, Is.EqualTo("sunati-inapoi"));
+            Assert.That(lc.CallNote, Is.EqualTo(""));
+
+            // the note dialog of a line, filled and saved while it is shown
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var dlg = Application.OpenForms.OfType<Crm_Notes_add>().FirstOrDefault();
+                if (dlg == null) return;
+                t.Stop();
+                ((TextBox)F(dlg, "box_callDet")).Text = "oferta 'noua' " + sfx;
+                Click(dlg, "btn_save_note_Click");
+            };
+            t.Start();
+            Click(lc, "lbl_NotaAdd_Click");
+            t.Dispose();
+            Assert.That(lc.CallNote, Is.EqualTo("oferta `noua` " + sfx));
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_NOTES WHERE REFTYPE='CALL' AND REFID=@p0 AND TEXT=@p1 AND ANG_ID=@p2", c, "oferta `noua` " + sfx, vp.vfu.loggeduserid), Is.EqualTo(1));
+        }
+
+        [Test]
+        public void NoteDialogUpdatesAnExistingNoteAndSavesNothingWithoutACall()
+        {
+            int id = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO CRM_NOTES(REFTYPE,REFID,TEXT,DATA_DOC) VALUES('CALL',-5,'vechi',@p0) RETURNING ID", DateTime.Now));
+            var d = new Crm_Notes_add(con, vp.vfu) { callId = 1, noteId = id };
+            Call(d, "Crm_Notes_add_Load", null, EventArgs.Empty);
+            var box = (TextBox)F(d, "box_callDet");
+            Assert.That(box.Text, Is.EqualTo("vechi"));
+            box.Text = "nou " + sfx;
+            Click(d, "btn_save_note_Click");
+            Assert.That(d.noteSaved, Is.True);
+            Assert.That(TestDb.Scalar(con, "SELECT TEXT||'|'||REFID FROM CRM_NOTES WHERE ID=@p0", id), Is.EqualTo("nou " + sfx + "|-5"), "text changed, call kept");
+
+            var none = new Crm_Notes_add(con, vp.vfu);
+            ((TextBox)F(none, "box_callDet")).Text = "orfan " + sfx;
+            Click(none, "btn_save_note_Click");
+            Assert.That(none.noteSaved, Is.False);
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_NOTES WHERE TEXT=@p0", "orfan " + sfx), Is.EqualTo(0));
+        }
+
+        [Test]
+        public void CustomerHistoryPanelListsInvoicesByYearAndMonthWithTheChosenOnesLines()
+        {
+            int cust = Customer("Istoric " + sfx), other = Customer("Altul " + sfx);
+            int f1 = NextId("FACTURI");
+            object[][] fact = { new object[] { f1, "IS", "11", new DateTime(2029, 3, 5), 119.00m, cust }, new object[] { f1 + 1, "IS", "12", new DateTime(2029, 3, 20), 238.50m, cust },
+                new object[] { f1 + 2, "IS", "13", new DateTime(2030, 1, 2), 10m, cust }, new object[] { f1 + 3, "IS", "14", new DateTime(2030, 1, 3), 99m, other } };
+            foreach (var r in fact) TestDb.Scalar(con, "INSERT INTO FACTURI(ID,SERIA,NR,DATA_EMITERII,VALOARE_CU_TVA,BENEFICIAR,EXCHANGE_ID) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6)", r[0], r[1], r[2], r[3], r[4], r[5], vp.vfu.exchange_local_id);
+            TestDb.Scalar(con, "INSERT INTO FACTURI_PROD(ID,FACT_ID,PROD_ID,CANTITATEA,BRUT,NUMEPROD) VALUES(@p0,@p1,'P1',2.5,47.6,@p2)", NextId("FACTURI_PROD"), f1 + 1, "Servicii " + sfx);
+            TestDb.Scalar(con, "INSERT INTO PROFORME(ID,SERIA,NR,DATA_EMITERII,VALOARE_CU_TVA,BENEFICIAR,EXCHANGE_ID) VALUES(@p0,'PF','7',@p1,50,@p2,@p3)", NextId("PROFORME"), new DateTime(2029, 5, 1), cust, vp.vfu.exchange_local_id);
+
+            vp.ShowHistory(cust, "Istoric " + sfx, 2, f1 + 1);
+            var panel = ((Control)F(vp, "panel_host")).Controls.OfType<CrmCustomerHistoryDocs>().Single();
+            Assert.That(vp.customerId, Is.EqualTo(cust));
+            var tv = (TreeView)F(panel, "tv_docs");
+            TreeNode fr = tv.Nodes[0], pr = tv.Nodes[1];
+            Assert.That(fr.Nodes.Cast<TreeNode>().Select(n => n.Text), Is.EqualTo(new[] { "2030 (1)", "2029 (2)" }), "newest year first, other customers left out");
+            Assert.That(fr.Nodes[1].Nodes[0].Text, Is.EqualTo("martie (2)"));
+            var chosen = fr.Nodes[1].Nodes[0].Nodes[0];
+            Assert.That(chosen.Text, Does.StartWith("Factura IS 12 din ").And.Contains("Valoare: 238.5 "));
+            Assert.That(chosen.Nodes.Cast<TreeNode>().Select(n => n.Text).Single(), Is.EqualTo("2.5 " + vp.vfu.GetNumeScurtUM(1) + " x [P1] Servicii " + sfx + " (47.6 " + vp.vfu.GetExchangeText(vp.vfu.exchange_local_id) + "/" + vp.vfu.GetNumeScurtUM(1) + ")"), "the chosen invoice opens with its lines");
+            Assert.That(fr.Nodes[1].Nodes[0].Nodes[1].Nodes.Count, Is.EqualTo(0), "other invoices load lines only when opened");
+            Assert.That(pr.Nodes.Cast<TreeNode>().Select(n => n.Text), Is.EqualTo(new[] { "2029 (1)" }));
+            Assert.That(pr.Nodes[0].Nodes[0].Nodes[0].Text, Does.StartWith("Proforma PF 7 din "));
+        }
+
+        [Test]
+        public void ActivityImportWritesHistoryOnceAndATaskForAnExpiringDocument()
+        {
+            int cust = Customer("Import " + sfx);
+            int cin = CallRow("in", "0730" + sfx.Substring(0, 4), 40, cust, "Import " + sfx, "", "i" + sfx);
+            int cout = CallRow("out", "0740" + sfx.Substring(0, 4), 20000, cust, "Import " + sfx, "o" + sfx, "");
+            int tip = NextId("CRM_TIP_ACTE"), exp = NextId("CRM_ACTE_EXP");
+            TestDb.Scalar(con, "INSERT INTO CRM_TIP_ACTE(ID,NUME) VALUES(@p0,@p1)", tip, "ITP " + sfx);
+            DateTime validTo = new DateTime(2031, 6, 15, 17, 30, 0);
+            TestDb.Scalar(con, "INSERT INTO CRM_ACTE_EXP(ID,TIPDOC_ID,OBS,VALID_TO,ALERT1) VALUES(@p0,@p1,@p2,@p3,@p4)", exp, tip, "CJ01ABC " + sfx, validTo, new DateTime(1990, 1, 1));
+            var today = new CrmCustomerHistoryToday(vp);
+            Call(today, "ImportList");
+            Call(today, "ImportList");
+            Func<int, object> hist = id => TestDb.Scalar(con, "SELECT TEXT||'|'||ANGAJAT_NUME||'|'||CUST_ID||'|'||CUST_NUME FROM CRM_HISTORY WHERE TIP='CALL' AND ACT_ID=@p0", id);
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_HISTORY WHERE TIP='CALL' AND ACT_ID IN (@p0,@p1)", cin, cout), Is.EqualTo(2), "one event per call, however many passes");
+            Assert.That(hist(cin), Is.EqualTo("Apel <<< 0730" + sfx.Substring(0, 4) + "|i" + sfx + "|" + cust + "|Import " + sfx));
+            Assert.That(hist(cout), Is.EqualTo("Apel >>> 0740" + sfx.Substring(0, 4) + "|o" + sfx + "|" + cust + "|Import " + sfx));
+            Assert.That(TestDb.Scalar(con, "SELECT MIN(CRM2) FROM VOIP_LIST WHERE ID IN (@p0,@p1)", cin, cout), Is.EqualTo(1));
+
+            string subject = "In 7 zile expira ITP " + sfx + " pentru CJ01ABC " + sfx;
+            DateTime start = new DateTime(2031, 6, 8, 10, 0, 0);
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_SARCINI WHERE NUME=@p0 AND DATA_START=@p1 AND CRM1=1", subject, start), Is.EqualTo(1), "one task, at 10:00 seven days before expiry");
+            Assert.That(TestDb.Scalar(con, "SELECT ALERT1 FROM CRM_ACTE_EXP WHERE ID=@p0", exp), Is.EqualTo(start));
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_HISTORY WHERE TIP='TASK' AND DATA_ADD=@p0 AND ACT_ID=@p1 AND TEXT STARTING 'In 7 zile pe '", start, exp), Is.EqualTo(1));
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_HISTORY WHERE TIP='TASK' AND TEXT=@p0", subject), Is.EqualTo(1), "the new task itself enters the history once");
+        }
+    }
+}

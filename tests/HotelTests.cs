@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using Hotel;
+using NUnit.Framework;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The hotel front desk from its main window: booking, check-in form, movements report, and its rules.</summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class HotelTests
+    {
+        FbConnection con;
+        MainFormHotel mf;
+        string sfx, dir, viewerMarker;
+
+        static object F(object o, string n) { return o.GetType().GetField(n, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o); }
+        static void Call(object o, string n, params object[] a) { o.GetType().GetMethod(n, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, a.Length == 0 ? null : a); }
+        static void Click(object o, string n) { Call(o, n, null, EventArgs.Empty); }
+        int NextId(string table) { return Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM " + table)); }
+
+        internal static string PdfText(string pdf)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string s = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return s;
+        }
+
+        internal static string Newest(string folder, string pattern, DateTime since)
+        {
+            var f = new DirectoryInfo(folder).GetFiles(pattern).Where(x => x.LastWriteTime >= since.AddSeconds(-2)).OrderBy(x => x.LastWriteTime).LastOrDefault();
+            Assert.That(f, Is.Not.Null, "no " + pattern + " written in " + folder);
+            return f.FullName;
+        }
+
+        /// <summary>Runs a call that may show a MessageBox; each box is closed at once and counted.</summary>
+        internal static int ClosingBoxes(Action a)
+        {
+            int n = 0;
+            var t = new Timer { Interval = 150 };
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.GetType().Name.Contains("MessageBox")) { n++; f.Close(); break; } };
+            t.Start();
+            try { a(); } finally { t.Stop(); t.Dispose(); }
+            return n;
+        }
+
+        [OneTimeSetUp]
+        public void StartFrontDesk()
+        {
+            con = TestDb.Open();
+            dir = Directory.GetCurrentDirectory();
+            // the PDFs the screens open go to a do-nothing viewer instead of RalvoRo's window
+            viewerMarker = Path.Combine(dir, "runpdf.txt");
+            if (File.Exists(viewerMarker)) viewerMarker = null; else File.WriteAllText(viewerMarker, "/bin/true\n");
+            sfx = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            mf = new MainFormHotel();
+            int ang = NextId("ANGAJAT");
+            TestDb.Scalar(con, "INSERT INTO ANGAJAT(ID,NUME,STATUS,UNAME,PASSW) VALUES(@p0,@p1,'ADM',@p2,@p3)", ang, "Receptie " + sfx, "rec" + sfx, new ObneTra.EncDec().Encrypt("pw" + sfx, mf.vfuvf.SecurityKey));
+            ((TextBox)F(mf, "box_username")).Text = "rec" + sfx;
+            ((TextBox)F(mf, "box_password")).Text = "pw" + sfx;
+            mf.Show();
+            Click(mf, "btn_login_Click");
+            Assert.That(mf.hut.loggeduserid, Is.EqualTo(ang), "login through the main window");
+        }
+
+        [OneTimeTearDown]
+        public void Stop()
+        {
+            if (mf != null) { mf.Close(); mf.Dispose(); }
+            if (viewerMarker != null) File.Delete(viewerMarker);
+            con?.Dispose();
+        }
+
+        int Room(string stare)
+        {
+            int id = NextId("HOTEL_CAMERE");
+            TestDb.Scalar(con, "INSERT INTO HOTEL_CAMERE(ID,NUME,POZ,ETAJ,STARE) VALUES(@p0,@p1,@p0,9,@p2)", id, "C" + id + sfx, stare);
+            return id;
+        }
+
+        int Guest(string name)
+        {
+            int id = NextId("DISTRIBUITORI");
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,TARA) VALUES(@p0,@p1,'DE')", id, name);
+            return id;
+        }
+
+        int Stay(int room, int guest, DateTime din, DateTime dout, DateTime? sosire, DateTime? plecat, string status = "")
+        {
+            int id = NextId("HOTEL_MISCARI");
+            TestDb.Scalar(con, "INSERT INTO HOTEL_MISCARI(ID,CAMERA_ID,CLIENT_ID,NUME_CLIENT,DATA_IN,DATA_OUT_ESTIMAT,DATASOSIRE,DATA_OUT,STATUS) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8)",
+                id, room, guest, "G" + guest, din, dout, (object)sosire ?? DBNull.Value, (object)plecat ?? DBNull.Value, status);
+            return id;
+        }
+
+        DetaliiRezervare Dialog(int room, DateTime din, DateTime dout, int guest, string name)
+        {
+            var dr = new DetaliiRezervare(con, mf.hut, mf.vfuvf);
+            var combo = (ComboBox)F(dr, "combo_camera");
+            combo.SelectedIndex = combo.Items.IndexOf("C" + room + sfx);
+            ((DateTimePicker)F(dr, "dt_in")).Value = din;
+            ((DateTimePicker)F(dr, "dt_out")).Value = dout;
+            dr.GetType().GetField("client_id", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dr, guest);
+            ((TextBox)F(dr, "box_client")).Text = name;
+            return dr;
+        }
+
+        [Test]
+        public void BookingIsSavedThenOpenedAndCheckInWritesTheRegistrationForm()
+        {
+            int room = Room(mf.hut.stare_camera_liber_curat);
+            var fc = new FrmClient(con, mf.hut, mf.vfuvf);
+            ((TextBox)F(fc, "box_nume")).Text = "POP" + sfx;
+            ((TextBox)F(fc, "box_prenume")).Text = "ION";
+            ((TextBox)F(fc, "box_localitatea")).Text = "Cluj";
+            Click(fc, "btn_save_turist_Click");
+            int guest = fc.selected_turist_id;
+            Assert.That(guest, Is.GreaterThan(0), "guest saved through FrmClient");
+
+            var dr = Dialog(room, DateTime.Today, DateTime.Today.AddDays(3), guest, "POP" + sfx + " ION");
+            Assert.That(((Label)F(dr, "lbl_nopti")).Text, Does.StartWith("3 "));
+            Click(dr, "btn_save_Click");
+            object id = TestDb.Scalar(con, "SELECT ID FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0 AND CLIENT_ID=@p1 AND DATASOSIRE IS NULL" +
+                " AND DATA_IN=@p2 AND DATA_OUT_ESTIMAT=@p3 AND STATUS='' AND ANGAJAT_ID=@p4", room, guest, DateTime.Today.AddHours(14), DateTime.Today.AddDays(3).AddHours(12), mf.hut.loggeduserid);
+            Assert.That(id, Is.Not.Null, "the booking row in HOTEL_MISCARI");
+
+            // opened again as the chart opens it, then checked in
+            var open = new DetaliiRezervare(con, mf.hut, mf.vfuvf);
+            open.LoadRezervare(Convert.ToInt32(id));
+            Assert.That(((Label)F(open, "lbl_stare")).Text, Does.Contain(mf.hut.stare_rez_rezervat));
+            Assert.That(((TextBox)F(open, "box_client")).Text, Is.EqualTo("POP" + sfx + " ION"));
+            DateTime t0 = DateTime.Now;
+            Click(open, "btn_checkin_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT DATASOSIRE FROM HOTEL_MISCARI WHERE ID=@p0", id), Is.Not.EqualTo(DBNull.Value));
+            Assert.That(mf.hut.GetStareCamera(room), Is.EqualTo(mf.hut.stare_camera_ocupat));
+            string pdf = PdfText(Newest(Path.Combine(dir, "Fisa_de_cazare"), "Fisa_De_Cazare_POP" + sfx + "*.pdf", t0));
+            Assert.That(pdf, Does.Contain("POP" + sfx + " ION"));
+            Assert.That(pdf, Does.Contain("C" + room + sfx));
+            Assert.That(((Label)F(open, "lbl_stare")).Text, Does.Contain(mf.hut.stare_rez_ocupat));
+
+            Click(open, "btn_checkout_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT DATA_OUT FROM HOTEL_MISCARI WHERE ID=@p0", id), Is.Not.EqualTo(DBNull.Value));
+            Assert.That(mf.hut.GetStareCamera(room), Is.EqualTo(mf.hut.stare_camera_liber_murdar));
+        }
+
+        [Test]
+        public void BookingIsRefusedForAnOverlapOrNoNightsAndAllowedBackToBack()
+        {
+            int room = Room(mf.hut.stare_camera_liber_curat), guest = Guest("OVR" + sfx);
+            DateTime d = DateTime.Today.AddDays(500 + new Random().Next(3000));
+            Stay(room, guest, d.AddHours(14), d.AddDays(4).AddHours(12), null, null);
+            Func<int> count = () => Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0", room));
+            Assert.That(ClosingBoxes(() => Click(Dialog(room, d.AddDays(3), d.AddDays(6), guest, "OVR"), "btn_save_Click")), Is.EqualTo(1));
+            Assert.That(ClosingBoxes(() => Click(Dialog(room, d.AddDays(-2), d.AddDays(1), guest, "OVR"), "btn_save_Click")), Is.EqualTo(1));
+            Assert.That(ClosingBoxes(() => Click(Dialog(room, d.AddDays(8), d.AddDays(8), guest, "OVR"), "btn_save_Click")), Is.EqualTo(1));
+            Assert.That(count(), Is.EqualTo(1), "refused bookings write nothing");
+            Assert.That(ClosingBoxes(() => Click(Dialog(room, d.AddDays(4), d.AddDays(6), guest, "OVR"), "btn_save_Click")), Is.EqualTo(0));
+            Assert.That(ClosingBoxes(() => Click(Dialog(room, d.AddDays(-3), d, guest, "OVR"), "btn_save_Click")), Is.EqualTo(0));
+            Assert.That(count(), Is.EqualTo(3), "arrival on the other's departure day is allowed");
+        }
+
+        [Test]
+        public void MovementsReportPrintsPdfAndCsvForTheRoom()
+        {
+            int room = Room(mf.hut.stare_camera_liber_curat);
+            DateTime d = DateTime.Today.AddDays(-400 - new Random().Next(3000));
+            int ana = Guest("ANA" + sfx), bob = Guest("BOB" + sfx);
+            Stay(room, ana, d.AddHours(14), d.AddDays(3).AddHours(12), d.AddHours(15), d.AddDays(2).AddHours(10));
+            Stay(room, bob, d.AddDays(3).AddHours(14), d.AddDays(5).AddHours(12), null, null);
+            Stay(room, Guest("ANU" + sfx), d.AddDays(1).AddHours(14), d.AddDays(2).AddHours(12), null, null, "ANULAT");
+            var rm = new RaportMiscari(con, mf.hut, mf.vfuvf, room);
+            ((DateTimePicker)F(rm, "dt_dela")).Value = d;
+            ((DateTimePicker)F(rm, "dt_pinala")).Value = d.AddDays(5);
+            Click(rm, "btn_afiseaza_Click");
+            var dgv = (DataGridView)F(rm, "dgv_miscari");
+            Assert.That(dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NoptiColumn"].Value + " " + r.Cells["ClientColumn"].Value),
+                Is.EqualTo(new[] { "2 G" + ana, "2 G" + bob }));
+            Assert.That(((Label)F(rm, "lbl_total")).Text, Is.EqualTo("Miscari: 2   Nopti: 4"), "nights from check-in to check-out, else booked; cancelled left out");
+            DateTime t0 = DateTime.Now;
+            Click(rm, "btn_pdf_Click");
+            string pdf = PdfText(Newest(Path.Combine(dir, "RapoartMiscari"), "RaportMiscari_*.pdf", t0));
+            Assert.That(pdf, Does.Contain("C" + room + sfx));
+            Assert.That(pdf, Does.Contain(d.ToString(mf.hut.clientdateformat)));
+            Assert.That(ClosingBoxes(() => Click(rm, "btn_csv_Click")), Is.EqualTo(1));
+            string[] csv = File.ReadAllLines(Newest(Path.Combine(dir, "RapoartMiscariCsv"), "RaportMiscari_*.csv", t0));
+            Assert.That(csv.Count(l => l.Contains("\"C" + room + sfx + "\"")), Is.EqualTo(2));
+            Assert.That(csv, Has.Some.StartsWith("\"Total nopti:\",\"\",\"\",\"\",\"\",\"\",\"4\""));
+            Assert.That(csv, Has.Some.StartsWith("\"DE\",\"" + mf.hut.GetCountryLongName("DE") + "\",\"2\""), "guests counted by country");
+        }
+
+        [Test]
+        public void OccupiedAndReservedRoomsAreCountedByNightAndNightsByDate()
+        {
+            DateTime d = DateTime.Today.AddDays(5000 + new Random().Next(20000));
+            Func<int, int[]> counts = k => new[] { mf.hut.CountCamereOcupate(d.AddDays(k)), mf.hut.CountCamereRezervate(d.AddDays(k)) };
+            var before = Enumerable.Range(-1, 5).Select(counts).ToList();
+            int g = Guest("CNT" + sfx);
+            int r1 = Room(""), r2 = Room(""), r3 = Room("");
+            Stay(r1, g, d.AddHours(14), d.AddDays(2).AddHours(12), d.AddHours(16), null);             // checked in, nights d, d+1
+            Stay(r2, g, d.AddHours(14), d.AddDays(1).AddHours(12), null, null);                        // reserved, night d
+            Stay(r2, g, d.AddDays(1).AddHours(14), d.AddDays(3).AddHours(12), null, null);             // reserved, nights d+1, d+2
+            Stay(r3, g, d.AddHours(14), d.AddDays(3).AddHours(12), null, null, "ANULAT");              // cancelled
+            Stay(r3, g, d.AddDays(-1).AddHours(14), d.AddDays(3).AddHours(12), d.AddDays(-1).AddHours(15), d.AddDays(1).AddHours(9)); // left early on d+1
+            int[][] expected = { new[] { 1, 0 }, new[] { 2, 1 }, new[] { 1, 1 }, new[] { 0, 1 }, new[] { 0, 0 } };
+            for (int k = 0; k < 5; k++)
+                Assert.That(counts(k - 1).Zip(before[k], (a, b) => a - b), Is.EqualTo(expected[k]), "occupied/reserved on day " + (k - 1));
+
+            Assert.That(HotelUtils.Nopti(d.AddHours(23), d.AddDays(1).AddHours(1)), Is.EqualTo(1));
+            Assert.That(HotelUtils.Nopti(d.AddHours(8), d.AddHours(20)), Is.EqualTo(0));
+            Assert.That(HotelUtils.Nopti(d.AddDays(5), d), Is.EqualTo(0));
+            Assert.That(HotelUtils.Nopti(new DateTime(2024, 2, 28), new DateTime(2024, 3, 1)), Is.EqualTo(2));
+        }
+
+        [Test]
+        public void RoomBoardColoursEachStateAndMendsStaleStates()
+        {
+            var h = mf.hut;
+            int g = Guest("STA" + sfx);
+            string[] states = { h.stare_camera_liber_curat, h.stare_camera_liber_murdar, h.stare_camera_defect, h.stare_camera_ocupat, h.stare_camera_ocupat_platit, h.stare_camera_ocupat, h.stare_camera_liber_curat };
+            bool[] guest = { false, false, false, true, true, false, true };
+            Color[] colours = { h.ColorEliberat, h.ColorEliberatMurdar, h.ColorDefect, h.ColorOcupat, h.ColorOcupatPlatit, h.ColorOcupat, h.ColorEliberat };
+            int[] rooms = new int[states.Length];
+            for (int i = 0; i < states.Length; i++)
+            {
+                rooms[i] = Room(states[i]);
+                if (guest[i]) Stay(rooms[i], g, DateTime.Today.AddHours(-10), DateTime.Today.AddDays(1).AddHours(12), DateTime.Now.AddHours(-1), null);
+            }
+            var board = (TabStare)F(mf, "tabStare");
+            board.BuildCamereAllStare();
+            for (int i = 0; i < states.Length; i++)
+                Assert.That(board.Controls.Find("cam" + rooms[i], true).Single().BackColor, Is.EqualTo(colours[i]), "room " + i + " " + states[i]);
+            Assert.That(h.GetStareCamera(rooms[5]), Is.EqualTo(h.stare_camera_liber_curat), "occupied without a guest becomes free");
+            Assert.That(h.GetStareCamera(rooms[6]), Is.EqualTo(h.stare_camera_ocupat), "free with a guest in becomes occupied");
+            Assert.That(h.GetStareCamera(rooms[3]), Is.EqualTo(h.stare_camera_ocupat));
+            board.BuildCamereAllStare();
+            Assert.That(board.Controls.Find("cam" + rooms[6], true).Single().BackColor, Is.EqualTo(h.ColorOcupat));
+            Assert.That(board.Controls.Find("cam" + rooms[5], true).Single().BackColor, Is.EqualTo(h.ColorEliberat));
+        }
+    }
+}
