@@ -114,6 +114,10 @@ namespace Enterprise.Tests
         [Test, Order(3)]
         public void SettingsMenusOpenTheirForms()
         {
+            // the settings screen lists the currencies other than the base one: the test makes one
+            using (var con = TestDb.Open())
+                if (Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM VALUTE WHERE ID<>1")) == 0)
+                    TestDb.Scalar(con, "INSERT INTO VALUTE (ID, DENUMIRE, PRESCURTARE) VALUES (2, 'Euro', 'EUR')");
             Menu<GeneralSettings>("menu_general_settings_Click");
             string db = null;
             Menu<SetariBd>("menu_set_database_Click", f => db = Get<TextBox>(f, "box_db").Text);

@@ -1,0 +1,320 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using Bar;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The bar till (001_Bar): MainFormBar as bar.exe starts it, order taking in MasaDetail, the bill and payment in TotalMasa, reports in RapVanzari.</summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class BarTests
+    {
+        const BindingFlags F = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        FbConnection con;
+        MainFormBar main;
+        Bar.VFUtils vfu;
+        ObneTra.VFUtils vfuvf;
+        string exportConf, sfx, bere, cocktail, rom, fiscalDir, kubeDir;
+        int gest, cat, waiter, masaA, masaB, masaBil;
+        string waiterCode;
+
+        static object Get(object o, string f) { return o.GetType().GetField(f, F).GetValue(o); }
+        static void Set(object o, string f, object v) { o.GetType().GetField(f, F).SetValue(o, v); }
+        static object Call(object o, string m, params object[] a)
+        {
+            MethodInfo mi = o.GetType().GetMethods(F).First(x => x.Name == m && x.GetParameters().Length == a.Length
+                && x.GetParameters().Select((p, i) => a[i] == null || p.ParameterType.IsInstanceOfType(a[i])).All(b => b));
+            return mi.Invoke(o, a);
+        }
+        static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
+        object Q(string sql, params object[] v) { return TestDb.Scalar(con, sql, v); }
+        int Next(string table) { return Convert.ToInt32(Q("SELECT COALESCE(MAX(ID),0)+1 FROM " + table)); }
+        decimal Stoc(string prod, int g = -2) { return Convert.ToDecimal(Q("SELECT COALESCE(SUM(PRODSTOC),0) FROM STOC WHERE PROD_ID=@p0 AND GESTIUNE_ID=@p1", prod, g == -2 ? vfu.def_gest : g)); }
+
+        string Produs(string nume, decimal brut, string type, decimal stoc)
+        {
+            string id = "T" + nume.Substring(0, 3).ToUpper() + sfx;
+            Q("INSERT INTO PRODUSE(ID,NUME,GRUP_PRODUS,PRET,UM,STOC,STATUS,TVA_ID,VALOARE,IDM,BRUT,PRODTYPE,VOLUM) VALUES(@p0,@p1,@p2,@p3,1,0,'OK',1,@p3,@p4,@p3,@p5,0)",
+                id, nume + " " + sfx, cat, brut, Convert.ToInt32(Q("SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE")), type);
+            Q("INSERT INTO STOC(IDM,PROD_ID,PRODSTOC,GESTIUNE_ID,DENUMIRE) VALUES(@p0,@p1,@p2,@p3,@p4)",
+                Convert.ToInt32(Q("SELECT COALESCE(MAX(IDM),0)+1 FROM STOC")), id, stoc, vfu.def_gest, nume);
+            return id;
+        }
+
+        int Masa(string nume, int biliard, int tip, int discount)
+        {
+            int id = Convert.ToInt32(Q("SELECT MAX(M) + 1 FROM (SELECT COALESCE(MAX(ID),0) M FROM BAR_MESE UNION SELECT COALESCE(MAX(MASA),0) FROM COMENZI WHERE MASA<998 UNION SELECT COALESCE(MAX(MASA),0) FROM BILIARD)"));
+            Q("INSERT INTO BAR_MESE(ID,NUME,ZONA,BILIARD,TIP,DISCOUNT) VALUES(@p0,@p1,1,@p2,@p3,@p4)", id, nume + sfx, biliard, tip, discount);
+            return id;
+        }
+
+        [OneTimeSetUp]
+        public void StartBar()
+        {
+            con = TestDb.Open();
+            sfx = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            fiscalDir = Path.Combine(Path.GetTempPath(), "bar_fiscal_" + sfx);
+            kubeDir = Path.Combine(Path.GetTempPath(), "bar_kube_" + sfx);
+            Directory.CreateDirectory(kubeDir);
+            Environment.SetEnvironmentVariable("FISCAL_STANDIN_DIR", fiscalDir);
+            waiter = Next("ANGAJAT");
+            waiterCode = "7" + new Random().Next(100000, 999999);
+            Q("INSERT INTO ANGAJAT(ID,NUME,STATUS,UNAME,PASSW,CARDID,TIMEOUT) VALUES(@p0,@p1,'OK',@p2,'x',@p3,45)", waiter, "Ospatar " + sfx, "osp" + sfx, waiterCode);
+            main = new MainFormBar();
+            vfu = (Bar.VFUtils)Get(main, "vfu");
+            vfuvf = (ObneTra.VFUtils)Get(main, "vfuvf");
+            gest = Next("GRUP_PRODUSE");
+            Q("INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT,EXTRAOPT) VALUES(@p0,@p1,0,'FOOD')", gest, "Bar " + sfx);
+            cat = gest + 1;
+            Q("INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT,EXTRAOPT) VALUES(@p0,@p1,@p2,'FOOD')", cat, "Bauturi " + sfx, gest);
+            bere = Produs("Bere", 10m, "MARFA", 50m);
+            rom = Produs("Rom", 80m, "INGREDIENT", 10m);
+            cocktail = Produs("Cocktail", 25m, "COMP", 0m);
+            Q("INSERT INTO RETETE(PRODID,INGRID,CANT,UM) VALUES(@p0,@p1,0.05,1)", cocktail, rom);
+            masaA = Masa("A", 0, 0, 100);
+            masaB = Masa("B", 0, 0, 100);
+        }
+
+        [OneTimeTearDown]
+        public void StopBar()
+        {
+            Q("UPDATE BAR_MESE SET BILIARD=0 WHERE NUME LIKE @p0", "%" + sfx); // the demo allows two game tables
+            main?.Dispose();
+            con?.Dispose();
+            Environment.SetEnvironmentVariable("FISCAL_STANDIN_DIR", null);
+            foreach (string d in new[] { fiscalDir, kubeDir }) if (Directory.Exists(d)) Directory.Delete(d, true);
+        }
+
+        /// <summary>Bill printer 1 set to the KUBE file printer, its export folder (config/casa_export_dir.conf) to a folder of the test; false puts both back.</summary>
+        void Kube(bool on)
+        {
+            string conf = Path.Combine(vfu.root_path, "config/casa_export_dir.conf");
+            if (on)
+            {
+                exportConf = File.Exists(conf) ? File.ReadAllText(conf) : null;
+                File.WriteAllText(conf, kubeDir + "\n");
+                Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_1',@p0) MATCHING(VFKEY)", vfuvf.PRINTER_KUBE);
+            }
+            else
+            {
+                Q("DELETE FROM VF_SETTINGS WHERE VFKEY='PRINTER_1'");
+                if (exportConf == null) File.Delete(conf); else File.WriteAllText(conf, exportConf);
+            }
+        }
+
+        void Login()
+        {
+            TextBox box = (TextBox)Get(main, "box_command");
+            box.Text = waiterCode;
+            Click(main, "btn_enter_Click");
+        }
+
+        MasaDetail Open(int masa)
+        {
+            var md = new MasaDetail((FbConnection)Get(main, "vfdbcon"), vfu, vfuvf, 1024, 768, (CustomerDisplay)Get(main, "displ"), main.rm, main.ci);
+            md.LoadMasa(masa);
+            return md;
+        }
+
+        /// <summary>Puts products on the table and sends the order as the waiter does (AddToCart, then the send button's TrimiteComandaClick).</summary>
+        int Comanda(int masa, params object[] prodCant)
+        {
+            using (MasaDetail md = Open(masa))
+            {
+                for (int i = 0; i < prodCant.Length; i += 2) Call(md, "AddToCart", (string)prodCant[i], Convert.ToDecimal(prodCant[i + 1]));
+                Assert.That(Call(md, "TrimiteComandaClick"), Is.True);
+            }
+            return Convert.ToInt32(Q("SELECT MAX(ID) FROM COMENZI WHERE MASA=@p0 AND STATUS='OPEN'", masa));
+        }
+
+        /// <summary>Billiard tariffs of a new table type as the settings screen saves them: bands 10-18, 18-22, 22-10 on days 1..7, members at half price.</summary>
+        int Tarife(decimal p1, decimal p2, decimal p3)
+        {
+            int tip = new Random().Next(1000, 999999), id = Next("BILIARD_TARIFE");
+            int[] dela = { 10, 18, 22 }, pina = { 18, 22, 10 };
+            decimal[] pret = { p1, p2, p3 };
+            for (int zi = 1; zi <= 7; zi++)
+                for (int per = 0; per < 3; per++)
+                    for (int m = 0; m < 2; m++)
+                        Q("INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)", id++, tip, zi, dela[per], pina[per], m == 1 ? pret[per] / 2 : pret[per], m, per + 1);
+            return tip;
+        }
+
+        [Test, Order(1)]
+        public void WaiterLogsInWithHisCodeAndOut()
+        {
+            Login();
+            Assert.That(vfu.loggeduserid, Is.EqualTo(waiter));
+            Assert.That(vfuvf.loggeduserid, Is.EqualTo(waiter));
+            Assert.That(Get(main, "sign_out_after_sec"), Is.EqualTo(45), "the waiter's own sign-out delay");
+            Assert.That(((Button)Get(main, "btn_iesire")).Enabled, Is.True);
+            Click(main, "btn_iesire_Click");
+            Assert.That(vfu.loggeduserid, Is.EqualTo(-1));
+            ((TextBox)Get(main, "box_command")).Text = "0000";
+            Click(main, "btn_enter_Click");
+            Assert.That(vfu.loggeduserid, Is.EqualTo(-1), "a wrong code logs nobody in");
+        }
+
+        [Test, Order(2)]
+        public void OrderAtATableWritesTheOrderAndTakesStockAndRecipe()
+        {
+            Login();
+            int cmd = Comanda(masaA, bere, 2, cocktail, 3);
+            Assert.That(Q("SELECT VALOARE_CU_TVA FROM COMENZI WHERE ID=@p0", cmd), Is.EqualTo(95m));
+            Assert.That(Q("SELECT ANGAJAT_ID FROM COMENZI WHERE ID=@p0", cmd), Is.EqualTo(waiter));
+            Assert.That(Q("SELECT CANT FROM COMENZI_PROD WHERE COMANDA_ID=@p0 AND PRODID=@p1", cmd, bere), Is.EqualTo(2m));
+            Assert.That(Q("SELECT VALOARE_CU_TVA FROM COMENZI_PROD WHERE COMANDA_ID=@p0 AND PRODID=@p1", cmd, cocktail), Is.EqualTo(25m));
+            Assert.That(Stoc(bere), Is.EqualTo(48m));
+            Assert.That(Stoc(rom), Is.EqualTo(10m - 0.15m), "3 cocktails x 0.05 rom");
+            Assert.That(vfu.IsMasaOpen(masaA, false), Is.EqualTo(waiter));
+        }
+
+        [Test, Order(3)]
+        public void BillPrintsTheTableAndPaymentMakesTheReceipt()
+        {
+            Login();
+            int masa = Masa("P", 0, 0, 100);
+            Comanda(masa, bere, 3);
+            Kube(true);
+            try
+            {
+                using (var tm = new TotalMasa((FbConnection)Get(main, "vfdbcon"), vfu, vfuvf, masa, -1, null, main.rm, main.ci))
+                {
+                    Click(tm, "btn_nota_Click");
+                    string nota = File.ReadAllText(Path.Combine(kubeDir, "ONLINE_NP.txt"));
+                    Assert.That(nota, Does.Contain("Bere " + sfx).IgnoreCase);
+                    Assert.That(nota, Does.Contain(" 3 10.00 30.00"));
+                    // the demo copy prints the receipt only on a register in test mode (serial 0000000000)
+                    vfuvf.BF_casa_sn = "0000000000";
+                    vfuvf.BF_casa_model = vfuvf.CASA_N1;
+                    vfuvf.myDude = new dude.CFD_DUDE();
+                    new ObneTra.BFPrinterN((FbConnection)Get(main, "vfdbcon"), vfuvf).PrintDeschidereZi();
+                    Click(tm, "btn_numerar_Click");
+                    Assert.That(tm.platita, Is.True);
+                }
+            }
+            finally { Kube(false); }
+            int bon = Convert.ToInt32(Q("SELECT MAX(ID) FROM BON_FISCAL WHERE MASA=@p0", masa));
+            Assert.That(Q("SELECT VALOARE_CU_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(30m));
+            Assert.That(Q("SELECT CASH FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(30m));
+            Assert.That(Q("SELECT VALOARE_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(4.79m), "19% inside 30.00");
+            Assert.That(Q("SELECT CANT FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", bon, bere), Is.EqualTo(3m));
+            Assert.That(Q("SELECT VALOARE_CU_TVA FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", bon, bere), Is.EqualTo(10m), "unit price, as the fiscal printer reads it");
+            Assert.That(Q("SELECT COUNT(*) FROM COMENZI WHERE MASA=@p0 AND STATUS='OPEN'", masa), Is.EqualTo(0), "the table is free");
+            string journal = File.ReadAllText(Path.Combine(fiscalDir, "dude.journal.txt"));
+            Assert.That(journal, Does.Contain("Bere " + sfx + " 3.000 x 10.00 = 30.00").IgnoreCase);
+            Assert.That(journal, Does.Contain("BON INCHIS"));
+        }
+
+        [Test, Order(4)]
+        public void MoveLinesToAnotherTable()
+        {
+            Login();
+            int src = Masa("M1", 0, 0, 100), dst = Masa("M2", 0, 0, 100);
+            Comanda(src, bere, 4, cocktail, 1);
+            using (MasaDetail md = Open(src))
+            {
+                Call(md, "FillMese2Move");
+                var grid = (DataGridView)Get(md, "dataGridView_comandate");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (Convert.ToString(r.Cells["List_IdColumn"].Value) == bere) { r.Cells["MoveThisColumn"].Value = true; r.Cells["List_CantColumn"].Value = 3; }
+                Call(md, "GoMove", "M2" + sfx);
+            }
+            Assert.That(Q("SELECT SUM(P.CANT) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=@p0 AND C.STATUS='OPEN' AND P.PRODID=@p1", dst, bere), Is.EqualTo(3m));
+            Assert.That(Q("SELECT SUM(P.CANT) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=@p0 AND C.STATUS='OPEN' AND P.PRODID=@p1", src, bere), Is.EqualTo(1m));
+            Assert.That(Q("SELECT SUM(VALOARE_CU_TVA) FROM COMENZI WHERE MASA=@p0 AND STATUS='OPEN'", dst), Is.EqualTo(30m));
+            Assert.That(Q("SELECT SUM(VALOARE_CU_TVA) FROM COMENZI WHERE MASA=@p0 AND STATUS='OPEN'", src), Is.EqualTo(35m));
+        }
+
+        [Test, Order(5)]
+        public void RemoteCommandQueueIsHandledByTheTimer()
+        {
+            Login();
+            int masa = Masa("Q", 0, 0, 100);
+            Comanda(masa, bere, 1);
+            Kube(true);
+            File.Delete(Path.Combine(kubeDir, "ONLINE_NP.txt"));
+            // an order sent from a handheld: the queue prints its kitchen ticket and takes its stock
+            int pda = Convert.ToInt32(Q("INSERT INTO COMENZI(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CLIENT_ID,POSNR) VALUES('',@p0,CURRENT_TIMESTAMP,0,0,25,@p1,'OPEN',-1,1) RETURNING ID", waiter, masa));
+            Q("INSERT INTO COMENZI_PROD(COMANDA_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,CANT_ACHITAT,PRODUCTIE) VALUES(@p0,@p1,'Cocktail',1,1,0,0,25,0,0)", pda, cocktail);
+            decimal cocktails = Stoc(cocktail, gest);
+            try
+            {
+                Q("INSERT INTO CMD(A_COMMAND,A_VALUE,OBS,POSNR) VALUES('RELOAD_MASA',@p0,'',@p1)", masa.ToString(), vfu.posnr);
+                Q("INSERT INTO CMD(A_COMMAND,A_VALUE,OBS,POSNR) VALUES('PRINT_NOTA',@p0,'',@p1)", masa.ToString(), vfu.posnr);
+                Q("INSERT INTO CMD(A_COMMAND,A_VALUE,OBS,POSNR) VALUES('PRINT_COMANDA',@p0,'',@p1)", pda.ToString(), vfu.posnr);
+                Click(main, "timer_cmd_Tick");
+            }
+            finally { Kube(false); }
+            Assert.That(Q("SELECT COUNT(*) FROM CMD WHERE POSNR=@p0 AND A_VALUE=@p1", vfu.posnr, masa.ToString()), Is.EqualTo(0), "handled commands leave the queue");
+            Assert.That(File.ReadAllText(Path.Combine(kubeDir, "ONLINE_NP.txt")), Does.Contain(" 1 10.00 10.00"), "PRINT_NOTA printed the bill");
+            Assert.That(Stoc(cocktail, gest), Is.EqualTo(cocktails - 1), "PRINT_COMANDA took the handheld order off the stock of its category");
+        }
+
+        [Test, Order(6)]
+        public void SalesReportListsTheSoldProducts()
+        {
+            Login();
+            int masa = Masa("R", 0, 0, 100);
+            Comanda(masa, cocktail, 2);
+            using (var rv = new RapVanzari((FbConnection)Get(main, "vfdbcon"), vfu, vfuvf))
+            {
+                var rows = ((DataGridView)Get(rv, "dataGridView_list")).Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[0].Value) == cocktail).ToList();
+                Assert.That(rows.Sum(r => Convert.ToDecimal(r.Cells[2].Value)), Is.GreaterThanOrEqualTo(2m));
+                Assert.That(rows.Select(r => Convert.ToDecimal(r.Cells[3].Value)), Is.All.EqualTo(25m), "unit price of the sales");
+            }
+        }
+
+        [Test, Order(7)]
+        public void TableDiscountLowersTheLinesAndTheBill()
+        {
+            Login();
+            int masa = Masa("D", 0, 0, 90);
+            Q("UPDATE PRODUSE SET MAXDISCOUNT=5 WHERE ID=@p0", cocktail);
+            try { Comanda(masa, bere, 3, cocktail, 2); }
+            finally { Q("UPDATE PRODUSE SET MAXDISCOUNT=0 WHERE ID=@p0", cocktail); }
+            Assert.That(Q("SELECT P.VALOARE_CU_TVA FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=@p0 AND P.PRODID=@p1", masa, bere), Is.EqualTo(9m), "10% table discount");
+            Assert.That(Q("SELECT P.VALOARE_CU_TVA FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=@p0 AND P.PRODID=@p1", masa, cocktail), Is.EqualTo(23.75m), "capped at the product's 5%");
+            Assert.That(Q("SELECT DISC_VAL FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=@p0 AND P.PRODID=@p1", masa, bere), Is.EqualTo(1m));
+            using (var tm = new TotalMasa((FbConnection)Get(main, "vfdbcon"), vfu, vfuvf, masa, -1, null, main.rm, main.ci))
+                Assert.That(Get(tm, "total"), Is.EqualTo(74.5m), "3 x 9 + 2 x 23.75");
+        }
+    
+
+        [Test, Order(8)]
+        public void BilliardClockBecomesAnOrderLineAtItsTariff()
+        {
+            Login();
+            int masa = Masa("BIL", 1, Tarife(24, 24, 24), 100);
+            using (MasaDetail md = Open(masa))
+            {
+                Click(md, "btn_crono_Click");
+                Assert.That(Q("SELECT STATUS FROM BILIARD WHERE MASA=@p0", masa), Is.EqualTo("PENDING"));
+                Set(md, "StartTime", DateTime.Now.AddMinutes(-30));
+                Click(md, "btn_crono_Click");
+            }
+            decimal brut = Convert.ToDecimal(Q("SELECT BRUT FROM BILIARD WHERE MASA=@p0 AND STATUS='CLOSED'", masa));
+            Assert.That(brut, Is.EqualTo(12m).Within(0.05m), "half an hour at 24/h");
+            Assert.That(Convert.ToDecimal(Q("SELECT P.VALOARE_CU_TVA FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=@p0 AND C.STATUS='OPEN'", masa)), Is.EqualTo(brut));
+        }
+
+        [TestCase("2026-12-16 17:30", "2026-12-16 18:45", false, 32.5, TestName = "BilliardPrice_SplitAtSecondBand")]
+        [TestCase("2026-12-16 16:00", "2026-12-16 23:00", false, 200.0, TestName = "BilliardPrice_OverAllThreeBands")]
+        [TestCase("2026-12-16 23:00", "2026-12-17 00:30", false, 60.0, TestName = "BilliardPrice_NightBandPastMidnight")]
+        [TestCase("2026-12-16 12:00", "2026-12-16 13:00", true, 10.0, TestName = "BilliardPrice_MemberTariff")]
+        [TestCase("2026-12-13 12:00", "2026-12-13 13:00", false, 20.0, TestName = "BilliardPrice_Sunday")]
+        public void BilliardPriceOverTariffBands(string start, string stop, bool membru, double pret)
+        {
+            int masa = Masa("BP", 1, Tarife(20, 30, 40), 100);
+            using (MasaDetail md = Open(masa))
+            {
+                Set(md, "TimerStarted", true);
+                Assert.That(Call(md, "CalculPretBiliard", DateTime.Parse(start), DateTime.Parse(stop), membru), Is.EqualTo(pret));
+            }
+        }
+    }
+}
