@@ -15,6 +15,7 @@ command -v pdftotext >/dev/null || need="$need poppler-utils"
 command -v xdg-open >/dev/null || need="$need xdg-utils"
 command -v matchbox-window-manager >/dev/null || need="$need matchbox-window-manager"
 command -v xdotool >/dev/null || need="$need xdotool"
+[ -f /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf ] || need="$need fonts-dejavu-core"
 if [ -n "$need" ]; then
   apt-get update -qq
   echo "firebird3.0-server shared/firebird/enabled boolean true" | debconf-set-selections
@@ -45,6 +46,8 @@ fi
 # build: every program lands in bin/, beside the shared config/ folder
 dotnet build Enterprise.sln -nologo -v:q -clp:ErrorsOnly
 mkdir -p bin/config
+# the PDF printers embed the font file arial.ttf from the program folder: a free sans font stands in
+cp -n /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf bin/arial.ttf
 [ -f bin/config/use.default ] || echo "NO" > bin/config/use.default
 printf 'FBS=localhost\nFBD=%s\nFBU=SYSDBA\nFBP=masterkey\n' "$DB" > bin/config/obnetra.conf
 for c in bar hotel autodeviz; do cp bin/config/obnetra.conf bin/config/$c.conf; done
