@@ -170,5 +170,32 @@ namespace Enterprise.Tests
             Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_HISTORY WHERE TIP='TASK' AND DATA_ADD=@p0 AND ACT_ID=@p1 AND TEXT STARTING 'In 7 zile pe '", start, exp), Is.EqualTo(1));
             Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_HISTORY WHERE TIP='TASK' AND TEXT=@p0", subject), Is.EqualTo(1), "the new task itself enters the history once");
         }
+
+        [Test]
+        public void SavingACallersNumberLinksItToTheChosenCustomerAndItsCalls()
+        {
+            int cust = Customer("Leg " + sfx), old = Customer("Vechi " + sfx);
+            string nr = "07" + new Random().Next(10000000, 99999999);
+            TestDb.Scalar(con, "UPDATE DISTRIBUITORI SET TEL='021',MOBIL=@p0 WHERE ID=@p1", "0799" + sfx.Substring(0, 4), cust);
+            TestDb.Scalar(con, "UPDATE DISTRIBUITORI SET MOBIL=@p0 WHERE ID=@p1", nr, old);
+            int c1 = CallRow("in", nr, 10, -1, "NA", "", "x"), c2 = CallRow("out", nr, 5, -1, "NA", "x", "");
+            vp.LoadCalls();
+            var line = Lines().Single(l => l.CallId == c2);
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<ObneTra.SearchDalnoraCustomers>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                f.selected_client = cust;
+                f.BeginInvoke((Action)f.Close);
+            };
+            t.Start();
+            try { Click(line, "btnSave_Click"); } finally { t.Dispose(); }
+            Assert.That(TestDb.Scalar(con, "SELECT TEL||'|'||MOBIL FROM DISTRIBUITORI WHERE ID=@p0", cust), Is.EqualTo(nr + "|0799" + sfx.Substring(0, 4)), "a slot of 3 characters or fewer counts as free");
+            Assert.That(TestDb.Scalar(con, "SELECT MOBIL FROM DISTRIBUITORI WHERE ID=@p0", old), Is.EqualTo(""), "the number leaves its former customer");
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM VOIP_LIST WHERE ID IN (@p0,@p1) AND CUSTOMER_ID=@p2 AND CUSTOMER_NAME=@p3", c1, c2, cust, "Leg " + sfx), Is.EqualTo(2));
+            Assert.That(line.ClientId + "|" + line.ClientName, Is.EqualTo(cust + "|Leg " + sfx));
+        }
     }
 }

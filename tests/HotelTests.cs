@@ -243,5 +243,168 @@ namespace Enterprise.Tests
             Assert.That(board.Controls.Find("cam" + rooms[6], true).Single().BackColor, Is.EqualTo(h.ColorOcupat));
             Assert.That(board.Controls.Find("cam" + rooms[5], true).Single().BackColor, Is.EqualTo(h.ColorEliberat));
         }
+
+        [Test]
+        public void ChartPagesThroughRoomsMovesByDaysAndDrawsABooking()
+        {
+            var plan = (TabPlan)F(mf, "tabPlan");
+            var grid = (DataGridView)F(plan, "dv_rez");
+            var pag = (TextBox)F(plan, "box_pag");
+            int have = Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM HOTEL_CAMERE WHERE ID>0"));
+            for (int i = have; i < mf.cameraonpage; i++) Room("");
+            int room = NextId("HOTEL_CAMERE");
+            TestDb.Scalar(con, "INSERT INTO HOTEL_CAMERE(ID,NUME,POZ,ETAJ,STARE) VALUES(@p0,@p1,999999,9999,'')", room, "PL" + sfx);
+            DateTime d = DateTime.Today.AddDays(900 + new Random().Next(3000));
+            int stay = Stay(room, Guest("PLN" + sfx), d.AddDays(1).AddHours(14), d.AddDays(3).AddHours(12), null, null);
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().SingleOrDefault(r => Convert.ToInt32(r.Cells["CamIdColumn"].Value) == room);
+            mf.DayZeroOnChart = d.AddDays(-mf.zile_pe_pagina);
+            mf.pack20show = 1;
+            plan.BuildCamereAllRez();
+            Assert.That(row(), Is.Null, "the last room is not on page 1");
+            int pages = 0;
+            while (((Button)F(plan, "btn_pagright")).Enabled && pages++ < 100) Click(plan, "btn_pagright_Click");
+            Assert.That(pag.Text, Is.EqualTo(mf.pack20show.ToString()).And.Not.EqualTo("1"));
+            Assert.That(row().Cells["CameraColumn"].Value, Is.EqualTo("PL" + sfx));
+            Assert.That(row().Cells["EtajColumn"].Value, Is.EqualTo("9999"));
+            Click(plan, "btn_pagleft_Click");
+            Assert.That(row(), Is.Null);
+            Assert.That(((Button)F(plan, "btn_pagright")).Enabled, Is.True);
+            Click(plan, "btn_pagright_Click");
+            Func<int[]> booked = () => row().Cells.Cast<DataGridViewCell>().Where(c => c.Value is int && (int)c.Value == stay).Select(c => c.ColumnIndex).ToArray();
+            Assert.That(booked(), Is.Empty, "a page of days before the stay");
+            Click(plan, "btn_dt_fwd_Click");
+            Assert.That(mf.DayZeroOnChart.Date, Is.EqualTo(d));
+            Assert.That(grid.Columns[4].HeaderText, Is.EqualTo(d.ToString("dd.MM")));
+            Assert.That(booked(), Is.EqualTo(new[] { 7, 8, 9, 10 }), "from the second half of the arrival day to the first half of the departure day");
+            Click(plan, "btn_dt_back_Click");
+            Assert.That(mf.DayZeroOnChart.Date, Is.EqualTo(d.AddDays(-mf.zile_pe_pagina)));
+            Assert.That(booked(), Is.Empty);
+            mf.pack20show = 1;
+            mf.DayZeroOnChart = DateTime.Today;
+        }
+
+        [Test]
+        public void TariffChosenInTheBillingDialogBecomesTheStaysPrice()
+        {
+            string prod = "T" + sfx;
+            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,BRUT,PRODTYPE) VALUES((SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE),@p0,@p1,245.5,@p2)", prod, "Dubla " + sfx, mf.vfuvf.PROD_SERVICII);
+            int room = Room(mf.hut.stare_camera_liber_curat);
+            DateTime d = DateTime.Today.AddDays(-900 - new Random().Next(3000));
+            var dr = Dialog(room, d, d.AddDays(2), Guest("TRF" + sfx), "TRF");
+            int step = 0;
+            string shown = "";
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var pick = Application.OpenForms.OfType<AlegeTarifCamera>().FirstOrDefault();
+                var bill = Application.OpenForms.OfType<DetaliiTarifRezervare>().FirstOrDefault();
+                if (pick != null && step == 1)
+                {
+                    step = 2;
+                    ((TextBox)F(pick, "box_cauta")).Text = sfx;
+                    var g = (DataGridView)F(pick, "dgv_tarife");
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["IdColumn"].Value == prod).Cells["NumeColumn"];
+                    pick.BeginInvoke((Action)(() => Click(pick, "btn_alege_Click")));
+                }
+                else if (bill != null && step == 0) { step = 1; bill.BeginInvoke((Action)(() => Click(bill, "button_alege_prod_Click"))); }
+                else if (bill != null && pick == null && step == 2)
+                {
+                    step = 3;
+                    shown = ((TextBox)F(bill, "box_prodname")).Text + "|" + ((TextBox)F(bill, "box_pret")).Text;
+                    bill.BeginInvoke((Action)(() => Click(bill, "btn_save_Click")));
+                }
+            };
+            t.Start();
+            try { Click(dr, "btn_tarif_Click"); } finally { t.Dispose(); }
+            Assert.That(step, Is.EqualTo(3));
+            Assert.That(shown, Is.EqualTo("Dubla " + sfx + "|" + 245.5m), "the chosen tariff and its price in the billing dialog");
+            Click(dr, "btn_save_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT BRUT_ZI||'|'||PRODID FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0", room), Is.EqualTo("245.50|" + prod));
+        }
+
+        [Test]
+        public void RoomStateDialogOffersTheAllowedChangesAndSavesOne()
+        {
+            int room = Room(mf.hut.stare_camera_liber_murdar);
+            var ss = new SchimbaStare(con, mf.hut, room);
+            Assert.That(new[] { "btn_achitata", "btn_camera_curata", "btn_camera_defecta", "btn_liber_murdar" }.Select(b => ((Button)F(ss, b)).Enabled), Is.EqualTo(new[] { false, true, true, false }));
+            Click(ss, "btn_camera_defecta_Click");
+            Assert.That(mf.hut.GetStareCamera(room), Is.EqualTo(mf.hut.stare_camera_defect));
+            ss = new SchimbaStare(con, mf.hut, room);
+            Assert.That(((Button)F(ss, "btn_camera_defecta")).Enabled, Is.False);
+            Click(ss, "btn_camera_curata_Click");
+            Assert.That(mf.hut.GetStareCamera(room), Is.EqualTo(mf.hut.stare_camera_liber_curat));
+        }
+
+        [Test]
+        public void ServicesReportListsTheRoomsServicesAndPrintsThem()
+        {
+            int room = Room(mf.hut.stare_camera_liber_curat);
+            DateTime d = DateTime.Today.AddDays(-200 - new Random().Next(100));
+            foreach (var v in new[] { new object[] { d.AddHours(9), 12.5m, "Minibar " + sfx }, new object[] { d.AddDays(1).AddHours(20), 30m, "Spa " + sfx }, new object[] { d.AddDays(3), 7m, "Later " + sfx } })
+                TestDb.Scalar(con, "INSERT INTO HOTEL_CHELTUELI(ID,CAMERA_ID,NUME_CLIENT,DATA_ADD,PRODID,PRODUS,CANT,VALOARE_CU_TVA) VALUES(@p0,@p1,@p2,@p3,'S1',@p4,1,@p5)",
+                    NextId("HOTEL_CHELTUELI"), room, "CH" + sfx, v[0], v[2], v[1]);
+            var rc = new RaportCheltueli(con, mf.hut, mf.vfuvf);
+            var combo = (ComboBox)F(rc, "combo_camera");
+            combo.SelectedIndex = combo.Items.IndexOf("C" + room + sfx);
+            ((DateTimePicker)F(rc, "dt_dela")).Value = d;
+            ((DateTimePicker)F(rc, "dt_pinala")).Value = d.AddDays(2);
+            Click(rc, "btn_afiseaza_Click");
+            var g = (DataGridView)F(rc, "dgv_servicii");
+            Assert.That(g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ProdNumeColumn"].Value), Is.EqualTo(new[] { "Minibar " + sfx, "Spa " + sfx }));
+            Assert.That(((Label)F(rc, "lbl_total")).Text, Is.EqualTo("Servicii: 2   Total: " + 42.5m.ToString("0.00")));
+            DateTime t0 = DateTime.Now;
+            Click(rc, "btn_pdf_Click");
+            string pdf = PdfText(Newest(Path.Combine(dir, "RapoartMiscari"), "RaportCheltueli_*.pdf", t0));
+            Assert.That(pdf, Does.Contain("Spa " + sfx).And.Contain("C" + room + sfx));
+            Assert.That(pdf, Does.Not.Contain("Later " + sfx));
+        }
+
+        [Test]
+        public void ReservationListPdfHoldsTheDaysBooking()
+        {
+            int room = Room(mf.hut.stare_camera_liber_curat);
+            DateTime d = DateTime.Today.AddDays(-3000 - new Random().Next(3000));
+            Stay(room, Guest("LST" + sfx), d.AddDays(-1).AddHours(14), d.AddDays(2).AddHours(12), null, null);
+            string pdf = PdfText(new Raport_ListaRezervari(con, mf.vfuvf).PrintRaport(d, "toate"));
+            Assert.That(pdf, Does.Match("LST" + sfx + @"\s+" + d.AddDays(-1).ToString(mf.vfuvf.clientdateformat) + @"\s+" + d.AddDays(2).ToString(mf.vfuvf.clientdateformat)), "the guest with arrival and departure");
+        }
+
+        [Test]
+        public void GroupsDialogSavesANewGroupAndDeletesAClearedOne()
+        {
+            var gr = new Grupuri(con, mf.hut, mf.vfuvf);
+            ((DataGridView)F(gr, "dataGridView_list")).Rows.Add(null, "Grup " + sfx, "excursie");
+            Click(gr, "btn_salvare_Click");
+            object id = TestDb.Scalar(con, "SELECT ID FROM HOTEL_GRUP WHERE NUME=@p0 AND DESCRIERE='excursie'", "Grup " + sfx);
+            Assert.That(id, Is.Not.Null);
+            gr = new Grupuri(con, mf.hut, mf.vfuvf);
+            var row = ((DataGridView)F(gr, "dataGridView_list")).Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["NumeColumn"].Value, "Grup " + sfx));
+            Assert.That(row.Cells["IdColumn"].Value, Is.EqualTo(id));
+            row.Cells["NumeColumn"].Value = " ";
+            Click(gr, "btn_salvare_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM HOTEL_GRUP WHERE ID=@p0", id), Is.EqualTo(0));
+        }
+
+        [Test]
+        public void GdprTextIsSavedShownAgainAndPrintedOnTheRegistrationForm()
+        {
+            string file = Path.Combine(mf.hut.root_path, "gdpr.txt");
+            string old = File.Exists(file) ? File.ReadAllText(file) : null;
+            try
+            {
+                var g = new Gdpr(mf.hut);
+                ((TextBox)F(g, "box_gdpr")).Text = "Date prelucrate " + sfx + Environment.NewLine + "conform GDPR";
+                Click(g, "btn_salvare_Click");
+                Assert.That(File.ReadAllLines(file), Is.EqualTo(new[] { "Date prelucrate " + sfx, "conform GDPR" }));
+                g = new Gdpr(mf.hut);
+                Call(g, "Gdpr_Load", null, EventArgs.Empty);
+                Assert.That(((TextBox)F(g, "box_gdpr")).Text, Does.StartWith("Date prelucrate " + sfx + Environment.NewLine + "conform GDPR"));
+                int room = Room(mf.hut.stare_camera_liber_curat), guest = Guest("GDP" + sfx);
+                string pdf = PdfText(new FisaDeCazarePrinter(con, mf.hut, mf.vfuvf).PrintFisa(room, guest, DateTime.Now, DateTime.Today.AddDays(1), ""));
+                Assert.That(pdf, Does.Contain("Date prelucrate " + sfx));
+            }
+            finally { if (old == null) File.Delete(file); else File.WriteAllText(file, old); }
+        }
     }
 }

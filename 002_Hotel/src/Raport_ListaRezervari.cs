@@ -229,7 +229,7 @@ namespace Hotel {
                 IDataReader reader = ac.ExecuteReader();
                 while (reader.Read()) {
                     if(!reader.IsDBNull(0)){int id=reader.GetInt32(0);}
-                    if(!reader.IsDBNull(1)){int client_id=reader.GetInt32(1);}
+                    int client_id=-1; if(!reader.IsDBNull(1)){client_id=reader.GetInt32(1);}
                     DateTime data_in=reader.GetDateTime(2);
                     DateTime data_out=reader.GetDateTime(3);
                     // -1 stands for "no billed partner" when the column is NULL. Only a positive
@@ -251,7 +251,7 @@ namespace Hotel {
                     cs.Border = cs.Border = 8;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs);
-                    cs = new Cell(new Phrase(7, "JOE", FontFactory.GetFont("Courier", 8))); 
+                    cs = new Cell(new Phrase(7, vfuvf.GetNumeDistribuitor(client_id), FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
                     cs.Border = cs.Border = 8;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;

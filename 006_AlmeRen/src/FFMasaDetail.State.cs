@@ -117,6 +117,26 @@ namespace AlmeRen
             {
                 vfu.CasaModelNou = true;
                 vfu.LoadSetariCasaFiscala();
+                // as Casa and the bar: start the register's driver and read its serial, which the fiscal buttons check
+                if (vfu.BF_casa_model == vfu.CASA_N1 || vfu.BF_casa_model == vfu.CASA_N1FP)
+                {
+                    vfu.myDude = new dude.CFD_DUDE();
+                    new BFPrinterN(vfdbcon, vfu).PrintDeschidereZi();
+                }
+                if (vfu.BF_casa_model == vfu.CASA_N10 || vfu.BF_casa_model == vfu.CASA_N10FP)
+                {
+                    vfu.comunicationElement = new Custom.CeFCom.CeFCom();
+                    vfu.comunicationElement.CurrentProtocol = Custom.CeFCom.Enums.ProtocolTypeEnum.Xml;
+                    new fpr_custom(vfu).OpenConnection();
+                }
+                if (vfu.BF_casa_model == vfu.CASA_N6 || vfu.BF_casa_model == vfu.CASA_N7 || vfu.BF_casa_model == vfu.CASA_N8
+                    || vfu.BF_casa_model == vfu.CASA_N13 || vfu.BF_casa_model == vfu.CASA_N14)
+                {
+                    vfu.FpNormevio = new LansaNex.FP { ServerAddress = vfu.activa_ServerAddress };
+                    new fpr_activa(vfu).OpenConnection();
+                }
+                if (vfu.BF_casa_model == vfu.CASA_N3) new fpr_sam4s(vfu).OpenConnection();
+                new BFPrinterN(vfdbcon, vfu).GetFiscalNr();
             }
             else
             {

@@ -178,7 +178,7 @@ namespace ObneTra
             StringBuilder sb = new StringBuilder();
             foreach (char c in text)
             {
-                if (c >= '0' && c <= '9') sb.Append(c);
+                if ((c >= '0' && c <= '9') || c == '.') sb.Append(c);
             }
             return sb.ToString();
         }

@@ -990,6 +990,7 @@ namespace ObneTra
                         AddParam(cmd, "@MOBIL", mobil);
                         cmd.ExecuteNonQuery();
                         cmd.Dispose();
+                        orderCustomerId = nextidm;
                     }
 
                     wooOrder4Import = (Order)ws;

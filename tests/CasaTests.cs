@@ -1,0 +1,269 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DormeTro;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The shop till (Casa) through its own handlers, with the DUDE fiscal printer stand-in (casa.conf: N1 Datecs).
+    /// The copy is unregistered, so it prints only as the code lets a demo run: a printer that reports the serial 0000000000.</summary>
+    [TestFixture, Apartment(ApartmentState.STA)]
+    public class CasaTests
+    {
+        FbConnection con;
+        Casa casa;
+        string fiscal, confOld;
+        const string Conf = "config/casa.conf";
+        static readonly Random rnd = new Random();
+        readonly System.Collections.Generic.Dictionary<string, string> settingsOld = new System.Collections.Generic.Dictionary<string, string>();
+
+        [OneTimeSetUp]
+        public void Start()
+        {
+            con = TestDb.Open();
+            fiscal = Path.Combine(Path.GetTempPath(), "casa_fiscal_" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("FISCAL_STANDIN_DIR", fiscal);
+            Stubs.Fiscal.FiscalMemory.Get("dude").Serial = "0000000000";
+            confOld = File.Exists(Conf) ? File.ReadAllText(Conf) : null;
+            File.WriteAllText(Conf, "CMODE=N1 Datecs (DUDE)\nCCOMM=TCPIP\nCCRIP=127.0.0.1\nCLANP=4999\n");
+            // the till's own settings: merge a product scanned again, storno lines in a sale, ask before selling below stock
+            foreach (var k in new[] { "ADUNA_PRODCOM", "StornoBF", "ATT_STOC_NEG" })
+            {
+                settingsOld[k] = TestDb.Scalar(con, "SELECT VFVALUE FROM VF_SETTINGS WHERE VFKEY=@p0", k) as string;
+                TestDb.Scalar(con, "UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES(@p0,'YES') MATCHING(VFKEY)", k);
+            }
+            casa = new Casa();
+            Scan("admin");
+            Assert.That(casa.vfu.loggeduserid, Is.EqualTo(1), "the seller logs in by the password typed in the scan box");
+        }
+
+        [OneTimeTearDown]
+        public void Stop()
+        {
+            casa?.Dispose();
+            foreach (var kv in settingsOld)
+                if (kv.Value == null) TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY=@p0", kv.Key);
+                else TestDb.Scalar(con, "UPDATE VF_SETTINGS SET VFVALUE=@p1 WHERE VFKEY=@p0", kv.Key, kv.Value);
+            if (confOld == null) File.Delete(Conf); else File.WriteAllText(Conf, confOld);
+            Environment.SetEnvironmentVariable("FISCAL_STANDIN_DIR", null);
+            con?.Dispose();
+        }
+
+        [SetUp]
+        public void EmptyCart() { casa.BonNou(true, false); }
+
+        object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+        void Click(string handler) => Call(casa, handler, null, EventArgs.Empty);
+
+        // types into the scan box and presses Enter, as the cashier does
+        void Scan(string text)
+        {
+            var box = (TextBox)Field(casa, "box_cecaut");
+            box.Text = text;
+            Call(casa, "box_cecaut_KeyDown", box, new KeyEventArgs(Keys.Return));
+        }
+
+        string Journal() => File.Exists(Path.Combine(fiscal, "dude.journal.txt")) ? File.ReadAllText(Path.Combine(fiscal, "dude.journal.txt")) : "";
+
+        // a product with its barcode, price and stock in the till's stock room
+        string Product(decimal price, decimal stock, out string code, int tva = 1, int discount = 0)
+        {
+            string id = "CT" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            code = "59" + rnd.Next(10000, 99999) + rnd.Next(10000, 99999);
+            int idm = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE"));
+            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,GRUP_PRODUS,PRET,UM,STOC,STATUS,PRODIMG,TVA_ID,BRUT,PRODTYPE,DISCOUNT) VALUES(@p0,@p1,@p2,0,@p3,1,0,'OK',@p4,@p5,@p6,'Marfa',@p7)",
+                idm, id, "Produs " + id, price, code, tva, price, discount);
+            casa.vfu.SetStocProdus(id, stock, casa.gest_id, "TEST", "TEST", price, DateTime.Now, 1);
+            return id;
+        }
+
+        decimal Stock(string id) => casa.vfu.GetStocProdus(id, casa.gest_id);
+        int LastBon(string id) => Convert.ToInt32(TestDb.Scalar(con, "SELECT MAX(BON_ID) FROM BON_FISCAL_PROD WHERE PRODID=@p0", id));
+
+        [Test]
+        public void SaleInCashSavesTheReceiptLowersStockAndPrintsIt()
+        {
+            string id = Product(12.50m, 10, out string code);
+            Scan("2x");
+            Scan(code);
+            Assert.That(casa.total_plata, Is.EqualTo(25.00m));
+            Click("button_cash_Click");
+            int bon = LastBon(id);
+            Assert.That(TestDb.Scalar(con, "SELECT CANT FROM BON_FISCAL_PROD WHERE BON_ID=@p0", bon), Is.EqualTo(2m));
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(25m));
+            Assert.That(TestDb.Scalar(con, "SELECT CASH FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(25m));
+            Assert.That(Stock(id), Is.EqualTo(8m));
+            StringAssert.Contains("Produs " + id + " 2.000 x 12.50 = 25.00", Journal());
+            StringAssert.Contains("TOTAL 25.00 BON INCHIS", Journal());
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(0), "the next sale starts empty");
+        }
+            [Test]
+        public void CardSaleRecordsTheCardPayment()
+        {
+            string id = Product(40m, 5, out string code);
+            Scan(code);
+            Click("btn_card_Click");
+            int bon = LastBon(id);
+            Assert.That(TestDb.Scalar(con, "SELECT CARD FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(40m));
+            Assert.That(TestDb.Scalar(con, "SELECT CASH FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(0m));
+            StringAssert.Contains("Produs " + id + " 1.000 x 40.00", Journal());
+            StringAssert.IsMatch(@"PLATA [1-9]: 40\.00 rest 0\.00\s+[^\n]*\n(.*\n)*.*TOTAL 40\.00 BON INCHIS", Journal());
+        }
+
+        [Test]
+        public void CashFloatXAndZReportsReachThePrinterAndTheZIsBooked()
+        {
+            string id = Product(12m, 5, out string code);
+            Scan(code);
+            Click("button_cash_Click");
+            ((TextBox)Field(casa, "box_cecaut")).Text = "100";
+            Click("button_fond_add_Click");
+            StringAssert.Contains("INTRODUCERE 100", Journal());
+            Click("button_x_Click");
+            StringAssert.Contains("RAPORT X", Journal());
+            int z = Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM INCASARI WHERE SERIA='Z' AND SUMA_REP LIKE '%NUMERAR%'"));
+            Click("button_z_Click");
+            StringAssert.Contains("RAPORT Z", Journal());
+            Assert.That(Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM INCASARI WHERE SERIA='Z' AND SUMA_REP LIKE '%NUMERAR%'")), Is.EqualTo(z + 1), "the day's cash is booked");
+        }
+
+        [Test]
+        public void StornoLineInASaleTakesTheProductBack()
+        {
+            string sold = Product(30m, 10, out string c1), back = Product(10m, 3, out string c2);
+            bool marker = !File.Exists("runpdf.txt");
+            if (marker) File.WriteAllText("runpdf.txt", "/bin/true\n"); // the receipt's return list goes to a viewer that ends at once
+            Call(casa, "btn_retur_Click", null, EventArgs.Empty);
+            Assert.That(casa.return_mode, Is.True);
+            Scan(c2);
+            Assert.That(casa.return_mode, Is.False, "return mode covers one line");
+            Scan(c1);
+            Assert.That(casa.total_plata, Is.EqualTo(20m));
+            try { Click("button_cash_Click"); } finally { if (marker) File.Delete("runpdf.txt"); }
+            int bon = LastBon(sold);
+            Assert.That(File.Exists("BFRet/bf_ret_" + bon + ".pdf"), "the list of returned products");
+            Assert.That(TestDb.Scalar(con, "SELECT CANT FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", bon, back), Is.EqualTo(-1m));
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(20m));
+            Assert.That(Stock(back), Is.EqualTo(4m));
+            Assert.That(Stock(sold), Is.EqualTo(9m));
+            StringAssert.Contains("TOTAL 20.00 BON INCHIS", Journal());
+        }
+
+        [Test]
+        public void SameProductMergesAndADeletedLineLeavesTheTotal()
+        {
+            string a = Product(3.33m, 10, out string ca), b = Product(7m, 10, out string cb);
+            Scan(ca); Scan(ca); Scan(ca); Scan(cb);
+            var grid = casa.frmTabBon.dataGridView_facturate;
+            Assert.That(grid.Rows.Count, Is.EqualTo(2));
+            Assert.That(decimal.Parse(grid.Rows[0].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(3m));
+            Assert.That(casa.total_plata, Is.EqualTo(16.99m), "3 x 3.33 is 9.99, not a sum of rounded lines");
+            grid.ClearSelection();
+            grid.Rows[1].Selected = true;
+            casa.frmTabBon.AnulareProdusClick();
+            Assert.That(grid.Rows.Count, Is.EqualTo(1));
+            Assert.That(casa.total_plata, Is.EqualTo(9.99m));
+        }
+
+        [Test]
+        public void DiscountsLowerTheLinePricesAndAreSavedOnTheReceipt()
+        {
+            string auto = Product(20m, 5, out string ca, discount: 15), b = Product(50m, 5, out string cb);
+            Scan(ca);
+            Assert.That(casa.total_plata, Is.EqualTo(17m), "the product's own discount applies when it is scanned");
+            Scan(cb);
+            Call(casa, "btn_discount_bon_Click", null, EventArgs.Empty);
+            ((NumericUpDown)Field(casa, "num_discount")).Value = 10;
+            Assert.That(casa.total_plata, Is.EqualTo(63m), "10% off the whole receipt: 18 + 45");
+            Click("button_cash_Click");
+            int bon = LastBon(b);
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", bon, b), Is.EqualTo(45m));
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_FARA_DISCOUNT FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", bon, b), Is.EqualTo(50m));
+            Assert.That(TestDb.Scalar(con, "SELECT DISCOUNT FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", bon, b), Is.EqualTo(-10m));
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(63m));
+            StringAssert.Contains("TOTAL 63.00 BON INCHIS", Journal());
+        }
+
+        [Test]
+        public void VatIsSplitByTheRegisterGroupOfEachProduct()
+        {
+            int tva9 = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM TVA"));
+            TestDb.Scalar(con, "INSERT INTO TVA(ID,TVA_NAME,TVA_VAL,STATUS,CASA_GRUP) VALUES(@p0,'9% B',9,'OK',2)", tva9);
+            try
+            {
+                string a = Product(119m, 5, out string ca, tva: 1), b = Product(109m, 5, out string cb, tva: tva9);
+                Scan(ca); Scan(cb);
+                Click("button_cash_Click");
+                int bon = LastBon(b);
+                Assert.That(TestDb.Scalar(con, "SELECT VALOARE_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(28m), "19 + 9");
+                Assert.That(TestDb.Scalar(con, "SELECT VALOARE_FARA_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(200m));
+                Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(228m));
+                StringAssert.Contains("Produs " + a + " 1.000 x 119.00 = 119.00 (TVA A)", Journal());
+                StringAssert.Contains("Produs " + b + " 1.000 x 109.00 = 109.00 (TVA B)", Journal());
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM TVA WHERE ID=@p0", tva9); }
+        }
+
+        [Test]
+        public void MoreThanTheStockIsRefusedUnlessTheCashierAgrees()
+        {
+            string id = Product(5m, 1, out string code);
+            Scan("2x");
+            Scan(code); // "Stoc insuficient" asks; its default answer is No
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(0));
+            Scan(code);
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(1), "what is in stock sells");
+        }
+
+        [Test]
+        public void BonImporterLoadsAHeldReceiptIntoTheCart()
+        {
+            string id = Product(8m, 10, out string code);
+            int held = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_CU_TVA,STATUS) VALUES('',1,CURRENT_TIMESTAMP,24,'OPEN') RETURNING ID"));
+            TestDb.Scalar(con, "INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_CU_TVA) VALUES(@p0,@p1,'x',3,1,8)", held, id);
+            var t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                var dlg = Application.OpenForms.OfType<BonImporter>().FirstOrDefault();
+                if (dlg == null) return;
+                t.Stop();
+                var rows = (DataGridView)Field(dlg, "dgv_documente");
+                var row = rows.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == held);
+                if (row != null) { rows.CurrentCell = row.Cells[0]; Call(dlg, "btn_ok_Click", null, EventArgs.Empty); }
+                else dlg.Close();
+            };
+            t.Start();
+            Call(casa, "btn_cat_Click", null, EventArgs.Empty);
+            t.Dispose();
+            var grid = casa.frmTabBon.dataGridView_facturate;
+            Assert.That(grid.Rows.Count, Is.EqualTo(1));
+            Assert.That(grid.Rows[0].Cells["F_IdColumn"].Value, Is.EqualTo(id));
+            Assert.That(casa.total_plata, Is.EqualTo(24m));
+            Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM BON_FISCAL WHERE ID=@p0", held), Is.EqualTo("CLOSED"), "a held receipt is taken once");
+        }
+            [Test]
+        public void AnUnregisteredCopyPrintsNoReceiptOnAFiscalisedPrinter()
+        {
+            string id = Product(11m, 5, out string code);
+            var fm = Stubs.Fiscal.FiscalMemory.Get("dude");
+            fm.Serial = "SIM0000001";
+            var other = casa;
+            try
+            {
+                casa = new Casa();
+                Scan("admin");
+                Scan(code);
+                Click("button_cash_Click"); // "only the registered version prints": its OK is the default answer
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM BON_FISCAL_PROD WHERE PRODID=@p0", id), Is.EqualTo(1), "the sale is saved");
+                StringAssert.DoesNotContain("Produs " + id, Journal());
+            }
+            finally { casa.Dispose(); casa = other; fm.Serial = "0000000000"; }
+        }
+    }
+}
