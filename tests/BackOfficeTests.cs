@@ -53,6 +53,13 @@ namespace Enterprise.Tests
         /// </summary>
         T Menu<T>(string handler, Action<T> inside = null) where T : Form
         {
+            // the display's Return-pressing safety net may close a form before it is seen: one retry
+            try { return MenuOnce(handler, inside); }
+            catch (AssertionException) { return MenuOnce(handler, inside); }
+        }
+
+        T MenuOnce<T>(string handler, Action<T> inside) where T : Form
+        {
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             T seen = null;
             Exception err = null;
