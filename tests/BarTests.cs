@@ -302,6 +302,203 @@ namespace Enterprise.Tests
             Assert.That(Convert.ToDecimal(Q("SELECT P.VALOARE_CU_TVA FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=@p0 AND C.STATUS='OPEN'", masa)), Is.EqualTo(brut));
         }
 
+        FbConnection Db { get { return (FbConnection)Get(main, "vfdbcon"); } }
+
+        [Test, Order(9)]
+        public void MoveLinesToTheTrashThenPrintAndEmptyIt()
+        {
+            Login();
+            int masa = Masa("T", 0, 0, 100);
+            Comanda(masa, bere, 2);
+            decimal stoc = Convert.ToDecimal(Q("SELECT SUM(PRODSTOC) FROM STOC WHERE PROD_ID=@p0", bere));
+            using (MasaDetail md = Open(masa))
+            {
+                Call(md, "FillMese2Move");
+                foreach (DataGridViewRow r in ((DataGridView)Get(md, "dataGridView_comandate")).Rows)
+                    if (Convert.ToString(r.Cells["List_IdColumn"].Value) == bere) r.Cells["MoveThisColumn"].Value = true;
+                Call(md, "GoMove", "999");
+            }
+            Assert.That(Q("SELECT SUM(P.CANT) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.MASA=999 AND C.STATUS='OPEN' AND P.PRODID=@p0", bere), Is.EqualTo(2m));
+            Kube(true);
+            try
+            {
+                using (var td = new TrashDetail(Db, vfu, vfuvf))
+                {
+                    Click(td, "button_printretur_Click");
+                    string bon = File.ReadAllText(Path.Combine(kubeDir, "ONLINE_NP.txt"));
+                    Assert.That(bon, Does.Contain("RETUR"));
+                    Assert.That(bon, Does.Contain("Bere " + sfx).IgnoreCase);
+                    Click(td, "btn_golire_trash_Click");
+                }
+            }
+            finally { Kube(false); }
+            Assert.That(Q("SELECT COUNT(*) FROM COMENZI WHERE MASA=999 AND STATUS='OPEN'"), Is.EqualTo(0), "the trash is empty");
+            Assert.That(Q("SELECT SUM(PRODSTOC) FROM STOC WHERE PROD_ID=@p0", bere), Is.EqualTo(stoc + 2), "emptying with stock return puts the beers back");
+        }
+
+        [Test, Order(10)]
+        public void LayoutEditorAddsRenamesMovesAndDeletesTables()
+        {
+            Login();
+            int ren = Masa("E1", 0, 0, 100), del = Masa("E2", 0, 0, 100);
+            using (var dm = new DalnoraMese(Db, vfu, vfuvf))
+            {
+                var grid = (DataGridView)Get(dm, "dataGridView_list");
+                foreach (DataGridViewRow r in grid.Rows)
+                {
+                    int id = Convert.ToInt32(r.Cells["IdColumn"].Value ?? -1);
+                    if (id == ren) { r.Cells["NumeColumn"].Value = "E3" + sfx; r.Cells["PozXColumn"].Value = 321; r.Cells["RotColumn"].Value = 2; }
+                    if (id == del) r.Cells["NumeColumn"].Value = "";
+                }
+                int n = grid.Rows.Add();
+                grid.Rows[n].Cells["NumeColumn"].Value = "E4" + sfx;
+                grid.Rows[n].Cells["ZonaColumn"].Value = 2;
+                Click(dm, "btn_salvare_Click");
+            }
+            Assert.That(Q("SELECT NUME FROM BAR_MESE WHERE ID=@p0", ren), Is.EqualTo("E3" + sfx));
+            Assert.That(Q("SELECT POZ_X FROM BAR_MESE WHERE ID=@p0", ren), Is.EqualTo(321));
+            Assert.That(Q("SELECT TIPMASA FROM BAR_MESE WHERE ID=@p0", ren), Does.EndWith(",2"), "rotated twice");
+            Assert.That(Q("SELECT COUNT(*) FROM BAR_MESE WHERE NUME=@p0", "E2" + sfx), Is.EqualTo(0), "a table left without a name is deleted");
+            Assert.That(Q("SELECT ZONA FROM BAR_MESE WHERE NUME=@p0", "E4" + sfx), Is.EqualTo(2));
+        }
+
+        [Test, Order(11)]
+        public void TableListPrintsQrCardsWithTheTableNames()
+        {
+            int masa = Masa("QR", 0, 0, 100);
+            DateTime t0 = DateTime.Now.AddSeconds(-2);
+            using (var dm = new DalnoraMese(Db, vfu, vfuvf))
+            {
+                var grid = (DataGridView)Get(dm, "dataGridView_list");
+                grid.ClearSelection();
+                foreach (DataGridViewRow r in grid.Rows) if (Convert.ToInt32(r.Cells["IdColumn"].Value ?? -1) == masa) r.Selected = true;
+                Click(dm, "button_qr_Click");
+            }
+            string pdf = Directory.GetFiles(Path.Combine(vfuvf.root_path, "QrCodes"), "lista_mese_*.pdf").OrderBy(File.GetLastWriteTime).Last();
+            Assert.That(File.GetLastWriteTime(pdf), Is.GreaterThan(t0));
+            // the footer runs past the card's right edge, so the text is read from the page content, not cropped to the page
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string text = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+            reader.Close();
+            Assert.That(text, Does.Contain("Masa: QR" + sfx));
+        }
+
+        [Test, Order(12)]
+        public void ExtraOptionsBecomeNotesAndExtras()
+        {
+            string sos = Produs("Sos", 0m, "MARFA", 10m), cas = Produs("Cascaval", 0m, "INGREDIENT", 10m);
+            Q("INSERT INTO PROD_EXTRAOPT(PROD_ID,OPT_ID,OPT_TIP,OPT1) VALUES(@p0,@p1,1,1)", cocktail, cas);
+            Q("INSERT INTO PROD_EXTRAOPT(PROD_ID,OPT_ID,OPT_TIP,OPT1) VALUES(@p0,@p1,2,1)", cocktail, sos);
+            using (var eo = new ExtraOptiuni(Db, vfuvf) { prod_id = cocktail })
+            {
+                Click(eo, "ExtraOptiuni_Load");
+                ((CheckBox)((Panel)Get(eo, "panel_ingrediente")).Controls["check_i1"]).Checked = false;
+                Button plus = (Button)((Panel)Get(eo, "panel_extraoptiuni")).Controls["btn_xp1"];
+                Call(eo, "btn_xpa_Click", plus, EventArgs.Empty);
+                Call(eo, "btn_xpa_Click", plus, EventArgs.Empty);
+                Assert.That(Get(eo, "total"), Is.EqualTo(25m), "a free extra adds nothing");
+                Call(eo, "ExtraOptiuni_FormClosing", null, null); // what closing the dialog collects
+                Click(eo, "button_adauga_Click");
+                Assert.That(eo.allSet, Is.True);
+                Assert.That(eo.obs, Does.StartWith("Fara ").And.Contain(sfx).IgnoreCase);
+                Assert.That(eo.extra, Is.EqualTo("1;" + sos), "a free extra is capped at one");
+            }
+            Q("DELETE FROM PROD_EXTRAOPT WHERE PROD_ID=@p0", cocktail);
+        }
+
+        [Test, Order(13)]
+        public void WaiterOperationsCashInOutAndXReportReachTheFiscalPrinter()
+        {
+            Login();
+            vfuvf.BF_casa_sn = "0000000000";
+            vfuvf.BF_casa_model = vfuvf.CASA_N1;
+            vfuvf.myDude = new dude.CFD_DUDE();
+            using (var os = new OspatarOperatiuni(Db, vfu, vfuvf))
+            {
+                Call(os, "AddFondRulment", 50m, false);
+                Call(os, "AddFondRulment", 20m, true);
+                Click(os, "btn_x_Click"); // asks Yes/No: the Return loop answers Yes
+            }
+            string journal = File.ReadAllText(Path.Combine(fiscalDir, "dude.journal.txt"));
+            Assert.That(journal, Does.Match(@"INTRODUCERE 50\b"));
+            Assert.That(journal, Does.Match(@"SCOATERE 20\b"));
+            Assert.That(journal, Does.Contain("RAPORT X"));
+        }
+
+        [Test, Order(14)]
+        public void ReservationIsSavedForTheChosenTableAndHour()
+        {
+            Login();
+            int masa = Masa("REZ", 0, 0, 100);
+            using (var rz = new Rezervarimese(Db, vfu, vfuvf))
+            {
+                Call(rz, "btn_addrez_Click", new Button { Name = "btn_addrez_14" }, EventArgs.Empty);
+                ((ComboBox)Get(rz, "combo_masarezn")).SelectedItem = "REZ" + sfx;
+                ((TextBox)Get(rz, "box_client")).Text = "Client " + sfx;
+                ((TextBox)Get(rz, "box_pers")).Text = "4";
+                Click(rz, "btn_rezok_Click");
+            }
+            int id = Convert.ToInt32(Q("SELECT MAX(ID) FROM BAR_REZERVARI WHERE CLIENT_NUME=@p0", "Client " + sfx));
+            Assert.That(Q("SELECT MASA_ID FROM BAR_REZERVARI WHERE ID=@p0", id), Is.EqualTo(masa));
+            Assert.That(Q("SELECT PERSOANE FROM BAR_REZERVARI WHERE ID=@p0", id), Is.EqualTo(4));
+            Assert.That(Q("SELECT ANGAJAT_ID FROM BAR_REZERVARI WHERE ID=@p0", id), Is.EqualTo(waiter));
+            Assert.That(((DateTime)Q("SELECT DATAREZ1 FROM BAR_REZERVARI WHERE ID=@p0", id)).Hour, Is.EqualTo(14));
+            Assert.That(((DateTime)Q("SELECT DATAREZ2 FROM BAR_REZERVARI WHERE ID=@p0", id)).Hour, Is.EqualTo(15), "one hour");
+        }
+
+        [Test, Order(15)]
+        public void SalesReportKeepsToTheWaiterAndSumsPerClient()
+        {
+            Login();
+            int masa = Masa("RC", 0, 0, 100), client = new Random().Next(100000000, 999999999);
+            string vin = Produs("Vin", 15m, "MARFA", 20m);
+            int alta = Convert.ToInt32(Q("INSERT INTO COMENZI(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CLIENT_ID,POSNR) VALUES('',@p0,CURRENT_TIMESTAMP,0,0,12.5,@p1,'CLOSED',@p2,1) RETURNING ID", waiter + 1000, masa, client));
+            Q("INSERT INTO COMENZI_PROD(COMANDA_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,CANT_ACHITAT,PRODUCTIE) VALUES(@p0,@p1,'Vin',5,1,0,0,15,0,0)", alta, vin);
+            Q("INSERT INTO COMENZI(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CLIENT_ID,POSNR) VALUES('',@p0,CURRENT_TIMESTAMP,0,0,7.5,@p1,'CLOSED',@p2,1)", waiter, masa, client);
+            Comanda(masa, vin, 1);
+            using (var rv = new RapVanzari(Db, vfu, vfuvf))
+            {
+                var rows = ((DataGridView)Get(rv, "dataGridView_list")).Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[0].Value) == vin);
+                Assert.That(rows.Sum(r => Convert.ToDecimal(r.Cells[2].Value)), Is.EqualTo(1m), "the waiter sees his own sales only");
+                var tab = (TabControl)Get(rv, "tabControl_vinzari");
+                tab.SelectedTab = (TabPage)Get(rv, "tabPage_clienti");
+                Click(rv, "tabControl_vinzari_SelectedIndexChanged");
+                DataGridViewRow cl = ((DataGridView)Get(rv, "dataGridView_clienti")).Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["CL_IdColumn"].Value) == client.ToString());
+                Assert.That(Convert.ToDecimal(cl.Cells["CL_ComenziColumn"].Value), Is.EqualTo(2m));
+                Assert.That(Convert.ToDecimal(cl.Cells["CL_TotalColumn"].Value), Is.EqualTo(20m));
+            }
+        }
+
+        [Test, Order(20)]
+        public void ZBarClosesTheWaitersDayWithItsSums()
+        {
+            int w2 = Next("ANGAJAT");
+            string code = "8" + new Random().Next(100000, 999999);
+            Q("INSERT INTO ANGAJAT(ID,NUME,STATUS,UNAME,PASSW,CARDID,TIMEOUT) VALUES(@p0,@p1,'OK',@p2,'x',@p3,45)", w2, "Ospatar Z " + sfx, "ospz" + sfx, code);
+            Click(main, "btn_iesire_Click");
+            ((TextBox)Get(main, "box_command")).Text = code;
+            Click(main, "btn_enter_Click");
+            try
+            {
+                Comanda(Masa("Z1", 0, 0, 90), bere, 2);
+                Comanda(Masa("Z2", 0, 0, 100), cocktail, 1);
+                int before = Convert.ToInt32(Q("SELECT COUNT(*) FROM COMENZI WHERE ZET=0 AND ANGAJAT_ID=@p0", waiter));
+                using (var rv = new RapVanzari(Db, vfu, vfuvf))
+                {
+                    rv.InchidereZi(w2); // two Yes/No questions (open tables): the Return loop answers Yes
+                    int z = Convert.ToInt32(Q("SELECT MAX(Z_ID) FROM RAP_Z_PROD WHERE OSPATAR=@p0", w2));
+                    Assert.That(Q("SELECT VALOARE_CU_TVA FROM RAP_Z WHERE ID=@p0", z), Is.EqualTo(45m), "2 x 10 before discount + 25");
+                    Assert.That(Q("SELECT VALOARE_CU_TVA FROM RAP_Z_PROD WHERE Z_ID=@p0 AND OSPATAR=@p1", z, w2), Is.EqualTo(45m));
+                    Assert.That(Q("SELECT VALOARE_CU_TVA FROM RAP_Z_PROD WHERE Z_ID=@p0 AND OSPATAR=969", z), Is.EqualTo(2m), "the discounts given");
+                    Assert.That(Q("SELECT COUNT(*) FROM COMENZI WHERE ZET=0 AND ANGAJAT_ID=@p0", w2), Is.EqualTo(0));
+                    Assert.That(Q("SELECT COUNT(*) FROM COMENZI WHERE ZET=0 AND ANGAJAT_ID=@p0", waiter), Is.EqualTo(before), "other waiters stay open");
+                    var zl = ((DataGridView)Get(rv, "dataGridView_z")).Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IdColumn"].Value) == z.ToString());
+                    Assert.That(Convert.ToDecimal(zl.Cells["SumaZColumn"].Value), Is.EqualTo(45m), "the Z list shows the new day close");
+                }
+            }
+            finally { Click(main, "btn_iesire_Click"); }
+        }
+
         [TestCase("2026-12-16 17:30", "2026-12-16 18:45", false, 32.5, TestName = "BilliardPrice_SplitAtSecondBand")]
         [TestCase("2026-12-16 16:00", "2026-12-16 23:00", false, 200.0, TestName = "BilliardPrice_OverAllThreeBands")]
         [TestCase("2026-12-16 23:00", "2026-12-17 00:30", false, 60.0, TestName = "BilliardPrice_NightBandPastMidnight")]

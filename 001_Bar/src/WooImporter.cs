@@ -159,6 +159,7 @@ namespace Bar
 
                     int gr = vfu.SET_DEFAUL_GEST();
                     vfuvf.SetStocProdus(vfuvf.codprodus_woo_transport, 0, gr, "PNEW", "PRODUS NOU - WOO", 0, DateTime.Now, vfu.loggeduserid);
+                    idprodtransport = pnr;
                     Log("Adaugat!");
                 }
                 else
@@ -197,6 +198,7 @@ namespace Bar
 
                     int gr = vfu.SET_DEFAUL_GEST();
                     vfuvf.SetStocProdus(vfuvf.codprodus_woo_discount, 0, gr, "PNEW", "PRODUS NOU - WOO", 0, DateTime.Now, vfu.loggeduserid);
+                    iddisctansport = pnr;
                     Log("Adaugat!");
                 }
                 else
@@ -354,7 +356,7 @@ namespace Bar
                             cm.Parameters.AddWithValue("@mobil", NotNull(tmobil));
                             cm.ExecuteNonQuery();
                             cm.Dispose();
-
+                            CLIENTID = PARTNERID;
                         }
 
                         if (order != null)
@@ -382,9 +384,7 @@ namespace Bar
 
 
 
-                                // CLIENTID is positive only if the client was found before the
-                                // insert above; a client created just above still takes the branch
-                                // that inserts another row with a new id.
+                                // CLIENTID is positive once the client was found or created above.
                                 if (CLIENTID > 0)
                                 {
                                     Log("Client: " + CLIENTID + "...DONE - MODIFICARE CLIENT EXISTENT");
@@ -538,9 +538,6 @@ namespace Bar
 
                                     }
                                 }
-                                // The id was looked up at the start of the run, before any missing
-                                // shipping item was inserted, so on the run that creates the item
-                                // this is still negative and shipping is not added.
                                 if (idprodtransport > 0)
                                 {
                                     decimal totaltransport = (decimal)order.shipping_total;
@@ -557,8 +554,6 @@ namespace Bar
                                 {
                                     MessageBox.Show("Articolul cu codul " + vfuvf.codprodus_woo_transport + " nu exista in baza locala!Creati acest articol!", "Atentie", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
-                                // The same holds for the discount item id, which also comes from
-                                // the lookup made before its insert.
                                 if (iddisctansport > 0)
                                 {
                                     decimal totaltransportdisc = (decimal)order.discount_total;
