@@ -265,5 +265,129 @@ namespace Enterprise.Tests
             }
             finally { casa.Dispose(); casa = other; fm.Serial = "0000000000"; }
         }
+            [Test]
+        public void VoucherAndMealTicketSplitWithCashAreSavedAndPrinted()
+        {
+            string id = Product(100m, 5, out string code);
+            Scan(code);
+            Click("btn_tichet_Click");
+            casa.frmTabPlata.box_tichet.Text = "20";
+            casa.frmTabPlata.box_cec.Text = "30";
+            Assert.That(decimal.Parse(casa.frmTabPlata.box_numerar.Text), Is.EqualTo(50m), "cash covers what the voucher and ticket leave");
+            casa.TrimiteBonLaCasa();
+            int bon = LastBon(id);
+            Assert.That(TestDb.Scalar(con, "SELECT CEC FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(30m));
+            Assert.That(TestDb.Scalar(con, "SELECT TICHET FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(20m));
+            Assert.That(TestDb.Scalar(con, "SELECT CASH FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(50m));
+            string j = Journal().Substring(Journal().LastIndexOf("Produs " + id));
+            StringAssert.IsMatch(@"PLATA \d: 50\.00", j);
+            StringAssert.IsMatch(@"PLATA \d: 30\.00", j);
+            StringAssert.IsMatch(@"PLATA \d: 20\.00", j);
+            StringAssert.Contains("TOTAL 100.00 BON INCHIS", j);
+        }
+
+        [Test]
+        public void ProtocolSaleSavesTheProtocolAndPrintsTheNoteNotAFiscalReceipt()
+        {
+            string id = Product(15m, 5, out string code), dir = Path.Combine(Path.GetTempPath(), "casa_prot_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string exp = "config/casa_export_dir.conf", expOld = File.Exists(exp) ? File.ReadAllText(exp) : null;
+            object prOld = TestDb.Scalar(con, "SELECT VFVALUE FROM VF_SETTINGS WHERE VFKEY='PRINTER_5'");
+            File.WriteAllText(exp, dir + "\n");
+            File.WriteAllText(casa.vfu.root_path + "/printvirament.txt", "");
+            TestDb.Scalar(con, "UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_5',@p0) MATCHING(VFKEY)", casa.vfu.PRINTER_KUBE);
+            try
+            {
+                Scan("2x");
+                Scan(code);
+                Click("btn_protocol_Click");
+                int bon = LastBon(id);
+                Assert.That(TestDb.Scalar(con, "SELECT PROTOCOL FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(30m));
+                Assert.That(Stock(id), Is.EqualTo(3m));
+                StringAssert.DoesNotContain("Produs " + id, Journal());
+                string note = File.ReadAllText(Path.Combine(dir, "ONLINE_BPL" + bon + ".txt"));
+                StringAssert.StartsWith("20", note);
+                StringAssert.Contains("BON DE PLATA", note);
+                StringAssert.IsMatch(@"Produs " + id.Substring(0, 8) + @"\s+2 15\.00 30\.00", note);
+            }
+            finally
+            {
+                File.Delete(casa.vfu.root_path + "/printvirament.txt");
+                if (expOld == null) File.Delete(exp); else File.WriteAllText(exp, expOld);
+                if (prOld == null) TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY='PRINTER_5'");
+                else TestDb.Scalar(con, "UPDATE VF_SETTINGS SET VFVALUE=@p0 WHERE VFKEY='PRINTER_5'", prOld);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Test]
+        public void AClientCardScannedBeforePayingEarnsLoyaltyPoints()
+        {
+            string id = Product(125m, 5, out string code), card = "FID" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int client = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,CARDID,CARDEXPIRE,DISCOUNT) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI),@p0,@p1,@p2,0) RETURNING ID", "Client " + card, card, DateTime.Now.AddYears(1)));
+            TestDb.Scalar(con, "INSERT INTO FIDELIZARE(ID,CARDID,SHOPID,CLIENTID,PUNCTEPRIMITE,PUNCTETOTAL,DATA_ADD) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM FIDELIZARE),@p0,'S1',@p1,7,7,@p2)", card, client, DateTime.Now.AddDays(-1));
+            casa.fid_shopid = "S1"; casa.fid_plid = "P1"; casa.valoare_punct_fid = 10;
+            try
+            {
+                Scan(code);
+                Scan(card);
+                Assert.That(casa.selected_client, Is.EqualTo(client));
+                Click("button_cash_Click");
+                int bon = LastBon(id);
+                Assert.That(TestDb.Scalar(con, "SELECT PUNCTEPRIMITE FROM FIDELIZARE WHERE NRBON=@p0", bon.ToString()), Is.EqualTo(13), "125 / 10 rounds to 13 points");
+                Assert.That(TestDb.Scalar(con, "SELECT PUNCTETOTAL FROM FIDELIZARE WHERE NRBON=@p0", bon.ToString()), Is.EqualTo(20), "added to the card's balance");
+                Assert.That(TestDb.Scalar(con, "SELECT CLIENTID FROM FIDELIZARE WHERE NRBON=@p0", bon.ToString()), Is.EqualTo(client));
+            }
+            finally { casa.fid_shopid = ""; casa.fid_plid = ""; casa.valoare_punct_fid = 0; }
+        }
+
+        // opens a dialog by its handler and acts on it once it shows
+        void OnDialog<T>(string handler, Action<T> act) where T : Form
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                var dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dlg == null) return;
+                t.Stop();
+                try { act(dlg); } finally { dlg.Close(); }
+            };
+            t.Start();
+            Click(handler);
+            t.Dispose();
+        }
+
+        [Test]
+        public void ReprintSendsTheChosenReceiptToThePrinterAgain()
+        {
+            string id = Product(9m, 5, out string code);
+            Scan(code);
+            Click("button_cash_Click");
+            int bon = LastBon(id);
+            string line = "Produs " + id + " 1.000 x 9.00";
+            OnDialog<RetiparireNotaPlataCaBf>("btn_retiparire_bon_Click", dlg =>
+            {
+                var g = (DataGridView)Field(dlg, "dgv_bonuri");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells[0].Value) == bon).Cells[0];
+                Call(dlg, "btn_bf_Click", null, EventArgs.Empty);
+            });
+            string j = Journal();
+            Assert.That(j.IndexOf(line), Is.LessThan(j.LastIndexOf(line)), "printed twice");
+        }
+
+        [Test]
+        public void ReceiptReportListsTheDaysReceiptsWithTheirPayments()
+        {
+            string id = Product(21m, 5, out string code);
+            Scan(code);
+            Click("btn_card_Click");
+            int bon = LastBon(id);
+            DataGridViewRow row = null;
+            OnDialog<ObneTra.RaportBF>("btn_rapbf_Click", dlg =>
+                row = ((DataGridView)Field(dlg, "dataGridView_list")).Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == bon));
+            Assert.That(row, Is.Not.Null, "today's receipt is listed");
+            Assert.That(Convert.ToDecimal(row.Cells[2].Value), Is.EqualTo(21m));
+            Assert.That(Convert.ToDecimal(row.Cells[4].Value), Is.EqualTo(21m), "paid by card");
+        }
     }
 }

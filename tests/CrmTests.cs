@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Reflection;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
@@ -196,6 +199,187 @@ namespace Enterprise.Tests
             Assert.That(TestDb.Scalar(con, "SELECT MOBIL FROM DISTRIBUITORI WHERE ID=@p0", old), Is.EqualTo(""), "the number leaves its former customer");
             Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM VOIP_LIST WHERE ID IN (@p0,@p1) AND CUSTOMER_ID=@p2 AND CUSTOMER_NAME=@p3", c1, c2, cust, "Leg " + sfx), Is.EqualTo(2));
             Assert.That(line.ClientId + "|" + line.ClientName, Is.EqualTo(cust + "|Leg " + sfx));
+        }
+
+        [Test]
+        public void FilesPanelUploadsIntoTheCustomersDriveFolderKeepsANoteAndDeletes()
+        {
+            string drive = Path.Combine(Path.GetTempPath(), "crmdrive" + sfx), was = Google.Apis.Drive.v3.DriveService.LocalFolder;
+            Google.Apis.Drive.v3.DriveService.LocalFolder = drive;
+            try
+            {
+                int cust = Customer("Fisiere " + sfx);
+                vp.ShowHistory(cust, "Fisiere " + sfx, 3, 0);
+                var panel = ((Control)F(vp, "panel_host")).Controls.OfType<CrmCustomerHistoryFiles>().Single();
+                string folder = (string)TestDb.Scalar(con, "SELECT DRIVE_ID FROM CRM_DOCS WHERE DOC_TYPE='FOLDER' AND CUSTOMER_ID=@p0", cust);
+                Assert.That(Directory.Exists(Path.Combine(drive, folder)), "the customer's folder is made on the drive");
+                Assert.That(((Label)F(panel, "lbl_alert_nofile")).Visible, Is.True);
+                string[] names = { "oferta_" + sfx + ".txt", "contract_" + sfx + ".txt" };
+                foreach (string n in names)
+                {
+                    string src = Path.Combine(Path.GetTempPath(), n);
+                    File.WriteAllText(src, "continut " + n);
+                    Call(panel, "panelFileDrag_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { src }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                    File.Delete(src);
+                }
+                Func<string, int> idOf = n => Convert.ToInt32(TestDb.Scalar(con, "SELECT ID FROM CRM_DOCS WHERE DOC_TYPE='FILE' AND CUSTOMER_ID=@p0 AND DOCNAME=@p1", cust, n));
+                int a = idOf(names[0]), b = idOf(names[1]);
+                string driveB = (string)TestDb.Scalar(con, "SELECT DRIVE_ID FROM CRM_DOCS WHERE ID=@p0", b);
+                Assert.That(File.ReadAllText(Path.Combine(drive, driveB)), Is.EqualTo("continut " + names[1]), "the file lies in the customer's drive folder");
+                Assert.That(Path.GetDirectoryName(Path.Combine(drive, driveB)), Is.EqualTo(Path.Combine(drive, folder)));
+                var docs = (Control)F(panel, "panel_docs");
+                Assert.That(docs.Controls.Cast<Control>().Where(c => c.Name.StartsWith("panelFile_")).Select(c => c.Name).ToArray(), Is.EquivalentTo(new[] { "panelFile_" + a, "panelFile_" + b }));
+                Assert.That(((Label)F(panel, "lbl_filenameR")).Text, Is.EqualTo(names[1]), "the file just uploaded is the chosen one");
+
+                var lblA = docs.Controls.Find("lblFileName_" + a, true).Single();
+                Call(panel, "FileClick", lblA, EventArgs.Empty);
+                Assert.That(((Label)F(panel, "lbl_filenameR")).Text, Is.EqualTo(names[0]));
+                ((TextBox)F(panel, "box_fileDet")).Text = "semnat 'azi' " + sfx;
+                Click(panel, "btn_save_filenote_Click");
+                Assert.That(TestDb.Scalar(con, "SELECT OBS FROM CRM_DOCS WHERE ID=@p0", a), Is.EqualTo("semnat `azi` " + sfx));
+
+                string driveA = (string)TestDb.Scalar(con, "SELECT DRIVE_ID FROM CRM_DOCS WHERE ID=@p0", a);
+                Click(panel, "btn_cloud_delfile_Click");
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_DOCS WHERE ID=@p0", a), Is.EqualTo(0));
+                Assert.That(File.Exists(Path.Combine(drive, driveA)), Is.False, "removed from the drive");
+                Assert.That(File.Exists(Path.Combine(drive, driveB)), Is.True);
+                Assert.That(docs.Controls.Cast<Control>().Where(c => c.Name.StartsWith("panelFile_")).Select(c => c.Name).ToArray(), Is.EqualTo(new[] { "panelFile_" + b }));
+            }
+            finally
+            {
+                Google.Apis.Drive.v3.DriveService.LocalFolder = was;
+                if (Directory.Exists(drive)) Directory.Delete(drive, true);
+            }
+        }
+
+        static string DocxText(string path)
+        {
+            using (var z = new ZipFile(path))
+            using (var r = new StreamReader(z.GetInputStream(z.GetEntry("word/document.xml"))))
+                return string.Join("|", System.Xml.Linq.XDocument.Load(r).Descendants().Where(e => e.Name.LocalName == "p").Select(p => string.Concat(p.Descendants().Where(e => e.Name.LocalName == "t").Select(t => t.Value))));
+        }
+
+        [Test]
+        public void AWordTemplateIsFilledWithTheCustomersDataAndTheDocumentIsListed()
+        {
+            int cust = Customer("Client " + sfx), tip = NextId("DOCS_TIP");
+            TestDb.Scalar(con, "UPDATE DISTRIBUITORI SET CIF=@p0,EMAIL=@p1 WHERE ID=@p2", "RO" + sfx, "c" + sfx + "@x.ro", cust);
+            string tplName = "Contract " + sfx, tplFile = "tpl_" + sfx + ".docx", tplDir = Path.Combine(vp.vfu.root_path, "DocumentTemplates");
+            TestDb.Scalar(con, "INSERT INTO DOCS_TIP(ID,NUME,TEMPLATE) VALUES(@p0,@p1,@p2)", tip, tplName, tplFile);
+            TestDb.Scalar(con, "INSERT INTO DOCS_DETAIL(ID,DOC_ID,NAME,TVALUE) VALUES(@p0,@p1,'Pret','#pret')", NextId("DOCS_DETAIL"), tip);
+            Directory.CreateDirectory(tplDir);
+            string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+            string body = string.Concat(new[] { "Contract nr #ctr_nr", "Client: #client_nume CIF #client_cif", "Pret: #pret lei", "E-mail #client_email" }.Select(t => "<w:p><w:r><w:t xml:space=\"preserve\">" + t + "</w:t></w:r></w:p>"));
+            using (var zo = new ZipOutputStream(File.Create(Path.Combine(tplDir, tplFile))))
+                foreach (var e in new[] {
+                    Tuple.Create("[Content_Types].xml", "<?xml version=\"1.0\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/word/document.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml\"/></Types>"),
+                    Tuple.Create("_rels/.rels", "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"word/document.xml\"/></Relationships>"),
+                    Tuple.Create("word/document.xml", "<?xml version=\"1.0\"?><w:document xmlns:w=\"" + w + "\"><w:body>" + body + "</w:body></w:document>") })
+                {
+                    zo.PutNextEntry(new ZipEntry(e.Item1));
+                    byte[] b = Encoding.UTF8.GetBytes(e.Item2);
+                    zo.Write(b, 0, b.Length);
+                }
+
+            vp.ShowHistory(cust, "Client " + sfx, 3, 0);
+            var panel = ((Control)F(vp, "panel_host")).Controls.OfType<CrmCustomerHistoryFiles>().Single();
+            ((ComboBox)F(panel, "combo_doctype")).SelectedItem = tplName;
+            string shownNr = null;
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var cg = Application.OpenForms.OfType<ContractGenerator>().FirstOrDefault();
+                var grid = cg == null ? null : (DataGridView)F(cg, "dataGridView_list");
+                var row = grid?.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => "#pret".Equals(r.Cells["ElementColumn"].Value));
+                if (row == null) return;
+                t.Stop();
+                row.Cells["ValoareColumn"].Value = "1500";
+                shownNr = ((Label)F(cg, "lbl_docNr")).Text;
+                Click(cg, "btn_save_contract_Click");
+            };
+            t.Start();
+            try { Click(panel, "btn_docx_add_Click"); } finally { t.Dispose(); }
+
+            int id = Convert.ToInt32(TestDb.Scalar(con, "SELECT ID FROM DOCS_LIST WHERE TEMPLATE_ID=@p0 AND CLIENT_ID=@p1 AND NUME=@p2", tip, cust, tplName));
+            Assert.That(shownNr, Is.EqualTo(id.ToString()), "the number shown is the row's id");
+            string file = "DOC_" + id + "_Contract_" + sfx + "_Client_" + sfx + ".docx";
+            Assert.That(TestDb.Scalar(con, "SELECT PATH2FILE FROM DOCS_LIST WHERE ID=@p0", id), Is.EqualTo(file));
+            string made = Path.Combine(vp.vfu.root_path, "DocumenteGenerate", DateTime.Now.Year.ToString(), file);
+            try
+            {
+                Assert.That(DocxText(made), Is.EqualTo("Contract nr " + id + "|Client: Client " + sfx + " CIF RO" + sfx + "|Pret: 1500 lei|E-mail c" + sfx + "@x.ro"));
+                Assert.That(DocxText(Path.Combine(tplDir, tplFile)), Does.Contain("#client_nume"), "the template stays as it was");
+            }
+            finally { File.Delete(made); File.Delete(Path.Combine(tplDir, tplFile)); }
+        }
+
+        [Test]
+        public void TodaysStatisticsCountCallsAndCustomersAndGiveEachExtensionItsMinutes()
+        {
+            int ang = NextId("ANGAJAT");
+            TestDb.Scalar(con, "INSERT INTO ANGAJAT(ID,NUME,STATUS) VALUES(@p0,@p1,'')", ang, "Stat " + sfx);
+            string ip = "s" + sfx;
+            TestDb.Scalar(con, "INSERT INTO VOIP_INT(ID,NAME,IP,ANG_ID) VALUES(@p0,@p1,@p2,@p3)", NextId("VOIP_INT"), "Int S" + sfx, ip, ang);
+            var today = new CrmCustomerHistoryToday(vp);
+            Func<string, int> lbl = n => int.Parse(((Label)F(today, n)).Text);
+            Click(today, "btn_refreshRap_Click");
+            int calls0 = lbl("lbl_tl_apeluri"), cust0 = lbl("lbl_tl_clienti");
+            int c1 = Customer("S1 " + sfx), c2 = Customer("S2 " + sfx), c3 = Customer("S3 " + sfx);
+            CallRow("in", "0751", 150, c1, "S1", "", ip);
+            CallRow("out", "0752", 100, c2, "S2", ip, "");
+            CallRow("out", "0753", 30, c1, "S1", ip, "");
+            CallRow("in", "0754", 20000, c3, "S3", "", ip);
+            CallRow("out", "0755", 600, c3, "S3", "x", ip);
+            Click(today, "btn_refreshRap_Click");
+            Assert.That(lbl("lbl_tl_apeluri") - calls0, Is.EqualTo(5));
+            Assert.That(lbl("lbl_tl_clienti") - cust0, Is.EqualTo(3), "distinct customers");
+            var chart = (System.Windows.Forms.DataVisualization.Charting.Chart)F(today, "chart_conv_angajat");
+            var pts = chart.Series["minute"].Points.Where(p => p.AxisLabel.StartsWith(vp.vfu.GetNumeAngajat(ang, true) + " ")).ToArray();
+            Assert.That(pts.Length, Is.EqualTo(1));
+            Assert.That(pts[0].YValues[0], Is.EqualTo(5), "280 s answered in or placed out by the extension, a call of 3 hours or more left out");
+            Assert.That(pts[0].AxisLabel, Is.EqualTo(vp.vfu.GetNumeAngajat(ang, true) + " \nClienti: 2 \n2.5 min/client"));
+            today.Dispose();
+        }
+
+        [Test]
+        public void ClickingACallersNumberAsksTheDeskPhoneToDialIt()
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var phone = new HttpListener();
+            phone.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            phone.Start();
+            string url = null, auth = null;
+            var got = phone.GetContextAsync().ContinueWith(x =>
+            {
+                var c = x.Result;
+                url = c.Request.RawUrl;
+                auth = c.Request.Headers["Authorization"];
+                byte[] ok = Encoding.ASCII.GetBytes("OK");
+                c.Response.OutputStream.Write(ok, 0, ok.Length);
+                c.Response.Close();
+            });
+            var v = vp.vfu;
+            string[] old = { v.voip_telIp, v.voip_telUser, v.voip_telPass, v.voip_telSipUser };
+            v.voip_telIp = "127.0.0.1:" + port; v.voip_telUser = "u" + sfx; v.voip_telPass = "p" + sfx; v.voip_telSipUser = "sip" + sfx;
+            try
+            {
+                string nr = "07" + new Random().Next(10000000, 99999999);
+                int c = CallRow("in", nr, 10, -1, "NA", "", "x");
+                vp.LoadCalls();
+                var line = Lines().Single(l => l.CallId == c);
+                Call(line, "lbl_telnr_Click", F(line, "lbl_telnr"), EventArgs.Empty);
+                Assert.That(got.Wait(10000), Is.True, "the phone was asked");
+                Assert.That(url, Is.EqualTo("/servlet?key=number=" + nr + "&outgoing_uri=sip" + sfx));
+                Assert.That(auth, Is.EqualTo("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("u" + sfx + ":p" + sfx))));
+            }
+            finally
+            {
+                v.voip_telIp = old[0]; v.voip_telUser = old[1]; v.voip_telPass = old[2]; v.voip_telSipUser = old[3];
+                phone.Close();
+            }
         }
     }
 }

@@ -149,5 +149,36 @@ namespace Enterprise.Tests
             Assert.That(Cart.Rows.Count, Is.EqualTo(0), "an order paid at the kiosk is not sold again");
             Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM SELFORDER WHERE ID=@p0", paid), Is.EqualTo("CLOSED"));
         }
+            // presses a keypad button and types the value on the keypad it opens
+        void Keypad(string handler, string value)
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                var vk = Application.OpenForms.OfType<Bar.VirtualKeyboard>().FirstOrDefault();
+                if (vk == null) return;
+                t.Stop();
+                ((TextBox)typeof(Bar.VirtualKeyboard).GetField("box_valoare", All).GetValue(vk)).Text = value;
+                typeof(Bar.VirtualKeyboard).GetMethod("Accept", All).Invoke(vk, null);
+            };
+            t.Start();
+            Click(handler);
+            t.Dispose();
+        }
+
+        [Test]
+        public void PriceChangeSetsTheLinePriceAndReturnModeTakesTheNextProductBack()
+        {
+            string a = Product(10m, 10, out int cat), b = Product(4m, 10, out int cat2);
+            Tap(cat, a);
+            Cart.ClearSelection();
+            Cart.Rows[0].Selected = true;
+            Keypad("btn_pret_Click", "7.5");
+            Assert.That(Convert.ToDecimal(Cart.Rows[0].Cells["F_BrutColumn"].Value), Is.EqualTo(7.5m));
+            Click("btn_retur_Click");
+            Tap(cat2, b);
+            Assert.That(decimal.Parse(Cart.Rows[1].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(-1m), "return mode sells minus one");
+            Assert.That(Field<decimal>("total_plata"), Is.EqualTo(3.5m), "7.50 - 4");
+        }
     }
 }

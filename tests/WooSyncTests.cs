@@ -25,6 +25,10 @@ namespace Enterprise.Tests
         [SetUp]
         public void Open()
         {
+            // the sync's async steps come back through the UI thread's context, as on the back office's screen
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // the HTTP calls complete on pool threads: threads that earlier fixtures left waiting must not starve them
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             con = TestDb.Open();
             vfu = new VFUtils(con);
             tag = Guid.NewGuid().ToString("N").Substring(0, 8);

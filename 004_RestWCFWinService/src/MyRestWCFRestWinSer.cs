@@ -309,6 +309,7 @@ namespace RestWCFWinService
             }
             catch (Exception exc)
             {
+                CanStartSync = false;
                 Log("AbonamentValabil! " + exc.ToString());
             }
             return CanStartSync;
@@ -394,6 +395,22 @@ namespace RestWCFWinService
                 if (!AbonamentValabil())
                 {Log("AutoSync API STOP!: abonament expirat!");}
                 else
+                    ExportNow();
+                
+                Log("Sync check!");
+            }
+            catch (Exception exc)
+            {
+                Log("Sync error! "  + exc.ToString());
+            }
+
+            syncTimer.Start();
+        }
+
+        /// <summary>
+        /// The stock, receipt and invoice exports that GoSyncNow runs once the subscription check passes.
+        /// </summary>
+        private void ExportNow()
                 {
                     // Row caps per run for stock, receipts and invoices. Rows beyond a cap are
                     // exported on later ticks, because each watermark stops at the last row read.
@@ -648,7 +665,7 @@ namespace RestWCFWinService
                                     sxLogFile.WriteLine("LastStoc:" + FactNr);
                                     sxLogFile.Close();
                                     sxLogFile.Dispose();
-                                    ftp.UploadFile(rootfolder + "/sync/stocCnt.txt", "/" + FolderPl + "/stocCnt.txt", FluentFTP.FtpRemoteExists.Skip, true, FluentFTP.FtpVerify.Retry, null);
+                                    ftp.UploadFile(rootfolder + "/sync/stocCnt.txt", "/" + FolderPl + "/stocCnt.txt", FluentFTP.FtpRemoteExists.Overwrite, true, FluentFTP.FtpVerify.Retry, null);
                                 }
 
                                 Log("// STOC SYNC OK  " + LastDbTime.ToString(RestWCFServiceLibrary.RestWCFServiceLibrary.vfu.fullclientdateformat) + " - " + LastSyncTime.ToString(RestWCFServiceLibrary.RestWCFServiceLibrary.vfu.fullclientdateformat) + "//");
@@ -891,7 +908,7 @@ namespace RestWCFWinService
                                     sxLogFile.WriteLine("LastBf:" + FactNr);
                                     sxLogFile.Close();
                                     sxLogFile.Dispose();
-                                    ftp.UploadFile(rootfolder + "/sync/bfCnt.txt", FolderPl + "/bfCnt.txt", FluentFTP.FtpRemoteExists.Skip, true, FluentFTP.FtpVerify.Retry, null);
+                                    ftp.UploadFile(rootfolder + "/sync/bfCnt.txt", FolderPl + "/bfCnt.txt", FluentFTP.FtpRemoteExists.Overwrite, true, FluentFTP.FtpVerify.Retry, null);
                                 }
 
                                 Log("// BF SYNC OK  " +LastDbTime.ToString(RestWCFServiceLibrary.RestWCFServiceLibrary.vfu.fullclientdateformat)+ " - "+LastSyncTime.ToString(RestWCFServiceLibrary.RestWCFServiceLibrary.vfu.fullclientdateformat)+ "//");
@@ -1130,7 +1147,7 @@ namespace RestWCFWinService
                                     sxLogFile.WriteLine("LastFact:" + FactNr);
                                     sxLogFile.Close();
                                     sxLogFile.Dispose();
-                                    ftp.UploadFile(rootfolder + "/sync/factCnt.txt", FolderPl + "/factCnt.txt", FluentFTP.FtpRemoteExists.Skip, true, FluentFTP.FtpVerify.Retry, null);
+                                    ftp.UploadFile(rootfolder + "/sync/factCnt.txt", FolderPl + "/factCnt.txt", FluentFTP.FtpRemoteExists.Overwrite, true, FluentFTP.FtpVerify.Retry, null);
 
                                 }
                                 Log("// FACT SYNC OK  " + LastDbTime.ToString(RestWCFServiceLibrary.RestWCFServiceLibrary.vfu.fullclientdateformat) + " - " + LastTimeDone.ToString(RestWCFServiceLibrary.RestWCFServiceLibrary.vfu.fullclientdateformat) + "//");
@@ -1147,16 +1164,6 @@ namespace RestWCFWinService
                     }
                     #endregion syncFACT
                 }
-                
-                Log("Sync check!");
-            }
-            catch (Exception exc)
-            {
-                Log("Sync error! "  + exc.ToString());
-            }
-
-            syncTimer.Start();
-        }
 
         /// <summary>
         /// Opens and closes the file for every message, so no handle is held between calls. Folders

@@ -271,7 +271,7 @@ namespace MellaLix
                         client.Authenticator = new HttpBasicAuthenticator(vfu.voip_telUser, vfu.voip_telPass);
 
                         var request = new RestRequest("servlet", Method.GET);
-                        request.AddParameter("key=number", thisLabel.Text);
+                        request.AddQueryParameter("key", "number=" + thisLabel.Text, false);
                         request.AddParameter("outgoing_uri", vfu.voip_telSipUser);
                         IRestResponse response = client.Get(request);
 

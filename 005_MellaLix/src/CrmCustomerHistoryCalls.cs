@@ -413,7 +413,7 @@ namespace MellaLix
                         rstclient.Authenticator = new HttpBasicAuthenticator(MF.vfu.voip_telUser, MF.vfu.voip_telPass);
                         RestRequest request = new RestRequest("servlet", Method.GET);
                         // For a GET request RestSharp sends these parameters in the query string.
-                        request.AddParameter("key=number", number);
+                        request.AddQueryParameter("key", "number=" + number, false);
                         request.AddParameter("outgoing_uri", MF.vfu.voip_telSipUser);
                         IRestResponse response = rstclient.Get(request);
                         // Completed means a response arrived, whatever its HTTP status; only
