@@ -15,6 +15,7 @@ command -v pdftotext >/dev/null || need="$need poppler-utils"
 command -v xdg-open >/dev/null || need="$need xdg-utils"
 command -v matchbox-window-manager >/dev/null || need="$need matchbox-window-manager"
 command -v xdotool >/dev/null || need="$need xdotool"
+command -v pure-ftpd >/dev/null || need="$need pure-ftpd"
 [ -f /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf ] || need="$need fonts-dejavu-core"
 if [ -n "$need" ]; then
   apt-get update -qq
@@ -27,6 +28,9 @@ if ! pgrep -x firebird >/dev/null; then
   /usr/sbin/fbguard -daemon -forever
   for i in $(seq 1 30); do (echo > /dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 1; done
 fi
+# an FTP server on this machine for the exports (user ftpsync, folder /srv/ftpsync)
+id ftpsync >/dev/null 2>&1 || { useradd -m -d /srv/ftpsync -s /bin/sh ftpsync; echo 'ftpsync:ftpsync' | chpasswd; }
+pgrep -x pure-ftpd >/dev/null || pure-ftpd -S 127.0.0.1,21 -l unix -A -E -B
 # a display with a window manager (forms wait for Activated, which needs one)
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
