@@ -28,6 +28,12 @@ if ! pgrep -x firebird >/dev/null; then
   /usr/sbin/fbguard -daemon -forever
   for i in $(seq 1 30); do (echo > /dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 1; done
 fi
+# a server that the package started itself keeps the password it was installed with: set masterkey
+probe=/tmp/fbprobe_$$.fdb
+if ! echo "CREATE DATABASE 'localhost:$probe' USER 'SYSDBA' PASSWORD 'masterkey'; DROP DATABASE;" | isql-fb -q >/dev/null 2>&1; then
+  ( . /etc/firebird/3.0/SYSDBA.password; echo "CREATE DATABASE 'localhost:$probe' USER 'SYSDBA' PASSWORD '$ISC_PASSWORD';
+    create or alter user SYSDBA password 'masterkey'; commit; DROP DATABASE;" | isql-fb -q )
+fi
 # an FTP server on this machine for the exports (user ftpsync, folder /srv/ftpsync)
 id ftpsync >/dev/null 2>&1 || { useradd -m -d /srv/ftpsync -s /bin/sh ftpsync; echo 'ftpsync:ftpsync' | chpasswd; }
 pgrep -x pure-ftpd >/dev/null || pure-ftpd -S 127.0.0.1,21 -l unix -A -E -B
