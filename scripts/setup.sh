@@ -40,7 +40,7 @@ pgrep -x pure-ftpd >/dev/null || pure-ftpd -S 127.0.0.1,21 -l unix -A -E -B
 # a display with a window manager (forms wait for Activated, which needs one)
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
-  [ -e /tmp/.X11-unix/X99 ] || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+  xdotool getdisplaygeometry >/dev/null 2>&1 || { rm -f /tmp/.X11-unix/X99 /tmp/.X99-lock; Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
 fi
 # (a second window manager on a display that has one ends at once)
 (matchbox-window-manager -use_titlebar no >/dev/null 2>&1 &); sleep 1
