@@ -7,8 +7,8 @@ source scripts/setup.sh
 RUNNER="$HOME/.nuget/packages/nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
 cd bin
 set +e
-# safety net: a modal message box of the programs' own code takes its default answer
-( while sleep 5; do xdotool key Return 2>/dev/null; done ) & dismisser=$!
+# a message box of the programs' own code takes its default answer inside the test process
+# (tests/TestDb.cs, MessageBoxAnswer)
 rc=0; passed=0; failed=0
 for f in ../tests/*Tests.cs; do
   cls=$(basename "$f" .cs)
@@ -21,6 +21,5 @@ for f in ../tests/*Tests.cs; do
   [ -z "$line" ] && x=1
   passed=$((passed + ${p:-0})); failed=$((failed + ${x:-0}))
 done
-kill $dismisser 2>/dev/null
 echo "tests: $passed passed, $failed failed"
 exit $rc

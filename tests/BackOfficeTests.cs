@@ -53,7 +53,7 @@ namespace Enterprise.Tests
         /// </summary>
         T Menu<T>(string handler, Action<T> inside = null) where T : Form
         {
-            // the display's Return-pressing safety net may close a form before it is seen: one retry
+            // a form that closes before it is seen (e.g. answered at once) gets one retry
             try { return MenuOnce(handler, inside); }
             catch (AssertionException) { return MenuOnce(handler, inside); }
         }

@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 
@@ -32,5 +37,41 @@ namespace Enterprise.Tests
                 return cmd.ExecuteScalar();
             }
         }
+    }
+
+    /// <summary>
+    /// The programs' own message boxes take their default answer, as Return would give it, once a box
+    /// has stayed open a full second (a test that handles a box itself closes it sooner).
+    /// </summary>
+    [SetUpFixture]
+    public class MessageBoxAnswer
+    {
+        System.Threading.Timer timer;
+
+        [OneTimeSetUp]
+        public void Start()
+        {
+            var seen = new HashSet<Form>();
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            timer = new System.Threading.Timer(_ =>
+            {
+                try
+                {
+                    var open = Application.OpenForms.Cast<Form>().Where(f => f.GetType() == type && f.IsHandleCreated).ToList();
+                    foreach (Form box in open.Where(seen.Contains))
+                    {
+                        var buttons = (Button[])type.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        int n = (int)type.GetField("msgbox_default", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) >> 8;
+                        Button b = buttons.Where(x => x != null).ElementAtOrDefault(n) ?? buttons.First(x => x != null);
+                        box.BeginInvoke(new Action(b.PerformClick));
+                    }
+                    seen = new HashSet<Form>(open);
+                }
+                catch (Exception) { }
+            }, null, 1000, 1000);
+        }
+
+        [OneTimeTearDown]
+        public void Stop() { timer.Dispose(); }
     }
 }
