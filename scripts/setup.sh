@@ -16,12 +16,23 @@ command -v xdg-open >/dev/null || need="$need xdg-utils"
 command -v matchbox-window-manager >/dev/null || need="$need matchbox-window-manager"
 command -v xdotool >/dev/null || need="$need xdotool"
 command -v pure-ftpd >/dev/null || need="$need pure-ftpd"
+command -v mariadbd >/dev/null || need="$need mariadb-server"
 [ -f /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf ] || need="$need fonts-dejavu-core"
 if [ -n "$need" ]; then
   apt-get update -qq
   echo "firebird3.0-server shared/firebird/enabled boolean true" | debconf-set-selections
   apt-get install -y -qq $need >/dev/null
 fi
+# a system printer for the PrintDocument printers: CUPS with the PDF queue "PDF" as default; jobs land in /var/spool/cups-pdf/out
+if [ ! -x /usr/sbin/cupsd ] || [ ! -e /usr/lib/cups/backend/cups-pdf ]; then
+  apt-get update -qq; apt-get install -y -qq --no-install-recommends cups printer-driver-cups-pdf >/dev/null
+fi
+mkdir -p /var/spool/cups-pdf/out; chmod 1777 /var/spool/cups-pdf/out
+sed -i 's|^#\?Out .*|Out /var/spool/cups-pdf/out|; s|^#\?AnonDirName .*|AnonDirName /var/spool/cups-pdf/out|; s|^#\?UserUMask .*|UserUMask 0000|; s|^#\?Label .*|Label 2|' /etc/cups/cups-pdf.conf
+pgrep -x cupsd >/dev/null || cupsd
+for i in $(seq 1 20); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.5; done
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_noopt.ppd 2>/dev/null
+lpadmin -d PDF
 # Firebird: SYSDBA/masterkey, started once
 if ! pgrep -x firebird >/dev/null; then
   echo "create or alter user SYSDBA password 'masterkey'; commit;" | isql-fb -q -user SYSDBA /var/lib/firebird/3.0/system/security3.fdb >/dev/null 2>&1 || true
@@ -37,6 +48,14 @@ fi
 # an FTP server on this machine for the exports (user ftpsync, folder /srv/ftpsync)
 id ftpsync >/dev/null 2>&1 || { useradd -m -d /srv/ftpsync -s /bin/sh ftpsync; echo 'ftpsync:ftpsync' | chpasswd; }
 pgrep -x pure-ftpd >/dev/null || pure-ftpd -S 127.0.0.1,21 -l unix -A -E -B
+# MariaDB for the online server's tables (StocSync, the till's online search, NewProduct's barcode check)
+if ! mariadb -e "select 1" >/dev/null 2>&1; then
+  mkdir -p /run/mysqld; chown mysql:mysql /run/mysqld
+  (mysqld_safe >/dev/null 2>&1 &)
+  for i in $(seq 1 30); do mariadb -e "select 1" >/dev/null 2>&1 && break; sleep 1; done
+fi
+mariadb -e "CREATE DATABASE IF NOT EXISTS online; CREATE USER IF NOT EXISTS 'online'@'localhost' IDENTIFIED BY 'online'; CREATE USER IF NOT EXISTS 'online'@'127.0.0.1' IDENTIFIED BY 'online'; GRANT ALL ON online.* TO 'online'@'localhost'; GRANT ALL ON online.* TO 'online'@'127.0.0.1';"
+mariadb online < 009_ObneTra/db/mysql.sql
 # a display with a window manager (forms wait for Activated, which needs one)
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
@@ -56,6 +75,10 @@ fi
 # build: every program lands in bin/, beside the shared config/ folder
 dotnet build Enterprise.sln -nologo -v:q -clp:ErrorsOnly
 mkdir -p bin/config
+printf 'MYS=127.0.0.1\nMYD=online\nMYU=online\nMYP=online\nPRS=127.0.0.1\nPRD=online\nPRU=online\nPRP=online\n' > bin/config/mysql.conf
+# folders that the code names in two cases (one folder on Windows): ShopSync's Sync/Shop and
+# ImportRemote's sync/shop; MetroApi's Metro and its licence file under metro/
+mkdir -p bin/Sync bin/Metro; [ -e bin/sync ] || ln -s Sync bin/sync; [ -e bin/metro ] || ln -s Metro bin/metro
 # the PDF printers embed the font file arial.ttf from the program folder: a free sans font stands in
 cp -n /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf bin/arial.ttf
 [ -f bin/config/use.default ] || echo "NO" > bin/config/use.default

@@ -469,6 +469,236 @@ namespace Enterprise.Tests
             }
         }
 
+        [Test, Order(16)]
+        public void DemoLicenceKeepsTipsDeliveryAndOnlineOrdersClosed()
+        {
+            string cfg = Path.Combine(vfu.root_path, "config");
+            File.WriteAllText(Path.Combine(cfg, "online.conf"), "URL=http://127.0.0.1:9\nSID=1\nKEY=k\n");
+            File.WriteAllText(Path.Combine(cfg, "hipmenu.conf"), "TOK=t\nSEC=s\nRID=1\n");
+            try
+            {
+                using (var m2 = new MainFormBar())
+                {
+                    Assert.That(((ObneTra.VFUtils)Get(m2, "vfuvf")).ThisVersionCan_Comenzi, Is.False);
+                    Assert.That(((Bar.VFUtils)Get(m2, "vfu")).webmenu, Is.Null, "web-shop import not started");
+                    Assert.That(Get(m2, "hipmenu"), Is.Null, "HipMenu import not started");
+                    Assert.That(Get(m2, "woo"), Is.Null, "WooCommerce import not started");
+                }
+            }
+            finally { File.Delete(Path.Combine(cfg, "online.conf")); File.Delete(Path.Combine(cfg, "hipmenu.conf")); }
+            Login();
+            Assert.That(((Button)Get(main, "btn_comenzi_domiciliu")).Enabled, Is.False, "delivery orders");
+            Assert.That(((Button)Get(main, "btn_bacsis")).Enabled, Is.False, "tips");
+            Click(main, "btn_intrare_Click");
+            Assert.That(((TextBox)Get(main, "box_command")).Text, Is.EqualTo("Licenta invalida!"));
+            Assert.That(Get(main, "bacsis_mode"), Is.False);
+        }
+
+        [Test, Order(17)]
+        public void KitchenScreenPageShowsTheOpenOrdersAndTheDatabaseCheckReconnects()
+        {
+            Login();
+            Comanda(Masa("K", 0, 0, 100), bere, 2);
+            Click(main, "timer_ecranul_bucatarului_Tick");
+            string page = File.ReadAllText(Path.Combine(vfu.root_path, "EcranulBucatarului/comenzi.html"));
+            Assert.That(page, Does.Contain("K" + sfx + " #"));
+            Assert.That(page, Does.Contain("2 x Bere " + sfx).IgnoreCase);
+            Db.Close();
+            Click(main, "timer_CheckIntegrity_Tick");
+            Assert.That(Db.State, Is.EqualTo(System.Data.ConnectionState.Open));
+        }
+
+        [Test, Order(18)]
+        public void SalesEmailMailsTheUnreportedReceiptsAndMarksThem()
+        {
+            var smtp = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            smtp.Start();
+            var got = System.Threading.Tasks.Task.Run(() =>
+            {
+                var sb = new System.Text.StringBuilder();
+                using (var c = smtp.AcceptTcpClient())
+                {
+                    var r = new StreamReader(c.GetStream());
+                    var w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                    w.WriteLine("220 bar.test");
+                    bool data = false;
+                    for (string l; (l = r.ReadLine()) != null;)
+                    {
+                        sb.AppendLine(l);
+                        if (data) { if (l == ".") { data = false; w.WriteLine("250 OK"); } }
+                        else if (l.StartsWith("DATA")) { data = true; w.WriteLine("354 go"); }
+                        else if (l.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
+                        else w.WriteLine("250 OK");
+                    }
+                }
+                smtp.Stop();
+                return sb.ToString();
+            });
+            int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CASH,POSNR,ZMAIL) VALUES('',@p0,CURRENT_TIMESTAMP,10,0,12.34,@p1,'CLOSED',12.34,1,0) RETURNING ID", waiter, masaA));
+            var set = new[] { "EmailServer", "127.0.0.1:" + ((System.Net.IPEndPoint)smtp.LocalEndpoint).Port, "EmailFwd1", "sef" + sfx + "@bar.test", "EmailUser", "" };
+            for (int i = 0; i < set.Length; i += 2) Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES(@p0,@p1) MATCHING(VFKEY)", set[i], set[i + 1]);
+            try { Click(main, "timer_email_bf_Tick"); }
+            finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('EmailServer','EmailFwd1','EmailUser')"); smtp.Stop(); }
+            Assert.That(got.Wait(10000), Is.True, "a mail reached the SMTP server");
+            Assert.That(got.Result, Does.Contain("RCPT TO:<sef" + sfx + "@bar.test>").IgnoreCase);
+            Assert.That(got.Result, Does.Contain("Subject: Raport vanzari"));
+            Assert.That(Q("SELECT ZMAIL FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(1), "reported receipts are not mailed again");
+        }
+
+        static string NewPdf(DateTime t0, string text)
+        {
+            for (int i = 0; i < 60; i++, System.Threading.Thread.Sleep(500))
+                foreach (string f in Directory.GetFiles("/var/spool/cups-pdf/out", "*.pdf").Where(f => File.GetLastWriteTime(f) >= t0))
+                {
+                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + f + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    string s = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    if (s.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0) return s;
+                }
+            return null;
+        }
+
+        [Test, Order(19)]
+        public void KitchenTicketPrintsOnTheSystemPrinter()
+        {
+            Login();
+            Q("UPDATE GRUP_PRODUSE SET PRINTER=1,PRINTER2=1 WHERE ID=@p0", gest);
+            Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_1','PDF') MATCHING(VFKEY)");
+            Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BANDA_1','80') MATCHING(VFKEY)"); // 80 mm paper, as the settings screen saves it
+            DateTime t0 = DateTime.Now.AddSeconds(-2);
+            try { Comanda(Masa("KT", 0, 0, 100), cocktail, 3); }
+            finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('PRINTER_1','BANDA_1')"); }
+            string ticket = NewPdf(t0, "Cocktail " + sfx);
+            Assert.That(ticket, Is.Not.Null, "a kitchen ticket PDF with the product");
+            Assert.That(ticket, Does.Contain("KT" + sfx));
+        }
+
+        [Test, Order(21)]
+        public void AdminDiagnosticsCommandsOpenThePortAndPrinterTestsAndTheLog()
+        {
+            string bin = Path.Combine(Path.GetTempPath(), "bar_open_" + sfx), opened = Path.Combine(bin, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_1','PDF') MATCHING(VFKEY)");
+            var seen = new System.Collections.Generic.List<string>();
+            var t = new Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is PortTester || f is PrintTester).ToList())
+                {
+                    seen.Add(f.GetType().Name);
+                    if (f is PrintTester) Click(f, "button_start_Click");
+                    Click(f, "btn_close_test_Click");
+                }
+            };
+            DateTime t0 = DateTime.Now.AddSeconds(-2);
+            ((TextBox)Get(main, "box_command")).Text = "admin";
+            Click(main, "btn_enter_Click");
+            Assert.That(vfu.loggedusername, Is.EqualTo("admin"));
+            t.Start();
+            try
+            {
+                foreach (string cmd in new[] { "selftest", "print", "log" })
+                {
+                    ((TextBox)Get(main, "box_command")).Text = cmd;
+                    if (cmd == "log") { Environment.SetEnvironmentVariable("PATH", bin + ":" + path); new vflog().LogEvent("diag " + sfx); }
+                    Click(main, "btn_enter_Click");
+                }
+            }
+            finally { t.Dispose(); Environment.SetEnvironmentVariable("PATH", path); Q("DELETE FROM VF_SETTINGS WHERE VFKEY='PRINTER_1'"); Click(main, "btn_iesire_Click"); }
+            Assert.That(seen, Is.EqualTo(new[] { "PortTester", "PrintTester" }));
+            Assert.That(NewPdf(t0, "Printer test"), Is.Not.Null, "the printer test page");
+            for (int i = 0; i < 20 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(250);
+            Assert.That(File.ReadAllText(opened).Trim(), Does.EndWith("log/event.log"), "the log is handed to the desktop's viewer");
+            Directory.Delete(bin, true);
+        }
+
+        [Test, Order(22)]
+        public void WebShopOrderBecomesADeliveryTableOnceAndIsConfirmed()
+        {
+            Login();
+            int id = new Random().Next(100000, 999999);
+            string conf = Path.Combine(vfu.root_path, "config/online.conf");
+            decimal stoc = Stoc(bere);
+            using (var shop = new WebShop.WebShopServer("7", "k" + sfx))
+            {
+                shop.Add(Newtonsoft.Json.Linq.JObject.FromObject(new { comanda_id = id, total = 20m, livrare_nume = "Web " + sfx, livrare_telefon = "0700", livrare_adresa = "Str. A 1", livrare_localitate = "Cluj",
+                    continut = new[] { new { cod = bere, produs = "Bere", cantitate = 2m, pret = 10m, total = 20m } } }));
+                File.WriteAllText(conf, "URL=" + shop.Url + "\nSID=7\nKEY=k" + sfx + "\n");
+                try
+                {
+                    Call(main, "Online_LoadConfigFile"); // what the licensed start does with online.conf
+                    ((Timer)Get(main, "timer_online")).Stop();
+                    Call(main, "CheckOnlineCommands");
+                    Call(main, "CheckOnlineCommands");
+                }
+                finally { File.Delete(conf); vfu.webmenu = null; }
+                Assert.That(shop.State(id), Is.EqualTo(2), "confirmed to the shop");
+            }
+            Assert.That(Q("SELECT COUNT(*) FROM COMENZI WHERE NR=@p0", "S2SOrd_" + id), Is.EqualTo(1), "imported once");
+            int cmd = Convert.ToInt32(Q("SELECT ID FROM COMENZI WHERE NR=@p0", "S2SOrd_" + id));
+            Assert.That(Q("SELECT M.ZONA FROM COMENZI C JOIN BAR_MESE M ON M.ID=C.MASA WHERE C.ID=@p0", cmd), Is.EqualTo(99), "a delivery table");
+            Assert.That(Q("SELECT A.NUME FROM COMENZI C JOIN ANGAJAT A ON A.ID=C.ANGAJAT_ID WHERE C.ID=@p0", cmd), Is.EqualTo("Web Order"));
+            Assert.That(Q("SELECT D.NUMEFIRMA FROM COMENZI C JOIN DISTRIBUITORI D ON D.ID=C.CLIENT_ID WHERE C.ID=@p0", cmd), Is.EqualTo("Web " + sfx));
+            Assert.That(Q("SELECT CANT FROM COMENZI_PROD WHERE COMANDA_ID=@p0 AND PRODID=@p1", cmd, bere), Is.EqualTo(2m));
+            Assert.That(Stoc(bere), Is.EqualTo(stoc - 2));
+        }
+
+        [Test, Order(23)]
+        public void WooCommerceOrderIsImportedToADeliveryTableAndCompleted()
+        {
+            Login();
+            int woo = new Random().Next(100000, 999999);
+            Q("UPDATE PRODUSE SET WOO=@p0 WHERE ID=@p1", woo, bere);
+            using (var shop = new WooShop.WooShopServer())
+            {
+                var order = Newtonsoft.Json.Linq.JObject.FromObject(new { status = "processing", customer_id = 0, total = 30m, shipping_total = 0m, shipping_tax = 0m, discount_total = 0m, payment_method = "cod",
+                    billing = new { first_name = "Woo", last_name = sfx, company = "", address_1 = "Str. B 2", address_2 = "", city = "Iasi", state = "", postcode = "", country = "RO", email = "w@bar.test", phone = "0711" },
+                    shipping = new { first_name = "Woo", last_name = sfx, company = "", address_1 = "Str. B 2", address_2 = "", city = "Iasi", state = "", postcode = "", country = "RO" },
+                    meta_data = new object[0], line_items = new[] { new { product_id = woo, quantity = 3m, price = 10m, total = 30m, total_tax = 0m } } });
+                int id;
+                using (var http = new System.Net.WebClient())
+                    id = (int)Newtonsoft.Json.Linq.JObject.Parse(http.UploadString(shop.Url + "orders", order.ToString()))["id"];
+                var set = new[] { "WOO_URL", shop.Url, "WOO_KEY", "ck_" + sfx + "0123", "WOO_SECRET", new ObneTra.EncDec().Encrypt("cs_" + sfx, vfuvf.SettingsSecurityKey) };
+                for (int i = 0; i < set.Length; i += 2) Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES(@p0,@p1) MATCHING(VFKEY)", set[i], set[i + 1]);
+                try
+                {
+                    Call(main, "Woo_LoadConfigFile"); // what the licensed start does with the WOO_ settings
+                    Click(main, "timer_online_Tick");
+                    ((Timer)Get(main, "timer_online")).Stop();
+                    for (int i = 0; i < 100 && (string)shop.Items("orders").Single(o => (int)o["id"] == id)["status"] != "completed"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                }
+                finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('WOO_URL','WOO_KEY','WOO_SECRET')"); Set(main, "woo", null); }
+                Assert.That((string)shop.Items("orders").Single(o => (int)o["id"] == id)["status"], Is.EqualTo("completed"));
+                int cmd = Convert.ToInt32(Q("SELECT ID FROM COMENZI WHERE NR=@p0", "Woo_" + id));
+                Assert.That(Q("SELECT M.ZONA FROM COMENZI C JOIN BAR_MESE M ON M.ID=C.MASA WHERE C.ID=@p0", cmd), Is.EqualTo(99));
+                Assert.That(Q("SELECT CANT FROM COMENZI_PROD WHERE COMANDA_ID=@p0 AND PRODID=@p1", cmd, bere), Is.EqualTo(3m));
+                Assert.That(Q("SELECT VALOARE_CU_TVA FROM COMENZI WHERE ID=@p0", cmd), Is.EqualTo(30m));
+                Assert.That(Q("SELECT D.NUMEFIRMA FROM COMENZI C JOIN DISTRIBUITORI D ON D.ID=C.CLIENT_ID WHERE C.ID=@p0", cmd), Is.EqualTo("Woo " + sfx));
+            }
+        }
+
+        [Test, Order(24)]
+        public void CallButtonsQueueTheTablesAndAnIdleWaiterIsSignedOut()
+        {
+            Login();
+            int masa = Masa("CB", 0, 0, 100);
+            var calls = (System.Collections.Generic.List<int>)Get(main, "calls");
+            calls.Add(masa);
+            Call(main, "CheckButtons");
+            Assert.That(((Label)Get(main, "lbl_btn1")).Text, Is.EqualTo("CB" + sfx));
+            Click(main, "lbl_btn1_Click");
+            Assert.That(calls, Is.Empty, "the call is answered");
+            Assert.That(((Label)Get(main, "lbl_btn1")).Text, Is.EqualTo(""));
+            Set(main, "ActivityStart", DateTime.Now.AddSeconds(-30));
+            Click(main, "timer_reload_Tick");
+            Assert.That(vfu.loggeduserid, Is.EqualTo(waiter), "30 s idle is under the waiter's 45 s");
+            Set(main, "ActivityStart", DateTime.Now.AddSeconds(-50));
+            Click(main, "timer_reload_Tick");
+            Assert.That(vfu.loggeduserid, Is.EqualTo(-1), "signed out after 45 s idle");
+        }
+
         [Test, Order(20)]
         public void ZBarClosesTheWaitersDayWithItsSums()
         {

@@ -381,5 +381,59 @@ namespace Enterprise.Tests
                 phone.Close();
             }
         }
+
+        /// <summary>Opens a line's new-task dialog, fills and saves it; returns the client it showed and how many boxes refused.</summary>
+        int AddTask(CallLine line, string title, out string client)
+        {
+            int boxes = 0, ticks = 0, step = 0;
+            string shown = null;
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var mb = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (mb != null) { boxes++; mb.Close(); return; }
+                var dlg = Application.OpenForms.OfType<CRM_Task>().FirstOrDefault();
+                if (dlg == null) return;
+                if (step == 0)
+                {
+                    step = 1;
+                    Func<string, TextBox> box = n => (TextBox)typeof(ObneTra.CRM_Contract).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                    shown = box("box_client").Text;
+                    box("box_titlu").Text = title;
+                    box("box_descriere").Text = "oferta " + sfx;
+                    dlg.BeginInvoke((Action)(() => typeof(ObneTra.CRM_Contract).GetMethod("button_save_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty })));
+                }
+                else if (step == 1 && (boxes > 0 || ++ticks > 25)) { step = 2; dlg.BeginInvoke((Action)dlg.Close); }
+            };
+            t.Start();
+            try { Click(line, "pb_taskAdd_Click"); } finally { t.Dispose(); }
+            client = shown;
+            return boxes;
+        }
+
+        [Test]
+        public void ANewTaskFromACallLineIsSavedForTheCallerAndRefusedAtTheDemoCap()
+        {
+            int cust = Customer("Sarcina " + sfx);
+            int c = CallRow("in", "0766" + sfx.Substring(0, 4), 15, cust, "Sarcina " + sfx, "", "x");
+            vp.LoadCalls();
+            var line = Lines().Single(l => l.CallId == c);
+            Func<int> count = () => Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_SARCINI"));
+            Assert.That(count(), Is.LessThan(10), "the demo keeps at most 10 tasks");
+            string client;
+            Assert.That(AddTask(line, "Suna 'inapoi' " + sfx, out client), Is.EqualTo(0));
+            Assert.That(client, Is.EqualTo("Sarcina " + sfx), "the caller's customer is the task's client");
+            Assert.That(TestDb.Scalar(con, "SELECT CLIENT_ID||'|'||ANGAJAT_ID||'|'||STADIU||'|'||PRIORITATE||'|'||REPEATID||'|'||DESCRIERE FROM CRM_SARCINI WHERE NUME=@p0", "Suna `inapoi` " + sfx),
+                Is.EqualTo(cust + "|" + vp.vfu.loggeduserid + "|1|1|-1|oferta " + sfx));
+
+            int fill = 10 - count(), first = NextId("CRM_SARCINI");
+            try
+            {
+                for (int i = 0; i < fill; i++) TestDb.Scalar(con, "INSERT INTO CRM_SARCINI(ID,NUME) VALUES(@p0,@p1)", first + i, "cap " + sfx);
+                Assert.That(AddTask(line, "Refuzat " + sfx, out client), Is.EqualTo(1), "the demo cap's message");
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_SARCINI WHERE NUME=@p0", "Refuzat " + sfx), Is.EqualTo(0));
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM CRM_SARCINI WHERE NUME=@p0", "cap " + sfx); }
+        }
     }
 }

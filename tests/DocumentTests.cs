@@ -24,6 +24,9 @@ namespace Enterprise.Tests
 
         string viewerLog, marker;
         bool ownMarker;
+        System.Threading.Timer printOk;
+        /// <summary>Where the default printer (the CUPS PDF queue of scripts/setup.sh) writes its jobs.</summary>
+        const string PrintedDir = "/var/spool/cups-pdf/out";
 
         /// <summary>The printers hand their PDF to RalvoRo.exe; its runpdf.txt marker points it at a viewer
         /// that records what it was asked to open (and does not stay open).</summary>
@@ -39,11 +42,23 @@ namespace Enterprise.Tests
             marker = Path.Combine(TestContext.CurrentContext.TestDirectory, "runpdf.txt");
             ownMarker = !File.Exists(marker);
             if (ownMarker) File.WriteAllText(marker, "x\n" + viewer + "\n");
+            // the invoice printer asks for the printer: the user confirms the default one
+            var dlg = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            printOk = new System.Threading.Timer(_ =>
+            {
+                try
+                {
+                    foreach (Form d in Application.OpenForms.Cast<Form>().Where(x => x.GetType() == dlg && x.IsHandleCreated && dlg.GetField("owner", F).GetValue(x) is PrintDialog).ToList())
+                        d.BeginInvoke(new Action(((Button)d.AcceptButton).PerformClick));
+                }
+                catch (Exception) { }
+            }, null, 1000, 1000);
         }
 
         [OneTimeTearDown]
         public void DropViewer()
         {
+            printOk.Dispose();
             if (ownMarker) File.Delete(marker);
             Directory.Delete(Path.GetDirectoryName(viewerLog), true);
         }
@@ -63,6 +78,8 @@ namespace Enterprise.Tests
             tag = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
             // one till VAT group per rate (as the VAT settings screen sets them): the invoice totals VAT per group
             Q("UPDATE TVA SET CASA_GRUP=ID WHERE ID BETWEEN 1 AND 4");
+            // the invoice form wants a receipt series (else it opens the series editor)
+            if (Convert.ToInt32(Q("SELECT COUNT(*) FROM SERII_FACT WHERE TIP='C' AND STATUS='OK'")) == 0) Serie("C");
         }
 
         [TearDown]
@@ -111,6 +128,20 @@ namespace Enterprise.Tests
             return t;
         }
 
+        /// <summary>The text of the job that the printer wrote after <paramref name="since"/> and that holds <paramref name="key"/>.</summary>
+        static string Printed(DateTime since, string key)
+        {
+            for (int i = 0; i < 120; i++, System.Threading.Thread.Sleep(500))
+                if (Directory.Exists(PrintedDir))
+                    foreach (string pdf in Directory.GetFiles(PrintedDir, "*.pdf").Where(x => File.GetLastWriteTime(x) >= since))
+                    {
+                        string t = PdfText(pdf);
+                        if (t.Contains(key)) return t;
+                    }
+            Assert.Fail("no printed job in " + PrintedDir + " holds " + key + " (CUPS PDF printer of scripts/setup.sh)");
+            return null;
+        }
+
         FacturaNoua NewInvoiceForm(string serie)
         {
             var f = new FacturaNoua(con, vfu);
@@ -139,7 +170,14 @@ namespace Enterprise.Tests
                 Assert.That(Lbl(f, "lbl_total_fara_tva"), Is.EqualTo(350m));
                 Assert.That(Lbl(f, "lbl_tva_val"), Is.EqualTo(51.5m), "2 x 19 + 3 x 4.5");
                 Assert.That(Lbl(f, "lbl_total_cu_tva"), Is.EqualTo(401.5m));
+                DateTime start = DateTime.Now.AddSeconds(-1);
                 Click(f, "btn_goprint_doc_Click");
+                // the invoice as printed (through AFPDirPrinter to the default printer)
+                string text = Printed(start, serie + " Nr:");
+                foreach (string s in new[] { "FACTURA", "Client " + tag, "RO" + tag, "Produs A " + tag, "Produs B " + tag, "Delegat " + tag,
+                    "19%: Net:200.00Lei Tva:38.00Lei", "9%: Net:150.00Lei Tva:13.50Lei", "Total fara TVA", "350.00", "51.50", "401.50", "238.00", "163.50" })
+                    Assert.That(text, Does.Contain(s));
+                Assert.That(text, Does.Match(serie + @" Nr:0*1\s"), "series and number");
 
                 int fid = Convert.ToInt32(Q("SELECT ID FROM FACTURI WHERE SERIA=@p0 AND NR='1'", serie));
                 Assert.That(Dec(Q("SELECT VALOARE_FARA_TVA FROM FACTURI WHERE ID=@p0", fid)), Is.EqualTo(350m));
@@ -157,6 +195,35 @@ namespace Enterprise.Tests
                 var ppd = Fld<AFPDirPrinter>(f, "ppd");
                 Assert.That(Fld<int>(ppd, "id_factura"), Is.EqualTo(fid));
                 Assert.That(Fld<decimal>(ppd, "total_valoare_cu_tva"), Is.EqualTo(401.5m));
+            }
+        }
+
+        [Test]
+        public void ProformaIsSavedInItsOwnSeriesAndPrinted()
+        {
+            string serie = Serie("P");
+            int client = Client("Client P " + tag);
+            using (var f = new FacturaNoua(con, vfu))
+            {
+                f.Show();
+                Application.DoEvents();
+                Fld<ComboBox>(f, "combo_tip_document").SelectedIndex = 0;
+                Fld<ComboBox>(f, "combo_serie_factura").SelectedItem = serie;
+                Fld<CheckBox>(f, "check_print_prew").Checked = false;
+                int gest = Fld<int>(f, "gest_id");
+                string p = Product("P", 100m, 1, 119m, 10, gest);
+                Fld<TextBox>(f, "box_client_name").Text = "Client P " + tag;
+                Call(f, "LoadClient", client);
+                Call(f, "AddToCart", p, 4m);
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Click(f, "btn_goprint_doc_Click");
+                Assert.That(Dec(Q("SELECT VALOARE_CU_TVA FROM PROFORME WHERE SERIA=@p0 AND NR='1'", serie)), Is.EqualTo(476m));
+                Assert.That(Q("SELECT COUNT(*) FROM FACTURI WHERE SERIA=@p0", serie), Is.EqualTo(0), "no invoice");
+                Assert.That(Q("SELECT NUMAR FROM SERII_FACT WHERE SERIE=@p0", serie), Is.EqualTo(1));
+                Assert.That(vfu.GetStocProdus(p, gest), Is.EqualTo(vfu.SET_scade_stoc_salvare_proforma() ? 6m : 10m), "stock per the proforma setting");
+                string text = Printed(start, serie + " Nr:");
+                foreach (string s in new[] { "FACTURA PROFORMA", "Client P " + tag, "Produs P " + tag, "400.00", "76.00", "476.00" })
+                    Assert.That(text, Does.Contain(s));
             }
         }
 
@@ -244,6 +311,7 @@ namespace Enterprise.Tests
                 Fld<TextBox>(f, "box_brut").Text = "17.85";
                 Click(f, "btn_adauga_go_Click");
                 Assert.That(Fld<DataGridView>(f, "dataGridView_receptionate").Rows.Cast<DataGridViewRow>().Count(r => p.Equals(r.Cells["F_IdColumn"].Value)), Is.EqualTo(1));
+                Fld<Label>(f, "lbl_factura_total").Text = "59.5"; // the supplier invoice's total, as its search sets it
                 File.Delete("NotaReceptie/nr_" + serie + "1.pdf");
                 Click(f, "toolStripButton_salvare_Click");
             }

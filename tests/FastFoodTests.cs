@@ -76,8 +76,11 @@ namespace Enterprise.Tests
         // taps the category tile, then the product tile, as on the touch screen
         void Tap(int cat, string id)
         {
-            Call("BuildCategorii");
-            var tile = Field<Panel>("panel_categorii").Controls.Find("panel_cat_" + cat, false).Single();
+            Call("BuildCategorii"); // 12 tiles a page: back to the first, then forward to the category's page
+            while (Field<Button>("btn_pgl").Enabled) Click("btn_pgl_Click");
+            Control tile;
+            while ((tile = Field<Panel>("panel_categorii").Controls.Find("panel_cat_" + cat, false).SingleOrDefault()) == null && Field<Button>("btn_pgr").Enabled) Click("btn_pgr_Click");
+            Assert.That(tile, Is.Not.Null, "the category's tile is on one of the pages");
             Call("panel_cat_MouseClick", tile, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             var prod = Field<Panel>("panel_produse").Controls.Find("panel_prod_" + id, true).Single();
             Call("panel_prod_MouseClick", prod, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
@@ -179,6 +182,257 @@ namespace Enterprise.Tests
             Tap(cat2, b);
             Assert.That(decimal.Parse(Cart.Rows[1].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(-1m), "return mode sells minus one");
             Assert.That(Field<decimal>("total_plata"), Is.EqualTo(3.5m), "7.50 - 4");
+        }
+            void Set(string name, object value) => typeof(FFMasaDetail).GetField(name, All).SetValue(ff, value);
+        static object Get(object o, string name) => o.GetType().GetField(name, All).GetValue(o);
+        static void Invoke(object o, string name, params object[] args) => o.GetType().GetMethod(name, All).Invoke(o, args);
+
+        // presses a till button and, in the dialog of type T it opens, does what the cashier does
+        void OnDialog<T>(string handler, Action<T> act) where T : Form
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                var d = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (d == null || !d.Visible) return;
+                t.Stop();
+                act(d);
+            };
+            t.Start();
+            Click(handler);
+            t.Dispose();
+        }
+
+        // confirms the payment split dialog as it stands after typing the given boxes
+        static void Pay(FfPlata p, string cash, string card)
+        {
+            if (cash != null) p.box_numerar.Text = cash;
+            if (card != null) p.box_card.Text = card;
+            p.ReLoadPlata();
+            Invoke(p, "button_incasare_st_Click", null, EventArgs.Empty);
+        }
+
+        int OrderOf(string id) => Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(COMANDA_ID),0) FROM COMENZI_PROD WHERE PRODID=@p0", id));
+        int Receipts(string id) => Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM BON_FISCAL_PROD WHERE PRODID=@p0", id));
+
+        [Test]
+        public void DiscountLowersEveryLineUpToTheSellersLimitAndIsSavedOnTheOrder()
+        {
+            string id = Product(20m, 10, out int cat);
+            TestDb.Scalar(con, "UPDATE ANGAJAT SET MAXDISCOUNT=10 WHERE ID=1");
+            try
+            {
+                Tap(cat, id);
+                Keypad("btn_discount_Click", "25"); // above the limit: a warning, then the limit
+            }
+            finally { TestDb.Scalar(con, "UPDATE ANGAJAT SET MAXDISCOUNT=100 WHERE ID=1"); }
+            Assert.That(Field<Label>("lbl_msg_out").Text, Is.EqualTo("DISCOUNT:-10%"));
+            Assert.That(Convert.ToDecimal(Cart.Rows[0].Cells["F_BrutColumn"].Value), Is.EqualTo(18m));
+            Assert.That(Field<decimal>("total_plata"), Is.EqualTo(18m));
+            Click("btn_inchide_numerar_Click");
+            int cmd = OrderOf(id);
+            Assert.That(TestDb.Scalar(con, "SELECT DISC_SUT||'/'||BRUT_ORIG||'/'||VALOARE_CU_TVA||'/'||DISC_VAL FROM COMENZI_PROD WHERE COMANDA_ID=@p0", cmd), Is.EqualTo("10.00/20.00/18.00/2.00"));
+        }
+
+        [Test]
+        public void TableNumberGoesOnTheOrderAndIsForgottenAfterIt()
+        {
+            string id = Product(5m, 10, out int cat);
+            Keypad("btn_masa_Click", "7");
+            Assert.That(Field<Button>("btn_masa").Text, Is.EqualTo("Nr.Masa\n7"));
+            Tap(cat, id);
+            Click("btn_inchide_numerar_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT MASA FROM COMENZI WHERE ID=@p0", OrderOf(id)), Is.EqualTo(7));
+            Call("ResetFields");
+            Assert.That(Field<int>("masa_id"), Is.EqualTo(1000), "1000 = no table");
+            Assert.That(Field<Button>("btn_masa").Text, Is.EqualTo("Nr.Masa"));
+        }
+
+        [Test]
+        public void PaymentSplitTakesCardAndCashAndCountsTheChange()
+        {
+            string id = Product(37m, 10, out int cat);
+            Set("afisarerestpebon", true); // change on the receipt: the cash close asks for the split
+            try
+            {
+                Tap(cat, id);
+                OnDialog<FfPlata>("btn_inchide_numerar_Click", p => Pay(p, "50", "10"));
+            }
+            finally { Set("afisarerestpebon", false); }
+            Assert.That(Field<decimal>("plata_card"), Is.EqualTo(10m));
+            Assert.That(Field<decimal>("rest"), Is.EqualTo(23m), "10 card + 50 cash on 37");
+            Assert.That(Field<decimal>("plata_numerar"), Is.EqualTo(27m), "cash kept = cash given - change");
+            Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM COMENZI WHERE ID=@p0", OrderOf(id)), Is.EqualTo("CLOSED"));
+            Assert.That(Receipts(id), Is.EqualTo(0), "the demo prints no receipt");
+        }
+
+        [Test]
+        public void MealTicketsPayWholeTicketsAndCashTheRest()
+        {
+            string id = Product(47m, 10, out int cat), name = "Tichet " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            TestDb.Scalar(con, "INSERT INTO TICHETE_MASA(ID,DENUMIRE,VALOARE_CU_TVA) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM TICHETE_MASA),@p0,10)", name);
+            Tap(cat, id);
+            decimal max = 0;
+            OnDialog<FfPlata>("btn_inchidere_tichet_Click", p =>
+            {
+                var combo = (ComboBox)Get(p, "combo_tichet");
+                combo.SelectedItem = name;
+                var nr = (NumericUpDown)Get(p, "num_tichetnr");
+                max = nr.Maximum;
+                nr.Value = 3;
+                Invoke(p, "button_add_tichet_Click", null, EventArgs.Empty);
+                Pay(p, null, null);
+            });
+            Assert.That(max, Is.EqualTo(4m), "whole tickets of 10 that fit in 47");
+            Assert.That(Field<decimal>("plata_tichet"), Is.EqualTo(30m));
+            Assert.That(Field<decimal>("plata_numerar"), Is.EqualTo(17m));
+            Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM COMENZI WHERE ID=@p0", OrderOf(id)), Is.EqualTo("CLOSED"));
+            Assert.That(Receipts(id), Is.EqualTo(0));
+        }
+
+        [Test]
+        public void CardCloseWithoutATerminalSubscriptionSellsWithoutTheTerminal()
+        {
+            string id = Product(12m, 10, out int cat);
+            Set("terminal_model", ff.vfu.TERMINAL_V);
+            try
+            {
+                Call("CheckResources"); // the terminal driver's subscription check refuses (no key here)
+                Assert.That(Field<bool>("TerminalReady"), Is.False);
+                Tap(cat, id);
+                OnDialog<FfPlata>("btn_inchide_card_Click", p => Pay(p, null, null));
+            }
+            finally { Set("terminal_model", ""); }
+            Assert.That(Field<decimal>("plata_card"), Is.EqualTo(12m));
+            Assert.That(Field<decimal>("plata_numerar"), Is.EqualTo(0m));
+            Assert.That(Field<Label>("lbl_posmsg").Text, Does.Not.Contain("acceptata"), "no terminal was asked");
+            Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM COMENZI WHERE ID=@p0", OrderOf(id)), Is.EqualTo("CLOSED"));
+            Assert.That(Receipts(id), Is.EqualTo(0));
+        }
+
+        [Test]
+        public void VoucherCloseNeedsAClientWhenSetSoAndThenPaysTheWholeTotal()
+        {
+            string id = Product(8m, 10, out int cat), marker = Path.Combine(ff.vfu.root_path, "clientpecec.txt");
+            Tap(cat, id);
+            File.WriteAllText(marker, "");
+            try { Click("btn_inchide_cec_Click"); }
+            finally { File.Delete(marker); }
+            Assert.That(OrderOf(id), Is.EqualTo(0), "refused: no client chosen");
+            Assert.That(Field<decimal>("plata_cec"), Is.EqualTo(0m));
+            Click("btn_inchide_cec_Click");
+            Assert.That(Field<decimal>("plata_cec"), Is.EqualTo(8m));
+            Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM COMENZI WHERE ID=@p0", OrderOf(id)), Is.EqualTo("CLOSED"));
+            Assert.That(Receipts(id), Is.EqualTo(0));
+        }
+
+        [Test]
+        public void RfidPointsPayTheSaleAndComeOffTheCard()
+        {
+            string id = Product(30m, 10, out int cat), card = "RF" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int client = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI"));
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,CARDID) VALUES(@p0,@p1,@p2)", client, "Client " + card, card);
+            TestDb.Scalar(con, "INSERT INTO FIDELIZARE(ID,CARDID,CLIENTID,PUNCTEPRIMITE,PUNCTETOTAL,DATA_ADD) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM FIDELIZARE),@p0,@p1,100,100,CURRENT_TIMESTAMP)", card, client);
+            void PayByPoints()
+            {
+                Tap(cat, id);
+                OnDialog<ObneTra.RfidForm>("btn_rfid_Click", r =>
+                {
+                    var box = (TextBox)Get(r, "box_card");
+                    box.Text = card; // the reader types the card and Enter
+                    Invoke(r, "box_card_KeyDown", box, new KeyEventArgs(Keys.Return));
+                    Invoke(r, "btn_puncte_Click", null, EventArgs.Empty);
+                });
+            }
+            PayByPoints(); // by default a points sale goes to a fiscal receipt: the demo saves the order and prints none
+            Assert.That(ff.vfu.GetPuncteCard(card), Is.EqualTo(70m));
+            Assert.That(TestDb.Scalar(con, "SELECT CLIENT_ID FROM COMENZI WHERE ID=@p0", OrderOf(id)), Is.EqualTo(client));
+            Assert.That(Receipts(id), Is.EqualTo(0));
+            Assert.That(Cart.Rows.Count, Is.EqualTo(0));
+            Set("tiparireViramentPeBf", false); // setting VIRAMENTBF=NO: points sales are booked without a receipt
+            try { PayByPoints(); }
+            finally { Set("tiparireViramentPeBf", true); }
+            Assert.That(ff.vfu.GetPuncteCard(card), Is.EqualTo(40m));
+            int bon = Convert.ToInt32(TestDb.Scalar(con, "SELECT MAX(BON_ID) FROM BON_FISCAL_PROD WHERE PRODID=@p0", id));
+            Assert.That(TestDb.Scalar(con, "SELECT PUNCTE||'/'||CASH||'/'||CLIENT_ID FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo("30.00/0.00/" + client));
+            StringAssert.DoesNotContain(id, Journal());
+        }
+
+        [Test]
+        public void SelfOrderReportListsTheCardOrdersWithoutReceipt()
+        {
+            var rap = new Bar.SelfOrderRapPrinter((FbConnection)Get(ff, "vfdbcon"), ff.vfu) { dt_start = DateTime.Now.AddMinutes(-1), dt_stop = DateTime.Now.AddMinutes(1), DoarCardFaraBf = true };
+            int Lines()
+            {
+                using (var bmp = new System.Drawing.Bitmap(300, 3000))
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                    Invoke(rap, "OnPrintPage", null, new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(0, 0, 300, 3000), new System.Drawing.Rectangle(0, 0, 300, 3000), new System.Drawing.Printing.PageSettings()));
+                return (int)Get(rap, "py");
+            }
+            int before = Lines();
+            TestDb.Scalar(con, "INSERT INTO SELFORDER(BARCODE,POSNR,DATA_ADD,VALOARE_CU_TVA,STATUS,PAYED,BFID) VALUES('S01000000777',1,CURRENT_TIMESTAMP,18,'BF','cash',0)");
+            Assert.That(Lines(), Is.EqualTo(before), "cash orders are not listed");
+            TestDb.Scalar(con, "INSERT INTO SELFORDER(BARCODE,POSNR,DATA_ADD,VALOARE_CU_TVA,STATUS,PAYED,BFID) VALUES('S01000000778',1,CURRENT_TIMESTAMP,18,'BF','CARD',0)");
+            Assert.That(Lines(), Is.GreaterThan(before), "a card order without receipt is listed");
+            // the till's button opens the report, whose button prints it and closes it
+            OnDialog<SelfOrderReport>("btn_deblocara_if_Click", d => Invoke(d, "btn_card_Click", null, EventArgs.Empty));
+            Assert.That(Application.OpenForms.OfType<SelfOrderReport>().Any(), Is.False);
+        }
+
+        [Test]
+        public void LogoutAndAutoSignOutLockTheTillUntilThePasswordIsTyped()
+        {
+            Click("btn_logout_Click");
+            Assert.That(ff.vfu.loggeduserid, Is.EqualTo(-1));
+            Assert.That(Field<Button>("btn_inchide_numerar").Enabled, Is.False);
+            Type("admin");
+            Assert.That(Field<Button>("btn_inchide_numerar").Enabled, Is.True);
+            Set("sign_out_after_sec", 30);
+            Set("AutoSignOut", true);
+            Set("ActivityStart", DateTime.Now.AddSeconds(-31));
+            Click("timer1_Tick");
+            Assert.That(ff.vfu.loggeduserid, Is.EqualTo(-1), "idle longer than the limit signs out");
+            Type("admin");
+            Assert.That(ff.vfu.loggeduserid, Is.EqualTo(1));
+        }
+            [Test]
+        public void ScaleLabelSellsTheWeightAndALoyaltyCardGivesItsDiscount()
+        {
+            string id = Product(20m, 10, out int cat);
+            int idm = Convert.ToInt32(TestDb.Scalar(con, "SELECT IDM FROM PRODUSE WHERE ID=@p0", id));
+            string plu = ff.vfu.codcantar + (idm % 100000).ToString("D5");
+            TestDb.Scalar(con, "UPDATE PRODUSE SET PRODIMG=@p0 WHERE ID=@p1", plu + "000000", id);
+            Type(plu + "01250" + "0"); // label: 1.250 kg
+            Assert.That(decimal.Parse(Cart.Rows[0].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(1.25m));
+            Assert.That(Field<decimal>("total_plata"), Is.EqualTo(25m));
+            string card = "LC" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int client = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI"));
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,CARDID,CARDEXPIRE,DISCOUNT) VALUES(@p0,@p1,@p2,@p3,-20)", client, "Client " + card, card, DateTime.Now.AddYears(1));
+            Type(card);
+            Assert.That(Field<int>("client_id"), Is.EqualTo(client));
+            Assert.That(Field<decimal>("total_plata"), Is.EqualTo(20m), "1.25 kg x 16.00");
+            Click("btn_inchide_numerar_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT CLIENT_ID FROM COMENZI WHERE ID=@p0", OrderOf(id)), Is.EqualTo(client));
+        }
+            [Test]
+        public void BackgroundQueueBooksEveryKioskOrderPaidByCard()
+        {
+            string id = Product(6m, 10, out int cat);
+            int Kiosk(int cant)
+            {
+                int o = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO SELFORDER(BARCODE,POSNR,DATA_ADD,VALOARE_CU_TVA,STATUS,PAYED,BFID) VALUES('',1,CURRENT_TIMESTAMP,@p0,'READY','CARD',0) RETURNING ID", 6 * cant));
+                TestDb.Scalar(con, "UPDATE SELFORDER SET BARCODE=@p0 WHERE ID=@p1", "S01" + o.ToString("D9"), o);
+                TestDb.Scalar(con, "INSERT INTO SELFORDER_PROD(ORDER_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_CU_TVA) VALUES(@p0,@p1,'x',1,@p2,6)", o, id, cant);
+                return o;
+            }
+            int a = Kiosk(1), b = Kiosk(2);
+            Click("timer_selfOrder_Tick");
+            Field<System.Windows.Forms.Timer>("timer_selfOrder").Stop();
+            foreach (var (o, cant) in new[] { (a, 1m), (b, 2m) })
+            {
+                Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM SELFORDER WHERE ID=@p0", o), Is.EqualTo("BF"), "order " + o);
+                Assert.That(TestDb.Scalar(con, "SELECT SUM(P.CANT) FROM COMENZI C JOIN COMENZI_PROD P ON P.COMANDA_ID=C.ID WHERE C.SELFORDERID=@p0 AND C.STATUS='CLOSED'", o), Is.EqualTo(cant), "order " + o + " booked once");
+            }
         }
     }
 }

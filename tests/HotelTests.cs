@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using Hotel;
@@ -405,6 +406,196 @@ namespace Enterprise.Tests
                 Assert.That(pdf, Does.Contain("Date prelucrate " + sfx));
             }
             finally { if (old == null) File.Delete(file); else File.WriteAllText(file, old); }
+        }
+
+        string Report(string handler, string pattern)
+        {
+            DateTime t0 = NextSecond();
+            Click(F(mf, "tabRapoarte"), handler);
+            return PdfText(Newest(Path.Combine(mf.hut.root_path, "Rapoarte"), pattern, t0));
+        }
+
+        /// <summary>The report files are named by the second, and iTextSharp keeps each file open until collected: one report a second.</summary>
+        static DateTime NextSecond()
+        {
+            int s = DateTime.Now.Second;
+            while (DateTime.Now.Second == s) System.Threading.Thread.Sleep(50);
+            return DateTime.Now;
+        }
+
+        static string Line(string text, string key) { return text.Split('\n').Single(l => Regex.IsMatch(l, @"(?<!\S)" + key + @"(?!\S)")); }
+        void Set(int stay, string cols, params object[] v) { TestDb.Scalar(con, "UPDATE HOTEL_MISCARI SET " + cols + " WHERE ID=@p" + v.Length, v.Concat(new object[] { stay }).ToArray()); }
+
+        int RoomType(int room)
+        {
+            int tip = NextId("HOTEL_TIP_CAMERA");
+            TestDb.Scalar(con, "INSERT INTO HOTEL_TIP_CAMERA(ID,NUME) VALUES(@p0,@p1)", tip, "T" + sfx);
+            TestDb.Scalar(con, "UPDATE HOTEL_CAMERE SET TIP=@p0 WHERE ID=@p1", tip, room);
+            return tip;
+        }
+
+        [Test]
+        public void DailySpaceAnalysisCountsYesterdayAndTodayAndListsTheGuestsIn()
+        {
+            Func<Dictionary<int, int>> items = () => Regex.Matches(Report("btn_analiza_zil_Click", "analiza_zilnica_a_spatiului*.pdf"), @"\b([1-8])\. [^:\n]*:\s+(-?\d+)")
+                .Cast<Match>().ToDictionary(m => int.Parse(m.Groups[1].Value), m => int.Parse(m.Groups[2].Value));
+            var before = items();
+            DateTime d = DateTime.Today;
+            int g = Guest("ANZ" + sfx), leaving = Room(mf.hut.stare_camera_ocupat), arriving = Room(mf.hut.stare_camera_ocupat);
+            Room(mf.hut.stare_camera_defect);
+            Stay(leaving, g, d.AddDays(-1).AddHours(14), d.AddHours(12), d.AddDays(-1).AddHours(15), null);
+            Set(Stay(arriving, g, d, d.AddDays(2).AddHours(12), d, null), "BRUT_ZI=123.45,SCOP_CAL='TU',FACTURA_SERIA='HT',FACTURA_NR=@p0", sfx);
+            var after = items();
+            Assert.That(Enumerable.Range(1, 8).Select(k => after[k] - before[k]), Is.EqualTo(new[] { 1, 1, 0, 1, 3, 1, 2, 1 }),
+                "occupied yesterday, departures, balance, arrivals, rooms, preliminary occupancy, free, out of order");
+            Assert.That(new[] { after[3], after[6], after[7] }, Is.EqualTo(new[] { after[1] - after[2], after[3] + after[4], after[5] - after[6] }));
+            string text = Report("btn_analiza_zil_Click", "analiza_zilnica_a_spatiului*.pdf");
+            Assert.That(text, Does.Contain("Ocupare:" + Math.Round(after[6] * 100d / after[5], 2) + "%"));
+            Assert.That(Line(text, "G" + g), Does.Match(@"G" + g + @"\s+DE\s+TU\s+" + d.ToString("dd.MM.yyyy") + @"\s+" + d.AddDays(2).ToString("dd.MM.yyyy") + @"\s+123.45 RON\s+HT " + sfx));
+        }
+
+        [Test]
+        public void HousekeepingReportMarksTodaysArrivalsAndDeparturesWithTheGuestsCounts()
+        {
+            DateTime d = DateTime.Today;
+            int g = Guest("CUR" + sfx), inRoom = Room(mf.hut.stare_camera_ocupat), outRoom = Room(mf.hut.stare_camera_liber_murdar);
+            RoomType(inRoom);
+            Set(Stay(inRoom, g, d, d.AddDays(3).AddHours(12), d, null), "ADULTI=2,COPII=1");
+            Set(Stay(outRoom, g, d.AddDays(-2).AddHours(14), d.AddHours(11), d.AddDays(-2).AddHours(15), d), "ADULTI=3");
+            string text = Report("btn_curatenie_Click", "raport_curatenie*.pdf");
+            Assert.That(Line(text, "C" + inRoom + sfx), Does.Match(@"T" + sfx + @"\s+2\s+1\s+X\s+_\s+_\s+_\s*$"), "arrives today, two adults and a child");
+            Assert.That(Line(text, "C" + outRoom + sfx), Does.Match(@"\s+_\s+_\s+_\s+_\s+_\s+X\s*$"), "leaves today; a free room shows no guests");
+        }
+
+        [Test]
+        public void LastArrivalReportGivesTheDaysSinceEachRoomsLatestArrival()
+        {
+            int g = Guest("L7Z" + sfx), used = Room(mf.hut.stare_camera_liber_curat), idle = Room(mf.hut.stare_camera_liber_curat);
+            Stay(used, g, DateTime.Now.AddDays(-12), DateTime.Now.AddDays(-9), DateTime.Now.AddDays(-12), DateTime.Now.AddDays(-9));
+            Stay(used, g, DateTime.Now.AddDays(-3.2), DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-3.2), DateTime.Now.AddDays(-1));
+            string text = Report("btn_lista7zile_Click", "camere_fara_miscare*.pdf");
+            Assert.That(text, Does.Contain("Lista camere fara miscare"));
+            Assert.That(Line(text, "C" + used + sfx), Does.Match(@"\s3 zile"));
+            Assert.That(Line(text, "C" + idle + sfx), Does.Match(@"\s7 zile"), "a room never used counts as 7 days");
+        }
+
+        [Test]
+        public void RoomStatusReportShowsEachRoomsStateAndTheGuestStayingOver()
+        {
+            DateTime d = DateTime.Today;
+            int g = Guest("STC" + sfx), firm = Guest("Firma" + sfx), staying = Room(mf.hut.stare_camera_ocupat), arriving = Room(mf.hut.stare_camera_liber_curat);
+            foreach (int r in new[] { staying, arriving }) TestDb.Scalar(con, "UPDATE HOTEL_CAMERE SET NUME=@p0 WHERE ID=@p1", "K" + r + "K", r);
+            Set(Stay(staying, g, d.AddDays(-1).AddHours(14), d.AddDays(1).AddHours(12), d.AddDays(-1).AddHours(15), null), "FACTURAT_PE=@p0,OBSERVATII='vip'", firm);
+            int later = Stay(arriving, g, d.AddHours(14), d.AddDays(1).AddHours(12), null, null);
+            Set(later, "NUME_CLIENT=@p0", "LATER" + sfx);
+            string text = Report("btn_stare_camere_Click", "starea_camerelor*.pdf");
+            Assert.That(text, Does.Contain("SITUATIA CAMERELOR"));
+            Assert.That(Line(text, "K" + staying + "K"), Does.Match(@"\s" + mf.hut.stare_camera_ocupat + @"\s*$"));
+            Assert.That(Line(text, "G" + g), Does.Match(@"G" + g + @"\s+" + d.AddDays(-1).ToString("dd.MM.yyyy") + @"\s+" + d.AddDays(1).ToString("dd.MM.yyyy") + @"\s+Firma" + sfx));
+            Assert.That(text, Does.Contain("vip"));
+            Assert.That(Line(text, "K" + arriving + "K"), Does.Match(@"\s" + mf.hut.stare_camera_liber_curat + @"\s*$"));
+            Assert.That(text, Does.Not.Contain("LATER" + sfx), "a guest arriving today is not yet listed");
+        }
+
+        [Test]
+        public void MealReportListsBreakfastFromTheSecondDayAndDinnerOnArrivalAndFreesStaleRooms()
+        {
+            DateTime d = DateTime.Today;
+            int ga = Guest("MDJ" + sfx), gb = Guest("CIN" + sfx);
+            int a = Room(mf.hut.stare_camera_ocupat), b = Room(mf.hut.stare_camera_ocupat), stale = Room(mf.hut.stare_camera_ocupat);
+            RoomType(a);
+            Set(Stay(a, ga, d.AddDays(-1).AddHours(14), d.AddDays(1).AddHours(12), d.AddDays(-1).AddHours(15), null), "MICDEJUN='DA',MICDEJUN_PRET=25.5,CINA='NU',ADULTI=2,COPII=1");
+            Set(Stay(b, gb, d, d.AddDays(1).AddHours(12), d, null), "MICDEJUN='DA',CINA='DA',CINA_PRET=40,ADULTI=1");
+            var combo = (ComboBox)F(F(mf, "tabRapoarte"), "combo_masa");
+            combo.SelectedIndex = 0;
+            string breakfast = Report("btn_mancare_Click", "Raport_Mancare*.pdf");
+            Assert.That(breakfast, Does.Contain("RAPORT MIC DEJUN PE CAMERA"));
+            Assert.That(Line(breakfast, "C" + a + sfx), Does.Match(@"T" + sfx.Substring(0, 3) + @"\s+2\s+1\s+25.5\s+G" + ga));
+            Assert.That(breakfast, Does.Not.Contain("G" + gb), "no breakfast on the day of arrival");
+            Assert.That(mf.hut.GetStareCamera(stale), Is.EqualTo(mf.hut.stare_camera_liber_curat), "an occupied room with no guest in is set free");
+            combo.SelectedIndex = 2;
+            string dinner = Report("btn_mancare_Click", "Raport_Mancare*.pdf");
+            Assert.That(Line(dinner, "C" + b + sfx), Does.Match(@"\s1\s+0\s+40\s+G" + gb));
+            Assert.That(dinner, Does.Not.Contain("G" + ga), "no dinner ordered");
+        }
+
+        [Test]
+        public void GuaranteedReservationsListHoldsOnlyGuaranteedGuestsNotYetArrived()
+        {
+            DateTime d = DateTime.Today;
+            string[] names = { "GAR" + sfx, "NEG" + sfx, "SOS" + sfx };
+            for (int i = 0; i < 3; i++)
+                Set(Stay(Room(mf.hut.stare_camera_liber_curat), Guest(names[i]), d.AddDays(-1).AddHours(14), d.AddDays(1).AddHours(12), i == 2 ? d.AddDays(-1).AddHours(15) : (DateTime?)null, null), "GARANTAT=@p0", i == 1 ? "NO" : "YES");
+            string text = Report("btn_rez_garantate_Click", "lista_rezervari*.pdf");
+            Assert.That(text, Does.Contain(names[0]).And.Not.Contain(names[1]).And.Not.Contain(names[2]));
+        }
+
+        [Test]
+        public void OccupancyDashboardCountsTodaysRoomsAndRates()
+        {
+            var tab = (TabRapoarte)F(mf, "tabRapoarte");
+            Func<string, string> L = n => ((Label)F(tab, n)).Text;
+            tab.LoadGradOcupare();
+            int occ0 = int.Parse(L("lbl_camere_ocupate")), rez0 = int.Parse(L("lbl_camere_rezervate"));
+            DateTime d = DateTime.Today;
+            int g = Guest("DSH" + sfx);
+            Stay(Room(mf.hut.stare_camera_ocupat), g, d.AddDays(-1).AddHours(14), d.AddDays(1).AddHours(12), d.AddDays(-1).AddHours(15), null);
+            Stay(Room(mf.hut.stare_camera_liber_curat), g, d.AddHours(14), d.AddDays(2).AddHours(12), null, null);
+            Room(mf.hut.stare_camera_liber_curat);
+            tab.LoadGradOcupare();
+            int total = Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM HOTEL_CAMERE WHERE ID>0")), occ = int.Parse(L("lbl_camere_ocupate")), rez = int.Parse(L("lbl_camere_rezervate"));
+            Assert.That(new[] { int.Parse(L("lbl_total_camere")), occ - occ0, rez - rez0 }, Is.EqualTo(new[] { total, 1, 1 }));
+            Assert.That(L("lbl_grad_ocupare") + " " + L("lbl_grad_rezervare"), Is.EqualTo(Math.Round(occ * 100m / total, MidpointRounding.AwayFromZero) + "% " + Math.Round(rez * 100m / total, MidpointRounding.AwayFromZero) + "%"));
+        }
+
+        [Test]
+        public void IssuedInvoicesDialogSplitsTheHotelTaxAndPrintsBothLists()
+        {
+            DateTime d = DateTime.Today.AddDays(-5000 - new Random().Next(3000));
+            int cl = Guest("FE" + sfx), f = NextId("FACTURI");
+            foreach (var v in new[] { new object[] { f, "7", 203m }, new object[] { f + 1, "8", 50m } })
+                TestDb.Scalar(con, "INSERT INTO FACTURI(ID,SERIA,NR,DATA_EMITERII,DATA_PLATII,BENEFICIAR,VALOARE_CU_TVA,ACHITAT) VALUES(@p0,'HT',@p1,@p2,@p3,@p4,@p5,'OP1')", v[0], v[1], d.AddHours(10), d.AddDays(15), cl, v[2]);
+            TestDb.Scalar(con, "INSERT INTO FACTURI_PROD(ID,FACT_ID,PROD_ID,CANTITATEA,PRET_FINAL_FARA_TVA) VALUES(@p0,@p1,@p2,2,1.5)", NextId("FACTURI_PROD"), f, mf.vfuvf.codprodus_taxa_hoteliera);
+            string taxa = null, lista = null; int rowsTaxa = -1, rowsAll = -1; Exception err = null;
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var lf = Application.OpenForms.OfType<ListaFacturiEmise>().FirstOrDefault();
+                if (lf == null) return;
+                t.Stop();
+                lf.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        ((DateTimePicker)F(lf, "dt_dela")).Value = d; ((DateTimePicker)F(lf, "dt_pinala")).Value = d;
+                        var grid = (DataGridView)F(lf, "dgv_facturi");
+                        ((CheckBox)F(lf, "check_taxa")).Checked = true;
+                        Click(lf, "btn_afiseaza_Click");
+                        rowsTaxa = grid.Rows.Count;
+                        DateTime t0 = NextSecond();
+                        Click(lf, "btn_print_taxa_Click");
+                        taxa = PdfText(Newest(Path.Combine(dir, "AFRap"), "Rap_facturi_emise_*.pdf", t0));
+                        ((CheckBox)F(lf, "check_taxa")).Checked = false;
+                        Click(lf, "btn_afiseaza_Click");
+                        rowsAll = grid.Rows.Count;
+                        NextSecond();
+                        Click(lf, "btn_print_Click");
+                        lista = PdfText(Newest(Path.Combine(dir, "AFRap"), "Rap_facturi_emise_*.pdf", t0));
+                    }
+                    catch (Exception x) { err = x; }
+                    finally { Click(lf, "btn_close_Click"); }
+                }));
+            };
+            t.Start();
+            try { Click(F(mf, "tabRapoarte"), "btn_facturi_emise_Click"); } finally { t.Dispose(); }
+            Assert.That(err, Is.Null);
+            Assert.That(new[] { rowsTaxa, rowsAll }, Is.EqualTo(new[] { 1, 2 }), "only the invoice with hotel tax, then both");
+            Assert.That(taxa, Does.Contain("Lista facturi emise care contin TAXA hoteliera"));
+            Assert.That(taxa, Does.Match(@"HT\s+7\s+200\s+3\s+203\s+OP1"), "lodging = total - tax");
+            Assert.That(taxa, Does.Match(@"Total:\s+200\s+3\s+203"));
+            foreach (string nr in new[] { "7", "8" })
+                Assert.That(lista, Does.Match("HT" + mf.hut.AddZeros(nr, mf.hut.SET_nr_length()) + @"\s+" + d.ToString("dd.MM.yyyy") + @"\s+FE" + sfx));
+            Assert.That(lista, Does.Contain(d.AddDays(15).ToString("dd.MM.yyyy")), "due date under the invoice date");
         }
     }
 }

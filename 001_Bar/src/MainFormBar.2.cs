@@ -123,7 +123,8 @@ namespace Bar
                         string logfile = vfu.root_path + "/log/event.log";
                         if (File.Exists(logfile))
                         {
-                            Process.Start(logfile);
+                            try { Process.Start(logfile); }
+                            catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "\"" + logfile + "\""); } // Mono: a plain file has no shell association
                         }
                     }
 

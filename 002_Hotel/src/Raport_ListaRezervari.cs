@@ -305,7 +305,7 @@ namespace Hotel {
             }
             // FileMode.Create below overwrites an existing file, so printing the same day twice
             // replaces the earlier report.
-            string fn=vfuvf.root_path+"/Rapoarte/starea_camerelor"+cday.ToString(vfuvf.filenameformat)+".pdf";
+            string fn=vfuvf.root_path+"/Rapoarte/lista_rezervari"+cday.ToString(vfuvf.filenameformat)+".pdf";
             Document document = new Document(PageSize.A4);
             document.AddAuthor("Northwind Soft [http://www.northwindsoft.example]");
             document.AddSubject("S2S::GrandStay Raport Printer");

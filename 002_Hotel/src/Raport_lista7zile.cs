@@ -239,7 +239,7 @@ namespace Hotel
                 Directory.CreateDirectory(vfuvf.root_path + "/Rapoarte");
             }
 
-            string rfile = vfuvf.root_path + "/Rapoarte/starea_camerelor" + cday.ToString(vfuvf.filenameformat) + ".pdf";
+            string rfile = vfuvf.root_path + "/Rapoarte/camere_fara_miscare" + cday.ToString(vfuvf.filenameformat) + ".pdf";
             Document doc = new Document(PageSize.A4);
             doc.AddAuthor("Sample Works [http://www.sampleworks.example]");
             doc.AddSubject("Q7Q::RoyalSuites Raport Printer");

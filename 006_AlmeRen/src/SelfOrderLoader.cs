@@ -81,6 +81,7 @@ namespace AlmeRen
 					// ProcessOrder reads the orderNr field, so it must be set before each call.
 					if(!dbrdr.IsDBNull(0))
 						orderNr = dbrdr.GetInt32(0);
+					barcode = ""; // each queued order is read by its own id, not by the last one's barcode
 					if(vfuvf.log_all)
 						mylog.LogMessage("Selforder: Found order: "+orderNr);
 					ProcessOrder();

@@ -963,7 +963,7 @@ namespace DormeTro
                         else
                         {
                             if (PLU_MODE) CautaBarcode(caut);
-                            else CautaProdus();
+                            else { box_cecaut.Text = caut; CautaProdus(); } // the search reads the box, cleared above
                         }
                     }
 

@@ -2293,6 +2293,8 @@ namespace ObneTra
                 // Every page starts drawing from the top margin. All progress between pages lives
                 // in the counters and flags, not in py.
                 py = page_top;
+                // libgdiplus (Mono) prints text in points but lines in page units: both in points, scaled to 1/100 inch
+                if (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.Transform = new Matrix(0.72f, 0, 0, 0.72f, 0, 0); }
                 mypage = e.Graphics;
 
                 // BuildContent returns true whenever more output remains: the rest of the

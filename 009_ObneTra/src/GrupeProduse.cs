@@ -257,7 +257,7 @@ namespace ObneTra
              if (File.Exists(myfile) == true)
              {
                 int linie_nr = 0;
-                int total_rows = (int)vfu.LineCount(myfile, true);
+                int total_rows = (int)vfu.LineCount(myfile, false);
                 // The extra step covers linie_nr, which counts from 1.
                 progressBar_save.Maximum = total_rows + 1;
 

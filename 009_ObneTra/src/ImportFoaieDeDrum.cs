@@ -427,7 +427,7 @@ namespace ObneTra
                 // it set departments, and doar_nir skips 0101.
                 while ((strNewLine = SR.ReadLine()) != null)
                 {
-
+                    if (strNewLine.Trim().Length == 0) continue;
                     dwRowItterator++;
                     progressBar_status.Value = dwRowItterator;
                     //SECTORUL DE PRODUSE

@@ -1449,7 +1449,7 @@ namespace ObneTra
                             // The price comes from the product lookup, not from the STOC row.
                             decimal pretbrut = vfu.GetPretBrutProdus(id_produs);
 
-                            write.WriteLine("\"" + id_produs + "\"," + cantitate + ",\"" + denumire + "\"," + pretbrut + "\"");
+                            write.WriteLine("\"" + id_produs + "\"," + cantitate + ",\"" + denumire + "\"," + pretbrut);
                             Log("Citire produs: " + id_produs + " [" + denumire + "]");
                         }
                         catch (Exception ee)

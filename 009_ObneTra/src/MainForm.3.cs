@@ -86,6 +86,10 @@ namespace ObneTra
 					case "MYD=": vfu.mysql_db = v; break;
 					case "MYU=": vfu.mysql_user = v; break;
 					case "MYP=": vfu.mysql_pass = v; break;
+					case "PRS=": vfu.prod_server = v; break;
+					case "PRD=": vfu.prod_db = v; break;
+					case "PRU=": vfu.prod_user = v; break;
+					case "PRP=": vfu.prod_pass_rw = v; break;
 				}
 			}
 		}

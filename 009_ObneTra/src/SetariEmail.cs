@@ -483,10 +483,10 @@ vfu.SetSettingsForItem("EmailFwd1",vfu.email_fwCopy1);
         /// </summary>
         private void btn_refresh_metrolic_Click(object sender, EventArgs e) {
             try {
-                MetroApi ma = new MetroApi(vfdbcon, vfu);
                 if (box_MetroApiKey.Text.Length > 0) {
                     vfu.SetSettingsForItem("MetroApiKey", box_MetroApiKey.Text);
                     vfu.SetSettingsForItem("MetroClientId", box_MetroClientId.Text);
+                    MetroApi ma = new MetroApi(vfdbcon, vfu);
                     ma.AbonamentValabil();
                     DateTime _lic = new DateTime(1970, 1, 1);
                     if (vfu.API_get_Module("Metro", out _lic)) {

@@ -325,14 +325,13 @@ namespace ObneTra
 
         /// <summary>
         /// The value without decimal point, left-padded with zeros to len digits: money in cents
-        /// (12.5 -> 1250), a quantity in thousandths (1.25 kg -> 1250). With semn a negative value
-        /// keeps a leading '-'. Longer results are not cut.
+        /// (12.5 -> 1250), a quantity in thousandths (1.25 kg -> 1250), a unit price with four
+        /// decimals (12.5 -> 125000, as the delivery-note reader takes it). Longer results are not cut.
         /// </summary>
-        public string DoubleToZeroString(decimal value, int len, bool cantitate = false, bool semn = false)
+        public string DoubleToZeroString(decimal value, int len, bool cantitate = false, bool patruzecimale = false)
         {
-            decimal scaled = Math.Round(Math.Abs(value) * (cantitate ? 1000m : 100m), 0, MidpointRounding.AwayFromZero);
+            decimal scaled = Math.Round(Math.Abs(value) * (patruzecimale ? 10000m : cantitate ? 1000m : 100m), 0, MidpointRounding.AwayFromZero);
             string s = scaled.ToString("0", CultureInfo.InvariantCulture);
-            if (semn && value < 0) return "-" + s.PadLeft(len - 1, '0');
             return s.PadLeft(len, '0');
         }
 
@@ -362,7 +361,7 @@ namespace ObneTra
 
         private static decimal Rot(decimal v, bool rotunjire)
         {
-            return rotunjire ? Math.Round(v, 2, MidpointRounding.AwayFromZero) : v;
+            return Math.Round(v, rotunjire ? 2 : 4, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>Gross from net: 100 at 19 gives 119.</summary>

@@ -1,4 +1,5 @@
 // Stands in for MySQLDriverCS (MySQLConnectionString, MySQLConnection, MySQLCommand, MySQLDataReader): hands on to MySqlConnector.
+// Like the original driver, a reader holds its whole result, so the connection is free for the next command while it is open.
 using System;
 using System.Collections;
 using System.Data;
@@ -32,14 +33,20 @@ namespace MySQLDriverCS
         public MySQLCommand(string sql, MySQLConnection connection) { cmd = new MySqlCommand(sql, connection.Connection); }
         public int ExecuteNonQuery() => cmd.ExecuteNonQuery();
         public object ExecuteScalar() => cmd.ExecuteScalar();
-        public DbDataReader ExecuteReader() => new MySQLDataReader(cmd.ExecuteReader());
+        public DbDataReader ExecuteReader()
+        {
+            var t = new DataTable();
+            new DataSet { EnforceConstraints = false }.Tables.Add(t);
+            using (var rd = cmd.ExecuteReader()) t.Load(rd);
+            return new MySQLDataReader(t.CreateDataReader());
+        }
         public void Dispose() => cmd.Dispose();
     }
 
     public class MySQLDataReader : DbDataReader
     {
-        readonly MySqlDataReader r;
-        public MySQLDataReader(MySqlDataReader reader) { r = reader; }
+        readonly DbDataReader r;
+        public MySQLDataReader(DbDataReader reader) { r = reader; }
         public override object this[int i] => r[i];
         public override object this[string name] => r[name];
         public override int Depth => r.Depth;
