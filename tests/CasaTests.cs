@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DormeTro;
@@ -72,13 +74,15 @@ namespace Enterprise.Tests
         string Journal() => File.Exists(Path.Combine(fiscal, "dude.journal.txt")) ? File.ReadAllText(Path.Combine(fiscal, "dude.journal.txt")) : "";
 
         // a product with its barcode, price and stock in the till's stock room
-        string Product(decimal price, decimal stock, out string code, int tva = 1, int discount = 0)
+        string Product(decimal price, decimal stock, out string code, int tva = 1, int discount = 0, string barcode = null, bool kg = false, int grup = 0)
         {
             string id = "CT" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            code = "59" + rnd.Next(10000, 99999) + rnd.Next(10000, 99999);
-            int idm = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE"));
-            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,GRUP_PRODUS,PRET,UM,STOC,STATUS,PRODIMG,TVA_ID,BRUT,PRODTYPE,DISCOUNT) VALUES(@p0,@p1,@p2,0,@p3,1,0,'OK',@p4,@p5,@p6,'Marfa',@p7)",
-                idm, id, "Produs " + id, price, code, tva, price, discount);
+            code = barcode ?? "59" + rnd.Next(10000, 99999) + rnd.Next(10000, 99999);
+            int idm = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE")), um = 1;
+            if (kg) um = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MIN(ID), 0) FROM UNITATI_MASURA WHERE PRESCURTARE='KG'")); // sold by weight
+            if (um == 0) um = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO UNITATI_MASURA(ID,DENUMIRE,PRESCURTARE,STATUS) VALUES((SELECT MAX(ID)+1 FROM UNITATI_MASURA),'kilogram','KG','OK') RETURNING ID"));
+            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,GRUP_PRODUS,PRET,UM,STOC,STATUS,PRODIMG,TVA_ID,BRUT,PRODTYPE,DISCOUNT) VALUES(@p0,@p1,@p2,@p9,@p3,@p8,0,'OK',@p4,@p5,@p6,'Marfa',@p7)",
+                idm, id, "Produs " + id, price, code, tva, price, discount, um, grup);
             casa.vfu.SetStocProdus(id, stock, casa.gest_id, "TEST", "TEST", price, DateTime.Now, 1);
             return id;
         }
@@ -388,6 +392,236 @@ namespace Enterprise.Tests
             Assert.That(row, Is.Not.Null, "today's receipt is listed");
             Assert.That(Convert.ToDecimal(row.Cells[2].Value), Is.EqualTo(21m));
             Assert.That(Convert.ToDecimal(row.Cells[4].Value), Is.EqualTo(21m), "paid by card");
+        }
+
+        // a serial device stand-in: a pseudo-terminal whose slave end the till opens as its port;
+        // the test holds the master end, keeps what the till sent and answers as the device would
+        sealed class SerialDevice : IDisposable
+        {
+            // Mono's SerialPort sets DTR/RTS and takes EINVAL from a pseudo-terminal as success,
+            // but Linux answers ENOTTY: the line setter is pointed at isatty, true for the terminal
+            [DllImport("__Internal")] static extern void mono_dllmap_insert(IntPtr image, string dll, string func, string tdll, string tfunc);
+            static SerialDevice()
+            {
+                mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_signal", "libc.so.6", "isatty");
+                mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", null, "libMonoPosixHelper.so", null); // its other functions stay
+            }
+            [DllImport("libc")] static extern int posix_openpt(int flags);
+            [DllImport("libc")] static extern int grantpt(int fd);
+            [DllImport("libc")] static extern int unlockpt(int fd);
+            [DllImport("libc")] static extern IntPtr ptsname(int fd);
+            [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr n);
+            [DllImport("libc")] static extern int write(int fd, byte[] buf, IntPtr n);
+            [DllImport("libc")] static extern int close(int fd);
+            [DllImport("libc")] static extern int poll(ref PollFd fds, uint n, int timeout);
+            struct PollFd { public int fd; public short events, revents; }
+            readonly int fd;
+            volatile bool stop;
+            readonly Thread reader;
+            readonly MemoryStream got = new MemoryStream();
+            public readonly string Port;
+            public SerialDevice(Func<byte[], byte[]> answer = null)
+            {
+                fd = posix_openpt(0x102); // O_RDWR | O_NOCTTY
+                grantpt(fd); unlockpt(fd);
+                Port = Marshal.PtrToStringAnsi(ptsname(fd));
+                reader = new Thread(() =>
+                {
+                    var buf = new byte[256];
+                    bool open = false;
+                    Action<byte[]> reply = b => { if (b != null) write(fd, b, (IntPtr)b.Length); };
+                    while (!stop)
+                    {
+                        var p = new PollFd { fd = fd, events = 1 };
+                        poll(ref p, 1, 50);
+                        int n = (p.revents & 1) != 0 ? read(fd, buf, (IntPtr)buf.Length) : 0;
+                        if (n > 0) { lock (got) got.Write(buf, 0, n); reply(answer?.Invoke(buf.Take(n).ToArray())); }
+                        if ((p.revents & 0x10) != 0) { open = false; Thread.Sleep(20); } // nobody holds the port
+                        else if (!open) { open = true; reply(answer?.Invoke(new byte[0])); } // the port was opened
+                    }
+                }) { IsBackground = true };
+                reader.Start();
+            }
+            public byte[] Received { get { Thread.Sleep(200); lock (got) return got.ToArray(); } }
+            public string Text => Encoding.ASCII.GetString(Received);
+            public void Dispose() { stop = true; reader.Join(); close(fd); }
+        }
+
+        // a till started with the given config/*.conf device settings, logged in as the cashier
+        void OnOwnTill(string[] conf, Action act)
+        {
+            var other = casa;
+            for (int i = 0; i < conf.Length; i += 2) File.WriteAllText("config/" + conf[i] + ".conf", conf[i + 1] + "\n");
+            try { casa = new Casa(); Scan("admin"); act(); }
+            finally
+            {
+                casa.Dispose(); casa = other;
+                for (int i = 0; i < conf.Length; i += 2) File.Delete("config/" + conf[i] + ".conf");
+            }
+        }
+
+        [Test]
+        public void TheScaleIsAskedForTheWeightAndTheNextProductSellsByIt()
+        {
+            string id = Product(10m, 5, out string code, kg: true);
+            // the scale sends its reading when the port opens and answers each ENQ with it
+            using (var scale = new SerialDevice(req => req.Length == 0 || req.Contains((byte)5) ? Encoding.ASCII.GetBytes("  1.250kg\r\n") : null))
+                OnOwnTill(new[] { "cantar_model", casa.vfu.CANTAR_9, "cantar_port", scale.Port, "cantar_manual", "" }, () =>
+                {
+                    Click("button_ok_Click"); // the weighing button
+                    Assert.That(scale.Received, Does.Contain((byte)5), "the till asks the scale (ENQ)");
+                    Assert.That(decimal.Parse(((TextBox)Field(casa, "box_cant2add")).Text), Is.EqualTo(1.25m), "the scale's answer becomes the quantity");
+                    Scan(code);
+                    Assert.That(decimal.Parse(casa.frmTabBon.dataGridView_facturate.Rows[0].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(1.25m));
+                    Assert.That(casa.total_plata, Is.EqualTo(12.50m));
+                });
+        }
+
+        [Test]
+        public void AScaleLabelBarcodeCarriesTheWeightOfTheProduct()
+        {
+            string plu = casa.vfu.codcantar + rnd.Next(10000, 99999);
+            string id = Product(8m, 5, out string code, barcode: plu + "000000", kg: true);
+            Scan(plu + "012345");
+            var grid = casa.frmTabBon.dataGridView_facturate;
+            Assert.That(grid.Rows[0].Cells["F_IdColumn"].Value, Is.EqualTo(id), "the product is the label's first 7 digits");
+            Assert.That(decimal.Parse(grid.Rows[0].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(1.234m), "digits 8-12 are the weight in grams");
+            Assert.That(casa.total_plata, Is.EqualTo(9.87m));
+        }
+
+        [Test]
+        public void TheCashDrawerOpensByItsButtonAndAfterACashSale()
+        {
+            string id = Product(5m, 5, out string code);
+            using (var drawer = new SerialDevice())
+                OnOwnTill(new[] { "sertar_model", "Sertar tip 1", "sertar_port", drawer.Port }, () =>
+                {
+                    Click("btn_sertar_Click");
+                    Assert.That(drawer.Received, Is.EqualTo(new byte[] { 0x17 }), "the drawer's open command");
+                    StringAssert.Contains("SERTAR DESCHIS", Journal(), "the fiscal printer's drawer too");
+                    Scan(code);
+                    Click("button_cash_Click");
+                    Assert.That(drawer.Received.Skip(1), Is.Not.Empty.And.All.EqualTo((byte)0x17), "a cash sale opens it again");
+                });
+        }
+
+        [Test]
+        public void TheCustomerDisplayShowsEachScannedProductWithTheTotal()
+        {
+            string id = Product(12.5m, 5, out string code);
+            using (var display = new SerialDevice())
+                OnOwnTill(new[] { "display_model", casa.vfu.DISPLAY_2, "display_port", display.Port }, () =>
+                {
+                    Scan("2x");
+                    Scan(code);
+                    string shown = display.Text;
+                    StringAssert.Contains("\r" + ("2 X Produs " + id).Substring(0, 20), shown);
+                    StringAssert.Contains("25.00" + new string(' ', 7) + "T:25.00", shown, "the line's amount and the receipt total on 19 columns");
+                });
+        }
+
+        [Test]
+        public void ShutdownLogsTheOpenLinesAsDeletedAndSaysClosedOnTheDisplay()
+        {
+            string id = Product(4m, 5, out string code);
+            using (var display = new SerialDevice())
+                OnOwnTill(new[] { "display_model", casa.vfu.DISPLAY_2, "display_port", display.Port }, () =>
+                {
+                    Scan(code);
+                    var args = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Call(casa, "Casa_FormClosing", casa, args);
+                    Assert.That(args.Cancel, Is.False);
+                    Assert.That(TestDb.Scalar(con, "SELECT SURSA FROM BON_FISCAL_STERSE WHERE PRODID=@p0", id), Is.EqualTo("INCHIDERE CASA"));
+                    StringAssert.EndsWith("\rCASA INCHISA" + new string(' ', 8 + 19), display.Text);
+                    Assert.That(((System.IO.Ports.SerialPort)Field(casa, "comport_display")).IsOpen, Is.False, "the ports are closed");
+                });
+        }
+
+        [Test]
+        public void AnInvoiceOrAStornoInvoiceFromAReceiptIsRefusedByTheDemoLicence()
+        {
+            string id = Product(30m, 5, out string code);
+            Scan(code);
+            Click("button_cash_Click");
+            int bon = LastBon(id);
+            Assert.That(casa.vfu.ThisVersionCan_Invoice, Is.False);
+            object invoices = TestDb.Scalar(con, "SELECT COUNT(*) FROM FACTURI");
+            bool opened = false;
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<ObneTra.FacturaNoua>().ToList()) { opened = true; f.Close(); } };
+            t.Start();
+            Click("button_factura_Click");
+            casa.stornoBfActiv = false; // the setting's other branch: a storno by reversal invoice
+            try
+            {
+                OnDialog<ObneTra.ImportBonuriFiscale>("btn_retur_Click", dlg =>
+                {
+                    var g = (DataGridView)Field(dlg, "dataGridView_list");
+                    g.ClearSelection();
+                    g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells["IdColumn"].Value) == bon).Selected = true;
+                    Call(dlg, "btn_ok_Click", null, EventArgs.Empty); // then "Nu aveti drept de emitere avize!" (OK)
+                });
+            }
+            finally { casa.stornoBfActiv = true; t.Dispose(); }
+            Assert.That(opened, Is.False, "no invoice form");
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM FACTURI"), Is.EqualTo(invoices), "no invoice and no reversal invoice");
+            Assert.That(Stock(id), Is.EqualTo(4m), "nothing went back to stock");
+        }
+
+        [Test]
+        public void TextSearchListsTheProductAndADoubleClickSellsIt()
+        {
+            string id = Product(6m, 5, out string code);
+            var list = (DataGridView)Field(casa.frmTabArticole, "dataGridView_produse");
+            Click("btn_plu_mode_Click"); // search by name instead of PLU
+            try
+            {
+                Scan("produs " + id.ToLower());
+                Assert.That(list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IdColumn"].Value), Is.EqualTo(new[] { id }), "the name matches from its start");
+                list.CurrentCell = list.Rows[0].Cells["NumeColumn"];
+                Call(casa.frmTabArticole, "dataGridView_produse_DoubleClick_1", list, EventArgs.Empty);
+                Assert.That(casa.PLU_MODE, Is.True, "after a sale line the till scans again");
+            }
+            finally { if (!casa.PLU_MODE) Click("btn_plu_mode_Click"); }
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows[0].Cells["F_IdColumn"].Value, Is.EqualTo(id));
+            Assert.That(casa.total_plata, Is.EqualTo(6m));
+        }
+
+        [Test]
+        public void ACategoryButtonShowsItsProductsAndAClickOnOneSellsIt()
+        {
+            int grup = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,STATUS,PARENT,POS) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM GRUP_PRODUSE),@p0,'OK',1,'') RETURNING ID", " " + Guid.NewGuid().ToString("N")));
+            try
+            {
+                string id = Product(3.5m, 5, out string code, grup: grup);
+                Call(casa, "button_r_Click", Field(casa, "btn_r1"), EventArgs.Empty); // the first category, by name
+                var panel = (Panel)Field(casa.frmTabArticole, "panel_produse");
+                Assert.That(panel.Controls.Cast<Control>().Select(c => c.Name), Is.EqualTo(new[] { "panel_prod_" + id }));
+                var name = panel.Controls[0].Controls["lbl_nume_prod_" + id];
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(name, new object[] { EventArgs.Empty });
+                Assert.That(casa.frmTabBon.dataGridView_facturate.Rows[0].Cells["F_IdColumn"].Value, Is.EqualTo(id));
+                Assert.That(casa.total_plata, Is.EqualTo(3.5m));
+            }
+            finally { TestDb.Scalar(con, "UPDATE PRODUSE SET GRUP_PRODUS=0 WHERE GRUP_PRODUS=@p0", grup); TestDb.Scalar(con, "DELETE FROM GRUP_PRODUSE WHERE ID=@p0", grup); }
+        }
+
+        [Test]
+        public void AnotherSellerLogsInByCardAndTheReceiptIsTheirs()
+        {
+            string card = "31" + rnd.Next(100000, 999999) + rnd.Next(100000, 999999), id = Product(7m, 5, out string code);
+            int seller = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO ANGAJAT(ID,NUME,UNAME,PASSW,STATUS,CARDID) VALUES((SELECT MAX(ID)+1 FROM ANGAJAT),@p0,@p0,'','OK',@p1) RETURNING ID", "Vanzator " + card, card));
+            try
+            {
+                Click("btn_inchide_Click"); // IESIRE: the seller leaves the till
+                Assert.That(casa.vfu.loggeduserid, Is.EqualTo(-1));
+                Scan(card);
+                Assert.That(casa.vfu.loggeduserid, Is.EqualTo(seller), "the badge logs the next seller in");
+                Scan(code);
+                Click("button_cash_Click");
+                Assert.That(TestDb.Scalar(con, "SELECT ANGAJAT_ID FROM BON_FISCAL WHERE ID=@p0", LastBon(id)), Is.EqualTo(seller));
+            }
+            finally { Click("btn_inchide_Click"); Scan("admin"); }
+            Assert.That(casa.vfu.loggeduserid, Is.EqualTo(1));
         }
     }
 }

@@ -249,15 +249,15 @@ namespace Enterprise.Tests
         {
             string serie = Serie("F");
             int client = Client("Client BF " + tag);
-            int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(ID,NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS,CASH,CEC,CLIENT_ID) VALUES(@p0,@p1,1,CURRENT_TIMESTAMP,150,23.5,173.5,'OK',173.5,0,@p2) RETURNING ID", Next("BON_FISCAL"), "BF" + tag, client));
+            int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS,CASH,CEC,CLIENT_ID) VALUES(@p0,1,CURRENT_TIMESTAMP,150,23.5,173.5,'OK',173.5,0,@p1) RETURNING ID", "BF" + tag, client));
             string a, b;
             using (var f = NewInvoiceForm(serie))
             {
                 int gest = Fld<int>(f, "gest_id");
                 a = Product("A", 100m, 1, 119m, 10, gest);
                 b = Product("B", 50m, 2, 54.5m, 10, gest);
-                Q("INSERT INTO BON_FISCAL_PROD(ID,BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES(@p0,@p1,@p2,'A',1,1,100,19,119)", Next("BON_FISCAL_PROD"), bon, a);
-                Q("INSERT INTO BON_FISCAL_PROD(ID,BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES(@p0,@p1,@p2,'B',2,1,50,4.5,54.5)", Next("BON_FISCAL_PROD"), bon, b);
+                Q("INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES(@p0,@p1,'A',1,1,100,19,119)", bon, a);
+                Q("INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES(@p0,@p1,'B',2,1,50,4.5,54.5)", bon, b);
 
                 Assert.That(f.ImportBf(bon), Is.True, "the receipt names its client: saved at once");
                 int fid = Convert.ToInt32(Q("SELECT ID FROM FACTURI WHERE SERIA=@p0 AND NR='1'", serie));
@@ -332,9 +332,8 @@ namespace Enterprise.Tests
         {
             int client = Client("Client AV " + tag);
             string p = Product("S", 1000m, 1, 1190m, 0, 0);
-            int bon = Next("BON_FISCAL");
-            Q("INSERT INTO BON_FISCAL(ID,NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS,CASH) VALUES(@p0,@p1,1,CURRENT_TIMESTAMP,0,0,0,'OK',0)", bon, "AV" + tag);
-            Q("INSERT INTO BON_FISCAL_PROD(ID,BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES(@p0,@p1,@p2,'S',1,1000,1000,190,1190)", Next("BON_FISCAL_PROD"), bon, p);
+            int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS,CASH) VALUES(@p0,1,CURRENT_TIMESTAMP,0,0,0,'OK',0) RETURNING ID", "AV" + tag));
+            Q("INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES(@p0,@p1,'S',1,1000,1000,190,1190)", bon, p);
             decimal big = Math.Round(Dec(Q("SELECT COALESCE(MAX(S),0) FROM (SELECT SUM(VALOARE_CU_TVA) S FROM FACTURI GROUP BY BENEFICIAR)"))) + 1000;
             int fid = Next("FACTURI");
             Q("INSERT INTO FACTURI(ID,NR,SERIA,NR_AVIZ,BENEFICIAR,ANGAJAT,DELEGAT,DATA_EMITERII,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,DATA_DISCOUNT,TIP_DISCOUNT,NOTA,DATA_PLATII,ACHITAT,TIP_PLATA,EXCHANGE_ID) VALUES(@p0,'1',@p1,'',@p2,1,0,CURRENT_TIMESTAMP,@p3,0,@p3,CURRENT_DATE,'0','',CURRENT_DATE,'NO','1',1)", fid, "AV" + tag.Substring(0, 4), client, big);

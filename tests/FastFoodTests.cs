@@ -61,10 +61,10 @@ namespace Enterprise.Tests
         }
 
         // a food category shown on this POS and a product in it, with stock in the category's stock room
-        string Product(decimal price, decimal stock, out int cat)
+        string Product(decimal price, decimal stock, out int cat, int inCat = 0)
         {
-            cat = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM GRUP_PRODUSE"));
-            TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,STATUS,EXTRAOPT,PARENT,POS) VALUES(@p0,@p1,'OK','FOOD',0,'')", cat, "!FF " + cat);
+            cat = inCat > 0 ? inCat : Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM GRUP_PRODUSE"));
+            if (inCat == 0) TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,STATUS,EXTRAOPT,PARENT,POS) VALUES(@p0,@p1,'OK','FOOD',0,'')", cat, "!FF " + cat);
             string id = "FF" + Guid.NewGuid().ToString("N").Substring(0, 12);
             int idm = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE"));
             TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,GRUP_PRODUS,PRET,UM,STOC,STATUS,PRODIMG,TVA_ID,BRUT,PRODTYPE) VALUES(@p0,@p1,@p2,@p3,@p4,1,0,'OK',@p5,1,@p6,'FOOD')",
@@ -433,6 +433,206 @@ namespace Enterprise.Tests
                 Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM SELFORDER WHERE ID=@p0", o), Is.EqualTo("BF"), "order " + o);
                 Assert.That(TestDb.Scalar(con, "SELECT SUM(P.CANT) FROM COMENZI C JOIN COMENZI_PROD P ON P.COMANDA_ID=C.ID WHERE C.SELFORDERID=@p0 AND C.STATUS='CLOSED'", o), Is.EqualTo(cant), "order " + o + " booked once");
             }
+        }
+            void TapTile(Control tile) => Call("panel_prod_MouseClick", tile, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        string Line(int i, string col) => Convert.ToString(Cart.Rows[i].Cells[col].Value);
+
+        [Test]
+        public void QuickPickColumnAndProductPagesPutTheirProductInTheCart()
+        {
+            string q = Product(3m, 10, out int qc);
+            TestDb.Scalar(con, "INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CASA_PROD_12',@p0)", q);
+            try { Call("LoadMofturi"); }
+            finally { TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY='CASA_PROD_12'"); }
+            TapTile(Field<Panel>("panel_mofturi").Controls.Find("panel_prod_" + q, false).Single());
+            Assert.That(Line(0, "F_IdColumn"), Is.EqualTo(q), "the quick-pick slot sells its product");
+            string a = Product(1m, 10, out int cat), b = Product(2m, 10, out cat, cat);
+            if (string.CompareOrdinal(a, b) > 0) { var t = a; a = b; b = t; } // same name prefix: tiles go in id order
+            TestDb.Scalar(con, "UPDATE GRUP_PRODUSE SET BARCOL=1 WHERE ID=@p0", cat); // one column, one row: one tile a page
+            Set("pageprod", 1);
+            Tap(cat, a);
+            Assert.That(Field<Label>("lbl_prod_pag").Text, Is.EqualTo("1/2"));
+            Assert.That(Field<Button>("btn_prod_l").Enabled, Is.False);
+            Click("btn_prod_r_Click");
+            Assert.That(Field<Label>("lbl_prod_pag").Text, Is.EqualTo("2/2"));
+            Assert.That(Field<Button>("btn_prod_r").Enabled, Is.False);
+            TapTile(Field<Panel>("panel_produse").Controls.Find("panel_prod_" + b, true).Single());
+            Assert.That(Cart.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["F_IdColumn"].Value).ToArray(), Is.EqualTo(new object[] { q, a, b }));
+            Assert.That(Field<decimal>("total_plata"), Is.EqualTo(6m));
+        }
+
+        [Test]
+        public void ExtraOptionsNeedTheRecipesEditionSoTheDemoAddsTheProductPlain()
+        {
+            string id = Product(12m, 10, out int cat), extra = Product(2m, 10, out int cat2);
+            TestDb.Scalar(con, "INSERT INTO PROD_EXTRAOPT(PROD_ID,OPT_ID,OPT_TIP,OPT1) VALUES(@p0,@p1,2,1)", id, extra);
+            bool asked = false;
+            var t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<Bar.ExtraOptiuni>().ToList()) { asked = true; f.Close(); } };
+            t.Start();
+            try { Tap(cat, id); } finally { t.Dispose(); }
+            Assert.That(asked, Is.False, "ThisVersionCan_Retete/Legume stay false in a demo copy: no options dialog");
+            Assert.That(Cart.Rows.Count, Is.EqualTo(1));
+            Assert.That(Line(0, "F_ObsColumn"), Is.Empty);
+            Assert.That(Field<decimal>("total_plata"), Is.EqualTo(12m));
+        }
+
+        // answers the next message box with the named button (instead of its default)
+        static System.Windows.Forms.Timer Answer(string button)
+        {
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == type && f.Visible);
+                if (box == null) return;
+                t.Stop();
+                ((Button[])type.GetField("buttons", All).GetValue(box)).First(b => b != null && b.Text.Replace("&", "") == button).PerformClick();
+            };
+            t.Start();
+            return t;
+        }
+
+        [Test]
+        public void StockWarningAsksBeforeSellingMoreThanTheStockAndNoLeavesTheCart()
+        {
+            string id = Product(5m, 1, out int cat);
+            TestDb.Scalar(con, "UPDATE PRODUSE SET PRODTYPE='' WHERE ID=@p0", id); // goods (Marfa), shown on the tiles too
+            ff.vfu.atentionare_la_stoc_negativ = true;
+            try
+            {
+                Tap(cat, id);
+                Assert.That(Cart.Rows.Count, Is.EqualTo(1), "1 in stock: no question");
+                Field<TextBox>("box_cant2add").Text = "2";
+                using (Answer("No")) Tap(cat, id);
+                Assert.That(Line(0, "F_CantColumn"), Is.EqualTo("1"), "No: not sold ahead of stock");
+                Field<TextBox>("box_cant2add").Text = "2";
+                Tap(cat, id); // the default answer, Yes: sold ahead of stock
+                Assert.That(Line(0, "F_CantColumn"), Is.EqualTo("3"));
+            }
+            finally { ff.vfu.atentionare_la_stoc_negativ = false; }
+        }
+
+        [Test]
+        public void HappyHourPriceReplacesTheListPriceOnANewLine()
+        {
+            string id = Product(10m, 10, out int cat), other = Product(10m, 10, out int cat2);
+            TestDb.Scalar(con, "INSERT INTO HAPPY_HOUR(ID,PROD_ID,PROD_NUME,D1,D2,D3,D4,D5,D6,D7,BRUT) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM HAPPY_HOUR),@p0,'x',1,1,1,1,1,1,1,6.5)", id);
+            TestDb.Scalar(con, "INSERT INTO HAPPY_HOUR(ID,PROD_ID,PROD_NUME,D1,D2,D3,D4,D5,D6,D7,DISCOUNT,HOURFROM,HOURTO) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM HAPPY_HOUR),@p0,'x',1,1,1,1,1,1,1,50,@p1,@p2)",
+                other, (DateTime.Now.Hour + 1) % 24, (DateTime.Now.Hour + 2) % 24); // another hour: list price
+            Tap(cat, id);
+            Tap(cat2, other);
+            Assert.That(Line(0, "F_NumeColumn"), Does.StartWith("HH "));
+            Assert.That(Convert.ToDecimal(Cart.Rows[0].Cells["F_BrutColumn"].Value), Is.EqualTo(6.5m));
+            Assert.That(Line(1, "F_NumeColumn"), Does.Not.StartWith("HH "));
+            Assert.That(Field<decimal>("total_plata"), Is.EqualTo(16.5m));
+        }
+
+        [Test]
+        public void ClientPassAddsPointsToTheCard()
+        {
+            string card = "CP" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int client = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI"));
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,CARDID) VALUES(@p0,@p1,@p2)", client, "Client " + card, card);
+            OnDialog<ObneTra.ClientPassSimplu>("btn_ad_puncte_Click", d =>
+            {
+                var box = (TextBox)Get(d, "box_card");
+                box.Text = card;
+                Invoke(d, "box_card_KeyDown", box, new KeyEventArgs(Keys.Return));
+                ((NumericUpDown)Get(d, "num_puncte")).Value = 25;
+                Invoke(d, "btn_adauga_Click", null, EventArgs.Empty);
+                Invoke(d, "btn_inchide_Click", null, EventArgs.Empty);
+            });
+            Assert.That(ff.vfu.GetPuncteCard(card), Is.EqualTo(25m));
+            Assert.That(TestDb.Scalar(con, "SELECT CLIENTID FROM FIDELIZARE WHERE CARDID=@p0", card), Is.EqualTo(client));
+        }
+
+        // runs the action with RalvoRo.exe's runpdf.txt marker pointing at a viewer that records the PDF it is given
+        string Viewed(Action act)
+        {
+            string log = Path.Combine(Path.GetTempPath(), "ff_viewer_" + Guid.NewGuid().ToString("N")), viewer = log + ".sh", marker = "runpdf.txt";
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" >> " + log + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            bool own = !File.Exists(marker);
+            if (own) File.WriteAllText(marker, "x\n" + viewer + "\n");
+            try
+            {
+                act();
+                for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
+                return File.Exists(log) ? File.ReadAllText(log).Trim() : null;
+            }
+            finally { if (own) File.Delete(marker); File.Delete(viewer); File.Delete(log); }
+        }
+
+        [Test]
+        public void SalesReportListsTheDaysReceiptsAndReprintSendsTheReceiptToThePrinter()
+        {
+            string id = Product(7m, 10, out int cat);
+            Tap(cat, id);
+            Tap(cat, id);
+            Set("plata_numerar", 14m);
+            int bon = (int)Call("SaveBon"); // a receipt saved by the till (the demo prints none when selling)
+            Assert.That(bon, Is.GreaterThan(0));
+            object[] line = null;
+            string pdf = Viewed(() => OnDialog<ObneTra.RaportProd>("btn_rapoarte_Click", r =>
+            {
+                var row = ((DataGridView)Get(r, "dataGridView_list")).Rows.Cast<DataGridViewRow>().FirstOrDefault(x => Convert.ToString(x.Cells[0].Value) == id);
+                line = row?.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+                Invoke(r, "btn_tiparire_Click", null, EventArgs.Empty);
+                Invoke(r, "btn_inchide_Click", null, EventArgs.Empty);
+            }));
+            Assert.That(line, Is.Not.Null, "today's report lists the product");
+            Assert.That(Convert.ToDecimal(line[4]), Is.EqualTo(2m));
+            Assert.That(Convert.ToDecimal(line[8]), Is.EqualTo(14m));
+            var pt = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
+            StringAssert.Contains(id, pt.StandardOutput.ReadToEnd(), "the report's PDF");
+            OnDialog<DormeTro.RetiparireNotaPlataCaBf>("btn_retiparire_bon_Click", d =>
+            {
+                var g = (DataGridView)Get(d, "dgv_bonuri");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToInt32(x.Cells[0].Value) == bon).Cells[0];
+                Invoke(d, "btn_bf_Click", null, EventArgs.Empty);
+                Invoke(d, "btn_inchide_Click", null, EventArgs.Empty);
+            });
+            StringAssert.Contains(ff.vfu.GetNumeProdus(id), Journal(), "the printer's demo serial lets the reprint through");
+        }
+
+        [Test]
+        public void ProductionReceptionRefusedWithAutomaticIngredientsElseOpensTheProductionReportOnTheCart()
+        {
+            string id = Product(9m, 0, out int cat);
+            int Booked() => Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM PRODUCTIE_PROD WHERE PRODID=@p0", id));
+            Tap(cat, id);
+            TestDb.Scalar(con, "INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('SCAD_AUTOINGR','YES')");
+            try { Click("btn_receptie_Click"); } // refused (the error box gets its OK)
+            finally { TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY='SCAD_AUTOINGR'"); }
+            Assert.That(Booked(), Is.EqualTo(0));
+            Assert.That(Cart.Rows.Count, Is.EqualTo(0), "the cart is emptied either way");
+            Tap(cat, id); // production set to MAN (the setup's value)
+            Tap(cat, id);
+            Field<Panel>("panel_btn1").Visible = true;
+            object[] line = null;
+            string nota = null;
+            OnDialog<ObneTra.DalnoraProductie>("btn_receptie_Click", d => // Yes to the question is its default
+            {
+                line = ((DataGridView)Get(d, "dataGridView_list")).Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+                nota = ((TextBox)Get(d, "box_nota")).Text;
+                d.Close();
+            });
+            Assert.That(line, Is.EqualTo(new object[] { id, "Meniu " + id, 2m, 9m }), "the production report opens on the cart");
+            Assert.That(nota, Is.EqualTo("Receptie automata POS"));
+            Assert.That(Cart.Rows.Count, Is.EqualTo(0));
+            Assert.That(Field<Panel>("panel_btn1").Visible, Is.False);
+        }
+
+        [Test]
+        public void CustomerDisplayQueueGetsEachLineAddedWithTheTotal()
+        {
+            string id = Product(8m, 10, out int cat);
+            Set("model_display", ff.vfu.DISPLAY_A); // a display fed through the TMP_DISPLAY queue (no serial port)
+            try { Field<TextBox>("box_cant2add").Text = "2"; Tap(cat, id); }
+            finally { Set("model_display", ""); }
+            Assert.That(TestDb.Scalar(con, "SELECT FIRST 1 LINE1||'|'||LINE2||'|'||LINE3||'|'||LINE4||'|'||POSNR FROM TMP_DISPLAY WHERE LINE2 CONTAINING @p0 ORDER BY DATA_ADD DESC", id),
+                Is.EqualTo(ff.vfu.GetNumeProdus(id) + "|2.000,8.00," + id + "|16.00|PRODLINE|" + ff.vfu.posnr).Or.Matches<string>(x => x.EndsWith("|16.00|PRODLINE|" + ff.vfu.posnr)));
         }
     }
 }

@@ -134,9 +134,8 @@ namespace Enterprise.Tests
             int old = LastDoc("BF") + 1;
             int oldId = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO DOCS_PL(DOCNR,DOCTYPE,DTADD,DT1,DT2,DOCDET,STATUS) VALUES(@p0,'BF',@p1,@p1,@p2,'',1) RETURNING ID", old, DateTime.Now.AddDays(-800), DateTime.Now.AddDays(-1)));
             using (var f = Ftp()) f.Upload(Encoding.UTF8.GetBytes("old"), folder + "/bf_" + old + ".csv", FtpRemoteExists.Overwrite, true);
-            int bon = NextId("BON_FISCAL");
-            TestDb.Scalar(con, "INSERT INTO BON_FISCAL(ID,NR,ANGAJAT_ID,DATA_ADD,POSNR) VALUES(@p0,@p1,1,@p2,3)", bon, "B" + sfx, DateTime.Now);
-            TestDb.Scalar(con, "INSERT INTO BON_FISCAL_PROD(ID,BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_CU_TVA,VALOARE_DISCOUNT,DISCOUNT) VALUES(@p0,@p1,@p2,@p3,0,2,9.50,0.50,5)", NextId("BON_FISCAL_PROD"), bon, pid, "Bon " + sfx);
+            int bon = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,POSNR) VALUES(@p0,1,@p1,3) RETURNING ID", "B" + sfx, DateTime.Now));
+            TestDb.Scalar(con, "INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_CU_TVA,VALOARE_DISCOUNT,DISCOUNT) VALUES(@p0,@p1,@p2,0,2,9.50,0.50,5)", bon, pid, "Bon " + sfx);
 
             Call("ExportNow");
 

@@ -416,8 +416,8 @@ namespace Enterprise.Tests
                         Click(form, "btn_save_Click");
                     }
                     Assert.That(TestDb.Scalar(con, "SELECT VFVALUE FROM VF_SETTINGS WHERE VFKEY='EmailServer'"), Is.EqualTo("127.0.0.1:" + smtp.Port));
-                    int pos = rnd.Next(900, 999), bon = Id("BON_FISCAL");
-                    TestDb.Scalar(con, "INSERT INTO BON_FISCAL(ID,NR,ANGAJAT_ID,DATA_ADD,POSNR,VALOARE_CU_TVA,CASH,CARD,CEC,TICHET,ZMAIL) VALUES(@p0,@p1,1,@p2,@p3,23.50,20,3.50,0,0,0)", bon, "M" + sfx, DateTime.Now, pos);
+                    int pos = rnd.Next(900, 999);
+                    int bon = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,POSNR,VALOARE_CU_TVA,CASH,CARD,CEC,TICHET,ZMAIL) VALUES(@p0,1,@p1,@p2,23.50,20,3.50,0,0,0) RETURNING ID", "M" + sfx, DateTime.Now, pos));
 
                     Assert.That(new EmailSender(con, new VFUtils(con)).SendSellData(), Is.True);
                     Assert.That(smtp.Messages.Count, Is.EqualTo(1));
