@@ -77,8 +77,9 @@ dotnet build Enterprise.sln -nologo -v:q -clp:ErrorsOnly
 mkdir -p bin/config
 printf 'MYS=127.0.0.1\nMYD=online\nMYU=online\nMYP=online\nPRS=127.0.0.1\nPRD=online\nPRU=online\nPRP=online\n' > bin/config/mysql.conf
 # folders that the code names in two cases (one folder on Windows): ShopSync's Sync/Shop and
-# ImportRemote's sync/shop; MetroApi's Metro and its licence file under metro/
+# ImportRemote's sync/shop (Sync/shop); MetroApi's Metro and its licence file under metro/
 mkdir -p bin/Sync bin/Metro; [ -e bin/sync ] || ln -s Sync bin/sync; [ -e bin/metro ] || ln -s Metro bin/metro
+mkdir -p bin/Sync/Shop; [ -e bin/Sync/shop ] || ln -s Shop bin/Sync/shop
 # the PDF printers embed the font file arial.ttf from the program folder: a free sans font stands in
 cp -n /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf bin/arial.ttf
 [ -f bin/config/use.default ] || echo "NO" > bin/config/use.default

@@ -417,7 +417,7 @@ namespace Enterprise.Tests
             {
                 Call(os, "AddFondRulment", 50m, false);
                 Call(os, "AddFondRulment", 20m, true);
-                Click(os, "btn_x_Click"); // asks Yes/No: the Return loop answers Yes
+                Click(os, "btn_x_Click"); // asks Yes/No: its default answer Yes is taken (TestDb.MessageBoxAnswer)
             }
             string journal = File.ReadAllText(Path.Combine(fiscalDir, "dude.journal.txt"));
             Assert.That(journal, Does.Match(@"INTRODUCERE 50\b"));
@@ -665,6 +665,8 @@ namespace Enterprise.Tests
                 try
                 {
                     Call(main, "Woo_LoadConfigFile"); // what the licensed start does with the WOO_ settings
+                    // the importer is async: its continuations come back to this thread's message loop, as in the program
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     Click(main, "timer_online_Tick");
                     ((Timer)Get(main, "timer_online")).Stop();
                     for (int i = 0; i < 100 && (string)shop.Items("orders").Single(o => (int)o["id"] == id)["status"] != "completed"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
@@ -715,7 +717,7 @@ namespace Enterprise.Tests
                 int before = Convert.ToInt32(Q("SELECT COUNT(*) FROM COMENZI WHERE ZET=0 AND ANGAJAT_ID=@p0", waiter));
                 using (var rv = new RapVanzari(Db, vfu, vfuvf))
                 {
-                    rv.InchidereZi(w2); // two Yes/No questions (open tables): the Return loop answers Yes
+                    rv.InchidereZi(w2); // two Yes/No questions (open tables): their default answer Yes is taken
                     int z = Convert.ToInt32(Q("SELECT MAX(Z_ID) FROM RAP_Z_PROD WHERE OSPATAR=@p0", w2));
                     Assert.That(Q("SELECT VALOARE_CU_TVA FROM RAP_Z WHERE ID=@p0", z), Is.EqualTo(45m), "2 x 10 before discount + 25");
                     Assert.That(Q("SELECT VALOARE_CU_TVA FROM RAP_Z_PROD WHERE Z_ID=@p0 AND OSPATAR=@p1", z, w2), Is.EqualTo(45m));

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -173,6 +172,59 @@ namespace Enterprise.Tests
             casa.frmTabBon.AnulareProdusClick();
             Assert.That(grid.Rows.Count, Is.EqualTo(1));
             Assert.That(casa.total_plata, Is.EqualTo(9.99m));
+        }
+
+        // the line edit panel of the cart (price F6, quantity F8 with nothing typed): the new value and OK
+        void EditLine(string handler, int row, decimal now, string value)
+        {
+            var grid = casa.frmTabBon.dataGridView_facturate;
+            grid.CurrentCell = grid.Rows[row].Cells["F_NumeColumn"];
+            Click(handler);
+            Assert.That(decimal.Parse(casa.frmTabBon.box_pretnou.Text), Is.EqualTo(now), "the panel shows the line's value");
+            casa.frmTabBon.box_pretnou.Text = value;
+            Call(casa.frmTabBon, "btn_pretnou_ok_Click", null, EventArgs.Empty);
+        }
+
+        [Test]
+        public void ANewPriceOnALineIsWhatTheReceiptSells()
+        {
+            string a = Product(10m, 5, out string ca), b = Product(4m, 5, out string cb);
+            Scan("2x"); Scan(ca); Scan(cb);
+            EditLine("btn_modifica_pret_Click", 0, 10m, "7.5");
+            Assert.That(casa.total_plata, Is.EqualTo(19m), "2 x 7.50 + 4");
+            Click("button_cash_Click");
+            int bon = LastBon(a);
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", bon, a), Is.EqualTo(7.5m));
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(19m));
+            StringAssert.Contains("Produs " + a + " 2.000 x 7.50 = 15.00", Journal());
+        }
+
+        [Test]
+        public void ANewQuantityOnALineChangesItsAmountAndTheStockSold()
+        {
+            string a = Product(2.5m, 10, out string ca), b = Product(6m, 10, out string cb);
+            Scan(ca); Scan(cb);
+            EditLine("btn_cant_Click", 1, 1m, "3");
+            var grid = casa.frmTabBon.dataGridView_facturate;
+            Assert.That(decimal.Parse(grid.Rows[1].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(3m));
+            Assert.That(decimal.Parse(grid.Rows[0].Cells["F_CantColumn"].Value.ToString()), Is.EqualTo(1m), "only the chosen line");
+            Assert.That(casa.total_plata, Is.EqualTo(20.5m));
+            Click("button_cash_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT CANT FROM BON_FISCAL_PROD WHERE BON_ID=@p0 AND PRODID=@p1", LastBon(b), b), Is.EqualTo(3m));
+            Assert.That(Stock(b), Is.EqualTo(7m));
+        }
+
+        [Test]
+        public void CancellingTheReceiptEmptiesTheCartAndLogsEachLineAsDeleted()
+        {
+            string a = Product(5m, 5, out string ca), b = Product(8m, 5, out string cb);
+            Scan(ca); Scan(cb);
+            Click("button_nou_Click"); // ANULARE BON F3
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(0));
+            Assert.That(casa.total_plata, Is.EqualTo(0m));
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM BON_FISCAL_STERSE WHERE PRODID IN (@p0,@p1) AND SURSA='ANULARE BON'", a, b), Is.EqualTo(2));
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM BON_FISCAL_PROD WHERE PRODID IN (@p0,@p1)", a, b), Is.EqualTo(0), "nothing is sold");
+            Assert.That(Stock(a), Is.EqualTo(5m));
         }
 
         [Test]
@@ -394,57 +446,18 @@ namespace Enterprise.Tests
             Assert.That(Convert.ToDecimal(row.Cells[4].Value), Is.EqualTo(21m), "paid by card");
         }
 
-        // a serial device stand-in: a pseudo-terminal whose slave end the till opens as its port;
-        // the test holds the master end, keeps what the till sent and answers as the device would
-        sealed class SerialDevice : IDisposable
+        [Test]
+        public void ProductReportSumsTodaysSalesPerProduct()
         {
-            // Mono's SerialPort sets DTR/RTS and takes EINVAL from a pseudo-terminal as success,
-            // but Linux answers ENOTTY: the line setter is pointed at isatty, true for the terminal
-            [DllImport("__Internal")] static extern void mono_dllmap_insert(IntPtr image, string dll, string func, string tdll, string tfunc);
-            static SerialDevice()
-            {
-                mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_signal", "libc.so.6", "isatty");
-                mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", null, "libMonoPosixHelper.so", null); // its other functions stay
-            }
-            [DllImport("libc")] static extern int posix_openpt(int flags);
-            [DllImport("libc")] static extern int grantpt(int fd);
-            [DllImport("libc")] static extern int unlockpt(int fd);
-            [DllImport("libc")] static extern IntPtr ptsname(int fd);
-            [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr n);
-            [DllImport("libc")] static extern int write(int fd, byte[] buf, IntPtr n);
-            [DllImport("libc")] static extern int close(int fd);
-            [DllImport("libc")] static extern int poll(ref PollFd fds, uint n, int timeout);
-            struct PollFd { public int fd; public short events, revents; }
-            readonly int fd;
-            volatile bool stop;
-            readonly Thread reader;
-            readonly MemoryStream got = new MemoryStream();
-            public readonly string Port;
-            public SerialDevice(Func<byte[], byte[]> answer = null)
-            {
-                fd = posix_openpt(0x102); // O_RDWR | O_NOCTTY
-                grantpt(fd); unlockpt(fd);
-                Port = Marshal.PtrToStringAnsi(ptsname(fd));
-                reader = new Thread(() =>
-                {
-                    var buf = new byte[256];
-                    bool open = false;
-                    Action<byte[]> reply = b => { if (b != null) write(fd, b, (IntPtr)b.Length); };
-                    while (!stop)
-                    {
-                        var p = new PollFd { fd = fd, events = 1 };
-                        poll(ref p, 1, 50);
-                        int n = (p.revents & 1) != 0 ? read(fd, buf, (IntPtr)buf.Length) : 0;
-                        if (n > 0) { lock (got) got.Write(buf, 0, n); reply(answer?.Invoke(buf.Take(n).ToArray())); }
-                        if ((p.revents & 0x10) != 0) { open = false; Thread.Sleep(20); } // nobody holds the port
-                        else if (!open) { open = true; reply(answer?.Invoke(new byte[0])); } // the port was opened
-                    }
-                }) { IsBackground = true };
-                reader.Start();
-            }
-            public byte[] Received { get { Thread.Sleep(200); lock (got) return got.ToArray(); } }
-            public string Text => Encoding.ASCII.GetString(Received);
-            public void Dispose() { stop = true; reader.Join(); close(fd); }
+            string id = Product(12.5m, 10, out string code);
+            Scan("2x"); Scan(code); Click("button_cash_Click");
+            Scan(code); Click("btn_card_Click");
+            DataGridViewRow row = null;
+            OnDialog<ObneTra.RaportProd>("btn_raport_Click", dlg =>
+                row = ((DataGridView)Field(dlg, "dataGridView_list")).Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == id));
+            Assert.That(row, Is.Not.Null, "the product sold today is listed");
+            Assert.That(Convert.ToDecimal(row.Cells[4].Value), Is.EqualTo(3m), "both receipts: 2 + 1");
+            Assert.That(Convert.ToDecimal(row.Cells[8].Value), Is.EqualTo(37.5m));
         }
 
         // a till started with the given config/*.conf device settings, logged in as the cashier
@@ -464,8 +477,8 @@ namespace Enterprise.Tests
         public void TheScaleIsAskedForTheWeightAndTheNextProductSellsByIt()
         {
             string id = Product(10m, 5, out string code, kg: true);
-            // the scale sends its reading when the port opens and answers each ENQ with it
-            using (var scale = new SerialDevice(req => req.Length == 0 || req.Contains((byte)5) ? Encoding.ASCII.GetBytes("  1.250kg\r\n") : null))
+            // the scale answers each ENQ with its reading
+            using (var scale = new SerialDevice(req => req.Contains((byte)5) ? Encoding.ASCII.GetBytes("  1.250kg\r\n") : null))
                 OnOwnTill(new[] { "cantar_model", casa.vfu.CANTAR_9, "cantar_port", scale.Port, "cantar_manual", "" }, () =>
                 {
                     Click("button_ok_Click"); // the weighing button

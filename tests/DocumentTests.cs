@@ -12,8 +12,8 @@ using ObneTra;
 namespace Enterprise.Tests
 {
     /// <summary>The back office's document forms (issue 7): invoice, invoice from a till receipt and its
-    /// reversal, retail reception, sales analysis, labels. Save paths show success boxes that the
-    /// Return loop of scripts/test.sh dismisses.</summary>
+    /// reversal, retail reception, sales analysis, labels. Save paths show success boxes that take
+    /// their default answer (TestDb.MessageBoxAnswer).</summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class DocumentTests
     {

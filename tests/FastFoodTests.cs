@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AlmeRen;
@@ -607,19 +608,45 @@ namespace Enterprise.Tests
             finally { TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY='SCAD_AUTOINGR'"); }
             Assert.That(Booked(), Is.EqualTo(0));
             Assert.That(Cart.Rows.Count, Is.EqualTo(0), "the cart is emptied either way");
-            Tap(cat, id); // production set to MAN (the setup's value)
+            Tap(cat, id);
             Tap(cat, id);
             Field<Panel>("panel_btn1").Visible = true;
             object[] line = null;
             string nota = null;
-            OnDialog<ObneTra.DalnoraProductie>("btn_receptie_Click", d => // Yes to the question is its default
+            string flour = Product(2m, 10, out _, cat); // the recipe's raw material, in the same stock room
+            TestDb.Scalar(con, "INSERT INTO RETETE(PRODID,INGRID,CANT) VALUES(@p0,@p1,0.25)", id, flour);
+            bool open = true;
+            string pdf;
+            object mode = TestDb.Scalar(con, "SELECT VFVALUE FROM VF_SETTINGS WHERE VFKEY='PRODUCTIE_BF'");
+            TestDb.Scalar(con, "UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRODUCTIE_BF','MAN') MATCHING(VFKEY)"); // manual production
+            try
             {
-                line = ((DataGridView)Get(d, "dataGridView_list")).Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
-                nota = ((TextBox)Get(d, "box_nota")).Text;
-                d.Close();
-            });
+                pdf = Viewed(() => OnDialog<ObneTra.DalnoraProductie>("btn_receptie_Click", d => // Yes to the question is its default
+                {
+                    line = ((DataGridView)Get(d, "dataGridView_list")).Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+                    nota = ((TextBox)Get(d, "box_nota")).Text;
+                    var gest = (ComboBox)Get(d, "combo_gest");
+                    gest.SelectedIndex = ((System.Collections.Generic.List<int>)Get(d, "gest_ids")).IndexOf(cat);
+                    Invoke(d, "btn_salveaza_Click", null, EventArgs.Empty);
+                    open = d.Visible;
+                    if (open) d.Close();
+                }));
+            }
+            finally
+            {
+                if (mode == null) TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY='PRODUCTIE_BF'");
+                else TestDb.Scalar(con, "UPDATE VF_SETTINGS SET VFVALUE=@p0 WHERE VFKEY='PRODUCTIE_BF'", mode);
+            }
             Assert.That(line, Is.EqualTo(new object[] { id, "Meniu " + id, 2m, 9m }), "the production report opens on the cart");
             Assert.That(nota, Is.EqualTo("Receptie automata POS"));
+            Assert.That(open, Is.False, "saved, the report closes");
+            int rp = Convert.ToInt32(TestDb.Scalar(con, "SELECT MAX(PRODUCTIE_ID) FROM PRODUCTIE_PROD WHERE PRODID=@p0", id));
+            Assert.That(TestDb.Scalar(con, "SELECT CANT||'/'||VALOARE_CU_TVA FROM PRODUCTIE_PROD WHERE PRODUCTIE_ID=@p0", rp), Is.EqualTo("2.000/9.00"));
+            Assert.That(TestDb.Scalar(con, "SELECT GEST||'/'||VALOARE_CU_TVA||'/'||NOTA FROM PRODUCTIE WHERE ID=@p0", rp), Is.EqualTo(cat + "/18.00/Receptie automata POS"));
+            Assert.That(TestDb.Scalar(con, "SELECT P.CANTITATEA FROM BON_CONSUM B JOIN BON_CONSUM_PROD P ON P.BON_ID=B.ID WHERE B.PRODUCTIE_ID=@p0 AND P.PROD_ID=@p1", rp, flour), Is.EqualTo(0.5m));
+            Assert.That(ff.vfu.GetStocProdus(id, cat), Is.EqualTo(2m), "the products come into stock");
+            Assert.That(ff.vfu.GetStocProdus(flour, cat), Is.EqualTo(9.5m), "their raw materials go out");
+            Assert.That(pdf, Does.EndWith(".pdf"), "the report is printed");
             Assert.That(Cart.Rows.Count, Is.EqualTo(0));
             Assert.That(Field<Panel>("panel_btn1").Visible, Is.False);
         }
@@ -633,6 +660,67 @@ namespace Enterprise.Tests
             finally { Set("model_display", ""); }
             Assert.That(TestDb.Scalar(con, "SELECT FIRST 1 LINE1||'|'||LINE2||'|'||LINE3||'|'||LINE4||'|'||POSNR FROM TMP_DISPLAY WHERE LINE2 CONTAINING @p0 ORDER BY DATA_ADD DESC", id),
                 Is.EqualTo(ff.vfu.GetNumeProdus(id) + "|2.000,8.00," + id + "|16.00|PRODLINE|" + ff.vfu.posnr).Or.Matches<string>(x => x.EndsWith("|16.00|PRODLINE|" + ff.vfu.posnr)));
+        }
+
+        // a till started with the given config/*.conf device settings, logged in as the seller
+        void OnOwnTill(string[] conf, Action act)
+        {
+            var other = ff;
+            for (int i = 0; i < conf.Length; i += 2) File.WriteAllText("config/" + conf[i] + ".conf", conf[i + 1] + "\n");
+            try { ff = new FFMasaDetail(); Type("admin"); act(); }
+            finally
+            {
+                ff.Dispose(); ff = other;
+                for (int i = 0; i < conf.Length; i += 2) File.Delete("config/" + conf[i] + ".conf");
+            }
+        }
+
+        [Test]
+        public void TheScaleButtonAsksTheScaleAndItsReadingIsTheNextProductsQuantity()
+        {
+            string id = Product(10m, 5, out int cat);
+            // the scale sends its reading when the port opens and answers each ENQ with it
+            using (var scale = new SerialDevice(req => req.Length == 0 || req.Contains((byte)5) ? Encoding.ASCII.GetBytes("  1.250kg\r\n") : null))
+                OnOwnTill(new[] { "cantar_model", ff.vfu.CANTAR_9, "cantar_port", scale.Port, "cantar_manual", "" }, () =>
+                {
+                    Click("btn_cnt_Click");
+                    Assert.That(scale.Received.Count(b => b == 5), Is.EqualTo(1), "the till asks the scale once (ENQ)");
+                    Assert.That(decimal.Parse(Field<TextBox>("box_cant2add").Text), Is.EqualTo(1.25m));
+                    Tap(cat, id);
+                    Assert.That(decimal.Parse(Line(0, "F_CantColumn")), Is.EqualTo(1.25m));
+                    Assert.That(Field<decimal>("total_plata"), Is.EqualTo(12.5m));
+                });
+        }
+
+        [Test]
+        public void TheDrawerOpensByItsButtonButNotAfterADemoSale()
+        {
+            string id = Product(5m, 5, out int cat);
+            using (var drawer = new SerialDevice())
+                OnOwnTill(new[] { "sertar_model", "Sertar tip 1", "sertar_port", drawer.Port }, () =>
+                {
+                    Click("btn_sertar_Click");
+                    Assert.That(drawer.Received, Is.EqualTo(new byte[] { 0x17 }), "the drawer's open command");
+                    Tap(cat, id);
+                    Click("btn_inchide_numerar_Click");
+                    Assert.That(OrderOf(id), Is.GreaterThan(0));
+                    Assert.That(drawer.Received, Is.EqualTo(new byte[] { 0x17 }), "the drawer opens with the receipt, which the demo does not print");
+                });
+        }
+
+        [Test]
+        public void TheSerialCustomerDisplayShowsEachLineWithTheTotalAndGreetsAfterTheSale()
+        {
+            string id = Product(8m, 10, out int cat);
+            using (var display = new SerialDevice())
+                OnOwnTill(new[] { "display_model", ff.vfu.DISPLAY_2, "display_port", display.Port }, () =>
+                {
+                    Field<TextBox>("box_cant2add").Text = "2";
+                    Tap(cat, id);
+                    StringAssert.EndsWith("\r" + ("2 X Meniu " + id).Substring(0, 20) + "8.00" + new string(' ', 8) + "T:16.00", display.Text);
+                    Click("btn_inchide_numerar_Click");
+                    StringAssert.EndsWith("\rBine ati venit      Urmatorul client   ", display.Text);
+                });
         }
     }
 }

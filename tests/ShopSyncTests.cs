@@ -233,5 +233,102 @@ namespace Enterprise.Tests
             Assert.That(file.Take(3), Is.EqualTo(new[] { "CODE" + id, "NAMEShop " + sfx, "PCATCategorie " + sfx }));
             Assert.That(file[4], Is.EqualTo("BRUT" + Vfu.GetPretBrutProdus(id)));
         }
+
+        [Test]
+        public void ShopSyncStockButtonUploadsTheStockFileAndOpensTheReloadPage()
+        {
+            int g = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM GRUP_PRODUSE"));
+            TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT) VALUES(@p0,@p1,0)", g + 1, "Depozit " + sfx);
+            TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT) VALUES(@p0,@p1,@p2)", g, "Raft " + sfx, g + 1);
+            string id = Product("Stoc web " + sfx, g, 4.5m, g + 1);
+            // RalvoRo hands only PDFs to the runpdf.txt viewer; with logall.txt it logs the page it is handed and ends
+            File.Delete(Path.Combine(Vfu.root_path, "Sync/Shop/stoc.txt"));   // a file left by an earlier failed upload
+            var markers = new[] { "runpdf.txt", "logall.txt" }.Where(m => !File.Exists(m)).ToList();
+            foreach (string m in markers) File.WriteAllText(m, "x\n/bin/true\n");
+            string page = shop.Url + "/reloadpage.php?ccode=k" + sfx, log = "log/ShowPdf_log_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + ".log";
+            try
+            {
+                Menu<ShopSync>("menu_shop_categorii_Click", f =>
+                {
+                    Get<ComboBox>(f, "combo_gest").SelectedItem = "Depozit " + sfx;
+                    Get<DataGridView>(f, "dataGridView_list_cat").Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["IdColumn"].Value == g).Cells["GoColumn"].Value = true;
+                    Call(f, "dataGridView_list_cat_CellClick", null, null);
+                    Get<DataGridView>(f, "dataGridView_list_prod").Rows[0].Cells["PrGoColumn"].Value = true;
+                    Click(f, "button_stoc_Click");
+                });
+                for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains(page)); i++) System.Threading.Thread.Sleep(100);
+                Assert.That(File.Exists(log) ? File.ReadAllText(log) : "", Does.Contain("doc: " + page + "\n"), "the shop's reload page is handed to RalvoRo");
+            }
+            finally { foreach (string m in markers) File.Delete(m); }
+            using (var f = new FtpClient("127.0.0.1", "ftpsync", "ftpsync"))
+            {
+                f.Connect();
+                Assert.That(f.Download(out byte[] b, "/stoc.txt"), Is.True);
+                Assert.That(System.Text.Encoding.UTF8.GetString(b), Is.EqualTo(id.PadRight(50) + "000000000450" + "000000001250" + Environment.NewLine));
+            }
+            Assert.That(File.Exists(Path.Combine(Vfu.root_path, "Sync/Shop/stoc.txt")), Is.False, "the sent file is moved to the session's backup");
+        }
+
+        /// <summary>Runs an ImportRemote button with shop.conf's WEB= set to web for the form's life.</summary>
+        void ImportWith(string web, string button)
+        {
+            string old = File.ReadAllText(ShopConf);
+            File.WriteAllText(ShopConf, old.Replace("WEB=" + shop.Url, "WEB=" + web));
+            try { Menu<ImportRemote>("menu_import_online_Click", f => Click(f, button)); }
+            finally { File.WriteAllText(ShopConf, old); }
+        }
+
+        int Site() => Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID_COMANDA_SITE),0)+10 FROM COMENZI_PIESE"));
+
+        int Client(string name)
+        {
+            int id = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI"));
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA) VALUES(@p0,@p1)", id, name);
+            return id;
+        }
+
+        string Lines(object order) => (string)TestDb.Scalar(con, "SELECT LIST(PROD_ID||'|'||PROD_NUME||'|'||CANTITATEA||'|'||PRET_BRUT||'|'||UM_STR||'|'||STATUS, ';') FROM (SELECT * FROM COMENZI_PIESE_PROD WHERE COMANDA_ID=@p0 ORDER BY ID)", order);
+
+        [Test]
+        public void ImportRemoteBooksTheShopsOrders()
+        {
+            int ben = Client("Client " + sfx), dest = Client("Destinatar " + sfx);
+            string known = Product("Cana " + sfx, 0, 0, 0), oid = Site().ToString();   // the shop's order number (ID_COMANDA_SITE is a number)
+            string page = FtpRoot + "/remote/comenzi_exportk" + sfx + ".php";
+            // the shop's V1 order file: one KEYvalue per line, read only when longer than 3 characters (so DET carries a value)
+            File.WriteAllText(page, "OID" + oid + "\nCID7\nCFIClient " + sfx + "\nDFIDestinatar " + sfx + "\nPAD2024-05-06 10:20:30\nTOT150.00\nPAY50.00\nTRAcurier\nDET1\n" +
+                "PRS" + known + "\nPRNCana " + sfx + "\nPRC2\nPRP12.50\nPRNNou " + sfx + "\nPRC1\nPRP125.00\n");
+            try { Menu<ImportRemote>("menu_import_online_Click", f => Click(f, "button_imp_comenzi_Click")); }
+            finally { File.Delete(page); }
+            object order = TestDb.Scalar(con, "SELECT ID FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", int.Parse(oid));
+            Assert.That(TestDb.Scalar(con, "SELECT BENEFICIAR||'|'||BENEFICIAR_NUME||'|'||DATA_COMANDA||'|'||OBS||'|'||TOTAL_BRUT||'|'||TRANSPORT||'|'||DESTINATAR||'|'||DESTINATAR_NUME||'|'||RAMBURS FROM COMENZI_PIESE WHERE ID=@p0", order),
+                Is.EqualTo(ben + "|Client " + sfx + "|2024-05-06 00:00:00.0000|Comanda " + oid + "/2024-05-06 10:20:30|150.00|curier|" + dest + "|Destinatar " + sfx + "|100.00"));
+            object made = TestDb.Scalar(con, "SELECT ID FROM PRODUSE WHERE NUME=@p0 AND BRUT=125", "Nou " + sfx);
+            Assert.That(made, Is.Not.Null, "a product the office lacks is created at the shop's price");
+            Assert.That(Lines(order), Is.EqualTo(known + "|Cana " + sfx + "|2.000|12.50|Buc|Neprocesat;" + made + "|Nou " + sfx + "|1.000|125.00|Buc|Neprocesat"));
+        }
+
+        [Test]
+        public void ImportRemoteV2BooksTheShopsCsvOrdersAndClients()
+        {
+            string known = Product("Farfurie " + sfx, 0, 0, 0), fresh = "N" + sfx, firm = "Firma V2 " + sfx;
+            int w = Site();
+            string code = (DateTime.Now.Day + DateTime.Now.Month) + "-" + DateTime.Now.Year;
+            string file = FtpRoot + "/remote/comenzi2_" + code + ".csv", row = ",\"" + firm + "\",\"RO-2" + sfx + "\",\"J12/1/2020\",\"Banca T\",\"RO49X\",\"{0}\",\"Cluj-Napoca\",\"Cluj\",";
+            File.WriteAllText(file, "\"Order ID\",\"Nume\",\"Nr\",\"a\",\"b\",\"Total\",\"Transport\",\"c\",\"Client\",\"CUI\"\n" +
+                "\"" + w + "\",\"web\",\"101\",\"\",\"\",\"99.50\",\"10.00\",\"\"" + string.Format(row, "Str. Veche 1") + "\"" + known + ";" + fresh + "\",\"Farfurie " + sfx + ";Bol " + sfx + "\",\"2;1\",\"10.50;4.00\",\"\"\n" +
+                "\"" + (w + 1) + "\",\"web\",\"102\",\"\",\"\",\"4.00\",\"0\",\"\"" + string.Format(row, "Str. Noua 2") + "\"" + fresh + "\",\"Bol " + sfx + "\",\"1\",\"4.00\",\"\"\n");
+            try { ImportWith(shop.Url + "/remote/comenzi2_KEYCODE.csv", "btn_import_mix1_Click"); }
+            finally { File.Delete(file); }
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*)||'|'||MIN(STRADA)||'|'||MIN(LOCALITATE)||'|'||MIN(CUI)||'|'||MIN(REGCOM)||'|'||MIN(IBAN)||'|'||MIN(BANCA)||'|'||MIN(CARDID)||'|'||MIN(JUDET) FROM DISTRIBUITORI WHERE NUMEFIRMA=@p0", firm),
+                Is.EqualTo("1|Str. Noua 2|Cluj-Napoca|RO2" + sfx + "|J12/1/2020|RO49X|Banca T|CLWEB|" + TestDb.Scalar(con, "SELECT ID FROM JUDETE WHERE lower(NUMEJUDET)='cluj'")), "one client, updated by the second order");
+            object client = TestDb.Scalar(con, "SELECT ID FROM DISTRIBUITORI WHERE NUMEFIRMA=@p0", firm), o1 = TestDb.Scalar(con, "SELECT ID FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", w);
+            Assert.That(TestDb.Scalar(con, "SELECT BENEFICIAR||'|'||BENEFICIAR_NUME||'|'||OBS||'|'||TOTAL_BRUT||'|'||TRANSPORT||'|'||DESTINATAR||'|'||RAMBURS FROM COMENZI_PIESE WHERE ID=@p0", o1),
+                Is.EqualTo(client + "|" + firm + "|comanda 101|99.50|posta|" + client + "|0.00"));
+            string um = "|" + Vfu.GetIdUMBuc() + "|Neprocesat";
+            Assert.That(Lines(o1), Is.EqualTo(known + "|Farfurie " + sfx + "|2.000|10.50" + um + ";" + fresh + "|Bol " + sfx + "|1.000|4.00" + um));
+            Assert.That(Lines(TestDb.Scalar(con, "SELECT ID FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", w + 1)), Is.EqualTo(fresh + "|Bol " + sfx + "|1.000|4.00" + um));
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*)||'|'||MIN(BRUT) FROM PRODUSE WHERE ID=@p0", fresh), Is.EqualTo("1|4.00"), "the new product is made once");
+        }
     }
 }

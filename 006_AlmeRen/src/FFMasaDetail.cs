@@ -599,8 +599,8 @@ namespace AlmeRen
                     string tmp1 = vfuvf.DoubleToString(brutprod, false);
                     string tmp2 = "T:" + vfuvf.DoubleToString(total_plata, false);
                     // The price is placed on the left and the total is padded so the line reaches
-                    // 20 characters.
-                    pline_numedisp2 = tmp1 + vfu.AddSpaces(tmp2, 20 - tmp1.Length);
+                    // 20 characters (19 on display type 2, which cuts its second line there).
+                    pline_numedisp2 = tmp1 + vfu.AddSpaces(tmp2, (model_display == vfuvf.DISPLAY_2 ? 19 : 20) - tmp1.Length);
                     if (vfuvf.BF_casa_model == vfuvf.CASA_N1FP || vfuvf.BF_casa_model == vfuvf.CASA_N14 || vfuvf.BF_casa_model == vfuvf.CASA_N10FP || vfuvf.BF_casa_model == vfuvf.CASA_N16FP)
                     {
                         ObneTra.BFPrinterN bf = new ObneTra.BFPrinterN(vfdbcon, vfuvf);

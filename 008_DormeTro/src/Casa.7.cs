@@ -31,13 +31,13 @@ namespace DormeTro
                             // Drops any stale bytes left in the input buffer so the next read sees
                             // only the reply to this request. The request is written but nothing
                             // is read back here, so ret stays "" for this model.
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             byte[] ask = vfu.HexToByte("0511");
                             comport.Write(ask, 0, ask.Length);
                         }
                         if (model_cantar == vfu.CANTAR_4)
                         {
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             byte[] bb = new byte[1] { 5 };
                             comport.Write(bb, 0, bb.Length);
                             // Waits 400 ms so the reply to the single 0x05 byte has arrived before
@@ -54,7 +54,7 @@ namespace DormeTro
                         }
                         if (model_cantar == vfu.CANTAR_7)
                         {
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             // Four fixed hex frames are sent in order with 100 ms pauses. Only the
                             // reply to the third frame is kept as the weight, and the others are
                             // only logged.
@@ -86,7 +86,7 @@ namespace DormeTro
                         }
                         if (model_cantar == vfu.CANTAR_17)
                         {
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             // Runs two four-frame rounds. The first round sends the unit price per
                             // kg in the third frame. The second round repeats the same sequence as
                             // CANTAR_7 and reads the weight.
@@ -151,7 +151,7 @@ namespace DormeTro
                         }
                         if (model_cantar == vfu.CANTAR_11)//9
                         {
-                        comport.ReadExisting();
+                        comport.DiscardInBuffer();
                             // This model gets the unit price as a text frame: two header bytes,
                             // the price text, one XOR checksum byte, then CR LF.
                             decimal payprice = frmTabBon.pret_kg;
@@ -199,7 +199,7 @@ namespace DormeTro
                             // plus the price with CRLF, send STX again, send "10" with CRLF, then
                             // send byte 6. Only the reply to the last step is returned as the
                             // weight. Each read follows a 200 ms wait.
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             decimal payprice = frmTabBon.pret_kg;
 
                             byte stx = 2;
@@ -260,7 +260,7 @@ namespace DormeTro
                         // Same sequence and timing as CANTAR_18, kept as its own branch.
                         if (model_cantar == vfu.CANTAR_18a)
                         {
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             decimal payprice = frmTabBon.pret_kg;
 
                             byte stx = 2;
@@ -312,7 +312,7 @@ namespace DormeTro
                         }
                         if (model_cantar == vfu.CANTAR_9)
                         {
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             // Sends a single 0x05 byte and returns whatever is buffered after 100
                             // ms.
                             byte[] bb = new byte[1] { 5 };
@@ -348,7 +348,7 @@ namespace DormeTro
                         }
                         if (model_cantar == vfu.CANTAR_16)
                         {
-                            comport.ReadExisting();
+                            comport.DiscardInBuffer();
                             // Sends "W" (0x57) followed by CR.
                             write_port_hex("57");
                             comport.Write(new byte[1] { 0x0d }, 0, 1);

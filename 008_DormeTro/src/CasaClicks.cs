@@ -613,6 +613,7 @@ namespace DormeTro
                         box_cecaut.Focus(); //cursor la box
                     }
                 }
+                else if (frmTabBon.dataGridView_facturate.Rows.Count > 0) frmTabBon.ModificaPretVanzareClick("cant"); // nothing typed: edit the current line's quantity
                 else
                 {
                     lbl_prodcur_name.Text = "EROARE: Introduceti cantitatea!";
@@ -682,6 +683,7 @@ namespace DormeTro
                     comport.PortName = this.cantar_portname;
                     comport.DataBits = this.cantar_databit;
                     comport.BaudRate = this.cantar_baudrate;
+                    comport.ReadTimeout = 500; // Mono's ReadExisting waits for data up to ReadTimeout (infinite by default)
                     if (this.cantar_parity == "Even") comport.Parity = Parity.Even;
                     if (this.cantar_parity == "Mark") comport.Parity = Parity.Mark;
                     if (this.cantar_parity == "None") comport.Parity = Parity.None;

@@ -460,18 +460,18 @@ namespace DormeTro
             Application.DoEvents();
         }
 
-        public void ModificaPretVanzareClick()
+        public void ModificaPretVanzareClick(string mode = "pret")
         {
             try
             {
                 if (dataGridView_facturate.Rows.Count > 0)
                 {
-                    lbl_pretnou.Text = "Pret Brut: ";
-                    MF.modifica_click_mode = "pret";
+                    lbl_pretnou.Text = mode == "pret" ? "Pret Brut: " : "Cantitate: ";
+                    MF.modifica_click_mode = mode;
                     // SchimbaPretPeProdus also edits CurrentRow, so the current row must not
                     // change while the panel is open.
                     int selrow = dataGridView_facturate.CurrentRow.Index;
-                    box_pretnou.Text = dataGridView_facturate.Rows[selrow].Cells["F_BrutColumn"].Value.ToString(); //pret vanzare
+                    box_pretnou.Text = dataGridView_facturate.Rows[selrow].Cells[mode == "pret" ? "F_BrutColumn" : "F_CantColumn"].Value.ToString(); //pret vanzare
                     panel_pretnou.Visible = true;
                     box_pretnou.SelectAll();
                     box_pretnou.Focus();

@@ -113,7 +113,7 @@ namespace ObneTra
                     decimal net = vfu.CALC_GetNetValueFromBrut(brut * cant, vfu.GetValueTva(tva_id));
                     total += brut * cant;
                     total_net += net;
-                    Exec("INSERT INTO PRODUCTIE_PROD(ID,PRODUCTIE_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8)",
+                    Exec("INSERT INTO PRODUCTIE_PROD(ID,PRODUCTIE_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,CANT_ACHITAT) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,0)",
                         NextId("PRODUCTIE_PROD", "ID"), prod_id, id, Convert.ToString(r.Cells["NumeColumn"].Value), tva_id, cant, net, brut * cant - net, brut);
                     vfu.SetStocProdus(id, vfu.GetStocProdus(id, gest) + cant, gest, "RP " + prod_id, "Productie", brut, acum, vfu.loggeduserid);
                     FbCommand cr = vfdbcon.CreateCommand();

@@ -230,6 +230,7 @@ namespace ObneTra
                                 this.FtpKey = theLine.Substring(4);
                         }
                     }
+                    cFile.Close();
                 }
             }
             catch (Exception ee)

@@ -621,6 +621,7 @@ namespace ObneTra
                             this.SecKey = s.Substring(4);
                     }
                 }
+                sr.Close();
                 Log("ok");
             }
             else

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+
+namespace Enterprise.Tests
+{
+    // a serial device stand-in: a pseudo-terminal whose slave end the till opens as its port;
+    // the test holds the master end, keeps what the till sent and answers as the device would
+    internal sealed class SerialDevice : IDisposable
+    {
+        // Mono's SerialPort sets DTR/RTS and takes EINVAL from a pseudo-terminal as success,
+        // but Linux answers ENOTTY: the line setter is pointed at isatty, true for the terminal
+        [DllImport("__Internal")] static extern void mono_dllmap_insert(IntPtr image, string dll, string func, string tdll, string tfunc);
+        static SerialDevice()
+        {
+            mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_signal", "libc.so.6", "isatty");
+            mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", null, "libMonoPosixHelper.so", null); // its other functions stay
+        }
+        [DllImport("libc")] static extern int posix_openpt(int flags);
+        [DllImport("libc")] static extern int grantpt(int fd);
+        [DllImport("libc")] static extern int unlockpt(int fd);
+        [DllImport("libc")] static extern IntPtr ptsname(int fd);
+        [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr n);
+        [DllImport("libc")] static extern int write(int fd, byte[] buf, IntPtr n);
+        [DllImport("libc")] static extern int close(int fd);
+        [DllImport("libc")] static extern int poll(ref PollFd fds, uint n, int timeout);
+        struct PollFd { public int fd; public short events, revents; }
+        readonly int fd;
+        volatile bool stop;
+        readonly Thread reader;
+        readonly MemoryStream got = new MemoryStream();
+        public readonly string Port;
+        public SerialDevice(Func<byte[], byte[]> answer = null)
+        {
+            fd = posix_openpt(0x102); // O_RDWR | O_NOCTTY
+            grantpt(fd); unlockpt(fd);
+            Port = Marshal.PtrToStringAnsi(ptsname(fd));
+            reader = new Thread(() =>
+            {
+                var buf = new byte[256];
+                bool open = false;
+                Action<byte[]> reply = b => { if (b != null) write(fd, b, (IntPtr)b.Length); };
+                while (!stop)
+                {
+                    var p = new PollFd { fd = fd, events = 1 };
+                    poll(ref p, 1, 50);
+                    int n = (p.revents & 1) != 0 ? read(fd, buf, (IntPtr)buf.Length) : 0;
+                    if (n > 0) { lock (got) got.Write(buf, 0, n); reply(answer?.Invoke(buf.Take(n).ToArray())); }
+                    if ((p.revents & 0x10) != 0) { open = false; Thread.Sleep(20); } // nobody holds the port
+                    else if (!open) { open = true; reply(answer?.Invoke(new byte[0])); } // the port was opened
+                }
+            }) { IsBackground = true };
+            reader.Start();
+        }
+        public byte[] Received { get { Thread.Sleep(200); lock (got) return got.ToArray(); } }
+        public string Text => Encoding.ASCII.GetString(Received);
+        public void Dispose() { stop = true; reader.Join(); close(fd); }
+    }
+}
