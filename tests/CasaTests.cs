@@ -128,6 +128,9 @@ namespace Enterprise.Tests
             ((TextBox)Field(casa, "box_cecaut")).Text = "100";
             Click("button_fond_add_Click");
             StringAssert.Contains("INTRODUCERE 100", Journal());
+            ((TextBox)Field(casa, "box_cecaut")).Text = "40";
+            Click("button_fond_rem_Click"); // cash out of the drawer: the same routine, the other operation
+            StringAssert.Contains("SCOATERE 40", Journal());
             Click("button_x_Click");
             StringAssert.Contains("RAPORT X", Journal());
             int z = Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM INCASARI WHERE SERIA='Z' AND SUMA_REP LIKE '%NUMERAR%'"));
@@ -277,31 +280,105 @@ namespace Enterprise.Tests
             Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(1), "what is in stock sells");
         }
 
+        // the import dialog (btn_cat): the document kind (0 receipt, 1 invoice, 2 estimate, 3 transfer) and the document
+        void Import(int kind, int doc) => OnDialog<BonImporter>("btn_cat_Click", dlg =>
+        {
+            ((ComboBox)Field(dlg, "combo_tip")).SelectedIndex = kind;
+            var rows = (DataGridView)Field(dlg, "dgv_documente");
+            var row = rows.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == doc);
+            if (row != null) { rows.CurrentCell = row.Cells[0]; Call(dlg, "btn_ok_Click", null, EventArgs.Empty); }
+        });
+        int NewId(string table) => Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM " + table));
+        object Cell(int row, string col) => casa.frmTabBon.dataGridView_facturate.Rows[row].Cells[col].Value;
+
         [Test]
         public void BonImporterLoadsAHeldReceiptIntoTheCart()
         {
             string id = Product(8m, 10, out string code);
             int held = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_CU_TVA,STATUS) VALUES('',1,CURRENT_TIMESTAMP,24,'OPEN') RETURNING ID"));
             TestDb.Scalar(con, "INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_CU_TVA) VALUES(@p0,@p1,'x',3,1,8)", held, id);
-            var t = new System.Windows.Forms.Timer { Interval = 300 };
-            t.Tick += (s, e) =>
-            {
-                var dlg = Application.OpenForms.OfType<BonImporter>().FirstOrDefault();
-                if (dlg == null) return;
-                t.Stop();
-                var rows = (DataGridView)Field(dlg, "dgv_documente");
-                var row = rows.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == held);
-                if (row != null) { rows.CurrentCell = row.Cells[0]; Call(dlg, "btn_ok_Click", null, EventArgs.Empty); }
-                else dlg.Close();
-            };
-            t.Start();
-            Call(casa, "btn_cat_Click", null, EventArgs.Empty);
-            t.Dispose();
-            var grid = casa.frmTabBon.dataGridView_facturate;
-            Assert.That(grid.Rows.Count, Is.EqualTo(1));
-            Assert.That(grid.Rows[0].Cells["F_IdColumn"].Value, Is.EqualTo(id));
+            Import(0, held);
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(1));
+            Assert.That(Cell(0, "F_IdColumn"), Is.EqualTo(id));
             Assert.That(casa.total_plata, Is.EqualTo(24m));
             Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM BON_FISCAL WHERE ID=@p0", held), Is.EqualTo("CLOSED"), "a held receipt is taken once");
+        }
+
+        [Test]
+        public void AnImportedInvoicePaidAtTheTillIsMarkedPaidWithoutLoweringStockAgain()
+        {
+            string id = Product(20m, 10, out string code);
+            int f = NewId("FACTURI");
+            TestDb.Scalar(con, "INSERT INTO FACTURI(ID,SERIA,NR,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT) VALUES(@p0,'TST',@p1,0,CURRENT_TIMESTAMP,40,'NO')", f, "F" + f);
+            TestDb.Scalar(con, "INSERT INTO FACTURI_PROD(ID,FACT_ID,PROD_ID,CANTITATEA,TVA_ID,BRUT) VALUES(@p0,@p1,@p2,2,1,20)", NewId("FACTURI_PROD"), f, id);
+            Import(1, f);
+            Assert.That(Cell(0, "F_IdColumn"), Is.EqualTo(id));
+            Assert.That(casa.total_plata, Is.EqualTo(40m));
+            Assert.That(((Button)Field(casa, "btn_discount_bon")).Enabled, Is.False, "the invoice keeps its prices");
+            Click("button_cash_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT ACHITAT FROM FACTURI WHERE ID=@p0", f), Is.EqualTo("YES"));
+            Assert.That(TestDb.Scalar(con, "SELECT SUMA_REP FROM INCASARI WHERE NR_FACTURA LIKE @p0", f + ";%"), Does.StartWith("Factura TST F" + f), "the payment is booked on the invoice");
+            Assert.That(TestDb.Scalar(con, "SELECT VALOARE_CU_TVA FROM BON_FISCAL WHERE ID=@p0", LastBon(id)), Is.EqualTo(40m));
+            Assert.That(Stock(id), Is.EqualTo(10m), "the invoice already took the stock");
+            Assert.That(((Button)Field(casa, "btn_discount_bon")).Enabled, Is.True, "the next sale is a plain one");
+        }
+
+        [Test]
+        public void AnImportedEstimateSellsTheLabourAsOneLineAndThePartsTheClientDidNotBring()
+        {
+            string part = Product(10m, 10, out string code);
+            int d = NewId("DEVIZE");
+            TestDb.Scalar(con, "INSERT INTO DEVIZE(ID,NRDOSAR,DEVIZ_DATE,TOTAL_MANOPERA,TOTAL_MATERIAL,TOTAL_REP) VALUES(@p0,@p1,CURRENT_TIMESTAMP,100,20,120)", d, "D" + d);
+            TestDb.Scalar(con, "INSERT INTO DEVIZ_MATERIALE(DEVIZ_ID,MATERIAL_ID,MATERIAL_NAME,CANT,CLIENT_CANT,COD_MATERIAL,VAL_UM,UM_NAME) VALUES(@p0,@p0,'piesa',3,1,@p1,10,'buc')", d, part);
+            decimal tva = 1 + casa.vfu.GetValueTva(casa.vfu.SET_DEFAUL_TVA()) / 100m; // the estimate's prices are without VAT
+            bool hadLabour = TestDb.Scalar(con, "SELECT ID FROM GRUP_PRODUSE WHERE DENUMIRE='Manopere'") != null;
+            try
+            {
+                Import(2, d);
+                Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["F_IdColumn"].Value + " " + r.Cells["F_CantColumn"].Value),
+                    Is.EqualTo(new[] { "ADEV." + d + " 1", part + " 2" }), "the labour (a service, no stock asked) and 3 parts used less 1 the client brought");
+                Assert.That(decimal.Parse(Cell(0, "F_BrutColumn").ToString()), Is.EqualTo(Math.Round(100 * tva, 2)), "the labour total, with VAT");
+            }
+            finally // the labour category the import adds would be the first stock room of a database that has none
+            { if (!hadLabour) { TestDb.Scalar(con, "UPDATE PRODUSE SET GRUP_PRODUS=0 WHERE ID=@p0", "ADEV." + d); TestDb.Scalar(con, "DELETE FROM GRUP_PRODUSE WHERE DENUMIRE='Manopere'"); } }
+        }
+
+        [Test]
+        public void AnImportedTransferNoteFillsTheCartAndLeavesDiscountsOpen()
+        {
+            string id = Product(2.5m, 10, out string code);
+            int t = NewId("BON_TRANSFER");
+            TestDb.Scalar(con, "INSERT INTO BON_TRANSFER(ID,NR,DATA_EMITERII,ANGAJAT,GEST_FROM,GEST_TO) VALUES(@p0,@p1,CURRENT_TIMESTAMP,1,@p2,@p2)", t, "T" + t, casa.gest_id);
+            TestDb.Scalar(con, "INSERT INTO BON_TRANSFER_PROD(ID,BON_ID,PROD_ID,CANTITATEA,BRUT) VALUES(@p0,@p1,@p2,4,2.5)", NewId("BON_TRANSFER_PROD"), t, id);
+            Import(3, t);
+            Assert.That(Cell(0, "F_IdColumn"), Is.EqualTo(id));
+            Assert.That(casa.total_plata, Is.EqualTo(10m));
+            Assert.That(((Button)Field(casa, "btn_discount_bon")).Enabled, Is.True);
+        }
+
+        [Test]
+        public void AClientPickedInTheSearchIsOnTheReceiptWithItsTaxCode()
+        {
+            string id = Product(6m, 5, out string code), name = "Firma " + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int client = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,CUI) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI),@p0,'RO99887766') RETURNING ID", name));
+            Scan(code);
+            OnDialog<ObneTra.SearchDalnoraCustomers>("btn_client_Click", dlg =>
+            {
+                var box = (TextBox)Field(dlg, "box_search");
+                box.Text = name;
+                Call(dlg, "box_search_KeyDown", box, new KeyEventArgs(Keys.Return));
+                var g = (DataGridView)Field(dlg, "dataGridView_list");
+                var row = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells["IdColumn"].Value) == client);
+                if (row == null) return;
+                g.ClearSelection(); row.Selected = true;
+                Call(dlg, "dataGridView_list_DoubleClick", g, EventArgs.Empty);
+            });
+            Assert.That(casa.selected_client, Is.EqualTo(client));
+            Assert.That(((Label)Field(casa, "lbl_client")).Text, Is.EqualTo(name));
+            Click("button_cash_Click");
+            int bon = LastBon(id);
+            Assert.That(TestDb.Scalar(con, "SELECT CLIENT_ID FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(client));
+            StringAssert.Contains("CUI.RO99887766", (string)TestDb.Scalar(con, "SELECT NOTASUBS FROM BON_FISCAL WHERE ID=@p0", bon));
         }
             [Test]
         public void AnUnregisteredCopyPrintsNoReceiptOnAFiscalisedPrinter()

@@ -288,7 +288,7 @@ namespace Enterprise.Tests
         public void TariffChosenInTheBillingDialogBecomesTheStaysPrice()
         {
             string prod = "T" + sfx;
-            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,BRUT,PRODTYPE) VALUES((SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE),@p0,@p1,245.5,@p2)", prod, "Dubla " + sfx, mf.vfuvf.PROD_SERVICII);
+            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,BRUT,PRODTYPE) VALUES((SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE),@p0,@p1,245.5,@p2)", prod, "Dubla " + sfx, "SERVICII");
             int room = Room(mf.hut.stare_camera_liber_curat);
             DateTime d = DateTime.Today.AddDays(-900 - new Random().Next(3000));
             var dr = Dialog(room, d, d.AddDays(2), Guest("TRF" + sfx), "TRF");

@@ -40,7 +40,7 @@ namespace Hotel
                     cmd.CommandText = "SELECT ID, NUME, BRUT FROM PRODUSE WHERE UPPER(NUME) LIKE @nume" +
                         (check_toate.Checked ? "" : " AND PRODTYPE=@tip") + " ORDER BY NUME";
                     cmd.Parameters.AddWithValue("@nume", "%" + box_cauta.Text.Trim().ToUpper() + "%");
-                    if (!check_toate.Checked) cmd.Parameters.AddWithValue("@tip", vfuvf.PROD_SERVICII);
+                    if (!check_toate.Checked) cmd.Parameters.AddWithValue("@tip", "SERVICII"); // the stored code (PROD_SERVICII is its label)
                     using (FbDataReader r = cmd.ExecuteReader())
                         while (r.Read())
                             dgv_tarife.Rows.Add(r.GetString(0), r.IsDBNull(1) ? "" : r.GetString(1), r.IsDBNull(2) ? 0m : r.GetDecimal(2));

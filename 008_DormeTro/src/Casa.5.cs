@@ -237,7 +237,7 @@ namespace DormeTro
                     "DESCRIERE,VALOARE,UNITATI,DEPARTAMENT)" +
                     " " +
                     "VALUES ('" + idm + "','" + cod_manop + "','" + nume_lucr + "'," + grup_id_m + "," +
-                    "0,0," + umbuc + ",0,'OK','',"+ tva_id + ",0,'"+vfu.PROD_SERVICII+"'" +
+                    "0,0," + umbuc + ",0,'OK','',"+ tva_id + ",0,'SERVICII'" +
                     ",0,'',0,1,0)";
                      
 
