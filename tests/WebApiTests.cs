@@ -128,7 +128,7 @@ namespace Enterprise.Tests
         public void MetroCatalog_FromAFileOnDisk_AddsGroupsProductsAndCodes()
         {
             var m = MetroScreen();
-            string v = DateTime.Now.ToString("HHmmss"), ean1 = "59" + DateTime.Now.Ticks % 100000000000, ean2 = ean1 + "9";
+            string v = DateTime.Now.ToString("HHmmss"), ean1 = "59" + (DateTime.Now.Ticks % 100000000000).ToString("D11"), ean2 = ean1 + "9";
             string Line(string ean, string sup, string name, string type, string um) =>
                 "<Line><Line-Item><EAN>" + ean + "</EAN><SupplierItemCode>" + sup + "</SupplierItemCode><AdditionalSupplierItemCode>A" + sup + "</AdditionalSupplierItemCode>"
                 + "<ItemDescription>" + name + "</ItemDescription><ItemType>" + type + "</ItemType><CategoryCode>C" + tag + "</CategoryCode><CategoryName>Cat " + tag + "</CategoryName>"
