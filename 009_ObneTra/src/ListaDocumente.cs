@@ -314,7 +314,7 @@ namespace ObneTra
                 .O("Detaliat (produse)")
                 .A("Tipareste (bifate)", f => new ComenziProdPrinter(f.Con, f.Vfu).PrintComenziProd(f.Dgv, f.Optiune))
                 .A("Comanda selectata", f => new ComandaPrinter(f.Con, f.Vfu).PrintComanda(Int(f.Sel("IdColumn")), 1))
-                .A("Borderou posta (bifate)", f => new PrintBorderou(f.Con, f.Vfu, new PostaUtil(f.Vfu)).PrintBorderouFromData(f.Dgv));
+                .A("Borderou posta (bifate)", f => { var pu = new PostaUtil(f.Vfu); pu.LoadConfigFile(); pu.LoadTaxePostale(); return new PrintBorderou(f.Con, f.Vfu, pu).PrintBorderouFromData(f.Dgv); });
 
             Add("stoc_actual", "Stoc produse / Lista preturi", "IdColumn,NumeColumn,CatColumn,CantColumn,Cant2Column,Cant3Column,ValColumn,TotalValColumn,BrutColumn,TotalBrutColumn,VolUmColumn,VolTotColumn,BarcodeColumn",
                 "SELECT P.ID,COALESCE(P.NUME,''),COALESCE(G.DENUMIRE,'')," + N("P.STOC", 3) + ",CAST(NULL AS NUMERIC(18,3)),CAST(NULL AS NUMERIC(18,3))," + N("P.VALOARE", 2) + "," + N("P.STOC*P.VALOARE", 2) + ","
