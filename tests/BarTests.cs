@@ -511,51 +511,18 @@ namespace Enterprise.Tests
         [Test, Order(18)]
         public void SalesEmailMailsTheUnreportedReceiptsAndMarksThem()
         {
-            var smtp = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            smtp.Start();
-            var got = System.Threading.Tasks.Task.Run(() =>
-            {
-                var sb = new System.Text.StringBuilder();
-                using (var c = smtp.AcceptTcpClient())
-                {
-                    var r = new StreamReader(c.GetStream());
-                    var w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
-                    w.WriteLine("220 bar.test");
-                    bool data = false;
-                    for (string l; (l = r.ReadLine()) != null;)
-                    {
-                        sb.AppendLine(l);
-                        if (data) { if (l == ".") { data = false; w.WriteLine("250 OK"); } }
-                        else if (l.StartsWith("DATA")) { data = true; w.WriteLine("354 go"); }
-                        else if (l.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
-                        else w.WriteLine("250 OK");
-                    }
-                }
-                smtp.Stop();
-                return sb.ToString();
-            });
+            var smtp = new Smtp();
             int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CASH,POSNR,ZMAIL) VALUES('',@p0,CURRENT_TIMESTAMP,10,0,12.34,@p1,'CLOSED',12.34,1,0) RETURNING ID", waiter, masaA));
-            var set = new[] { "EmailServer", "127.0.0.1:" + ((System.Net.IPEndPoint)smtp.LocalEndpoint).Port, "EmailFwd1", "sef" + sfx + "@bar.test", "EmailUser", "" };
+            var set = new[] { "EmailServer", "127.0.0.1:" + smtp.Port, "EmailFwd1", "sef" + sfx + "@bar.test", "EmailUser", "" };
             for (int i = 0; i < set.Length; i += 2) Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES(@p0,@p1) MATCHING(VFKEY)", set[i], set[i + 1]);
             try { Click(main, "timer_email_bf_Tick"); }
-            finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('EmailServer','EmailFwd1','EmailUser')"); smtp.Stop(); }
-            Assert.That(got.Wait(10000), Is.True, "a mail reached the SMTP server");
-            Assert.That(got.Result, Does.Contain("RCPT TO:<sef" + sfx + "@bar.test>").IgnoreCase);
-            Assert.That(got.Result, Does.Contain("Subject: Raport vanzari"));
+            finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('EmailServer','EmailFwd1','EmailUser')"); }
+            for (int i = 0; i < 100 && smtp.Messages.Count == 0; i++) System.Threading.Thread.Sleep(100);
+            smtp.Dispose();
+            Assert.That(smtp.Messages.Count, Is.EqualTo(1), "a mail reached the SMTP server");
+            Assert.That(smtp.Messages[0], Does.Contain("RCPT TO:<sef" + sfx + "@bar.test>").IgnoreCase);
+            Assert.That(smtp.Messages[0], Does.Contain("Subject: Raport vanzari"));
             Assert.That(Q("SELECT ZMAIL FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(1), "reported receipts are not mailed again");
-        }
-
-        static string NewPdf(DateTime t0, string text)
-        {
-            for (int i = 0; i < 60; i++, System.Threading.Thread.Sleep(500))
-                foreach (string f in Directory.GetFiles("/var/spool/cups-pdf/out", "*.pdf").Where(f => File.GetLastWriteTime(f) >= t0))
-                {
-                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + f + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string s = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (s.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0) return s;
-                }
-            return null;
         }
 
         [Test, Order(19)]
@@ -568,7 +535,7 @@ namespace Enterprise.Tests
             DateTime t0 = DateTime.Now.AddSeconds(-2);
             try { Comanda(Masa("KT", 0, 0, 100), cocktail, 3); }
             finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('PRINTER_1','BANDA_1')"); }
-            string ticket = NewPdf(t0, "Cocktail " + sfx);
+            string ticket = TestDb.PrintedJob(t0, "Cocktail " + sfx);
             Assert.That(ticket, Is.Not.Null, "a kitchen ticket PDF with the product");
             Assert.That(ticket, Does.Contain("KT" + sfx));
         }
@@ -608,7 +575,7 @@ namespace Enterprise.Tests
             }
             finally { t.Dispose(); Environment.SetEnvironmentVariable("PATH", path); Q("DELETE FROM VF_SETTINGS WHERE VFKEY='PRINTER_1'"); Click(main, "btn_iesire_Click"); }
             Assert.That(seen, Is.EqualTo(new[] { "PortTester", "PrintTester" }));
-            Assert.That(NewPdf(t0, "Printer test"), Is.Not.Null, "the printer test page");
+            Assert.That(TestDb.PrintedJob(t0, "Printer test"), Is.Not.Null, "the printer test page");
             for (int i = 0; i < 20 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(250);
             Assert.That(File.ReadAllText(opened).Trim(), Does.EndWith("log/event.log"), "the log is handed to the desktop's viewer");
             Directory.Delete(bin, true);

@@ -120,26 +120,12 @@ namespace Enterprise.Tests
             return s;
         }
 
-        static string PdfText(string file)
-        {
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string t = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return t;
-        }
-
         /// <summary>The text of the job that the printer wrote after <paramref name="since"/> and that holds <paramref name="key"/>.</summary>
         static string Printed(DateTime since, string key)
         {
-            for (int i = 0; i < 120; i++, System.Threading.Thread.Sleep(500))
-                if (Directory.Exists(PrintedDir))
-                    foreach (string pdf in Directory.GetFiles(PrintedDir, "*.pdf").Where(x => File.GetLastWriteTime(x) >= since))
-                    {
-                        string t = PdfText(pdf);
-                        if (t.Contains(key)) return t;
-                    }
-            Assert.Fail("no printed job in " + PrintedDir + " holds " + key + " (CUPS PDF printer of scripts/setup.sh)");
-            return null;
+            string t = TestDb.PrintedJob(since, key);
+            Assert.That(t, Is.Not.Null, "no printed job in " + PrintedDir + " holds " + key + " (CUPS PDF printer of scripts/setup.sh)");
+            return t;
         }
 
         FacturaNoua NewInvoiceForm(string serie)
@@ -322,7 +308,7 @@ namespace Enterprise.Tests
             Assert.That(vfu.GetStocProdus(p, gest), Is.EqualTo(5m), "stock up by the received quantity");
             Assert.That(vfu.GetPretBrutProdus(p), Is.EqualTo(17.85m), "the new shop price is taken over");
             Assert.That(Q("SELECT NUMAR FROM SERII_FACT WHERE SERIE=@p0", serie), Is.EqualTo(1));
-            string text = PdfText("NotaReceptie/nr_" + serie + "1.pdf");
+            string text = TestDb.PdfText("NotaReceptie/nr_" + serie + "1.pdf");
             Assert.That(text, Does.Contain("Produs R " + tag));
             AssertOpened("nr_" + serie + "1.pdf");
         }
@@ -366,7 +352,7 @@ namespace Enterprise.Tests
                 Click(f, "btn_5725_numepret_Click");
                 string pdf = Directory.GetFiles("Eticheta", "eticheta_rola_57_25_*.pdf").Where(x => File.GetLastWriteTime(x) >= start).OrderBy(File.GetLastWriteTime).LastOrDefault();
                 Assert.That(pdf, Is.Not.Null, "a label PDF was written");
-                string text = PdfText(pdf);
+                string text = TestDb.PdfText(pdf);
                 Assert.That(text, Does.Contain("Produs E"));
                 Assert.That(text, Does.Contain("11.9").Or.Contain("11,9"));
                 Assert.That(new PdfReader(pdf).NumberOfPages, Is.GreaterThanOrEqualTo(2), "one label per copy");

@@ -585,8 +585,7 @@ namespace Enterprise.Tests
             Assert.That(line, Is.Not.Null, "today's report lists the product");
             Assert.That(Convert.ToDecimal(line[4]), Is.EqualTo(2m));
             Assert.That(Convert.ToDecimal(line[8]), Is.EqualTo(14m));
-            var pt = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
-            StringAssert.Contains(id, pt.StandardOutput.ReadToEnd(), "the report's PDF");
+            StringAssert.Contains(id, TestDb.PdfText(pdf), "the report's PDF");
             OnDialog<DormeTro.RetiparireNotaPlataCaBf>("btn_retiparire_bon_Click", d =>
             {
                 var g = (DataGridView)Get(d, "dgv_bonuri");

@@ -28,10 +28,7 @@ namespace Enterprise.Tests
 
         internal static string PdfText(string pdf)
         {
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string s = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return s;
+            return TestDb.PdfText(pdf, true);
         }
 
         internal static string Newest(string folder, string pattern, DateTime since)

@@ -58,10 +58,7 @@ namespace Enterprise.Tests
         {
             path = path.Replace('\\', '/'); // some printers build the path with backslashes (MONO_IOMAP)
             Assert.That(File.Exists(path), "no file " + path);
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + path + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string t = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return t.Split('\n');
+            return TestDb.PdfText(path, true).Split('\n');
         }
 
         static string Line(string[] lines, string text) { return lines.FirstOrDefault(l => l.Contains(text)) ?? ""; }

@@ -41,9 +41,7 @@ namespace Enterprise.Tests
                         Assert.That(f.Dgv.Rows.Count, Is.EqualTo(1));
                         string pdf = f.Tipareste(Array.IndexOf(f.Butoane, "Borderou posta (bifate)"));
                         Assert.That(pdf, Is.Not.Empty, "no borderou written");
-                        var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                        string[] lines = p.StandardOutput.ReadToEnd().Split('\n');
-                        p.WaitForExit();
+                        string[] lines = TestDb.PdfText(pdf, true).Split('\n');
                         string text = string.Join("\n", lines);
                         Assert.That(text, Does.Contain("OP Test " + tag), "post office from op.conf");
                         string row = (lines.FirstOrDefault(l => l.Contains("Dst_" + tag)) ?? "").Replace("Dst_" + tag, "");

@@ -29,6 +29,28 @@ namespace Enterprise.Tests
             return con;
         }
 
+        /// <summary>A PDF's text by pdftotext (-layout keeps the columns on their lines).</summary>
+        public static string PdfText(string pdf, bool layout = false)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", (layout ? "-layout \"" : "\"") + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string t = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return t;
+        }
+
+        /// <summary>The text (pdftotext) of a job that the CUPS PDF printer of scripts/setup.sh wrote after since and that
+        /// holds key; null when none comes within a minute.</summary>
+        public static string PrintedJob(DateTime since, string key)
+        {
+            for (int i = 0; i < 120; i++, System.Threading.Thread.Sleep(500))
+                foreach (string f in Directory.GetFiles("/var/spool/cups-pdf/out", "*.pdf").Where(x => File.GetLastWriteTime(x) >= since))
+                {
+                    string t = PdfText(f);
+                    if (t.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0) return t;
+                }
+            return null;
+        }
+
         public static object Scalar(FbConnection con, string sql, params object[] values)
         {
             using (var cmd = new FbCommand(sql, con))

@@ -4,57 +4,23 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
+using LocalHttp;
 
 namespace LicenceServer
 {
-    public class RightsServer : IDisposable
+    public class RightsServer : LocalHttpServer
     {
-        readonly HttpListener listener = new HttpListener();
-
-        /// <summary>Server root, e.g. http://127.0.0.1:port.</summary>
-        public string Url { get; }
         /// <summary>The client codes asked for, in order.</summary>
         public List<string> Asked { get; } = new List<string>();
 
-        public RightsServer()
+        protected override int Handle(HttpListenerRequest req, out byte[] body)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            Url = "http://127.0.0.1:" + port;
-            new Thread(Serve) { IsBackground = true }.Start();
+            body = null;
+            if (!req.Url.AbsolutePath.EndsWith("/GetRights", StringComparison.OrdinalIgnoreCase)) return 404;
+            string client = req.QueryString["cod_client"] ?? "";
+            lock (Asked) Asked.Add(client);
+            body = Text("{\"cod_client\":\"" + client + "\",\"drepturi\":[]}");
+            return 200;
         }
-
-        void Serve()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext ctx;
-                try { ctx = listener.GetContext(); } catch { return; }
-                string body = "";
-                int status = 404;
-                if (ctx.Request.Url.AbsolutePath.EndsWith("/GetRights", StringComparison.OrdinalIgnoreCase))
-                {
-                    string client = ctx.Request.QueryString["cod_client"] ?? "";
-                    lock (Asked) Asked.Add(client);
-                    body = "{\"cod_client\":\"" + client + "\",\"drepturi\":[]}";
-                    status = 200;
-                }
-                byte[] b = Encoding.UTF8.GetBytes(body);
-                ctx.Response.StatusCode = status;
-                ctx.Response.ContentType = "application/json";
-                ctx.Response.ContentLength64 = b.Length;
-                ctx.Response.OutputStream.Write(b, 0, b.Length);
-                ctx.Response.Close();
-            }
-        }
-
-        public void Dispose() { try { listener.Stop(); listener.Close(); } catch { } }
     }
 }

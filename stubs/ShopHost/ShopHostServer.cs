@@ -5,58 +5,34 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
+using LocalHttp;
 
 namespace ShopHost
 {
-    public class ShopHostServer : IDisposable
+    public class ShopHostServer : LocalHttpServer
     {
-        readonly HttpListener listener = new HttpListener();
         readonly string root;
 
-        /// <summary>The address shop.conf WEB= takes.</summary>
-        public string Url { get; }
+        /// <summary>Url is the address shop.conf WEB= takes.</summary>
+        public ShopHostServer(string root) { this.root = root; }
 
-        public ShopHostServer(string root)
+        protected override int Handle(HttpListenerRequest req, out byte[] body)
         {
-            this.root = root;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port;
-            listener.Prefixes.Add(Url + "/");
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        void Serve()
-        {
-            while (listener.IsListening)
+            string rel = Uri.UnescapeDataString(req.Url.AbsolutePath).TrimStart('/');
+            string file = Path.GetFullPath(Path.Combine(root, rel));
+            body = null;
+            if (rel == "importstoc.php")
             {
-                HttpListenerContext ctx;
-                try { ctx = listener.GetContext(); } catch { return; }
-                string rel = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath).TrimStart('/');
-                string file = Path.GetFullPath(Path.Combine(root, rel));
-                byte[] b = null;
-                if (rel == "importstoc.php")
-                {
-                    var csv = new DirectoryInfo(root).GetFiles("Export_Stoc_*.csv").OrderBy(f => f.LastWriteTimeUtc).LastOrDefault();
-                    var html = new StringBuilder("<html><body><table>");
-                    if (csv != null)
-                        foreach (string line in File.ReadAllLines(csv.FullName).Skip(1))
-                            html.Append("<tr><td>" + WebUtility.HtmlEncode(line) + "</td></tr>");
-                    b = Encoding.UTF8.GetBytes(html.Append("</table></body></html>").ToString());
-                }
-                else if (file.StartsWith(Path.GetFullPath(root)) && File.Exists(file)) b = File.ReadAllBytes(file);
-                ctx.Response.StatusCode = b == null ? 404 : 200;
-                if (b != null) ctx.Response.OutputStream.Write(b, 0, b.Length);
-                ctx.Response.Close();
+                var csv = new DirectoryInfo(root).GetFiles("Export_Stoc_*.csv").OrderBy(f => f.LastWriteTimeUtc).LastOrDefault();
+                var html = new StringBuilder("<html><body><table>");
+                if (csv != null)
+                    foreach (string line in File.ReadAllLines(csv.FullName).Skip(1))
+                        html.Append("<tr><td>" + WebUtility.HtmlEncode(line) + "</td></tr>");
+                body = Text(html.Append("</table></body></html>").ToString());
             }
+            else if (file.StartsWith(Path.GetFullPath(root)) && File.Exists(file)) body = File.ReadAllBytes(file);
+            return body == null ? 404 : 200;
         }
-
-        public void Dispose() { listener.Close(); }
     }
 }

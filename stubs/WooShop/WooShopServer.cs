@@ -4,33 +4,19 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
+using LocalHttp;
 using Newtonsoft.Json.Linq;
 
 namespace WooShop
 {
-    public class WooShopServer : IDisposable
+    public class WooShopServer : LocalHttpServer
     {
-        readonly HttpListener listener = new HttpListener();
         readonly Dictionary<string, SortedDictionary<int, JObject>> items = new Dictionary<string, SortedDictionary<int, JObject>>();
         int nextId = new Random().Next(1, 100000) * 100;
 
-        /// <summary>The API root the code's WOO_URL setting takes, e.g. http://127.0.0.1:port/wp-json/wc/v2/.</summary>
-        public string Url { get; }
-
-        public WooShopServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            Url = "http://127.0.0.1:" + port + "/wp-json/wc/v2/";
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
+        /// <summary>Url is the API root the code's WOO_URL setting takes, e.g. http://127.0.0.1:port/wp-json/wc/v2/.</summary>
+        public WooShopServer() : base("/wp-json/wc/v2/") { }
 
         /// <summary>The items of one collection ("products", "products/categories", "orders") as the shop holds them.</summary>
         public List<JObject> Items(string collection)
@@ -38,25 +24,13 @@ namespace WooShop
             lock (items) return items.TryGetValue(collection, out var c) ? c.Values.Select(o => (JObject)o.DeepClone()).ToList() : new List<JObject>();
         }
 
-        void Serve()
+        protected override int Handle(HttpListenerRequest req, out byte[] body)
         {
-            while (listener.IsListening)
-            {
-                HttpListenerContext ctx;
-                try { ctx = listener.GetContext(); } catch { return; }
-                int status = 200;
-                string body;
-                try { body = Handle(ctx.Request, out status); }
-                catch (Exception e) { status = 400; body = new JObject { ["message"] = e.Message }.ToString(); }
-                byte[] b = Encoding.UTF8.GetBytes(body);
-                ctx.Response.StatusCode = status;
-                ctx.Response.ContentType = "application/json";
-                ctx.Response.OutputStream.Write(b, 0, b.Length);
-                ctx.Response.Close();
-            }
+            body = Text(Answer(req, out int status));
+            return status;
         }
 
-        string Handle(HttpListenerRequest req, out int status)
+        string Answer(HttpListenerRequest req, out int status)
         {
             status = 200;
             var parts = req.Url.AbsolutePath.Trim('/').Split('/').SkipWhile(p => p != "wc").Skip(2).ToList();
@@ -92,7 +66,5 @@ namespace WooShop
                 return item.ToString();
             }
         }
-
-        public void Dispose() { listener.Close(); }
     }
 }
