@@ -29,13 +29,13 @@ namespace Enterprise.Tests
             return con;
         }
 
-        /// <summary>A PDF's text by pdftotext (-layout keeps the columns on their lines).</summary>
+        /// <summary>A PDF's text by pdftotext (-layout keeps the columns on their lines), ligatures spelled out.</summary>
         public static string PdfText(string pdf, bool layout = false)
         {
             var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", (layout ? "-layout \"" : "\"") + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
             string t = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            return t;
+            return t.Replace("\uFB00", "ff").Replace("\uFB01", "fi").Replace("\uFB02", "fl").Replace("\uFB03", "ffi").Replace("\uFB04", "ffl"); // the fonts' ligatures
         }
 
         /// <summary>The text (pdftotext) of a job that the CUPS PDF printer of scripts/setup.sh wrote after since and that
