@@ -457,19 +457,8 @@ namespace ObneTra
                 + "COALESCE(D.CARDID,''),CAST(COALESCE(D.CARDEXPIRE,'1970-01-01') AS TIMESTAMP) FROM DISTRIBUITORI D ORDER BY 2").FaraPerioada()
                 .A("Tipareste", f => new ClientListPrinter(f.Con, f.Vfu).PrintClienti(f.Dgv));
 
-            Add("crm_sarcini", "Lista sarcini (CRM)", "IdColumn,DataColumn,PrioritateColumn,StareColumn,NumeColumn,DetaliiColumn",
-                "SELECT S.ID," + T("CAST(S.DATA_ADD AS DATE)") + "," + T("S.PRIORITATE") + "," + T("S.STADIU") + ",COALESCE(S.NUME,''),COALESCE(S.DESCRIERE,'') FROM CRM_SARCINI S WHERE "
-                + Per("S.DATA_ADD") + " ORDER BY S.DATA_ADD,S.ID")
-                .A("Tipareste", f => new CRM_ListaSarciniPrinter(f.Con, f.Vfu).PrintListaSarcini(f.Dgv))
-                .A("Deschide sarcina", f => { new CRM_Contract(f.Con, f.Vfu, Int(f.Sel("IdColumn"))).Show(); return ""; })
-                .A("Sarcina noua", f => { new CRM_Contract(f.Con, f.Vfu, -1).Show(); return ""; });
-
             Add("retete", "Retete", "IdColumn,NumeColumn", "SELECT R.PRODID,MAX(COALESCE(P.NUME,'')) FROM RETETE R LEFT JOIN PRODUSE P ON P.ID=R.PRODID GROUP BY R.PRODID ORDER BY 2").FaraPerioada()
                 .A("Tipareste retete (selectate)", f => new RetetePrinter(f.Con, f.Vfu).PrintRetetePdf(string.Join("#", f.Selectate("IdColumn")), 1));
-
-            Add("raport_de_productie", "Rapoarte de productie", "IdColumn,DataColumn,SumaColumn,GestColumn,NotaColumn",
-                "SELECT X.ID,CAST(X.DATA_ADD AS DATE)," + N("X.VALOARE_CU_TVA", 2) + ",COALESCE(G.DENUMIRE,''),COALESCE(X.NOTA,'') FROM PRODUCTIE X LEFT JOIN GRUP_PRODUSE G ON G.ID=X.GEST WHERE " + Per("X.DATA_ADD") + " ORDER BY X.DATA_ADD,X.ID")
-                .A("Raport selectat", f => new ProductiePrinter(f.Con, f.Vfu).PrintRaportProductie(Int(f.Sel("IdColumn"))));
 
             Add("centarlizator_raport_productie", "Centralizator raport productie", "IdColumn,NumeColumn,CantColumn",
                 "SELECT PP.PRODID,MAX(COALESCE(PP.PRODUS,''))," + N("SUM(PP.CANT)", 3) + " FROM PRODUCTIE_PROD PP JOIN PRODUCTIE X ON X.ID=PP.PRODUCTIE_ID WHERE " + Per("X.DATA_ADD")

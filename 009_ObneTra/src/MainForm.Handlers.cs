@@ -199,7 +199,7 @@ namespace ObneTra
 		#endregion
 
 		#region Stoc
-		private void menu_stoc_actual_Click(object sender, EventArgs e) { Open(new Stoc(vfdbcon, vfu)); }
+		private void menu_stoc_actual_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "stoc_actual"); }
 		private void menu_receptie_en_gros_Click(object sender, EventArgs e) { }
 		private void menu_receptie_cu_amanuntul_Click(object sender, EventArgs e) { Open(new DalnoraReceptieProduseCuAmanuntul(vfdbcon, vfu)); }
 		private void menu_rec_lista_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "rec_lista"); }
@@ -231,7 +231,7 @@ namespace ObneTra
 		#endregion
 
 		#region Statistici
-		private void menu_rap_vinz_prod_Click(object sender, EventArgs e) { Open(new RaportProd(vfdbcon, vfu, true, false)); }
+		private void menu_rap_vinz_prod_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "rap_vinz_prod"); }
 		private void menu_rap_prod_pe_baza_facturilor_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "rap_prod_pe_baza_facturilor"); }
 		private void menu_rapcasaluna_Click(object sender, EventArgs e) { Open(new rap_casa_luna(vfdbcon, vfu)); }
 		private void menu_jurnale_Click(object sender, EventArgs e) { Open(new jurnale(vfdbcon, vfu)); }
@@ -262,7 +262,7 @@ namespace ObneTra
 		private void menu_lista_comenzi_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_comenzi"); }
 		private void menu_verificare_continut_pachet_Click(object sender, EventArgs e) { }
 		private void menuItem_ofertapret_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "menuItem_ofertapret"); }
-		private void menu_centralizator_inv_Click(object sender, EventArgs e) { Open(new InventarLoader(vfdbcon, vfu)); }
+		private void menu_centralizator_inv_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "centralizator_inv"); }
 		private void menuItem_formular_inventar_Click(object sender, EventArgs e) { Open(new InventarLoader(vfdbcon, vfu)); }
 		private void menu_trimitere_avize_Click(object sender, EventArgs e) { Open(new ImportExportFtpNew(vfdbcon, vfu)); }
 		private void menu_organizare_traseu_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "organizare_traseu"); }
@@ -298,7 +298,7 @@ namespace ObneTra
 		private void panel_front_clienti_up_Click(object sender, EventArgs e) { menu_distribuitori_Click(sender, e); }
 		private void lbl_info_clienti_Click(object sender, EventArgs e) { menu_distribuitori_Click(sender, e); }
 		private void lbl_clienti1_Click(object sender, EventArgs e) { menu_distribuitori_Click(sender, e); }
-		private void btn_rap_clienti_Click(object sender, EventArgs e) { menu_distribuitori_Click(sender, e); }
+		private void btn_rap_clienti_Click(object sender, EventArgs e) { ListaDocumente.Show(vfdbcon, vfu, "lista_clienti"); }
 		private void panel_front_articole_Click(object sender, EventArgs e) { menu_produse_finite_Click(sender, e); }
 		private void lbl_info_articole_Click(object sender, EventArgs e) { menu_produse_finite_Click(sender, e); }
 		private void lbl_articol1_Click(object sender, EventArgs e) { menu_produse_finite_Click(sender, e); }
