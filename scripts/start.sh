@@ -14,7 +14,8 @@ case "$NAME" in
   hotel) exec mono Hotel.exe "$@" ;;
   crm) exec mono MellaLix.exe "$@" ;;
   pontaj) exec mono PriviNex.exe "$@" ;;
-  restapi) exec mono-service -d:"$(pwd)" --no-daemon RestWCFWinService.exe "$@" ;;
+  restapi) L="$(pwd)/RestWCFWinService.lock"; [ -f "$L" ] && ! kill -0 "$(cat "$L")" 2>/dev/null && rm -f "$L"  # a crashed run leaves its lock
+    exec mono-service -d:"$(pwd)" -l:"$L" --no-daemon RestWCFWinService.exe "$@" ;;
   pdf) exec mono RalvoRo.exe "$@" ;;
   *) echo "usage: scripts/start.sh backoffice|bar|casa|fastfood|hotel|crm|pontaj|restapi|pdf [args]"; exit 2 ;;
 esac

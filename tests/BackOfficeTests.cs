@@ -184,8 +184,13 @@ namespace Enterprise.Tests
         [Test, Order(3)]
         public void ListMenuOpensTheListOfIssuedInvoices()
         {
+            Assert.That(Get<ToolStripMenuItem>(mf, "menu_fact_emise").Enabled, Is.False, "the demo gates the invoice lists");
+            Call(mf, "btn_rap_facturi_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            Assert.That(Application.OpenForms.OfType<ListaDocumente>(), Is.Empty, "the dashboard tile keeps the licence check");
             var f = Menu<ListaDocumente>("menu_fact_emise_Click");
             Assert.That(f.Text, Does.Contain("facturi emise"));
+            Assert.That(Menu<ListaDocumente>("btn_rap_clienti_Click").Text, Is.EqualTo("Lista clienti"), "the dashboard's client report");
         }
 
         [Test, Order(3)]

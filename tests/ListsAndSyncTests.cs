@@ -179,6 +179,55 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ConsumptionSummaryHoldsTheVoucherOfThePeriodsLastDay()
+        {
+            string p = Product("Bc_" + tag, 10m, 4.00m, 4.76m);
+            int bc = Exec("BON_CONSUM", "NR,SERIA,DATA_EMITERII,ANGAJAT,GEST_ID,DESCRIERE", "9" + tag.Substring(0, 4), "BC", day.AddDays(1).AddHours(15), 0, 0, "consum " + tag);
+            TestDb.Scalar(con, "INSERT INTO BON_CONSUM_PROD(BON_ID,PROD_ID,CANTITATEA,PRET_ORIG) VALUES(@p0,@p1,2.5,4)", bc, p);
+            using (var f = Lista("gen_bon_consum", day, day.AddDays(1)))
+            {
+                Assert.That(f.Dgv.Rows.Count, Is.EqualTo(1));
+                string[] pdf = Pdf(f.Tipareste(Array.IndexOf(f.Butoane, "Centralizator")));
+                string bon = Line(pdf, "BC 9" + tag.Substring(0, 4));
+                Assert.That(bon, Does.Contain(day.AddDays(1).ToString(vfu.clientdateformat)), "the last day's voucher is listed");
+                Assert.That(Nums(bon).Last(), Is.EqualTo(10m), "its value");
+                Assert.That(Line(pdf, "Bc_" + tag), Does.Match(@"\b2\.5 X\s+" + p + @"\s+Bc_"), "the voucher's product and quantity");
+            }
+        }
+
+        [Test]
+        public void InventoryPrintsEveryLineAndDifferencesOnly()
+        {
+            string a = Product("InvA_" + tag, 5m, 2.00m, 2.38m), b = Product("InvB_" + tag, 4m, 3.00m, 3.57m);
+            int inv = Exec("INVENTAR", "ANGAJAT_ID,DATA_ADD,GESTID,GESTNAME,CATID,CATNAME,TIPPROD,STARE", 0, day.AddHours(9), 0, "Gest_" + tag, 0, "Cat", "", "FINAL");
+            Exec("INVENTAR_PROD", "INV_ID,PRODID,PRODUS,BARCODE,STOC_VECHI,STOC_NOU,VALOARE_CU_TVA,VALINV", inv, a, "InvA_" + tag, "", 5m, 3m, 2.38m, 2.38m);
+            Exec("INVENTAR_PROD", "INV_ID,PRODID,PRODUS,BARCODE,STOC_VECHI,STOC_NOU,VALOARE_CU_TVA,VALINV", inv, b, "InvB_" + tag, "", 4m, 4m, 3.57m, 3.57m);
+            using (var f = Lista("centralizator_inv", day, day))
+            {
+                f.Show();
+                f.Dgv.CurrentCell = f.Dgv.Rows[0].Cells["IdColumn"];
+                string tot = string.Join("\n", Pdf(f.Tipareste(0)));
+                Assert.That(tot, Does.Contain("InvA_" + tag).And.Contain("InvB_" + tag).And.Contain("Total valoare inventar diferenta"), "the whole PDF is written");
+                Assert.That(Nums(Line(tot.Split('\n'), "Total brut diferenta")), Does.Contain(-4.76m));
+                GC.Collect(); GC.WaitForPendingFinalizers(); // iTextSharp.LGPLv2.Core leaves the PDF's FileStream open; the second print (same minute, same name) needs it closed
+                string dif = string.Join("\n", Pdf(f.Tipareste(1)));
+                Assert.That(dif, Does.Contain("*** Diferente stoc ***").And.Contain("InvA_" + tag).And.Not.Contain("InvB_" + tag));
+            }
+        }
+
+        [Test]
+        public void ProductionSummaryOfAllStockPointsHoldsTheLastDaysProduction()
+        {
+            int pr = Exec("PRODUCTIE", "DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS,GEST,NOTA", day.AddDays(2).AddHours(18), 100m, 19m, 119.37m, "OK", vfu.SET_DEFAUL_GEST(), "nota " + tag);
+            using (var f = Lista("centarlizator_raport_productie", day, day.AddDays(2)))
+            {
+                Assert.That(f.Gest, Is.EqualTo(-1), "\"Toate gestiunile\" is chosen");
+                string[] pdf = Pdf(f.Tipareste(0));
+                Assert.That(Line(pdf, "119.37"), Does.Match(@"\b" + pr + @"\s+" + Regex.Escape(day.AddDays(2).ToString(vfu.clientdateformat))), string.Join("\n", pdf));
+            }
+        }
+
+        [Test]
         public void CashRegisterCountsCashOnlyAndSavesTheDaysBalance()
         {
             int cl = Client("Reg_" + tag);

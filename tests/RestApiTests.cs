@@ -78,7 +78,7 @@ namespace Enterprise.Tests
         public void PostReachesProcessDataWithItsBody()
         {
             var wc = new WebClient();
-            wc.Headers[HttpRequestHeader.ContentType] = "application/octet-stream";
+            wc.Headers[HttpRequestHeader.ContentType] = "application/json";
             Assert.That(wc.UploadString(url + "JSONPost?id=get-version", "{\"x\":1}"), Is.EqualTo("\"2.5.7\""));
             wc.Headers[HttpRequestHeader.ContentType] = "application/octet-stream";
             Assert.That(wc.UploadString(url + "JSONPost?id=stoc", "{\"cod\":\"A\\\\1_'\"}"), Is.EqualTo("\"unknown id: stoc\""));

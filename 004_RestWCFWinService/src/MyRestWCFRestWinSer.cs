@@ -1336,6 +1336,7 @@ namespace RestWCFWinService
             // Endpoints come from the application configuration, since no base address is passed
             // here.
             oServiceHost = new ServiceHost(typeof(RestWCFServiceLibrary.RestWCFServiceLibrary));
+            foreach (var ep in oServiceHost.Description.Endpoints) if (ep.Binding is WebHttpBinding wb) wb.ContentTypeMapper = new RestWCFServiceLibrary.RawContentTypeMapper();
             oServiceHost.Open();
         }
         /// official stop

@@ -107,8 +107,8 @@ namespace ObneTra
                     // Euro values are rounded to 2 decimals per month before summing, so the
                     // yearly euro total is a sum of rounded figures. The lei total adds the
                     // unrounded values.
-                    val1eur = Math.Round(Total1 / Camb, 2, MidpointRounding.AwayFromZero);
-                    val2eur = Math.Round(Total2 / Camb, 2, MidpointRounding.AwayFromZero);
+                    if (Camb > 0) val1eur = Math.Round(Total1 / Camb, 2, MidpointRounding.AwayFromZero);
+                    if (Camb > 0) val2eur = Math.Round(Total2 / Camb, 2, MidpointRounding.AwayFromZero);
                     // Rows are added in month order starting from a cleared grid, so row con - 1
                     // is always the row just added.
                     dataGridView_facturi.Rows.Add();

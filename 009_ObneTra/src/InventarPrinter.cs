@@ -670,7 +670,7 @@ namespace ObneTra{
             sw.Close();
             sw.Dispose();
             // open the output folder
-            System.Diagnostics.Process.Start(vfu.root_path + "/Inventar/");
+            try { System.Diagnostics.Process.Start(vfu.root_path + "/Inventar/"); } catch (System.ComponentModel.Win32Exception) { } // no folder viewer: the PDF is still finished
             return inventarTable;
         }
         /// <summary>

@@ -35,6 +35,10 @@ namespace ObneTra
         public DateTime Pana { get { return dt_to.Value.Date; } }
         public bool Optiune { get { return chk_optiune.Checked; } }
         public int Gest { get { return combo_gest.SelectedItem == null ? -1 : Vfu.GetIdCategorie(combo_gest.SelectedItem.ToString(), true); } }
+        /// <summary>The chosen stock point, or the program's default one when all are chosen (for the reports made per stock point).</summary>
+        public int GestImplicit { get { return Gest < 0 ? Vfu.SET_DEFAUL_GEST() : Gest; } }
+        /// <summary>The last moment of the period, for the printers whose period end is inclusive.</summary>
+        public DateTime PanaLa { get { return Pana.AddDays(1).AddSeconds(-1); } }
         public string Perioada { get { return De.ToString(Vfu.clientdateformat) + " - " + Pana.ToString(Vfu.clientdateformat); } }
         public string[] Butoane { get { return spec.Actiuni.ConvertAll(a => a.Key).ToArray(); } }
         public static ICollection<string> Meniuri { get { return specs.Keys; } }
@@ -359,7 +363,7 @@ namespace ObneTra
                     "SELECT BP.PROD_ID,BP.PROD_ID,COALESCE(P.NUME,''),COALESCE(U.PRESCURTARE,'')," + N("SUM(BP.CANTITATEA)", 3) + "," + N("MAX(BP.PRET_ORIG)", 2)
                     + " FROM BON_CONSUM_PROD BP JOIN BON_CONSUM B ON B.ID=BP.BON_ID LEFT JOIN PRODUSE P ON P.ID=BP.PROD_ID" + Um + " WHERE " + Per("B.DATA_EMITERII") + " AND " + Gst("B.GEST_ID")
                     + " GROUP BY BP.PROD_ID,P.NUME,U.PRESCURTARE ORDER BY 3", "F_PIdColumn,F_IdColumn,F_NumeColumn,F_UmColumn,F_CantColumn,F_NetColumn")))
-                .A("Centralizator", f => new BonConsumPrinter(f.Con, f.Vfu).PrintCentralizatorBonConsum(f.De, f.Pana, f.Gest, -1, true)).Gest = true;
+                .A("Centralizator", f => new BonConsumPrinter(f.Con, f.Vfu).PrintCentralizatorBonConsum(f.De, f.PanaLa, f.Gest, -1, true)).Gest = true;
 
             Add("menuItem_bontransfer", "Bonuri de transfer", "IdColumn,NrColumn,DataColumn,DinColumn,InColumn",
                 "SELECT B.ID," + T("B.NR") + ",CAST(B.DATA_EMITERII AS DATE),COALESCE(G1.DENUMIRE,''),COALESCE(G2.DENUMIRE,'') FROM BON_TRANSFER B LEFT JOIN GRUP_PRODUSE G1 ON G1.ID=B.GEST_FROM"
@@ -401,8 +405,8 @@ namespace ObneTra
                 .A("Centralizator luna", f => new RapModifPretPdf(f.Con, f.Vfu).GenPdfLuna(f.De));
 
             Add("raport_de_gestiune", "Raport de gestiune zilnic/periodic", "IdColumn", null)
-                .A("Raport zilnic", f => new RapGestZiPdf(f.Con, f.Vfu).GenPdf(f.De, f.Pana, f.Gest))
-                .A("Raport periodic", f => new RapGestPeriodicPdf(f.Con, f.Vfu).GenPdf(f.De, f.Pana, f.Gest)).Gest = true;
+                .A("Raport zilnic", f => new RapGestZiPdf(f.Con, f.Vfu).GenPdf(f.De, f.Pana, f.GestImplicit))
+                .A("Raport periodic", f => new RapGestPeriodicPdf(f.Con, f.Vfu).GenPdf(f.De, f.Pana, f.GestImplicit)).Gest = true;
 
             Add("reg_casa", "Registru de casa in lei", "IdColumn", null)
                 .O("O zi pe pagina")
@@ -463,7 +467,7 @@ namespace ObneTra
             Add("centarlizator_raport_productie", "Centralizator raport productie", "IdColumn,NumeColumn,CantColumn",
                 "SELECT PP.PRODID,MAX(COALESCE(PP.PRODUS,''))," + N("SUM(PP.CANT)", 3) + " FROM PRODUCTIE_PROD PP JOIN PRODUCTIE X ON X.ID=PP.PRODUCTIE_ID WHERE " + Per("X.DATA_ADD")
                 + " GROUP BY PP.PRODID ORDER BY 2")
-                .A("Centralizator", f => new ProductiePrinter(f.Con, f.Vfu).PrintCentralizatorRaportProductie(f.De, f.Pana, f.Gest, -1))
+                .A("Centralizator", f => new ProductiePrinter(f.Con, f.Vfu).PrintCentralizatorRaportProductie(f.De, f.PanaLa, f.GestImplicit, -1))
                 .A("Centralizator produse", f => new ProductiePrinter(f.Con, f.Vfu).PrintCentralizatorRaportProductieProduse(f.De, f.Pana, f.Gest, f.Dgv)).Gest = true;
         }
     }

@@ -30,6 +30,7 @@ namespace ObneTra
 			string path = Path.Combine(vfu.root_path, sub);
 			Directory.CreateDirectory(path);
 			try { System.Diagnostics.Process.Start(path); }
+			catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\""); } // Mono: a folder has no shell association
 			catch (Exception ex) { mylog.ShowError("Nu pot deschide " + path + "\n" + ex.Message); }
 		}
 
@@ -291,10 +292,10 @@ namespace ObneTra
 		#endregion
 
 		#region dashboard and links
-		private void panel_front_facturi_Click(object sender, EventArgs e) { menu_fact_emise_Click(sender, e); }
-		private void lbl_info_facturi_Click(object sender, EventArgs e) { menu_fact_emise_Click(sender, e); }
-		private void lbl_facturi1_Click(object sender, EventArgs e) { menu_fact_emise_Click(sender, e); }
-		private void btn_rap_facturi_Click(object sender, EventArgs e) { menu_fact_emise_Click(sender, e); }
+		private void panel_front_facturi_Click(object sender, EventArgs e) { if (menu_fact_emise.Enabled) menu_fact_emise_Click(sender, e); }
+		private void lbl_info_facturi_Click(object sender, EventArgs e) { if (menu_fact_emise.Enabled) menu_fact_emise_Click(sender, e); }
+		private void lbl_facturi1_Click(object sender, EventArgs e) { if (menu_fact_emise.Enabled) menu_fact_emise_Click(sender, e); }
+		private void btn_rap_facturi_Click(object sender, EventArgs e) { if (menu_fact_emise.Enabled) menu_fact_emise_Click(sender, e); }
 		private void panel_front_clienti_up_Click(object sender, EventArgs e) { menu_distribuitori_Click(sender, e); }
 		private void lbl_info_clienti_Click(object sender, EventArgs e) { menu_distribuitori_Click(sender, e); }
 		private void lbl_clienti1_Click(object sender, EventArgs e) { menu_distribuitori_Click(sender, e); }
@@ -303,12 +304,12 @@ namespace ObneTra
 		private void lbl_info_articole_Click(object sender, EventArgs e) { menu_produse_finite_Click(sender, e); }
 		private void lbl_articol1_Click(object sender, EventArgs e) { menu_produse_finite_Click(sender, e); }
 		private void btn_rap_produse_Click(object sender, EventArgs e) { menu_produse_finite_Click(sender, e); }
-		private void panel_front_pos_Click(object sender, EventArgs e) { menu_lista_bonuri_Click(sender, e); }
-		private void lbl_info_bonuri_Click(object sender, EventArgs e) { menu_lista_bonuri_Click(sender, e); }
-		private void lbl_pos1_Click(object sender, EventArgs e) { menu_lista_bonuri_Click(sender, e); }
-		private void btn_rap_pos_Click(object sender, EventArgs e) { menu_lista_bonuri_Click(sender, e); }
+		private void panel_front_pos_Click(object sender, EventArgs e) { if (menu_lista_bonuri.Enabled) menu_lista_bonuri_Click(sender, e); }
+		private void lbl_info_bonuri_Click(object sender, EventArgs e) { if (menu_lista_bonuri.Enabled) menu_lista_bonuri_Click(sender, e); }
+		private void lbl_pos1_Click(object sender, EventArgs e) { if (menu_lista_bonuri.Enabled) menu_lista_bonuri_Click(sender, e); }
+		private void btn_rap_pos_Click(object sender, EventArgs e) { if (menu_lista_bonuri.Enabled) menu_lista_bonuri_Click(sender, e); }
 		private void btn_analiza_Click(object sender, EventArgs e) { menu_raportanual_Click(sender, e); }
-		private void lbl_sold_Click(object sender, EventArgs e) { menu_reg_casa_Click(sender, e); }
+		private void lbl_sold_Click(object sender, EventArgs e) { if (menu_reg_casa.Enabled) menu_reg_casa_Click(sender, e); }
 		private void btn_mail_Click(object sender, EventArgs e) { }
 		private void lbl_tutoriale_Click(object sender, EventArgs e) { }
 		private void lbl_cesafacacum_Click(object sender, EventArgs e) { menu_set_database_Click(sender, e); }
