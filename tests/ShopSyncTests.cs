@@ -63,6 +63,7 @@ namespace Enterprise.Tests
             Assert.That(File.Exists(MyConf), "scripts/setup.sh writes config/mysql.conf");
             using (My()) { }   // MariaDB must answer: no test here is skipped
             shopConfOld = File.Exists(ShopConf) ? File.ReadAllText(ShopConf) : null;
+            Directory.CreateDirectory(FtpRoot + "/remote");   // the shop's pages (ImportRemote)
             shop = new ShopHost.ShopHostServer(FtpRoot);
             File.WriteAllText(ShopConf, "WEB=" + shop.Url + "\nKEY=k" + sfx + "\nUPS=127.0.0.1\nUPU=ftpsync\nUPP=ftpsync\nFTU=ftpsync\nFTP=ftpsync\n");
             var t = new Timer { Interval = 200 };   // the start's alerts about client DLLs beside the test runner
@@ -184,7 +185,6 @@ namespace Enterprise.Tests
         [Test]
         public void ImportRemoteTakesTheShopsClients()
         {
-            Directory.CreateDirectory(FtpRoot + "/remote");
             string page = FtpRoot + "/remote/client_exportk" + sfx + ".php";
             File.WriteAllText(page, "FNAIon\nLNAPop" + sfx + "\nSTRStr. Mare\nCTYCluj\nJUD12\nTEL0740\nCID1\nFIRFirma " + sfx + " SRL\nCUIRO" + sfx + "\nCID2\n");
             try { Menu<ImportRemote>("menu_import_online_Click", f => Click(f, "btn_import_Click")); }
