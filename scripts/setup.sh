@@ -47,6 +47,7 @@ if ! echo "CREATE DATABASE 'localhost:$probe' USER 'SYSDBA' PASSWORD 'masterkey'
 fi
 # an FTP server on this machine for the exports (user ftpsync, folder /srv/ftpsync)
 id ftpsync >/dev/null 2>&1 || { useradd -m -d /srv/ftpsync -s /bin/sh ftpsync; echo 'ftpsync:ftpsync' | chpasswd; }
+install -d -o ftpsync -g ftpsync /srv/ftpsync   # also when an earlier run's folder was removed
 pgrep -x pure-ftpd >/dev/null || pure-ftpd -S 127.0.0.1,21 -l unix -A -E -B
 # MariaDB for the online server's tables (StocSync, the till's online search, NewProduct's barcode check)
 if ! mariadb -e "select 1" >/dev/null 2>&1; then

@@ -413,6 +413,7 @@ namespace Enterprise.Tests
             vfuvf.BF_casa_sn = "0000000000";
             vfuvf.BF_casa_model = vfuvf.CASA_N1;
             vfuvf.myDude = new dude.CFD_DUDE();
+            new ObneTra.BFPrinterN(Db, vfuvf).PrintDeschidereZi();   // the register's day, as the till's start opens it
             using (var os = new OspatarOperatiuni(Db, vfu, vfuvf))
             {
                 Call(os, "AddFondRulment", 50m, false);

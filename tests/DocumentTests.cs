@@ -287,6 +287,7 @@ namespace Enterprise.Tests
                 Fld<TextBox>(f, "box_nr_factura").Text = "FF" + tag;
                 Fld<TextBox>(f, "box_client_name").Text = "Furnizor " + tag;
                 Fld<TextBox>(f, "box_filter").Text = tag;
+                Call(f, "box_filter_KeyDown", Fld<TextBox>(f, "box_filter"), new KeyEventArgs(Keys.A));   // each typed key filters the list
                 var grid = Fld<DataGridView>(f, "dataGridView_produse");
                 Assert.That(grid.Rows.Cast<DataGridViewRow>().Count(r => p.Equals(r.Cells[0].Value)), Is.EqualTo(1));
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => p.Equals(r.Cells[0].Value)).Cells[0];

@@ -182,13 +182,14 @@ namespace Enterprise.Tests
         public void ConsumptionSummaryHoldsTheVoucherOfThePeriodsLastDay()
         {
             string p = Product("Bc_" + tag, 10m, 4.00m, 4.76m);
-            int bc = Exec("BON_CONSUM", "NR,SERIA,DATA_EMITERII,ANGAJAT,GEST_ID,DESCRIERE", "9" + tag.Substring(0, 4), "BC", day.AddDays(1).AddHours(15), 0, 0, "consum " + tag);
+            string nr = "9" + Convert.ToInt32(tag.Substring(0, 4), 16);   // a number, as the programs number vouchers
+            int bc = Exec("BON_CONSUM", "NR,SERIA,DATA_EMITERII,ANGAJAT,GEST_ID,DESCRIERE", nr, "BC", day.AddDays(1).AddHours(15), 0, 0, "consum " + tag);
             TestDb.Scalar(con, "INSERT INTO BON_CONSUM_PROD(BON_ID,PROD_ID,CANTITATEA,PRET_ORIG) VALUES(@p0,@p1,2.5,4)", bc, p);
             using (var f = Lista("gen_bon_consum", day, day.AddDays(1)))
             {
                 Assert.That(f.Dgv.Rows.Count, Is.EqualTo(1));
                 string[] pdf = Pdf(f.Tipareste(Array.IndexOf(f.Butoane, "Centralizator")));
-                string bon = Line(pdf, "BC 9" + tag.Substring(0, 4));
+                string bon = Line(pdf, "BC " + nr);
                 Assert.That(bon, Does.Contain(day.AddDays(1).ToString(vfu.clientdateformat)), "the last day's voucher is listed");
                 Assert.That(Nums(bon).Last(), Is.EqualTo(10m), "its value");
                 Assert.That(Line(pdf, "Bc_" + tag), Does.Match(@"\b2\.5 X\s+" + p + @"\s+Bc_"), "the voucher's product and quantity");
