@@ -194,6 +194,23 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void TodaysBatchWritesArrivalsThenDeparturesToTheDaysMovementsPdf()
+        {
+            DateTime d = DateTime.Today;
+            int arriving = Guest("BIN" + sfx), leaving = Guest("BOUT" + sfx);
+            Stay(Room(mf.hut.stare_camera_liber_curat), arriving, d.AddHours(14), d.AddDays(2).AddHours(12), null, null);
+            Stay(Room(mf.hut.stare_camera_ocupat), leaving, d.AddDays(-2).AddHours(14), d.AddHours(12), d.AddDays(-2).AddHours(15), null);
+            ((TabControl)F(mf, "tab_main")).SelectedTab = (TabPage)F(mf, "tab_rapoarte");
+            var tab = (Form)F(mf, "tabRapoarte");
+            foreach (string c in new[] { "check_r_servicii", "check_r_bf", "check_r_puncte" }) ((CheckBox)F(tab, c)).Checked = false;
+            DateTime t0 = DateTime.Now;
+            ((Button)F(tab, "btn_rap_today")).PerformClick();
+            string pdf = PdfText(Newest(Path.Combine(dir, "RapoartMiscari"), "RaportMiscari_" + d.Year + "_" + d.Month + "_" + d.Day + ".pdf", t0));
+            Assert.That(pdf, Does.Contain(" - plecari").And.Match(@"\bG" + leaving + @"\b"), "the departures, written second to the same name, are whole");
+            Assert.That(pdf, Does.Not.Match(@"\bG" + arriving + @"\b"));
+        }
+
+        [Test]
         public void OccupiedAndReservedRoomsAreCountedByNightAndNightsByDate()
         {
             DateTime d = DateTime.Today.AddDays(5000 + new Random().Next(20000));
@@ -407,17 +424,9 @@ namespace Enterprise.Tests
 
         string Report(string handler, string pattern)
         {
-            DateTime t0 = NextSecond();
+            DateTime t0 = DateTime.Now;
             Click(F(mf, "tabRapoarte"), handler);
             return PdfText(Newest(Path.Combine(mf.hut.root_path, "Rapoarte"), pattern, t0));
-        }
-
-        /// <summary>The report files are named by the second, and iTextSharp keeps each file open until collected: one report a second.</summary>
-        static DateTime NextSecond()
-        {
-            int s = DateTime.Now.Second;
-            while (DateTime.Now.Second == s) System.Threading.Thread.Sleep(50);
-            return DateTime.Now;
         }
 
         static string Line(string text, string key) { return text.Split('\n').Single(l => Regex.IsMatch(l, @"(?<!\S)" + key + @"(?!\S)")); }
@@ -569,13 +578,12 @@ namespace Enterprise.Tests
                         ((CheckBox)F(lf, "check_taxa")).Checked = true;
                         Click(lf, "btn_afiseaza_Click");
                         rowsTaxa = grid.Rows.Count;
-                        DateTime t0 = NextSecond();
+                        DateTime t0 = DateTime.Now;
                         Click(lf, "btn_print_taxa_Click");
                         taxa = PdfText(Newest(Path.Combine(dir, "AFRap"), "Rap_facturi_emise_*.pdf", t0));
                         ((CheckBox)F(lf, "check_taxa")).Checked = false;
                         Click(lf, "btn_afiseaza_Click");
                         rowsAll = grid.Rows.Count;
-                        NextSecond();
                         Click(lf, "btn_print_Click");
                         lista = PdfText(Newest(Path.Combine(dir, "AFRap"), "Rap_facturi_emise_*.pdf", t0));
                     }

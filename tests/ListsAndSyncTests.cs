@@ -209,7 +209,6 @@ namespace Enterprise.Tests
                 string tot = string.Join("\n", Pdf(f.Tipareste(0)));
                 Assert.That(tot, Does.Contain("InvA_" + tag).And.Contain("InvB_" + tag).And.Contain("Total valoare inventar diferenta"), "the whole PDF is written");
                 Assert.That(Nums(Line(tot.Split('\n'), "Total brut diferenta")), Does.Contain(-4.76m));
-                GC.Collect(); GC.WaitForPendingFinalizers(); // iTextSharp.LGPLv2.Core leaves the PDF's FileStream open; the second print (same minute, same name) needs it closed
                 string dif = string.Join("\n", Pdf(f.Tipareste(1)));
                 Assert.That(dif, Does.Contain("*** Diferente stoc ***").And.Contain("InvA_" + tag).And.Not.Contain("InvB_" + tag));
             }
