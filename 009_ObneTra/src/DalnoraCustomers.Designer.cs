@@ -117,6 +117,7 @@ namespace ObneTra
             this.dataGridView_list.Size = new System.Drawing.Size(578, 188);
             this.dataGridView_list.TabIndex = 2;
             this.dataGridView_list.SelectionChanged += new System.EventHandler(this.dataGridView_list_SelectionChanged);
+            this.dataGridView_list.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_list_SelectionChanged);
             // 
             // IdColumn
             // 

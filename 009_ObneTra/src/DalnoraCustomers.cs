@@ -231,6 +231,7 @@ namespace ObneTra
             box_numefirma.Focus();
         }
 
+        /// <summary>Also on a click: Mono's grid raises no SelectionChanged for the row it already highlights.</summary>
         private void dataGridView_list_SelectionChanged(object sender, EventArgs e)
         {
             if (dataGridView_list.Focused && dataGridView_list.SelectedRows.Count > 0 && dataGridView_list.SelectedRows[0].Cells["IdColumn"].Value != null)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
@@ -19,6 +20,8 @@ namespace ObneTra
         private FbDataAdapter da;
         private DataTable dt;
         private int nextId = 1;
+        /// <summary>Empty rows a new entry is typed in (Mono's grid loses or doubles a new row of its own); those left empty are not saved.</summary>
+        private List<DataRow> blankRows = new List<DataRow>();
 
         public TabelEditor(FbConnection vfdbcon, VFUtils vfu, string title, string table, string where, string defaults)
         {
@@ -51,7 +54,10 @@ namespace ObneTra
                     }
                 }
                 dt.TableNewRow += dt_TableNewRow;
+                dt.ColumnChanging += dt_ColumnChanging;
                 dgv.DataSource = dt;
+                blankRows.Clear();
+                AddBlankRow();
             }
             catch (Exception ex)
             {
@@ -80,12 +86,26 @@ namespace ObneTra
                 e.Row["ID"] = Convert.ChangeType(nextId++, dt.Columns["ID"].DataType);
         }
 
-        /// <summary>Passwords are stored encrypted (as the login compares them): a typed password is encrypted, a stored one is not shown.</summary>
-        private void dgv_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        private void AddBlankRow()
         {
-            if (dgv.Columns[e.ColumnIndex].DataPropertyName != "PASSW" || e.Value == null) return;
-            e.Value = new EncDec().Encrypt(e.Value.ToString(), vfu.SecurityKey);
-            e.ParsingApplied = true;
+            DataRow r = dt.NewRow();
+            dt.Rows.Add(r);
+            blankRows.Add(r);
+        }
+
+        /// <summary>Editing the last row adds the next empty one below, where Return goes.</summary>
+        private void dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            if (e.RowIndex == dgv.Rows.Count - 1) AddBlankRow();
+        }
+
+        /// <summary>Passwords are stored encrypted (as the login compares them): a typed password is encrypted, a stored one is not shown
+        /// (Mono's grid writes the shown "****" back, which keeps it). A value typed in an empty row makes it a new entry.</summary>
+        private void dt_ColumnChanging(object sender, DataColumnChangeEventArgs e)
+        {
+            if (e.Column.ColumnName == "PASSW" && e.ProposedValue is string && ((string)e.ProposedValue).Length > 0)
+                e.ProposedValue = (string)e.ProposedValue == "****" ? e.Row[e.Column] : new EncDec().Encrypt((string)e.ProposedValue, vfu.SecurityKey);
+            if (Convert.ToString(e.ProposedValue) != Convert.ToString(e.Row[e.Column])) blankRows.Remove(e.Row);
         }
 
         private void dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -108,6 +128,8 @@ namespace ObneTra
             {
                 dgv.EndEdit();
                 BindingContext[dt].EndCurrentEdit();
+                foreach (DataRow r in blankRows) if (r.RowState == DataRowState.Added) dt.Rows.Remove(r);
+                blankRows.Clear();
                 int n = da.Update(dt);
                 mylog.LogUserActivity("TabelEditor " + table + ": " + n + " randuri salvate de " + vfu.loggedusername);
                 LoadTable();
@@ -116,6 +138,7 @@ namespace ObneTra
             {
                 mylog.ShowError("Eroare la salvare in " + table + "!\n" + ex.Message);
                 mylog.LogMessage("TabelEditor " + table + " " + ex.ToString());
+                AddBlankRow();
             }
         }
 
@@ -140,12 +163,13 @@ namespace ObneTra
             // 
             this.dgv.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgv.AllowUserToAddRows = false;
             this.dgv.Location = new System.Drawing.Point(12, 12);
             this.dgv.Name = "dgv";
             this.dgv.Size = new System.Drawing.Size(760, 490);
             this.dgv.TabIndex = 0;
+            this.dgv.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgv_CellBeginEdit);
             this.dgv.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
-            this.dgv.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.dgv_CellParsing);
             this.dgv.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
             // 
             // btn_save
