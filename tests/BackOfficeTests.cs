@@ -142,35 +142,100 @@ namespace Enterprise.Tests
             finally { if (old == null) System.IO.File.Delete(conf); else System.IO.File.WriteAllText(conf, old); }
         }
 
+        /// <summary>Types in a grid cell as the keys do: the cell made current, its edit begun, the box filled (null: left as shown), Return.</summary>
+        static void TypeCell(DataGridView g, int row, string column, string text)
+        {
+            g.CurrentCell = g.Rows[row].Cells[column];
+            g.BeginEdit(true);
+            if (text != null) g.EditingControl.Text = text;
+            g.GetType().GetMethod("ProcessDialogKey", Any).Invoke(g, new object[] { Keys.Enter });
+        }
+
         [Test, Order(3)]
-        public void EmployeeAddedInTheMasterDataTableIsSavedAndCanLogIn()
+        public void EmployeeTypedInTheGridIsSavedOnceAndLogsIn()
         {
             string uname = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            object adminPw = TestDb.Scalar(con, "SELECT PASSW FROM ANGAJAT WHERE ID=1");
+            int next = Convert.ToInt32(TestDb.Scalar(con, "SELECT MAX(ID) FROM ANGAJAT")) + 1;
             Menu<TabelEditor>("menu_angajat_firma_Click", f =>
             {
-                Assert.That(f.Text, Is.EqualTo("Angajati firma"));
-                var dt = Get<DataTable>(f, "dt");
-                var dgv = Get<DataGridView>(f, "dgv");
-                DataRow r = dt.NewRow();
-                r["NUME"] = "Test " + uname;
-                r["UNAME"] = uname;
-                r["STATUS"] = "CPR";
-                int col = dgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "PASSW").Index;
-                var pe = new DataGridViewCellParsingEventArgs(0, col, "pw1", typeof(string), new DataGridViewCellStyle());
-                Call(f, "dgv_CellParsing", dgv, pe);
-                r["PASSW"] = pe.Value;
-                dt.Rows.Add(r);
-                Call(f, "btn_save_Click", null, EventArgs.Empty);
+                var g = Get<DataGridView>(f, "dgv");
+                int row = g.Rows.Count - 1;   // the empty last row
+                TypeCell(g, row, "NUME", "Test " + uname);
+                TypeCell(g, row, "STATUS", "CPR");
+                TypeCell(g, row, "UNAME", uname);
+                TypeCell(g, row, "PASSW", "pw1");
+                TypeCell(g, 0, "PASSW", null);   // admin's password, shown as ****, entered and left
+                Get<Button>(f, "btn_save").PerformClick();
             });
             try
             {
-                Assert.That(TestDb.Scalar(con, "SELECT NUME FROM ANGAJAT WHERE UNAME=@p0", uname), Is.EqualTo("Test " + uname));
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM ANGAJAT WHERE ID>=@p0", next), Is.EqualTo(1), "one new row, no empty one");
+                Assert.That(TestDb.Scalar(con, "SELECT ID FROM ANGAJAT WHERE UNAME=@p0", uname), Is.EqualTo(next));
+                Assert.That(TestDb.Scalar(con, "SELECT PASSW FROM ANGAJAT WHERE ID=1"), Is.EqualTo(adminPw));
                 var v = new VFUtils(con);
                 v.CheckAngajat(uname, new EncDec().Encrypt("pw1", v.SecurityKey));
-                Assert.That(v.loggeduserid, Is.GreaterThan(1), "the typed password is stored as the login compares it");
+                Assert.That(v.loggeduserid, Is.EqualTo(next), "the typed password is stored as the login compares it");
                 Assert.That(v.loggeduserrights, Is.EqualTo("CPR"));
             }
-            finally { TestDb.Scalar(con, "DELETE FROM ANGAJAT WHERE UNAME=@p0", uname); }
+            finally { TestDb.Scalar(con, "DELETE FROM ANGAJAT WHERE ID>=@p0", next); }
+        }
+
+        [Test, Order(3)]
+        public void StockPointsTypedOneUnderAnotherGetFreshIds()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int next = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0) FROM GRUP_PRODUSE")) + 1;
+            Menu<TabelEditor>("menu_gestiuni_Click", f =>
+            {
+                var g = Get<DataGridView>(f, "dgv");
+                TypeCell(g, g.Rows.Count - 1, "DENUMIRE", "A" + tag);
+                TypeCell(g, g.CurrentCell.RowIndex, "DENUMIRE", "B" + tag);   // Return went down to the next empty row
+                Get<Button>(f, "btn_save").PerformClick();
+            });
+            try
+            {
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM GRUP_PRODUSE WHERE ID>=@p0", next), Is.EqualTo(2));
+                Assert.That(TestDb.Scalar(con, "SELECT LIST(DENUMIRE || ':' || PARENT) FROM (SELECT DENUMIRE, PARENT FROM GRUP_PRODUSE WHERE ID>=@p0 ORDER BY ID)", next),
+                    Is.EqualTo("A" + tag + ":0,B" + tag + ":0"));
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM GRUP_PRODUSE WHERE ID>=@p0", next); }
+        }
+
+        /// <summary>Clicks a grid row with the mouse on the display.</summary>
+        static void ClickRow(DataGridView g, int row)
+        {
+            var r = g.GetCellDisplayRectangle(1, row, false);
+            var p = g.PointToScreen(new System.Drawing.Point(r.X + 5, r.Y + r.Height / 2));
+            Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1").WaitForExit();
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(25); }
+        }
+
+        [Test, Order(3)]
+        public void ClientListEditsTheHighlightedClientClicked()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int id = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0) FROM DISTRIBUITORI")) + 1;
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI (ID, NUMEFIRMA, LOCALITATE) VALUES (@p0, @p1, 'X')", id, "A" + tag);
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI (ID, NUMEFIRMA, LOCALITATE) VALUES (@p0, @p1, 'X')", id + 1, "B" + tag);
+            try
+            {
+                using (var f = new DalnoraCustomers(con, Vfu))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var g = Get<DataGridView>(f, "dataGridView_list");
+                    Get<TextBox>(f, "box_search").Text = tag;
+                    ClickRow(g, 1);   // B is loaded
+                    Get<TextBox>(f, "box_search").Text = "A" + tag;   // A alone, highlighted
+                    ClickRow(g, 0);
+                    Assert.That(Get<TextBox>(f, "box_numefirma").Text, Is.EqualTo("A" + tag));
+                    Get<TextBox>(f, "box_localitate").Text = "Y";
+                    Get<Button>(f, "btn_salveaza").PerformClick();
+                }
+                Assert.That(TestDb.Scalar(con, "SELECT LIST(LOCALITATE) FROM (SELECT LOCALITATE FROM DISTRIBUITORI WHERE ID>=@p0 ORDER BY ID)", id), Is.EqualTo("Y,X"));
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM DISTRIBUITORI WHERE ID>=@p0", id); }
         }
 
         [Test, Order(3)]
