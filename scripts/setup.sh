@@ -17,10 +17,12 @@ command -v matchbox-window-manager >/dev/null || need="$need matchbox-window-man
 command -v xdotool >/dev/null || need="$need xdotool"
 command -v pure-ftpd >/dev/null || need="$need pure-ftpd"
 command -v mariadbd >/dev/null || need="$need mariadb-server"
+command -v exim4 >/dev/null || need="$need exim4-daemon-light"
 [ -f /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf ] || need="$need fonts-dejavu-core"
 if [ -n "$need" ]; then
   apt-get update -qq
   echo "firebird3.0-server shared/firebird/enabled boolean true" | debconf-set-selections
+  printf 'exim4-config exim4/dc_eximconfig_configtype select local delivery only; not on a network\nexim4-config exim4/dc_local_interfaces string 127.0.0.1\n' | debconf-set-selections
   apt-get install -y -qq $need >/dev/null
 fi
 # a system printer for the PrintDocument printers: CUPS with the PDF queue "PDF" as default; jobs land in /var/spool/cups-pdf/out
@@ -57,6 +59,12 @@ if ! mariadb -e "select 1" >/dev/null 2>&1; then
 fi
 mariadb -e "CREATE DATABASE IF NOT EXISTS online; CREATE USER IF NOT EXISTS 'online'@'localhost' IDENTIFIED BY 'online'; CREATE USER IF NOT EXISTS 'online'@'127.0.0.1' IDENTIFIED BY 'online'; GRANT ALL ON online.* TO 'online'@'localhost'; GRANT ALL ON online.* TO 'online'@'127.0.0.1';"
 mariadb online < 009_ObneTra/db/mysql.sql
+# mail: Exim on 127.0.0.1:25, local delivery only (user@localhost lands in /var/mail/user; the user raport takes the reports)
+pgrep -x exim4 >/dev/null || exim4 -bd -q30m
+id raport >/dev/null 2>&1 || useradd -m raport
+# the receipt cloud that S2SCloud names is the stand-in on this machine (stubs/ReceiptCloud), reading /srv/receiptcloud
+grep -q " cloud.posservice.example" /etc/hosts || echo "127.0.0.1 cloud.posservice.example" >> /etc/hosts
+mkdir -p /srv/receiptcloud
 # a display with a window manager (forms wait for Activated, which needs one)
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99

@@ -6,6 +6,8 @@ cd "$(dirname "$0")/.."
 NAME="$1"; shift || true
 RECREATE_DB=${RECREATE_DB:-0} source scripts/setup.sh
 cd bin
+# the shop till's receipt cloud (stubs/ReceiptCloud), unless one answers already
+[ "$NAME" = casa ] && ! (echo > /dev/tcp/127.0.0.1/80) 2>/dev/null && (csharp -r:Stubs.dll -e 'ReceiptCloud.ReceiptCloudServer.Run("/srv/receiptcloud");' >/dev/null 2>&1 &)
 case "$NAME" in
   backoffice) exec mono ObneTra.exe "$@" ;;
   bar) exec mono bar.exe "$@" ;;

@@ -213,5 +213,31 @@ namespace Enterprise.Tests
             Assert.That(Get<Panel>(mf, "panel_login").Visible, Is.True);
             Assert.That(Get<ToolStripMenuItem>(mf, "menu_facturi").Enabled, Is.False);
         }
+
+        static int Windows(string name)
+        {
+            var x = Process.Start(new ProcessStartInfo("xdotool", "search --name \"" + name + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string o = x.StandardOutput.ReadToEnd();
+            x.WaitForExit();
+            return o.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+        }
+
+        [Test]
+        public void TheProgramFindsItsMySqlDriverAndStartsWithoutTheAlert()
+        {
+            // ObneTra.exe run from bin/ as start.sh runs it: its start looks for MySQLDriverCS.dll beside the program
+            int logins = Windows("Autentificare");
+            var si = new ProcessStartInfo("mono", "ObneTra.exe") { WorkingDirectory = TestContext.CurrentContext.TestDirectory, UseShellExecute = false };
+            si.EnvironmentVariables["MONO_IOMAP"] = "all";
+            var p = Process.Start(si);
+            try
+            {
+                bool alert = false;
+                for (int i = 0; i < 240 && !alert && Windows("Autentificare") <= logins; i++) { Thread.Sleep(500); alert = Windows("Atentie!") > 0; }
+                Assert.That(alert, Is.False, "an Atentie! box at the start");
+                Assert.That(Windows("Autentificare"), Is.GreaterThan(logins), "the login panel of the started program");
+            }
+            finally { p.Kill(); p.WaitForExit(); }
+        }
     }
 }

@@ -526,6 +526,22 @@ namespace Enterprise.Tests
             Assert.That(Q("SELECT ZMAIL FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(1), "reported receipts are not mailed again");
         }
 
+        [Test, Order(18)]
+        public void SalesEmailGoesOutAsTheBarCloses()
+        {
+            var smtp = new Smtp();
+            int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CASH,POSNR,ZMAIL) VALUES('',@p0,CURRENT_TIMESTAMP,10,0,45.60,@p1,'CLOSED',45.60,1,0) RETURNING ID", waiter, masaA));
+            var set = new[] { "EmailServer", "127.0.0.1:" + smtp.Port, "EmailFwd1", "inchidere" + sfx + "@bar.test", "EmailUser", "", "MAILBFSEC", "5" };
+            for (int i = 0; i < set.Length; i += 2) Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES(@p0,@p1) MATCHING(VFKEY)", set[i], set[i + 1]);
+            try { using (var m2 = new MainFormBar()) { m2.Show(); m2.Close(); } } // the mail at exit comes after the bar has disconnected
+            finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('EmailServer','EmailFwd1','EmailUser','MAILBFSEC')"); }
+            for (int i = 0; i < 100 && smtp.Messages.Count == 0; i++) System.Threading.Thread.Sleep(100);
+            smtp.Dispose();
+            Assert.That(smtp.Messages.Count, Is.EqualTo(1), "a mail reached the SMTP server");
+            Assert.That(smtp.Messages[0], Does.Contain("RCPT TO:<inchidere" + sfx + "@bar.test>").IgnoreCase);
+            Assert.That(Q("SELECT ZMAIL FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo(1));
+        }
+
         [Test, Order(19)]
         public void KitchenTicketPrintsOnTheSystemPrinter()
         {

@@ -305,6 +305,28 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ACloudReceiptScannedInCloudImportModeFillsTheCart()
+        {
+            // the receipt cloud (stubs/ReceiptCloud, at the address S2SCloud names) is given the receipt as a file of the till's client code
+            string a = Product(7.50m, 10, out string ca), b = Product(5m, 10, out string cb), nr = rnd.Next(100000, 999999).ToString();
+            string dir = Path.Combine("/srv/receiptcloud", (string)TestDb.Scalar(con, "SELECT VFVALUE FROM VF_SETTINGS WHERE VFKEY='CLOUDCODE'"), "casa_marcat");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, nr + ".txt"), "Produs " + a + ";2;7.50\nProdus " + b + ";1;5\n");
+            ReceiptCloud.ReceiptCloudServer cloud = null;
+            try { cloud = new ReceiptCloud.ReceiptCloudServer("/srv/receiptcloud"); } catch (System.Net.Sockets.SocketException) { } // one started by start.sh casa reads the same folder
+            try
+            {
+                OnDialog<BonImporter>("btn_cat_Click", dlg => { ((ComboBox)Field(dlg, "combo_tip")).SelectedIndex = 5; Call(dlg, "btn_ok_Click", null, EventArgs.Empty); });
+                Scan(nr);
+            }
+            finally { cloud?.Dispose(); File.Delete(Path.Combine(dir, nr + ".txt")); }
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(2));
+            Assert.That(Cell(0, "F_IdColumn"), Is.EqualTo(a));
+            Assert.That(Cell(1, "F_IdColumn"), Is.EqualTo(b));
+            Assert.That(casa.total_plata, Is.EqualTo(20m));
+        }
+
+        [Test]
         public void AnImportedInvoicePaidAtTheTillIsMarkedPaidWithoutLoweringStockAgain()
         {
             string id = Product(20m, 10, out string code);

@@ -22,6 +22,8 @@ namespace ObneTra
             this.vfdbcon = vfdbcon;
             this.vfu = vfu;
             mylog = new vflog();
+            // A connection handed over closed (the bar's mail at exit, after it disconnected) is opened again.
+            if (vfdbcon.State != System.Data.ConnectionState.Open) vfdbcon.Open();
             vfu.LoadSetariEmailSms();
         }
 

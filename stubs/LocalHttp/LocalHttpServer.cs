@@ -1,5 +1,5 @@
 // The shared part of the HTTP stand-ins in stubs/ (shops, vendor and authority services): an HttpListener on a free
-// port of 127.0.0.1 that hands each request to the stand-in and writes back the status and body it answers.
+// port of 127.0.0.1 (or at the root a stand-in is given) that hands each request to the stand-in and writes back the status and body it answers.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -15,15 +15,19 @@ namespace LocalHttp
         /// <summary>The server root plus the path the stand-in serves under, e.g. http://127.0.0.1:port.</summary>
         public string Url { get; }
 
-        protected LocalHttpServer(string path = "")
+        /// <param name="root">the server root for a stand-in at the address its callers name; none takes a free port.</param>
+        protected LocalHttpServer(string path = "", string root = null)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            if (root == null)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            listener.Prefixes.Add(root + "/");
             listener.Start();
-            Url = "http://127.0.0.1:" + port + path;
+            Url = root + path;
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
