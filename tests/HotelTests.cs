@@ -602,5 +602,68 @@ namespace Enterprise.Tests
                 Assert.That(lista, Does.Match("HT" + mf.hut.AddZeros(nr, mf.hut.SET_nr_length()) + @"\s+" + d.ToString("dd.MM.yyyy") + @"\s+FE" + sfx));
             Assert.That(lista, Does.Contain(d.AddDays(15).ToString("dd.MM.yyyy")), "due date under the invoice date");
         }
+
+        [Test]
+        public void InvoiceOfTheChosenStayTakesTheRoomsOpenExpensesAndMarksThemInvoiced()
+        {
+            int room = Room(mf.hut.stare_camera_liber_murdar), firma = Guest("Firma " + sfx);
+            DateTime d = DateTime.Today.AddDays(-9000 - new Random().Next(3000));
+            int stay = Stay(room, Guest("Oaspete " + sfx), d, d.AddDays(2), d, d.AddDays(2));
+            TestDb.Scalar(con, "UPDATE HOTEL_MISCARI SET FACTURAT_PE=@p0 WHERE ID=@p1", firma, stay);
+            string serie = "H" + sfx;
+            // an invoice series, and the receipt series that the invoice form wants (else it opens the series editor)
+            foreach (string tip in new[] { "F", "C" })
+                TestDb.Scalar(con, "INSERT INTO SERII_FACT(SERIE,TIP,NUMAR,VALID_DELA,VALID_PINALA,STATUS,DEFSEL) VALUES(@p0,@p1,0,1,1000000,'OK','NO')", tip == "F" ? serie : "C" + sfx, tip);
+            foreach (var p in new[] { new object[] { "S" + sfx, "Servicii", 109m, 1m, "BF" }, new object[] { "M" + sfx, "Marfa", 11.9m, 2m, "BF" }, new object[] { "F" + sfx, "Marfa", 5m, 1m, "FA" } })
+            {
+                TestDb.Scalar(con, "INSERT INTO PRODUSE(ID,IDM,NUME,PRET,BRUT,TVA_ID,STATUS,STOC,PRODTYPE,PRODIMG) VALUES(@p0,@p1,@p0,1,1,1,'OK',0,@p2,'')", p[0], Convert.ToInt32(TestDb.Scalar(con, "SELECT MAX(IDM)+1 FROM PRODUSE")), p[1]);
+                TestDb.Scalar(con, "INSERT INTO HOTEL_CHELTUELI(ID,CAMERA_ID,REZID,DATA_ADD,PRODID,PRODUS,CANT,VALOARE_CU_TVA,STATUS) VALUES(@p0,@p1,@p2,@p3,@p4,@p4,@p5,@p6,@p7)",
+                    NextId("HOTEL_CHELTUELI"), room, stay, d, p[0], p[3], p[2], p[4]);
+            }
+            mf.miscare_id = stay; // as a click on the stay in the chart leaves it
+            var menu = (ToolStripMenuItem)F(mf, "menu_factura");
+            string box = null; bool opened = false;
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms) if (f.GetType().Name.Contains("MessageBox")) { box = f.Text; f.Close(); break; }
+                foreach (var f in Application.OpenForms.OfType<ObneTra.FacturaNoua>().ToList()) { opened = true; f.Close(); }
+            };
+            t.Start();
+            try { menu.PerformClick(); } finally { t.Dispose(); }
+            Assert.That(opened, Is.False, "the demo copy opens no invoice");
+            Assert.That(box, Is.EqualTo("Atentie"), "the invoice licence refuses");
+            string[] lines = null; string client = null, total = null; Exception err = null;
+            t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var fn = Application.OpenForms.OfType<ObneTra.FacturaNoua>().FirstOrDefault();
+                if (fn == null) return;
+                t.Stop();
+                try
+                {
+                    lines = ((DataGridView)F(fn, "dataGridView_facturate")).Rows.Cast<DataGridViewRow>().Where(r => r.Cells["F_IdColumn"].Value != null)
+                        .Select(r => r.Cells["F_IdColumn"].Value + " " + Convert.ToDecimal(r.Cells["F_CantColumn"].Value).ToString("0") + " " + Convert.ToDecimal(r.Cells["F_BrutTotColumn"].Value).ToString("0.00")).ToArray();
+                    client = ((TextBox)F(fn, "box_client_name")).Text;
+                    total = ((Label)F(fn, "lbl_total_cu_tva")).Text;
+                    ((ComboBox)F(fn, "combo_serie_factura")).SelectedItem = serie;
+                    ((ToolStripButton)F(fn, "toolStripButton_salvare")).PerformClick();
+                }
+                catch (Exception x) { err = x; }
+                finally { fn.Close(); }
+            };
+            mf.vfuvf.ThisVersionCan_Invoice = true; // the test begins behind the licence check
+            t.Start();
+            try { menu.PerformClick(); } finally { mf.vfuvf.ThisVersionCan_Invoice = false; t.Dispose(); }
+            Assert.That(err, Is.Null);
+            Assert.That(lines, Is.EqualTo(new[] { "S" + sfx + " 1 109.00", "M" + sfx + " 2 23.80" }), "the room's open expenses, not the invoiced one");
+            Assert.That(client, Is.EqualTo("Firma " + sfx), "billed to the stay's company");
+            Assert.That(decimal.Parse(total), Is.EqualTo(132.8m));
+            object fid = TestDb.Scalar(con, "SELECT ID FROM FACTURI WHERE SERIA=@p0 AND BENEFICIAR=@p1 AND VALOARE_CU_TVA=132.8", serie, firma);
+            Assert.That(fid, Is.Not.Null, "the invoice is saved");
+            string nr = (string)TestDb.Scalar(con, "SELECT NR FROM FACTURI WHERE ID=@p0", fid);
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM HOTEL_CHELTUELI WHERE CAMERA_ID=@p0 AND STATUS='FA' AND FACTURA_SERIA=@p1 AND FACTURA_NR=@p2", room, serie, nr), Is.EqualTo(2), "the expenses are marked invoiced");
+            Assert.That(TestDb.Scalar(con, "SELECT FACTURA_SERIA || ' ' || FACTURA_NR FROM HOTEL_MISCARI WHERE ID=@p0", stay), Is.EqualTo(serie + " " + nr), "the stay names its invoice");
+        }
     }
 }

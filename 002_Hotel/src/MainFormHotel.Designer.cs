@@ -34,6 +34,7 @@ namespace Hotel
             this.menu_gdpr = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_logout = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_iesire = new System.Windows.Forms.ToolStripMenuItem();
+            this.menu_factura = new System.Windows.Forms.ToolStripMenuItem();
             this.panel_login = new System.Windows.Forms.Panel();
             this.label_username = new System.Windows.Forms.Label();
             this.box_username = new System.Windows.Forms.TextBox();
@@ -53,7 +54,8 @@ namespace Hotel
             // menu_hotel
             // 
             this.menu_hotel.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menu_fisier});
+            this.menu_fisier,
+            this.menu_factura});
             this.menu_hotel.Location = new System.Drawing.Point(0, 0);
             this.menu_hotel.Name = "menu_hotel";
             this.menu_hotel.Size = new System.Drawing.Size(800, 24);
@@ -99,6 +101,14 @@ namespace Hotel
             this.menu_iesire.Size = new System.Drawing.Size(180, 22);
             this.menu_iesire.Text = "Iesire";
             this.menu_iesire.Click += new System.EventHandler(this.menu_iesire_Click);
+            // 
+            // menu_factura
+            // 
+            this.menu_factura.Image = global::Hotel.Properties.Resources.ico_factura_w;
+            this.menu_factura.Name = "menu_factura";
+            this.menu_factura.Size = new System.Drawing.Size(70, 20);
+            this.menu_factura.Text = "Factura";
+            this.menu_factura.Click += new System.EventHandler(this.menu_factura_Click);
             // 
             // panel_login
             // 
@@ -233,6 +243,7 @@ namespace Hotel
         private System.Windows.Forms.ToolStripMenuItem menu_gdpr;
         private System.Windows.Forms.ToolStripMenuItem menu_logout;
         private System.Windows.Forms.ToolStripMenuItem menu_iesire;
+        private System.Windows.Forms.ToolStripMenuItem menu_factura;
         private System.Windows.Forms.Panel panel_login;
         private System.Windows.Forms.Label label_username;
         private System.Windows.Forms.TextBox box_username;

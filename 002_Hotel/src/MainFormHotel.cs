@@ -126,7 +126,7 @@ namespace Hotel
         {
             panel_login.Visible = !logged;
             tab_main.Visible = logged;
-            menu_grupuri.Enabled = menu_gdpr.Enabled = menu_logout.Enabled = logged;
+            menu_grupuri.Enabled = menu_gdpr.Enabled = menu_logout.Enabled = menu_factura.Enabled = logged;
             lbl_user.Text = logged ? vfuvf.loggedusername : "";
             if (logged && tabPlan == null)
             {
@@ -201,6 +201,39 @@ namespace Hotel
             Gdpr g = new Gdpr(hut);
             g.ShowDialog();
             g.Dispose();
+        }
+
+        /// <summary>
+        /// Invoice of the stay last chosen on the chart (miscare_id): FacturaNoua gets the stay's room
+        /// in HotelCamereList and loads the room's expenses not yet invoiced (HOTEL_CHELTUELI) for the
+        /// company the stay is billed to (FACTURAT_PE), else for the guest. Only with the invoice
+        /// licence, as the tills check it before they open an invoice.
+        /// </summary>
+        private void menu_factura_Click(object sender, EventArgs e)
+        {
+            int camera = -1, client = -1;
+            try
+            {
+                using (FbCommand cmd = vfdbcon.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT CAMERA_ID,CLIENT_ID,FACTURAT_PE FROM HOTEL_MISCARI WHERE ID=@id";
+                    cmd.Parameters.AddWithValue("@id", miscare_id);
+                    using (FbDataReader r = cmd.ExecuteReader())
+                        if (r.Read()) { camera = r.GetInt32(0); client = r.GetInt32(2) > 0 ? r.GetInt32(2) : r.GetInt32(1); }
+                }
+            }
+            catch (Exception ex) { mylog.LogMessage("MainFormHotel:Factura " + ex.ToString()); }
+            if (camera <= 0) { mylog.ShowError("Alegeti rezervarea din plan!"); return; }
+            if (!vfuvf.ThisVersionCan_Invoice)
+            {
+                MessageBox.Show("Nu aveti drept de emitere avize!", "Atentie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            ObneTra.FacturaNoua fn = new ObneTra.FacturaNoua(vfdbcon, vfuvf);
+            fn.HotelCamereList.Add(camera);
+            fn.LoadCheltueliHotel(client);
+            fn.ShowDialog();
+            fn.Dispose();
         }
 
         private void menu_iesire_Click(object sender, EventArgs e)

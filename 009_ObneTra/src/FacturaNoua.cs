@@ -599,6 +599,7 @@ namespace ObneTra
                 {
                     prod_pret_vanzare = brutum;
                     pretcudiscount = vfu.CALC_GetNetValueFromBrut(prod_pret_vanzare, tvaval);
+                    this.dataGridView_facturate.Rows[newindex].Cells["F_NetColumn"].Value = pretcudiscount;
                 }
                 
                 this.dataGridView_facturate.Rows[newindex].Cells["F_BrutColumn"].Value = prod_pret_vanzare;
