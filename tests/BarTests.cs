@@ -470,6 +470,30 @@ namespace Enterprise.Tests
             }
         }
 
+        [Test, Order(15)]
+        public void IncasariPrintsTheWaitersSalesAndReturnsToTheTill()
+        {
+            Login();
+            Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_1','PDF') MATCHING(VFKEY)");
+            DateTime t0 = DateTime.Now.AddSeconds(-2);
+            Form stuck = null;
+            var t = new Timer { Interval = 15000 }; // a reports window still open then is closed here and the test fails
+            t.Tick += (s, e) => { t.Stop(); stuck = Application.OpenForms.OfType<RapVanzari>().FirstOrDefault(); if (stuck != null) { stuck.Enabled = true; stuck.Close(); } };
+            try
+            {
+                using (var os = new OspatarOperatiuni(Db, vfu, vfuvf))
+                {
+                    os.Show();
+                    t.Start();
+                    ((Button)Get(os, "button_banuti")).PerformClick(); // asks Yes/No: its default answer Yes is taken
+                    Assert.That(os.IsDisposed || !os.Visible, "back at the till");
+                }
+            }
+            finally { t.Dispose(); Q("DELETE FROM VF_SETTINGS WHERE VFKEY='PRINTER_1'"); }
+            Assert.That(stuck, Is.Null, "the reports window closes itself after printing");
+            Assert.That(TestDb.PrintedJob(t0, "Ospatar: Ospatar " + sfx), Is.Not.Null);
+        }
+
         [Test, Order(16)]
         public void DemoLicenceKeepsTipsDeliveryAndOnlineOrdersClosed()
         {

@@ -690,8 +690,8 @@ namespace Bar
         }
 
         /// <summary>
-        /// The form stays disabled until Close. It closes even when all_loaded is false and nothing
-        /// was printed.
+        /// The form stays disabled while it prints (Mono ignores Close on a disabled form). It closes
+        /// even when all_loaded is false and nothing was printed.
         /// </summary>
         private void PrintRaportPeOspatar()
         {
@@ -702,6 +702,7 @@ namespace Bar
                 VanzariOspatarPrinter printer = new VanzariOspatarPrinter(vfdbcon, vfu);
                 printer.PrintDocument(dataGridView_list, angajat_id, from, to, false);
             }
+            this.Enabled = true;
             Close();
         }
 
