@@ -13,7 +13,7 @@ command -v isql-fb >/dev/null || need="$need firebird3.0-utils"
 command -v import >/dev/null || need="$need imagemagick"
 command -v pdftotext >/dev/null || need="$need poppler-utils"
 command -v xdg-open >/dev/null || need="$need xdg-utils"
-command -v matchbox-window-manager >/dev/null || need="$need matchbox-window-manager"
+command -v openbox >/dev/null || need="$need openbox"
 command -v xdotool >/dev/null || need="$need xdotool"
 command -v pure-ftpd >/dev/null || need="$need pure-ftpd"
 command -v mariadbd >/dev/null || need="$need mariadb-server"
@@ -63,7 +63,7 @@ if [ -z "$DISPLAY" ]; then
   xdotool getdisplaygeometry >/dev/null 2>&1 || { rm -f /tmp/.X11-unix/X99 /tmp/.X99-lock; Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
 fi
 # (a second window manager on a display that has one ends at once)
-(matchbox-window-manager -use_titlebar no >/dev/null 2>&1 &); sleep 1
+(openbox >/dev/null 2>&1 &); sleep 1
 # the database the programs use (config/obnetra.conf below points at it)
 DBDIR="$ROOT/data"
 DB="$DBDIR/VF.FDB"

@@ -295,7 +295,7 @@ namespace ObneTra
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "SeriiFactura";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Serii Factura";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_list)).EndInit();
             this.ResumeLayout(false);
