@@ -68,7 +68,7 @@ mkdir -p /srv/receiptcloud
 # a display with a window manager (forms wait for Activated, which needs one)
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
-  xdotool getdisplaygeometry >/dev/null 2>&1 || { rm -f /tmp/.X11-unix/X99 /tmp/.X99-lock; Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+  xdotool getdisplaygeometry >/dev/null 2>&1 || { rm -f /tmp/.X11-unix/X99 /tmp/.X99-lock; Xvfb :99 -screen 0 1920x1200x24 >/dev/null 2>&1 & sleep 2; }
 fi
 # (a second window manager on a display that has one ends at once)
 (openbox >/dev/null 2>&1 &); sleep 1

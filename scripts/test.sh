@@ -12,7 +12,7 @@ set +e
 rc=0; passed=0; failed=0
 for f in ../tests/*Tests.cs; do
   cls=$(basename "$f" .cs)
-  timeout 1200 mono "$RUNNER" Enterprise.Tests.dll --noresult --labels=Off --where "class == Enterprise.Tests.$cls" > ../data/nunit.out 2>&1
+  timeout 1200 mono "$RUNNER" Enterprise.Tests.dll --inprocess --noresult --labels=Off --where "class == Enterprise.Tests.$cls" > ../data/nunit.out 2>&1
   r=$?; [ $r -ne 0 ] && rc=$r
   cat ../data/nunit.out
   pkill -f "RalvoRo.exe" 2>/dev/null
