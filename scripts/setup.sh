@@ -69,7 +69,7 @@ DB="$DBDIR/VF.FDB"
 mkdir -p "$DBDIR"; chmod 777 "$DBDIR"
 if [ "${RECREATE_DB:-1}" = "1" ] || [ ! -f "$DB" ]; then
   rm -f "$DB"; NEW_DB=1
-  echo "CREATE DATABASE 'localhost:$DB' USER 'SYSDBA' PASSWORD 'masterkey' PAGE_SIZE 16384;" | isql-fb -q >/dev/null
+  echo "SET SQL DIALECT 1; CREATE DATABASE 'localhost:$DB' USER 'SYSDBA' PASSWORD 'masterkey' PAGE_SIZE 16384;" | isql-fb -q >/dev/null
   isql-fb -q -user SYSDBA -password masterkey "localhost:$DB" -i 009_ObneTra/db/schema.sql >/dev/null
 fi
 # build: every program lands in bin/, beside the shared config/ folder

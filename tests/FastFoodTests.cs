@@ -140,7 +140,7 @@ namespace Enterprise.Tests
         public void SelfOrderScannedAtTheCounterLoadsOnceItsUnpaidLines()
         {
             string id = Product(9m, 10, out int cat);
-            int Order(int bf) => Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO SELFORDER(BARCODE,POSNR,DATA_ADD,VALOARE_CU_TVA,STATUS,PAYED,BFID) VALUES('',1,CURRENT_DATE,18,'BF','cash',@p0) RETURNING ID", bf));
+            int Order(int bf) => Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO SELFORDER(BARCODE,POSNR,DATA_ADD,VALOARE_CU_TVA,STATUS,PAYED,BFID) VALUES('',1,CURRENT_TIMESTAMP,18,'BF','cash',@p0) RETURNING ID", bf));
             int open = Order(0), paid = Order(1);
             foreach (int o in new[] { open, paid })
                 TestDb.Scalar(con, "INSERT INTO SELFORDER_PROD(ORDER_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_CU_TVA) VALUES(@p0,@p1,'x',1,2,9)", o, id);

@@ -232,7 +232,7 @@ namespace Enterprise.Tests
         {
             int cl = Client("Reg_" + tag);
             object prev = TestDb.Scalar(con, "SELECT FIRST 1 SOLD_ZI FROM CASA_ZI WHERE INS_DATE < @p0 ORDER BY INS_DATE DESC", day);
-            decimal sold0 = prev == null || prev is DBNull ? 0 : (decimal)prev;
+            decimal sold0 = prev == null || prev is DBNull ? 0 : Convert.ToDecimal(prev);
             Exec("INCASARI", "NR_FACTURA,CHITANTA,SERIA,CLIENT_ID,DATA_INC,SUMA,EXT_MODE,SUMA_REP,EXCHANGE_ID", "", "11", "RC", cl, day.AddHours(9), 100.00m, 0, "Ion", vfu.exchange_local_id);
             Exec("INCASARI", "NR_FACTURA,CHITANTA,SERIA,CLIENT_ID,DATA_INC,SUMA,EXT_MODE,SUMA_REP,EXCHANGE_ID", "", "12", "RC", cl, day.AddHours(10), 55.55m, 2, "Card", vfu.exchange_local_id);
             Exec("PLATI", "NR_FACTURA,CHITANTA,SERIA,CLIENT_ID,DATA_INC,SUMA,EXT_MODE,SUMA_REP,EXCHANGE_ID", "", "13", "RP", cl, day.AddHours(11), 30.00m, 0, "Marfa", vfu.exchange_local_id);

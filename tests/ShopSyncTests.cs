@@ -302,7 +302,7 @@ namespace Enterprise.Tests
             finally { File.Delete(page); }
             object order = TestDb.Scalar(con, "SELECT ID FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", int.Parse(oid));
             Assert.That(TestDb.Scalar(con, "SELECT BENEFICIAR||'|'||BENEFICIAR_NUME||'|'||DATA_COMANDA||'|'||OBS||'|'||TOTAL_BRUT||'|'||TRANSPORT||'|'||DESTINATAR||'|'||DESTINATAR_NUME||'|'||RAMBURS FROM COMENZI_PIESE WHERE ID=@p0", order),
-                Is.EqualTo(ben + "|Client " + sfx + "|2024-05-06 00:00:00.0000|Comanda " + oid + "/2024-05-06 10:20:30|150.00|curier|" + dest + "|Destinatar " + sfx + "|100.00"));
+                Is.EqualTo(ben + "|Client " + sfx + "|06-MAY-2024|Comanda " + oid + "/2024-05-06 10:20:30|150.00|curier|" + dest + "|Destinatar " + sfx + "|100.00"));
             object made = TestDb.Scalar(con, "SELECT ID FROM PRODUSE WHERE NUME=@p0 AND BRUT=125", "Nou " + sfx);
             Assert.That(made, Is.Not.Null, "a product the office lacks is created at the shop's price");
             Assert.That(Lines(order), Is.EqualTo(known + "|Cana " + sfx + "|2.000|12.50|Buc|Neprocesat;" + made + "|Nou " + sfx + "|1.000|125.00|Buc|Neprocesat"));

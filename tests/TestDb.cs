@@ -24,7 +24,7 @@ namespace Enterprise.Tests
                 if (l.StartsWith("FBU=")) u = l.Substring(4);
                 if (l.StartsWith("FBP=")) p = l.Substring(4);
             }
-            var con = new FbConnection("DataSource=" + s + ";Port=3050;User=" + u + ";Password=" + p + ";Database=" + d);
+            var con = new FbConnection("DataSource=" + s + ";Port=3050;User=" + u + ";Password=" + p + ";Dialect=1;Database=" + d);
             con.Open();
             return con;
         }

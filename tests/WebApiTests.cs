@@ -159,7 +159,7 @@ namespace Enterprise.Tests
                 prod, "Cafea " + tag, vfu.SET_DEFAUL_GEST(), vfu.GetIdUMBuc(), vfu.SET_DEFAUL_TVA());
             vfu.SetMetroCode(prod, "SC" + tag, "", "T");
             int doc = new Random().Next(100000, 999999999);
-            TestDb.Scalar(con, "INSERT INTO METRO_FACTURI(DOCID,DOCTYPE,DOCNR,DOCDATE,FURNIZOR,CLIENT,STARE) VALUES(@p0,'INVOIC',@p1,CURRENT_DATE,'METRO','X','conf')", doc, "F" + tag);
+            TestDb.Scalar(con, "INSERT INTO METRO_FACTURI(DOCID,DOCTYPE,DOCNR,DOCDATE,FURNIZOR,CLIENT,STARE) VALUES(@p0,'INVOIC',@p1,CURRENT_TIMESTAMP,'METRO','X','conf')", doc, "F" + tag);
             decimal stoc0 = vfu.GetStocProdus(prod, vfu.SET_DEFAUL_GEST());
             File.WriteAllText(vfu.root_path + "/Metro/Invoices/Inv_" + doc + ".xml", "<?xml version=\"1.0\"?><Message><Version>1</Version><Documents><Invoic><Header><Invoice_number>F" + tag
                 + "</Invoice_number><InvoiceDate>2024-05-06</InvoiceDate><Seller><VAT>RO" + tag + "</VAT><Name>Metro " + tag + "</Name></Seller></Header><Lines><Line><LineNumber>1</LineNumber>"

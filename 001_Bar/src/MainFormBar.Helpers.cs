@@ -34,6 +34,7 @@ namespace Bar
                 cs.Database = FirebirdDb.Replace('\\', '/');
                 cs.UserID = FirebirdUser;
                 cs.Password = FirebirdPasword;
+                cs.Dialect = 1;
                 vfdbcon = new FbConnection(cs.ToString());
                 vfdbcon.Open();
                 lbl_server1.Text = FirebirdServer + ":" + FirebirdDb;

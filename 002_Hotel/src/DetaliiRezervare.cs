@@ -149,7 +149,7 @@ namespace Hotel
             using (FbCommand cmd = vfdbcon.CreateCommand())
             {
                 cmd.CommandText = "SELECT COUNT(*) FROM HOTEL_MISCARI WHERE CAMERA_ID=@cam AND STATUS='' AND ID<>@id AND DATA_OUT IS NULL" +
-                    " AND CAST(DATA_IN AS DATE)<@pinala AND CAST(DATA_OUT_ESTIMAT AS DATE)>@dela";
+                    " AND CAST(LEFT(DATA_IN, 11) AS DATE)<@pinala AND CAST(LEFT(DATA_OUT_ESTIMAT, 11) AS DATE)>@dela";
                 cmd.Parameters.AddWithValue("@cam", camera);
                 cmd.Parameters.AddWithValue("@id", miscare_id);
                 cmd.Parameters.AddWithValue("@dela", dela.Date);

@@ -67,29 +67,29 @@ namespace Hotel
         public int CountCamereOcupate(DateTime d)
         {
             return Count("SELECT COUNT(DISTINCT CAMERA_ID) FROM HOTEL_MISCARI WHERE STATUS='' AND DATASOSIRE IS NOT NULL" +
-                " AND CAST(DATASOSIRE AS DATE)<=@p0 AND CAST(COALESCE(DATA_OUT,DATA_OUT_ESTIMAT) AS DATE)>@p0", d.Date);
+                " AND CAST(LEFT(DATASOSIRE, 11) AS DATE)<=@p0 AND CAST(LEFT(COALESCE(DATA_OUT,DATA_OUT_ESTIMAT), 11) AS DATE)>@p0", d.Date);
         }
 
         /// <summary>Rooms booked for the night of day d whose guest has not checked in.</summary>
         public int CountCamereRezervate(DateTime d)
         {
             return Count("SELECT COUNT(DISTINCT CAMERA_ID) FROM HOTEL_MISCARI WHERE STATUS='' AND DATASOSIRE IS NULL AND DATA_OUT IS NULL" +
-                " AND CAST(DATA_IN AS DATE)<=@p0 AND CAST(DATA_OUT_ESTIMAT AS DATE)>@p0", d.Date);
+                " AND CAST(LEFT(DATA_IN, 11) AS DATE)<=@p0 AND CAST(LEFT(DATA_OUT_ESTIMAT, 11) AS DATE)>@p0", d.Date);
         }
 
-        public int CountSosiri(DateTime d) { return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE STATUS='' AND CAST(DATA_IN AS DATE)=@p0", d.Date); }
-        public int CountPlecari(DateTime d) { return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE STATUS='' AND CAST(DATA_OUT_ESTIMAT AS DATE)=@p0", d.Date); }
+        public int CountSosiri(DateTime d) { return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE STATUS='' AND CAST(LEFT(DATA_IN, 11) AS DATE)=@p0", d.Date); }
+        public int CountPlecari(DateTime d) { return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE STATUS='' AND CAST(LEFT(DATA_OUT_ESTIMAT, 11) AS DATE)=@p0", d.Date); }
 
         /// <summary>A live stay of the room is due to leave today.</summary>
         public bool CameraSeElibereaza(int camera_id)
         {
-            return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0 AND STATUS='' AND CAST(DATA_OUT_ESTIMAT AS DATE)=@p1", camera_id, DateTime.Today) > 0;
+            return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0 AND STATUS='' AND CAST(LEFT(DATA_OUT_ESTIMAT, 11) AS DATE)=@p1", camera_id, DateTime.Today) > 0;
         }
 
         /// <summary>A live stay of the room is due to arrive today.</summary>
         public bool CameraSeOcupa(int camera_id)
         {
-            return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0 AND STATUS='' AND CAST(DATA_IN AS DATE)=@p1", camera_id, DateTime.Today) > 0;
+            return Count("SELECT COUNT(*) FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0 AND STATUS='' AND CAST(LEFT(DATA_IN, 11) AS DATE)=@p1", camera_id, DateTime.Today) > 0;
         }
 
         public string GetStareCamera(int camera_id) { return Text("SELECT STARE FROM HOTEL_CAMERE WHERE ID=@p0", camera_id); }

@@ -110,7 +110,7 @@ namespace Hotel
             try
             {
                 vfdbcon = new FbConnection("DataSource=" + FirebirdServer + ";Port=3050;User=" + FirebirdUser + ";Password=" + FirebirdPasword
-                    + ";Database=" + FirebirdDb.Replace('\\', '/'));
+                    + ";Dialect=1;Database=" + FirebirdDb.Replace('\\', '/'));
                 vfdbcon.Open();
                 mylog.LogMessage("Conectat la baza de date " + FirebirdServer + ":" + FirebirdDb);
             }

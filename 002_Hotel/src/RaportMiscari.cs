@@ -62,9 +62,9 @@ namespace Hotel
             {
                 using (FbCommand cmd = vfdbcon.CreateCommand())
                 {
-                    string where = "CAST(m.DATA_IN AS DATE)<=@pinala AND CAST(m.DATA_OUT_ESTIMAT AS DATE)>=@dela";
-                    if (combo_tip.SelectedIndex == 1) where = "CAST(m.DATA_IN AS DATE) BETWEEN @dela AND @pinala";
-                    if (combo_tip.SelectedIndex == 2) where = "CAST(m.DATA_OUT_ESTIMAT AS DATE) BETWEEN @dela AND @pinala";
+                    string where = "CAST(LEFT(m.DATA_IN, 11) AS DATE)<=@pinala AND CAST(LEFT(m.DATA_OUT_ESTIMAT, 11) AS DATE)>=@dela";
+                    if (combo_tip.SelectedIndex == 1) where = "CAST(LEFT(m.DATA_IN, 11) AS DATE) BETWEEN @dela AND @pinala";
+                    if (combo_tip.SelectedIndex == 2) where = "CAST(LEFT(m.DATA_OUT_ESTIMAT, 11) AS DATE) BETWEEN @dela AND @pinala";
                     if (combo_camera.SelectedIndex > 0) where += " AND m.CAMERA_ID=@cam";
                     cmd.CommandText = "SELECT m.ID,c.NUME,m.DATA_IN,m.DATA_OUT_ESTIMAT,m.DATASOSIRE,m.DATA_OUT,m.NUME_CLIENT,m.FACTURAT_PE,d.TARA," +
                         "m.FACTURA_SERIA,m.FACTURA_NR,m.GARANTAT,m.OBSERVATII FROM HOTEL_MISCARI m LEFT JOIN HOTEL_CAMERE c ON c.ID=m.CAMERA_ID " +

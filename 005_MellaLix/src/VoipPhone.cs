@@ -49,7 +49,7 @@ namespace MellaLix
                 }
             try
             {
-                vfdbcon = new FbConnection("DataSource=" + server + ";Port=3050;User=" + user + ";Password=" + pass + ";Database=" + db.Replace('\\', '/'));
+                vfdbcon = new FbConnection("DataSource=" + server + ";Port=3050;User=" + user + ";Password=" + pass + ";Dialect=1;Database=" + db.Replace('\\', '/'));
                 vfdbcon.Open();
             }
             catch (Exception ex)

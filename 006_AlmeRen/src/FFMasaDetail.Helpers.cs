@@ -35,6 +35,7 @@ namespace AlmeRen
                 cs.Database = db;
                 cs.UserID = user;
                 cs.Password = pass;
+                cs.Dialect = 1;
                 vfdbcon = new FbConnection(cs.ToString());
                 vfdbcon.Open();
             }

@@ -52,7 +52,7 @@ namespace PriviNex
                 }
             try
             {
-                vfdbcon = new FbConnection("DataSource=" + server + ";Port=3050;User=" + user + ";Password=" + pass + ";Database=" + db.Replace('\\', '/'));
+                vfdbcon = new FbConnection("DataSource=" + server + ";Port=3050;User=" + user + ";Password=" + pass + ";Dialect=1;Database=" + db.Replace('\\', '/'));
                 vfdbcon.Open();
             }
             catch (Exception ex)

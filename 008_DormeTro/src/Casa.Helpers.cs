@@ -44,6 +44,7 @@ namespace DormeTro
                 cs.Database = db;
                 cs.UserID = user;
                 cs.Password = pass;
+                cs.Dialect = 1;
                 vfdbcon = new FbConnection(cs.ToString());
                 vfdbcon.Open();
             }

@@ -2,7 +2,7 @@
    (009 SelfUpdateWin, 001/002 SelfUpdate) creates, with the columns the code uses. Columns the
    updaters add with ALTER TABLE ADD are left out on purpose; the updaters add them at the first
    start. Run after CREATE DATABASE: isql-fb -user SYSDBA -password masterkey -i schema.sql DB */
-SET SQL DIALECT 3;
+SET SQL DIALECT 1;
 
 CREATE TABLE VF_SETTINGS (VFKEY VARCHAR(100), VFVALUE VARCHAR(4000));
 CREATE TABLE MYFIRMA_DATA (ID INTEGER NOT NULL PRIMARY KEY, NUMEFIRMA VARCHAR(250), CUI VARCHAR(50), REGCOM VARCHAR(50), CIF VARCHAR(50),

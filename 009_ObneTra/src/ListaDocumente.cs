@@ -247,10 +247,10 @@ namespace ObneTra
         static ListaDocumente()
         {
             Add("fact_emise", "Lista facturi emise", "IdColumn,TipColumn,TipDocColumn,DataColumn,ScadentColumn,SeriaColumn,NrColumn,ClientIdColumn,ClientColumn,SumaColumn,AchitatColumn,DelColumn",
-                "SELECT F.ID,CAST('F' AS VARCHAR(1)),CAST('Factura' AS VARCHAR(20)),CAST(F.DATA_EMITERII AS DATE),CAST(COALESCE(F.DATA_PLATII,F.DATA_EMITERII) AS DATE),COALESCE(F.SERIA,''),"
+                "SELECT F.ID,CAST('F' AS VARCHAR(1)),CAST('Factura' AS VARCHAR(20)),CAST(LEFT(F.DATA_EMITERII, 11) AS DATE),CAST(LEFT(COALESCE(F.DATA_PLATII,F.DATA_EMITERII), 11) AS DATE),COALESCE(F.SERIA,''),"
                 + T("F.NR") + ",COALESCE(F.BENEFICIAR,0),COALESCE(D.NUMEFIRMA,'')," + N("F.VALOARE_CU_TVA", 2) + "," + N("0", 2) + ",CAST(IIF(F.ACHITAT='ANULAT','Stergere','') AS VARCHAR(10))"
                 + " FROM FACTURI F" + Dist + "F.BENEFICIAR WHERE " + Per("F.DATA_EMITERII")
-                + " UNION ALL SELECT I.ID,'I','Incasare',CAST(I.DATA_INC AS DATE),CAST(I.DATA_INC AS DATE),COALESCE(I.SERIA,''),"
+                + " UNION ALL SELECT I.ID,'I','Incasare',CAST(LEFT(I.DATA_INC, 11) AS DATE),CAST(LEFT(I.DATA_INC, 11) AS DATE),COALESCE(I.SERIA,''),"
                 + T("I.CHITANTA") + ",COALESCE(I.CLIENT_ID,0),COALESCE(D.NUMEFIRMA,'')," + N("0", 2) + "," + N("I.SUMA", 2) + ",''"
                 + " FROM INCASARI I" + Dist + "I.CLIENT_ID WHERE " + Per("I.DATA_INC") + " AND COALESCE(I.SERIA,'')<>'BF' ORDER BY 8,4,2")
                 .O("Detaliat (produse)")
@@ -265,13 +265,13 @@ namespace ObneTra
                 .A("Tipareste", f => { FacturiEmiseCumulatPrinter p = new FacturiEmiseCumulatPrinter(f.Con, f.Vfu); p.perioada = f.Perioada; return p.PrintFacturiEmiseCumulat(f.Dgv); });
 
             string colDoc = "IdColumn,SeriaColumn,NrColumn,DataColumn,ClientColumn,SumaColumn";
-            Add("lista_proforme_emise", "Lista proforme emise", colDoc, "SELECT F.ID,COALESCE(F.SERIA,'')," + T("F.NR") + ",CAST(F.DATA_EMITERII AS DATE),COALESCE(D.NUMEFIRMA,''),"
+            Add("lista_proforme_emise", "Lista proforme emise", colDoc, "SELECT F.ID,COALESCE(F.SERIA,'')," + T("F.NR") + ",CAST(LEFT(F.DATA_EMITERII, 11) AS DATE),COALESCE(D.NUMEFIRMA,''),"
                 + N("F.VALOARE_CU_TVA", 2) + " FROM PROFORME F" + Dist + "F.BENEFICIAR WHERE " + Per("F.DATA_EMITERII") + " ORDER BY F.DATA_EMITERII,F.ID")
                 .O("Detaliat (produse)")
                 .A("Tipareste", f => new ProformeEmisePrinter(f.Con, f.Vfu).PrintProformeEmise(f.Dgv, f.Optiune));
 
             Add("lista_avize_emise", "Lista avize emise", colDoc, "SELECT F.ID,COALESCE(F.SERIA,''),"
-                + T("F.NR") + ",CAST(F.DATA_EMITERII AS DATE),COALESCE(D.NUMEFIRMA,'')," + N("F.VALOARE_CU_TVA", 2) + " FROM AVIZE F" + Dist + "F.BENEFICIAR WHERE "
+                + T("F.NR") + ",CAST(LEFT(F.DATA_EMITERII, 11) AS DATE),COALESCE(D.NUMEFIRMA,'')," + N("F.VALOARE_CU_TVA", 2) + " FROM AVIZE F" + Dist + "F.BENEFICIAR WHERE "
                 + Per("F.DATA_EMITERII") + " ORDER BY F.DATA_EMITERII,F.ID")
                 .O("Detaliat (produse, CSV)")
                 .A("Tipareste", f => new AvizeEmisePrinter(f.Con, f.Vfu).PrintAvizeEmise(f.Dgv))
@@ -279,10 +279,10 @@ namespace ObneTra
 
             Add("lista_facturi_receptionate", "Lista facturi receptionate",
                 "IdColumn,TipColumn,TipDocColumn,DataColumn,ScadentColumn,FactNrColumn,NirColumn,FurnizorIdColumn,FurnizorColumn,SumaColumn,PlataColumn,BrutNirColumn,SeriaColumn,NrColumn,ClientColumn,AchitatColumn",
-                "SELECT R.ID,CAST('F' AS VARCHAR(1))," + T("R.TIP_DOCUMENT") + ",CAST(R.DATA_ADD AS DATE),CAST(COALESCE(R.SCADENTA,R.DATA_ADD) AS DATE)," + T("R.NR_FACTURA") + "," + T("R.NR_DOCUMENT")
+                "SELECT R.ID,CAST('F' AS VARCHAR(1))," + T("R.TIP_DOCUMENT") + ",CAST(LEFT(R.DATA_ADD, 11) AS DATE),CAST(LEFT(COALESCE(R.SCADENTA,R.DATA_ADD), 11) AS DATE)," + T("R.NR_FACTURA") + "," + T("R.NR_DOCUMENT")
                 + ",COALESCE(R.FURNIZOR,0),COALESCE(D.NUMEFIRMA,'')," + N("R.TOTAL_CU_TVA", 2) + "," + N("0", 2) + "," + N("R.VAL_AMANUNT", 2) + ",CAST('' AS VARCHAR(20))," + T("R.NR_FACTURA")
                 + ",COALESCE(D.NUMEFIRMA,'')," + T("R.ACHITAT") + " FROM RECEPTIE_FACTURI R" + Dist + "R.FURNIZOR WHERE " + Per("R.DATA_ADD") + " AND COALESCE(R.ACHITAT,'')<>'ANULAT'"
-                + " UNION ALL SELECT P.ID,'I','Plata',CAST(P.DATA_INC AS DATE),CAST(P.DATA_INC AS DATE),COALESCE(P.SERIA,'')||" + T("P.CHITANTA") + "," + T("P.NR_FACTURA")
+                + " UNION ALL SELECT P.ID,'I','Plata',CAST(LEFT(P.DATA_INC, 11) AS DATE),CAST(LEFT(P.DATA_INC, 11) AS DATE),COALESCE(P.SERIA,'')||" + T("P.CHITANTA") + "," + T("P.NR_FACTURA")
                 + ",COALESCE(P.CLIENT_ID,0),COALESCE(D.NUMEFIRMA,'')," + N("0", 2) + "," + N("P.SUMA", 2) + "," + N("0", 2) + ",COALESCE(P.SERIA,'')," + T("P.CHITANTA")
                 + ",COALESCE(D.NUMEFIRMA,'')," + N("P.SUMA", 2) + " FROM PLATI P" + Dist + "P.CLIENT_ID WHERE " + Per("P.DATA_INC") + " ORDER BY 9,8,4,2")
                 .O("Detaliat (produse)")
@@ -291,7 +291,7 @@ namespace ObneTra
                 .A("Lista simpla", f => new FacturiReceptionatePrinter(f.Con, f.Vfu).PrintFactura(f.Dgv, f.Optiune));
 
             string colCh = "Ch_IdColumn,Ch_DataColumn,Ch_ChitNrColumn,Ch_SumaColumn,Ch_ClientColumn,Ch_ModeColumn,Ch_RepColumn,SeriaColumn,NrColumn";
-            string sqlCh = "SELECT I.ID," + T("CAST(I.DATA_INC AS DATE)") + ",COALESCE(I.SERIA,'')||" + T("I.CHITANTA") + "," + N("I.SUMA", 2) + ",COALESCE(D.NUMEFIRMA,''),COALESCE(TP.DENUMIRE,''),"
+            string sqlCh = "SELECT I.ID," + T("CAST(LEFT(I.DATA_INC, 11) AS DATE)") + ",COALESCE(I.SERIA,'')||" + T("I.CHITANTA") + "," + N("I.SUMA", 2) + ",COALESCE(D.NUMEFIRMA,''),COALESCE(TP.DENUMIRE,''),"
                 + T("I.SUMA_REP") + ",COALESCE(I.SERIA,'')," + T("I.CHITANTA") + " FROM {0} I" + Dist + "I.CLIENT_ID LEFT JOIN TIP_PLATA TP ON TP.ID=I.EXT_MODE WHERE " + Per("I.DATA_INC") + " ORDER BY I.DATA_INC,I.ID";
             Add("lista_incasari", "Lista incasari", colCh, string.Format(sqlCh, "INCASARI"))
                 .A("Tipareste", f => { string r = new ListaIncasariPrinter(f.Con, f.Vfu).PrintIncasari(f.Dgv, f.De, f.Pana); f.Incarca(); return r; })
@@ -300,20 +300,20 @@ namespace ObneTra
                 .A("Tipareste", f => new ListaPlatiPrinter(f.Con, f.Vfu).PrintPlati(f.Dgv, f.De, f.Pana));
 
             Add("disp_inc_plata_lista", "Lista dispozitii de incasare/plata", "NrColumn,DataColumn,TipColumn,NumeColumn,SumaColumn,ScopColumn",
-                "SELECT X.ID," + T("CAST(X.DATA_EMITERII AS DATE)") + "," + T("X.TIPDOC") + ",COALESCE(X.NUME,'')," + N("X.SUMA", 2) + ",COALESCE(X.SCOP,'') FROM DISPOZITIE X WHERE "
+                "SELECT X.ID," + T("CAST(LEFT(X.DATA_EMITERII, 11) AS DATE)") + "," + T("X.TIPDOC") + ",COALESCE(X.NUME,'')," + N("X.SUMA", 2) + ",COALESCE(X.SCOP,'') FROM DISPOZITIE X WHERE "
                 + Per("X.DATA_EMITERII") + " ORDER BY X.DATA_EMITERII,X.ID")
                 .A("Tipareste lista", f => new ListaDispozitiiPrinter(f.Con, f.Vfu).PrintDispozitii(f.Dgv, f.De, f.Pana))
                 .A("Dispozitia selectata", f => new DispozitiePrinter(f.Con, f.Vfu).PrintDispozitie(Int(f.Sel("NrColumn"))));
 
             Add("lista_plati_cu_impozitare", "Lista plati cu retinere impozit la sursa", "NrColumn,DataColumn,NumeColumn,CnpColumn,Total1Column,Total2Column",
-                "SELECT X.ID," + T("CAST(X.DATA_EMITERII AS DATE)") + ",COALESCE(X.NUME,'')," + T("X.ACTID") + "," + N("X.TOTAL_FARA_IMPOZIT", 2) + "," + N("X.IMPOZIT_VAL", 2)
+                "SELECT X.ID," + T("CAST(LEFT(X.DATA_EMITERII, 11) AS DATE)") + ",COALESCE(X.NUME,'')," + T("X.ACTID") + "," + N("X.TOTAL_FARA_IMPOZIT", 2) + "," + N("X.IMPOZIT_VAL", 2)
                 + " FROM DISPOZITIE X WHERE " + Per("X.DATA_EMITERII") + " AND (COALESCE(X.IMPOZIT_VAL,0)<>0 OR COALESCE(X.IMPOZIT_SUT,0)<>0) ORDER BY X.DATA_EMITERII,X.ID")
                 .A("Tipareste lista", f => new ListaDispozitiiInpPrinter(f.Con, f.Vfu).PrintDispozitii(f.Dgv, f.De, f.Pana))
                 .A("Dispozitia selectata", f => new DispozitiePrinter(f.Con, f.Vfu).PrintDispozitie(Int(f.Sel("NrColumn"))))
                 .A("Adeverinta", f => new AdeverintaDePrimireSiPlata_Printer(f.Con, f.Vfu).PrintAdeverinta(Int(f.Sel("NrColumn"))));
 
             Add("lista_comenzi", "Lista comenzi", "IdColumn,SelectColumn,DataColumn,ClientColumn,DestinatarIdColumn,DestinatarColumn,SumaColumn,GreutColumn,NrColetColumn",
-                "SELECT C.ID,TRUE,CAST(C.DATA_COMANDA AS DATE),COALESCE(C.BENEFICIAR_NUME,''),COALESCE(C.DESTINATAR,C.BENEFICIAR,0),COALESCE(C.DESTINATAR_NUME,C.BENEFICIAR_NUME,''),"
+                "SELECT C.ID,TRUE,CAST(LEFT(C.DATA_COMANDA, 11) AS DATE),COALESCE(C.BENEFICIAR_NUME,''),COALESCE(C.DESTINATAR,C.BENEFICIAR,0),COALESCE(C.DESTINATAR_NUME,C.BENEFICIAR_NUME,''),"
                 + N("C.TOTAL_BRUT", 2) + "," + N("C.TOTAL_GREUT", 3) + "," + T("C.NRCOLET") + " FROM COMENZI_PIESE C WHERE " + Per("C.DATA_COMANDA") + " ORDER BY C.ID")
                 .O("Detaliat (produse)")
                 .A("Tipareste (bifate)", f => new ComenziProdPrinter(f.Con, f.Vfu).PrintComenziProd(f.Dgv, f.Optiune))
@@ -341,12 +341,12 @@ namespace ObneTra
                 "F_PIdColumn,F_IdColumn,F_BarcodeColumn,F_NumeColumn,F_UmColumn,F_StocColumn,F_CantColumn,F_BrutColumn,F_StocVechiColumn,F_CantInColumn,F_CantOutColumn,F_StocNouColumn,F_VolUmColumn,F_VolTotColumn,DataColumn",
                 "SELECT M.ID,M.PROD_ID,COALESCE(M.BARCODE,''),COALESCE(M.NUME,''),COALESCE(U.PRESCURTARE,'')," + N("M.STOC_VECHI", 3) + "," + N("M.CANT", 3) + "," + N("P.BRUT", 2) + ","
                 + N("M.STOC_VECHI", 3) + "," + N("IIF(M.CANT>0,M.CANT,0)", 3) + "," + N("IIF(M.CANT<0,-M.CANT,0)", 3) + "," + N("M.STOC_NOU", 3) + "," + N("P.VOLUM", 3) + "," + N("P.VOLUM*M.STOC_NOU", 3)
-                + ",CAST(M.DATA_MODIF AS DATE) FROM MODIFICARI_STOC M LEFT JOIN PRODUSE P ON P.ID=M.PROD_ID" + Um + " WHERE " + Per("M.DATA_MODIF") + " ORDER BY M.ID")
+                + ",CAST(LEFT(M.DATA_MODIF, 11) AS DATE) FROM MODIFICARI_STOC M LEFT JOIN PRODUSE P ON P.ID=M.PROD_ID" + Um + " WHERE " + Per("M.DATA_MODIF") + " ORDER BY M.ID")
                 .A("Lista receptie", f => new ListaReceptiePrinter(f.Con, f.Vfu).PrintListaReceptie(f.Dgv, f.Dgv.Rows.Count > 0 ? Int(f.Dgv.Rows[0].Cells["F_PIdColumn"].Value) : 0, f.Pana))
                 .A("Intrari / iesiri", f => new ScanInOutPrinter(f.Con, f.Vfu).PrintScan(f.Dgv));
 
             Add("centralizator_nota_receptie", "Centralizator nota receptie", "IdColumn,SeriaColumn,NrColumn,DataColumn,FurnizorColumn,FactNrColumn,SumaColumn",
-                "SELECT R.ID,COALESCE(R.SERIA,'')," + T("R.NR_DOCUMENT") + ",CAST(R.DATA_ADD AS DATE),COALESCE(D.NUMEFIRMA,'')," + T("R.NR_FACTURA") + "," + N("R.TOTAL_CU_TVA", 2)
+                "SELECT R.ID,COALESCE(R.SERIA,'')," + T("R.NR_DOCUMENT") + ",CAST(LEFT(R.DATA_ADD, 11) AS DATE),COALESCE(D.NUMEFIRMA,'')," + T("R.NR_FACTURA") + "," + N("R.TOTAL_CU_TVA", 2)
                 + " FROM RECEPTIE R" + Dist + "R.FURNIZOR WHERE " + Per("R.DATA_ADD") + " AND " + Gst("R.GEST_ID") + " ORDER BY R.DATA_ADD,R.ID")
                 .O("Detaliat")
                 .A("Centralizator luna", f => new NotaReceptiePrinter(f.Con, f.Vfu).PrintCentralizatorNoteReceptie(f.De, f.Gest, f.Optiune, false, "", -1, 0))
@@ -356,7 +356,7 @@ namespace ObneTra
                 .A("NIR amanunt selectat", f => new NotaReceptiePrinter(f.Con, f.Vfu).PrintNotaReceptieCuAmanuntul(Str(f.Sel("SeriaColumn")), Str(f.Sel("NrColumn")))).Gest = true;
 
             Add("gen_bon_consum", "Bonuri de consum", "IdColumn,SeriaColumn,NrColumn,DataColumn,GestColumn,DescriereColumn",
-                "SELECT B.ID,COALESCE(B.SERIA,'')," + T("B.NR") + ",CAST(B.DATA_EMITERII AS DATE),COALESCE(G.DENUMIRE,''),COALESCE(B.DESCRIERE,'') FROM BON_CONSUM B LEFT JOIN GRUP_PRODUSE G ON G.ID=B.GEST_ID WHERE "
+                "SELECT B.ID,COALESCE(B.SERIA,'')," + T("B.NR") + ",CAST(LEFT(B.DATA_EMITERII, 11) AS DATE),COALESCE(G.DENUMIRE,''),COALESCE(B.DESCRIERE,'') FROM BON_CONSUM B LEFT JOIN GRUP_PRODUSE G ON G.ID=B.GEST_ID WHERE "
                 + Per("B.DATA_EMITERII") + " AND " + Gst("B.GEST_ID") + " ORDER BY B.DATA_EMITERII,B.ID")
                 .A("Bon selectat", f => new BonConsumPrinter(f.Con, f.Vfu).PrintBonConsum(Str(f.Sel("SeriaColumn")), Str(f.Sel("NrColumn"))))
                 .A("Bon consum pe luna", f => new BonConsumPrinter(f.Con, f.Vfu).PrintBonConsumPeLuna(f.De, f.Gest, f.Grila(
@@ -366,7 +366,7 @@ namespace ObneTra
                 .A("Centralizator", f => new BonConsumPrinter(f.Con, f.Vfu).PrintCentralizatorBonConsum(f.De, f.PanaLa, f.Gest, -1, true)).Gest = true;
 
             Add("menuItem_bontransfer", "Bonuri de transfer", "IdColumn,NrColumn,DataColumn,DinColumn,InColumn",
-                "SELECT B.ID," + T("B.NR") + ",CAST(B.DATA_EMITERII AS DATE),COALESCE(G1.DENUMIRE,''),COALESCE(G2.DENUMIRE,'') FROM BON_TRANSFER B LEFT JOIN GRUP_PRODUSE G1 ON G1.ID=B.GEST_FROM"
+                "SELECT B.ID," + T("B.NR") + ",CAST(LEFT(B.DATA_EMITERII, 11) AS DATE),COALESCE(G1.DENUMIRE,''),COALESCE(G2.DENUMIRE,'') FROM BON_TRANSFER B LEFT JOIN GRUP_PRODUSE G1 ON G1.ID=B.GEST_FROM"
                 + " LEFT JOIN GRUP_PRODUSE G2 ON G2.ID=B.GEST_TO WHERE " + Per("B.DATA_EMITERII") + " AND " + Gst("B.GEST_FROM") + " ORDER BY B.DATA_EMITERII,B.ID")
                 .A("Bon selectat", f => new BonTransferPrinter(f.Con, f.Vfu).PrintBonTransfer(Str(f.Sel("NrColumn"))))
                 .A("Bon transfer pe luna", f => new BonTransferPrinter(f.Con, f.Vfu).PrintBonTransferPeLuna(f.De, f.Gest, f.Grila(
@@ -381,7 +381,7 @@ namespace ObneTra
                 .A("Tipareste", f => new RaportBonTransferPrinter(f.Con, f.Vfu).PrintMiscariVanzariProduse(f.Dgv, "Centralizator bon transfer " + f.Perioada)).Gest = true;
 
             Add("centralizator_inv", "Centralizator inventariere", "IdColumn,DataColumn,GestColumn,CatColumn",
-                "SELECT I.ID,CAST(I.DATA_ADD AS DATE),COALESCE(I.GESTNAME,''),COALESCE(I.CATNAME,'') FROM INVENTAR I WHERE " + Per("I.DATA_ADD") + " ORDER BY I.DATA_ADD,I.ID")
+                "SELECT I.ID,CAST(LEFT(I.DATA_ADD, 11) AS DATE),COALESCE(I.GESTNAME,''),COALESCE(I.CATNAME,'') FROM INVENTAR I WHERE " + Per("I.DATA_ADD") + " ORDER BY I.DATA_ADD,I.ID")
                 .A("Inventar selectat", f => new InventarPrinter(f.Con, f.Vfu).PrintInventar(Int(f.Sel("IdColumn")), false))
                 .A("Doar diferente", f => new InventarPrinter(f.Con, f.Vfu).PrintInventar(Int(f.Sel("IdColumn")), true));
 
@@ -396,11 +396,11 @@ namespace ObneTra
                 .A("Tipareste", f => new RaportMiscariProdusePrinter(f.Con, f.Vfu).PrintMiscariVanzariProduse(f.Dgv, "Intrari-iesiri " + f.Perioada));
 
             Add("pvcompensare", "Procese verbale de compensare", "IdColumn,DataColumn,SumaColumn,MotivColumn",
-                "SELECT C.ID,CAST(C.DATA_ADD AS DATE)," + N("C.VALOARE_CU_TVA", 2) + ",COALESCE(C.MOTIV,'') FROM COMPENSARE C WHERE " + Per("C.DATA_ADD") + " ORDER BY C.DATA_ADD,C.ID")
+                "SELECT C.ID,CAST(LEFT(C.DATA_ADD, 11) AS DATE)," + N("C.VALOARE_CU_TVA", 2) + ",COALESCE(C.MOTIV,'') FROM COMPENSARE C WHERE " + Per("C.DATA_ADD") + " ORDER BY C.DATA_ADD,C.ID")
                 .A("PV selectat", f => new PvCompensarePrinter(f.Con, f.Vfu).PrintPvCompensare(Int(f.Sel("IdColumn"))));
 
             Add("centr_proces_verbal_de_modif_pret", "Procese verbale de modificare a preturilor", "IdColumn,DataColumn,SumaColumn",
-                "SELECT X.ID,CAST(X.DATA_PV AS DATE)," + N("X.VALOARE_CU_TVA", 2) + " FROM MODIFICARI_PRET_PV X WHERE " + Per("X.DATA_PV") + " ORDER BY X.DATA_PV,X.ID")
+                "SELECT X.ID,CAST(LEFT(X.DATA_PV, 11) AS DATE)," + N("X.VALOARE_CU_TVA", 2) + " FROM MODIFICARI_PRET_PV X WHERE " + Per("X.DATA_PV") + " ORDER BY X.DATA_PV,X.ID")
                 .A("PV selectat", f => new RapModifPretPdf(f.Con, f.Vfu).GenPdf(Int(f.Sel("IdColumn"))))
                 .A("Centralizator luna", f => new RapModifPretPdf(f.Con, f.Vfu).GenPdfLuna(f.De));
 
@@ -422,7 +422,7 @@ namespace ObneTra
                 Vanzari(DocProd("FACTURI_PROD", "FACTURI", "FACT_ID") + " UNION ALL " + DocProd("AVIZE_PROD", "AVIZE", "AVIZ_ID") + " UNION ALL " + DocProd("PROFORME_PROD", "PROFORME", "PROF_ID")))
                 .O("Grupat pe categorii")
                 .A("Tipareste", f => new RaportVanzariProdusePrinter(f.Con, f.Vfu).PrintRaportVanzariProduse(f.Dgv, "Vanzari produse " + f.Perioada, f.Optiune))
-                .A("Detaliat pe facturi", f => new ProdPrinter(f.Con, f.Vfu).PrintProd(f.Tabel("SELECT FP.PROD_ID AS PROD_ID,COALESCE(P.NUME,''),CAST(F.DATA_EMITERII AS DATE)," + N("FP.CANTITATEA", 3) + ","
+                .A("Detaliat pe facturi", f => new ProdPrinter(f.Con, f.Vfu).PrintProd(f.Tabel("SELECT FP.PROD_ID AS PROD_ID,COALESCE(P.NUME,''),CAST(LEFT(F.DATA_EMITERII, 11) AS DATE)," + N("FP.CANTITATEA", 3) + ","
                     + N("FP.PRET_FINAL_FARA_TVA", 2) + "," + N("FP.TVA_VAL", 2) + "," + N("FP.CANTITATEA*(FP.BRUT-FP.PRET_FINAL_FARA_TVA)", 2) + "," + N("FP.CANTITATEA*FP.BRUT", 2) + ",FP.TVA_ID,FP.UM_IDX,"
                     + "COALESCE(F.SERIA,'')||" + T("F.NR") + ",COALESCE(D.NUMEFIRMA,'') FROM FACTURI_PROD FP JOIN FACTURI F ON F.ID=FP.FACT_ID LEFT JOIN PRODUSE P ON P.ID=FP.PROD_ID" + Dist + "F.BENEFICIAR WHERE "
                     + Per("F.DATA_EMITERII") + " AND COALESCE(F.ACHITAT,'')<>'ANULAT'"), f.De, f.Pana));

@@ -47,7 +47,7 @@ namespace ObneTra
 			try
 			{
 				vfdbcon = new FbConnection("DataSource=" + FirebirdServer + ";Port=3050;User=" + FirebirdUser + ";Password=" + FirebirdPasword
-					+ ";Database=" + FirebirdDb.Replace('\\', '/'));
+					+ ";Dialect=1;Database=" + FirebirdDb.Replace('\\', '/'));
 				vfdbcon.Open();
 				mylog.LogMessage("Conectat la baza de date " + DbInfo);
 			}
@@ -289,7 +289,7 @@ namespace ObneTra
 			Dictionary<DateTime, decimal> r = new Dictionary<DateTime, decimal>();
 			using (FbCommand cmd = vfdbcon.CreateCommand())
 			{
-				cmd.CommandText = "SELECT CAST(" + datecol + " AS DATE), SUM(" + valcol + ") FROM " + table + " WHERE " + datecol + ">=@d1 AND " + datecol + "<@d2" + where + " GROUP BY 1";
+				cmd.CommandText = "SELECT CAST(LEFT(" + datecol + ", 11) AS DATE), SUM(" + valcol + ") FROM " + table + " WHERE " + datecol + ">=@d1 AND " + datecol + "<@d2" + where + " GROUP BY 1";
 				cmd.Parameters.AddWithValue("@d1", d1);
 				cmd.Parameters.AddWithValue("@d2", d2);
 				using (FbDataReader rd = cmd.ExecuteReader())

@@ -39,7 +39,7 @@ namespace ObneTra
             {
                 da = new FbDataAdapter("SELECT * FROM " + table + (where.Length > 0 ? " WHERE " + where : ""), vfdbcon);
                 da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-                new FbCommandBuilder(da);
+                new FbCommandBuilder(da) { QuotePrefix = "", QuoteSuffix = "" }; // dialect 1: double quotes delimit strings
                 dt = new DataTable();
                 da.Fill(dt);
                 if (dt.Columns.Contains("ID") && IsNumeric(dt.Columns["ID"].DataType))
@@ -62,7 +62,7 @@ namespace ObneTra
 
         private static bool IsNumeric(Type t)
         {
-            return t == typeof(int) || t == typeof(short) || t == typeof(long) || t == typeof(decimal);
+            return t == typeof(int) || t == typeof(short) || t == typeof(long) || t == typeof(decimal) || t == typeof(double);
         }
 
         private void dt_TableNewRow(object sender, DataTableNewRowEventArgs e)
