@@ -698,6 +698,26 @@ namespace Enterprise.Tests
             finally { Click(main, "btn_iesire_Click"); }
         }
 
+        [Test, Order(22)]
+        public void ZPrintoutShowsTheWaitersTipsAndTheVatBreakdown()
+        {
+            int w3 = Next("ANGAJAT"), tva = Next("TVA");
+            Q("INSERT INTO ANGAJAT(ID,NUME,STATUS,UNAME,PASSW,CARDID,TIMEOUT) VALUES(@p0,@p1,'OK',@p2,'x',@p3,45)", w3, "Ospatar B " + sfx, "ospb" + sfx, "9" + sfx);
+            Q("INSERT INTO TVA(ID,TVA_NAME,TVA_VAL,STATUS) VALUES(@p0,@p1,7,'OK')", tva, "T" + sfx);
+            Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BACSISPC',@p0) MATCHING(VFKEY)", "BAC" + sfx);
+            Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_1','PDF') MATCHING(VFKEY)");
+            vfu.codprodus_bacsis = vfuvf.SET_BACSIS_PRODCODE(); // as the bar's start reads it
+            // a tip as the bar books it (MainFormBar.2.cs; the demo licence keeps the tip key off)
+            int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CAMERA,CASH,CARD,CEC,TICHET,PROTOCOL,POSNR,NOTASUBS,PUNCTE,REST) VALUES('',@p0,CURRENT_TIMESTAMP,7.5,0,7.5,-1,'OPEN',-1,7.5,0,0,0,0,1,'-TIPS-',0,0) RETURNING ID", w3));
+            Q("INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,VALOARE_FARA_DISCOUNT) VALUES(@p0,@p1,'Bacsis',1,@p2,0,0,7.5,7.5)", bon, "BAC" + sfx, tva);
+            DateTime t0 = DateTime.Now.AddSeconds(-2);
+            try { using (var rv = new RapVanzari(Db, vfu, vfuvf)) rv.InchidereZi(w3); }
+            finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY IN ('PRINTER_1','BACSISPC')"); Q("DELETE FROM TVA WHERE ID=@p0", tva); }
+            string z = TestDb.PrintedJob(t0, "Ospatar B " + sfx, true);
+            Assert.That(z, Does.Match(@"Bacsis:\s+7\.50"), z);
+            Assert.That(z, Does.Match(@"Raport dupa TVA[\s\S]*T" + sfx + @" 7%:\s+7\.50"), "the VAT breakdown");
+        }
+
         [TestCase("2026-12-16 17:30", "2026-12-16 18:45", false, 32.5, TestName = "BilliardPrice_SplitAtSecondBand")]
         [TestCase("2026-12-16 16:00", "2026-12-16 23:00", false, 200.0, TestName = "BilliardPrice_OverAllThreeBands")]
         [TestCase("2026-12-16 23:00", "2026-12-17 00:30", false, 60.0, TestName = "BilliardPrice_NightBandPastMidnight")]

@@ -106,6 +106,27 @@ namespace Enterprise.Tests
             StringAssert.Contains("TOTAL 25.00 BON INCHIS", Journal());
             Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(0), "the next sale starts empty");
         }
+        [Test]
+        public void AReceiptKeepsItsTimeAndAClockTenMinutesBehindTheLastReceiptIsRefused()
+        {
+            string id = Product(5m, 10, out string code);
+            Scan(code);
+            Click("button_cash_Click");
+            int bon = LastBon(id);
+            Assert.That(TestDb.Scalar(con, "SELECT FIRST 1 DATALAST FROM MYFIRMA_DATA ORDER BY ID"),
+                Is.EqualTo(TestDb.Scalar(con, "SELECT DATA_ADD FROM BON_FISCAL WHERE ID=@p0", bon)).Within(TimeSpan.FromSeconds(2)), "the receipt's time is kept");
+            string said = null;
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == type)) said = (string)Field(f, "msgbox_text"); };
+            TestDb.Scalar(con, "UPDATE MYFIRMA_DATA SET DATALAST=@p0", DateTime.Now.AddMinutes(11)); // another till's clock runs ahead
+            t.Start();
+            try { Scan(code); Click("button_cash_Click"); }
+            finally { t.Dispose(); TestDb.Scalar(con, "UPDATE MYFIRMA_DATA SET DATALAST=@p0", DateTime.Now); }
+            Assert.That(said, Does.StartWith("Verificati data calculatorului!"));
+            Assert.That(LastBon(id), Is.EqualTo(bon), "no receipt is saved");
+        }
+
             [Test]
         public void CardSaleRecordsTheCardPayment()
         {

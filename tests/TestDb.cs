@@ -39,13 +39,13 @@ namespace Enterprise.Tests
         }
 
         /// <summary>The text (pdftotext) of a job that the CUPS PDF printer of scripts/setup.sh wrote after since and that
-        /// holds key; null when none comes within a minute.</summary>
-        public static string PrintedJob(DateTime since, string key)
+        /// holds key (layout: columns kept on their lines); null when none comes within a minute.</summary>
+        public static string PrintedJob(DateTime since, string key, bool layout = false)
         {
             for (int i = 0; i < 120; i++, System.Threading.Thread.Sleep(500))
                 foreach (string f in Directory.GetFiles("/var/spool/cups-pdf/out", "*.pdf").Where(x => File.GetLastWriteTime(x) >= since))
                 {
-                    string t = PdfText(f);
+                    string t = PdfText(f, layout);
                     if (t.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0) return t;
                 }
             return null;
