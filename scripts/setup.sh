@@ -94,6 +94,11 @@ cp -n /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf bin/arial.ttf
 [ -f bin/config/use.default ] || echo "NO" > bin/config/use.default
 printf 'FBS=localhost\nFBD=%s\nFBU=SYSDBA\nFBP=masterkey\n' "$DB" > bin/config/obnetra.conf
 for c in bar hotel autodeviz; do cp bin/config/obnetra.conf bin/config/$c.conf; done
+# the fiscal register: the DUDE stand-in (stubs/Fiscal), unless the user has set one
+[ -f bin/config/casa.conf ] || printf 'CMODE=N1 Datecs (DUDE)\nCCOMM=TCPIP\nCCRIP=127.0.0.1\nCLANP=4999\n' > bin/config/casa.conf
+# Mono takes a pseudo-terminal (stubs/Devices) as a serial port: its DTR/RTS setter answers as isatty, true for a terminal
+sed '/dll="MonoPosixHelper"/i <dllmap dll="MonoPosixHelper"><dllentry dll="libc.so.6" name="set_signal" target="isatty"/></dllmap>' /etc/mono/config > bin/mono.config
+export MONO_CONFIG="$ROOT/bin/mono.config"
 export MONO_IOMAP=all
 # a new database gets the programs' own updaters, as at their first start; their questions
 # (e.g. re-indexing old stock movements) take the default answer

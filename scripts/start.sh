@@ -1,6 +1,6 @@
 #!/bin/bash
 # scripts/start.sh NAME [args]: setup (keeping an existing database), then start program NAME under Mono.
-# NAME: backoffice, bar, casa, fastfood, hotel, crm, pontaj, restapi, pdf
+# NAME: backoffice, bar, casa, fastfood, hotel, crm, pontaj, restapi, pdf, devices (the tills' serial device stand-ins)
 set -e
 cd "$(dirname "$0")/.."
 NAME="$1"; shift || true
@@ -19,5 +19,6 @@ case "$NAME" in
   restapi) L="$(pwd)/RestWCFWinService.lock"; [ -f "$L" ] && ! kill -0 "$(cat "$L")" 2>/dev/null && rm -f "$L"  # a crashed run leaves its lock
     exec mono-service -d:"$(pwd)" -l:"$L" --no-daemon RestWCFWinService.exe "$@" ;;
   pdf) exec mono RalvoRo.exe "$@" ;;
-  *) echo "usage: scripts/start.sh backoffice|bar|casa|fastfood|hotel|crm|pontaj|restapi|pdf [args]"; exit 2 ;;
+  devices) exec mono Devices.exe "$@" ;;
+  *) echo "usage: scripts/start.sh backoffice|bar|casa|fastfood|hotel|crm|pontaj|restapi|pdf|devices [args]"; exit 2 ;;
 esac

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DormeTro;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using Stubs.Devices;
 
 namespace Enterprise.Tests
 {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AlmeRen;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using Stubs.Devices;
 
 namespace Enterprise.Tests
 {
@@ -678,11 +679,14 @@ namespace Enterprise.Tests
         public void TheScaleButtonAsksTheScaleAndItsReadingIsTheNextProductsQuantity()
         {
             string id = Product(10m, 5, out int cat);
-            // the scale sends its reading when the port opens and answers each ENQ with it
-            using (var scale = new SerialDevice(req => req.Length == 0 || req.Contains((byte)5) ? Encoding.ASCII.GetBytes("  1.250kg\r\n") : null))
+            // the scale sends nothing until asked, then answers each ENQ with its reading
+            using (var scale = new SerialDevice(req => req.Contains((byte)5) ? Encoding.ASCII.GetBytes("  1.250kg\r\n") : null))
                 OnOwnTill(new[] { "cantar_model", ff.vfu.CANTAR_9, "cantar_port", scale.Port, "cantar_manual", "" }, () =>
                 {
-                    Click("btn_cnt_Click");
+                    var took = System.Diagnostics.Stopwatch.StartNew();
+                    using (new System.Threading.Timer(_ => scale.Send(new byte[] { 0 }), null, 5000, -1)) // frees a read that waits for the scale
+                        Click("btn_cnt_Click");
+                    Assert.That(took.ElapsedMilliseconds, Is.LessThan(5000), "the till does not wait for the scale to send first");
                     Assert.That(scale.Received.Count(b => b == 5), Is.EqualTo(1), "the till asks the scale once (ENQ)");
                     Assert.That(decimal.Parse(Field<TextBox>("box_cant2add").Text), Is.EqualTo(1.25m));
                     Tap(cat, id);

@@ -580,7 +580,7 @@ namespace AlmeRen
                     }
                     if (model_cantar == vfuvf.CANTAR_9)//datecs fiscali
                     {
-                        comport.ReadExisting();
+                        comport.DiscardInBuffer();
                         //cere greutate cantar fiscal
                         byte[] ask_cmd = new byte[] { 0x05 };
                         comport.Write(ask_cmd, 0, ask_cmd.Length);

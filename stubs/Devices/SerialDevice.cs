@@ -1,3 +1,6 @@
+// Stands in for a serial device of the tills (scale, cash drawer, customer display, call buttons): a pseudo-terminal
+// whose slave end the till opens as its port; this side holds the master end, keeps what the till sent and answers
+// as the device would. Mono opens a pseudo-terminal as a port through the dllmap of bin/mono.config (scripts/setup.sh).
 using System;
 using System.IO;
 using System.Linq;
@@ -5,20 +8,10 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 
-namespace Enterprise.Tests
+namespace Stubs.Devices
 {
-    // a serial device stand-in: a pseudo-terminal whose slave end the till opens as its port;
-    // the test holds the master end, keeps what the till sent and answers as the device would
-    internal sealed class SerialDevice : IDisposable
+    public sealed class SerialDevice : IDisposable
     {
-        // Mono's SerialPort sets DTR/RTS and takes EINVAL from a pseudo-terminal as success,
-        // but Linux answers ENOTTY: the line setter is pointed at isatty, true for the terminal
-        [DllImport("__Internal")] static extern void mono_dllmap_insert(IntPtr image, string dll, string func, string tdll, string tfunc);
-        static SerialDevice()
-        {
-            mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_signal", "libc.so.6", "isatty");
-            mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", null, "libMonoPosixHelper.so", null); // its other functions stay
-        }
         [DllImport("libc")] static extern int posix_openpt(int flags);
         [DllImport("libc")] static extern int grantpt(int fd);
         [DllImport("libc")] static extern int unlockpt(int fd);
@@ -55,6 +48,7 @@ namespace Enterprise.Tests
             }) { IsBackground = true };
             reader.Start();
         }
+        public void Send(byte[] b) => write(fd, b, (IntPtr)b.Length);
         public byte[] Received { get { Thread.Sleep(200); lock (got) return got.ToArray(); } }
         public string Text => Encoding.ASCII.GetString(Received);
         public void Dispose() { stop = true; reader.Join(); close(fd); }
