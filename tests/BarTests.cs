@@ -18,7 +18,7 @@ namespace Enterprise.Tests
         MainFormBar main;
         Bar.VFUtils vfu;
         ObneTra.VFUtils vfuvf;
-        string exportConf, sfx, bere, cocktail, rom, fiscalDir, kubeDir;
+        string exportConf, casaConf, sfx, bere, cocktail, rom, fiscalDir, kubeDir;
         int gest, cat, waiter, masaA, masaB, masaBil;
         string waiterCode;
 
@@ -64,6 +64,9 @@ namespace Enterprise.Tests
             waiter = Next("ANGAJAT");
             waiterCode = "7" + new Random().Next(100000, 999999);
             Q("INSERT INTO ANGAJAT(ID,NUME,STATUS,UNAME,PASSW,CARDID,TIMEOUT) VALUES(@p0,@p1,'OK',@p2,'x',@p3,45)", waiter, "Ospatar " + sfx, "osp" + sfx, waiterCode);
+            // the bar runs without the setup's fiscal register, whose licence alert would wait for a click
+            casaConf = File.Exists("config/casa.conf") ? File.ReadAllText("config/casa.conf") : null;
+            File.Delete("config/casa.conf");
             main = new MainFormBar();
             vfu = (Bar.VFUtils)Get(main, "vfu");
             vfuvf = (ObneTra.VFUtils)Get(main, "vfuvf");
@@ -84,6 +87,7 @@ namespace Enterprise.Tests
         {
             Q("UPDATE BAR_MESE SET BILIARD=0 WHERE NUME LIKE @p0", "%" + sfx); // the demo allows two game tables
             main?.Dispose();
+            if (casaConf != null) File.WriteAllText("config/casa.conf", casaConf);
             con?.Dispose();
             Environment.SetEnvironmentVariable("FISCAL_STANDIN_DIR", null);
             foreach (string d in new[] { fiscalDir, kubeDir }) if (Directory.Exists(d)) Directory.Delete(d, true);
