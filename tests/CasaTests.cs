@@ -553,18 +553,29 @@ namespace Enterprise.Tests
         }
 
         [Test]
-        public void ReceiptReportListsTheDaysReceiptsWithTheirPayments()
+        public void ReceiptReportListsAndPrintsTheDaysReceiptsWithTheirPayments()
         {
             string id = Product(21m, 5, out string code);
             Scan(code);
             Click("btn_card_Click");
             int bon = LastBon(id);
             DataGridViewRow row = null;
-            OnDialog<ObneTra.RaportBF>("btn_rapbf_Click", dlg =>
-                row = ((DataGridView)Field(dlg, "dataGridView_list")).Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == bon));
+            bool marker = !File.Exists("runpdf.txt");
+            if (marker) File.WriteAllText("runpdf.txt", "/bin/true\n"); // the printed list goes to a viewer that ends at once
+            try
+            {
+                OnDialog<ObneTra.RaportBF>("btn_rapbf_Click", dlg =>
+                {
+                    row = ((DataGridView)Field(dlg, "dataGridView_list")).Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == bon);
+                    Call(dlg, "btn_tiparire_Click", null, EventArgs.Empty);
+                });
+            }
+            finally { if (marker) File.Delete("runpdf.txt"); }
             Assert.That(row, Is.Not.Null, "today's receipt is listed");
             Assert.That(Convert.ToDecimal(row.Cells[2].Value), Is.EqualTo(21m));
             Assert.That(Convert.ToDecimal(row.Cells[4].Value), Is.EqualTo(21m), "paid by card");
+            string pdf = new DirectoryInfo(casa.vfu.root_path + "/BFRap").GetFiles("*.pdf").OrderBy(f => f.LastWriteTime).Last().FullName;
+            StringAssert.Contains("BF: " + bon + "/", TestDb.PdfText(pdf), "the printed list holds the receipt");
         }
 
         [Test]

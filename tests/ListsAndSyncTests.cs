@@ -142,6 +142,20 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void TaxVoucherListShowsThePersonsCnpAndPrintsIt()
+        {
+            string cnp = "1900101" + new Random().Next(100000, 999999);
+            int cl = Exec("DISTRIBUITORI", "NUMEFIRMA,CUI,REGCOM,STATUS,JUDET", "Pf_" + tag, cnp, "AB 123456", "OK", 0);
+            // as the voucher screen stores it: the person as CLIENT_ID, ACTID blank
+            Exec("DISPOZITIE", "TIPDOC,NUME,FUNCTIA,ACTID,DATA_EMITERII,SUMA,TOTAL_FARA_IMPOZIT,IMPOZIT_VAL,IMPOZIT_SUT,CLIENT_ID,ANGAJAT", "P", "Pf_" + tag, "PREDATOR", " ", day.AddHours(10), 99m, 100m, 1m, 1m, cl, 1);
+            using (var f = Lista("lista_plati_cu_impozitare", day, day))
+            {
+                Assert.That(f.Dgv.Rows[0].Cells["CnpColumn"].Value, Is.EqualTo(cnp));
+                Assert.That(Line(Pdf(f.Tipareste(0)), "Pf_" + tag), Does.Contain(cnp));
+            }
+        }
+
+        [Test]
         public void ReceptionSummaryListsTheMonthsNirsWithSupplierInvoice()
         {
             int fz = Client("Fz_" + tag);
@@ -249,7 +263,7 @@ namespace Enterprise.Tests
         }
 
         [Test]
-        public void ImportClientiCsvAddsTheFileRowsToDistribuitori()
+        public void ImportClientiCsvAddsTheFileRowsToDistribuitoriAndTheExportWritesThem()
         {
             string csv = Path.Combine(Path.GetTempPath(), "clienti_" + tag + ".csv");
             File.WriteAllLines(csv, new[] {
@@ -259,7 +273,9 @@ namespace Enterprise.Tests
             {
                 Field<System.Windows.Forms.OpenFileDialog>(form, "ofd").FileName = csv;
                 Invoke(form, "btn_cat_Click");
+                Invoke(form, "btn_export_Click"); // the imported client has no card expiry
             }
+            Assert.That(File.ReadAllText(vfu.root_path + "/Export/obnetra_clienti.csv"), Does.Contain("\"Imp, " + tag + " SRL\",\"Str. Lunga\",\"12\""), "the client is exported");
             using (var cmd = new FbCommand("SELECT NUMEFIRMA,STRADA,NUMAR,LOCALITATE,CUI,CIF,REGCOM,IBAN,BANCA,ADRESA_CORESPONDENTA FROM DISTRIBUITORI WHERE NUMEFIRMA LIKE @p0", con))
             {
                 cmd.Parameters.AddWithValue("@p0", "%" + tag + "%");
@@ -315,33 +331,43 @@ namespace Enterprise.Tests
         }
 
         [Test]
-        public void RapidSyncShopImportsReceptionsFileAndExportsSales()
+        public void RapidSyncReceptionsAddToTheStockPointAndTheSalesFileLowersIt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sync_" + tag);
             Directory.CreateDirectory(dir);
             string old = Product("Vechi_" + tag, 4m, 5.00m, 5.95m), nou = "N" + tag;
             int gest = Exec("GRUP_PRODUSE", "DENUMIRE,PARENT,STATUS", "Gest_" + tag, 0, "OK");
             TestDb.Scalar(con, "INSERT INTO STOC(IDM,PROD_ID,PRODSTOC,GESTIUNE_ID) VALUES((SELECT COALESCE(MAX(IDM),0)+1 FROM STOC),@p0,4,@p1)", old, gest);
-            File.WriteAllLines(dir + "/vf_export_intrari.dat", new[] {
-                "\"" + nou + "\",\"Nou " + tag + "\",\"8.5\",\"11.90\",\"19\",\"594" + tag + "\",\"NA\",\"6\"",
-                "\"" + old + "\",\"Vechi2 " + tag + "\",\"5\",\"7.14\",\"19\",\"\",\"NA\",\"2\"" });
-            using (var form = new NA_ImportExportRapid(con, vfu))
+            // the shop reads the office's receipt files, the office the shop's sales file
+            Action<bool, string, string[]> sync = (birou, file, lines) =>
             {
-                form.Show();
-                Field<System.Windows.Forms.ComboBox>(form, "combo_gest").SelectedItem = "Gest_" + tag;
-                Field<System.Windows.Forms.TextBox>(form, "box_filename").Text = dir;
-                Field<System.Windows.Forms.RadioButton>(form, "radio_birou").Checked = false;
-                Field<System.Windows.Forms.RadioButton>(form, "radio_magazin").Checked = true;
-                Invoke(form, "btn_sincronizare_Click");
-            }
+                File.WriteAllLines(dir + "/" + file, lines);
+                using (var form = new NA_ImportExportRapid(con, vfu))
+                {
+                    form.Show();
+                    Field<System.Windows.Forms.ComboBox>(form, "combo_gest").SelectedItem = "Gest_" + tag;
+                    Field<System.Windows.Forms.TextBox>(form, "box_filename").Text = dir;
+                    Field<System.Windows.Forms.RadioButton>(form, "radio_birou").Checked = birou;
+                    Field<System.Windows.Forms.RadioButton>(form, "radio_magazin").Checked = !birou;
+                    Invoke(form, "btn_sincronizare_Click");
+                }
+            };
+            sync(false, "vf_export_intrari.dat", new[] {
+                "\"" + nou + "\",\"Nou " + tag + "\",\"8.5\",\"11.90\",\"19\",\"594" + tag + "\",\"NA\",\"6\"",
+                "\"" + old + "\",\"Vechi2 " + tag + "\",\"5\",\"7.14\",\"19\",\"\",\"NA\",\"3\"" });
             Assert.That(TestDb.Scalar(con, "SELECT NUME FROM PRODUSE WHERE ID=@p0", nou), Is.EqualTo("Nou " + tag));
             Assert.That(TestDb.Scalar(con, "SELECT STOC FROM PRODUSE WHERE ID=@p0", nou), Is.EqualTo(6m));
             Assert.That(TestDb.Scalar(con, "SELECT BRUT FROM PRODUSE WHERE ID=@p0", nou), Is.EqualTo(11.90m));
             Assert.That(TestDb.Scalar(con, "SELECT NUME FROM PRODUSE WHERE ID=@p0", old), Is.EqualTo("Vechi2 " + tag));
-            Assert.That(TestDb.Scalar(con, "SELECT STOC FROM PRODUSE WHERE ID=@p0", old), Is.EqualTo(6m), "the received quantity is added to the stock point's stock");
             Assert.That(File.Exists(dir + "/vf_export_intrari.bak") && !File.Exists(dir + "/vf_export_intrari.dat"), Is.True, "the read file is put aside");
             Assert.That(File.Exists(dir + "/vf_export_iesiri.dat"), Is.True, "the shop writes its sales file");
             Assert.That(TestDb.Scalar(con, "SELECT VFVALUE FROM VF_SETTINGS WHERE VFKEY='SYNC_FILEDIR'"), Is.EqualTo(dir));
+            sync(false, "vf_export_intrari.dat", new[] { "\"" + old + "\",\"Vechi2 " + tag + "\",\"5\",\"7.14\",\"19\",\"\",\"NA\",\"3\"" });
+            Assert.That(vfu.GetStocProdus(old, gest), Is.EqualTo(10m), "4 in stock and two receipts of 3");
+            Assert.That(TestDb.Scalar(con, "SELECT STOC FROM PRODUSE WHERE ID=@p0", old), Is.EqualTo(10m));
+            sync(true, "vf_export_iesiri.dat", new[] { "\"" + old + "\",\"Vechi2 " + tag + "\",\"5\",\"7.14\",\"19\",\"\",\"NA\",\"2.5\"" });
+            Assert.That(vfu.GetStocProdus(old, gest), Is.EqualTo(7.5m), "the sale lowers the stock point's stock");
+            Assert.That(vfu.GetStocProdus(nou, gest), Is.EqualTo(6m));
             Directory.Delete(dir, true);
             TestDb.Scalar(con, "DELETE FROM STOC WHERE GESTIUNE_ID=@p0", gest);
             TestDb.Scalar(con, "DELETE FROM GRUP_PRODUSE WHERE ID=@p0", gest);

@@ -1099,8 +1099,7 @@ namespace ObneTra
                             + "\",\"" + reader.GetString(9) + "\",\"" + reader.GetString(10) + "\",\"" + reader.GetString(11) + "\",\""
                             + reader.GetString(12) + "\",\"" + reader.GetString(13) + "\",\"" + reader.GetString(14) + "\",\"" + reader.GetString(15) + "\",\""
                             + reader.GetString(16) + "\",";
-                        DateTime cdt = reader.GetDateTime(18);
-                        csv_line += "\"" + reader.GetString(17) + "\",\"" + cdt.ToString(vfu.clientdateformat) + "\"";
+                        csv_line += "\"" + reader.GetString(17) + "\",\"" + (reader.IsDBNull(18) ? "" : reader.GetDateTime(18).ToString(vfu.clientdateformat)) + "\"";
                         sw.WriteLine(csv_line);
                     }
                     catch (Exception ex)

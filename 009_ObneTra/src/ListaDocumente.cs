@@ -306,8 +306,8 @@ namespace ObneTra
                 .A("Dispozitia selectata", f => new DispozitiePrinter(f.Con, f.Vfu).PrintDispozitie(Int(f.Sel("NrColumn"))));
 
             Add("lista_plati_cu_impozitare", "Lista plati cu retinere impozit la sursa", "NrColumn,DataColumn,NumeColumn,CnpColumn,Total1Column,Total2Column",
-                "SELECT X.ID," + T("CAST(LEFT(X.DATA_EMITERII, 11) AS DATE)") + ",COALESCE(X.NUME,'')," + T("X.ACTID") + "," + N("X.TOTAL_FARA_IMPOZIT", 2) + "," + N("X.IMPOZIT_VAL", 2)
-                + " FROM DISPOZITIE X WHERE " + Per("X.DATA_EMITERII") + " AND (COALESCE(X.IMPOZIT_VAL,0)<>0 OR COALESCE(X.IMPOZIT_SUT,0)<>0) ORDER BY X.DATA_EMITERII,X.ID")
+                "SELECT X.ID," + T("CAST(LEFT(X.DATA_EMITERII, 11) AS DATE)") + ",COALESCE(X.NUME,'')," + T("D.CUI") + "," + N("X.TOTAL_FARA_IMPOZIT", 2) + "," + N("X.IMPOZIT_VAL", 2)
+                + " FROM DISPOZITIE X" + Dist + "X.CLIENT_ID WHERE " + Per("X.DATA_EMITERII") + " AND (COALESCE(X.IMPOZIT_VAL,0)<>0 OR COALESCE(X.IMPOZIT_SUT,0)<>0) ORDER BY X.DATA_EMITERII,X.ID")
                 .A("Tipareste lista", f => new ListaDispozitiiInpPrinter(f.Con, f.Vfu).PrintDispozitii(f.Dgv, f.De, f.Pana))
                 .A("Dispozitia selectata", f => new DispozitiePrinter(f.Con, f.Vfu).PrintDispozitie(Int(f.Sel("NrColumn"))))
                 .A("Adeverinta", f => new AdeverintaDePrimireSiPlata_Printer(f.Con, f.Vfu).PrintAdeverinta(Int(f.Sel("NrColumn"))));

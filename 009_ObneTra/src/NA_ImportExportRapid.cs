@@ -449,6 +449,7 @@ namespace ObneTra
                                 command3.Parameters.AddWithValue("@img", imgCodeBase);
                                 command3.Parameters.AddWithValue("@id", str);
                                 command3.ExecuteNonQuery();
+                                this.vfu.SetStocProdus(str, num13, num, "Import rapid NIR", "Sincronizare birou-magazin", num6, DateTime.Now, this.vfu.loggeduserid);
                                 this.WriteLog(">>IMPNIR>>[" + str + "] " + str2 + " UPD:" + num10 + ">>" + num13);
                                 command3.Dispose();
                             }
@@ -475,6 +476,7 @@ namespace ObneTra
                                 command3.Parameters.AddWithValue("@nume", str2);
                                 command3.Parameters.AddWithValue("@img", imgCodeBase);
                                 command3.ExecuteNonQuery();
+                                this.vfu.SetStocProdus(str, prodStoc, num, "Import rapid NIR", "Sincronizare birou-magazin", num6, DateTime.Now, this.vfu.loggeduserid);
                                 this.WriteLog(">>IMPNIR>>[" + str + "] " + str2 + " NOU:" + prodStoc);
                                 command3.Dispose();
                             }
@@ -616,6 +618,7 @@ namespace ObneTra
                                 command.CommandText = string.Concat(new object[] { "UPDATE PRODUSE SET STOC=", num22, ",STATUS='OK' WHERE ID=@id" });
                                 command.Parameters.AddWithValue("@id", str6);
                                 command.ExecuteNonQuery();
+                                this.vfu.SetStocProdus(str6, num22, num, "Import rapid BF " + num4, "Sincronizare birou-magazin", num9, DateTime.Now, this.vfu.loggeduserid);
                                 this.WriteLog(">>IMPBON>>[" + str6 + "] " + str7 + " UPD:" + prodStoc + ">>" + num22);
                                 command.Dispose();
                             }
@@ -645,6 +648,7 @@ namespace ObneTra
                                 command.Parameters.AddWithValue("@nume", str7);
                                 command.Parameters.AddWithValue("@img", imgCodeBase);
                                 command.ExecuteNonQuery();
+                                this.vfu.SetStocProdus(str6, num25, num, "Import rapid BF " + num4, "Sincronizare birou-magazin", num9, DateTime.Now, this.vfu.loggeduserid);
                                 this.WriteLog(">>IMPBON>>[" + str6 + "] " + str7 + " NOU:" + num16);
                                 command.Dispose();
                             }
