@@ -71,7 +71,7 @@ namespace ObneTra
         private void btn_tiparire_Click(object sender, EventArgs e)
         {
             // Every payment kind, every till, cashier and client, with the VAT detail.
-            string pdf = new BF_DetPrinter(vfdbcon, vfu).PrintBFList(dt_from.Value, dt_to.Value, true, true, true, -1, true, -1, true, true, -1, -1, -1, true, true, false, "");
+            string pdf = new BF_DetPrinter(vfdbcon, vfu).PrintBFList(dt_from.Value, dt_to.Value, true, true, true, -1, true, -1, true, true, -1, -1, -1, true, true, true, "");
             if (pdf != "") Process.Start("RalvoRo.exe", pdf);
         }
 
