@@ -202,13 +202,80 @@ namespace Enterprise.Tests
             finally { TestDb.Scalar(con, "DELETE FROM GRUP_PRODUSE WHERE ID>=@p0", next); }
         }
 
-        /// <summary>Clicks a grid row with the mouse on the display.</summary>
-        static void ClickRow(DataGridView g, int row)
+        /// <summary>Clicks a grid row (-1: the column headers) with the mouse on the display.</summary>
+        static void ClickRow(DataGridView g, int row, int col = 1)
         {
-            var r = g.GetCellDisplayRectangle(1, row, false);
-            var p = g.PointToScreen(new System.Drawing.Point(r.X + 5, r.Y + r.Height / 2));
+            var r = g.GetCellDisplayRectangle(col, row, false);
+            Click(g, new System.Drawing.Point(r.X + 5, r.Y + r.Height / 2));
+        }
+
+        static void Click(Control c, System.Drawing.Point at)
+        {
+            var p = c.PointToScreen(at);
             Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1").WaitForExit();
             for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(25); }
+        }
+
+        [Test, Order(3)]
+        public void PaymentModesTypedAndSetAfterAHeaderClickAreSavedOnTheirRows()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int next = Convert.ToInt32(TestDb.Scalar(con, "SELECT MAX(ID) FROM TIP_PLATA")) + 1;
+            Menu<TabelEditor>("menu_mod_plata_Click", f =>
+            {
+                var g = Get<DataGridView>(f, "dgv");
+                TypeCell(g, g.Rows.Count - 1, "DENUMIRE", "A" + tag);
+                TypeCell(g, g.CurrentCell.RowIndex, "DENUMIRE", "B" + tag);
+                ClickRow(g, -1, g.Columns["STATUS"].Index);   // the user clicks the status header
+                TypeCell(g, g.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells["DENUMIRE"].Value, "B" + tag)).Index, "STATUS", "NO");
+                Get<Button>(f, "btn_save").PerformClick();
+            });
+            try
+            {
+                // A's status is the table's default: the invoice lists the payment modes WHERE STATUS='OK'
+                Assert.That(TestDb.Scalar(con, "SELECT LIST(DENUMIRE || ':' || STATUS) FROM (SELECT DENUMIRE, STATUS FROM TIP_PLATA WHERE ID>=@p0 ORDER BY ID)", next),
+                    Is.EqualTo("A" + tag + ":OK,B" + tag + ":NO"));
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM TIP_PLATA WHERE ID>=@p0", next); }
+        }
+
+        [Test, Order(3)]
+        public void ErrorsOfAClickAndAKeyInAMenuDialogLeaveTheMainWindowUsable()
+        {
+            int step = 0, ticks = 0;
+            bool clicked = false;
+            var t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<TabelEditor>().FirstOrDefault();
+                if (++ticks == 60 && f != null) f.Close();   // nothing ended the dialog as it should: the test goes on to fail
+                if (f == null || Form.ActiveForm != f) return;   // not open yet, or the error box is up
+                var g = Get<DataGridView>(f, "dgv");
+                if (step == 0)
+                {
+                    step = 1;
+                    g.CellClick += (a, b) => { clicked = true; throw new InvalidOperationException("click"); };
+                    var p = g.PointToScreen(g.GetCellDisplayRectangle(1, 0, false).Location + new System.Drawing.Size(5, 5));
+                    Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1");   // the dialog's own loop takes the click; its error is shown, the dialog stays
+                }
+                else if (step == 1 && clicked)
+                {
+                    step = 2;
+                    g.CellEnter += (a, b) => { throw new ArgumentOutOfRangeException("index"); };
+                    g.Focus();
+                    Process.Start("sh", "-c 'xdotool type x; xdotool key Return'");   // typed in the cell, Return: the key moves down
+                }
+            };
+            t.Start();
+            try { Call(mf, "menu_mod_plata_Click", null, EventArgs.Empty); }
+            finally { t.Dispose(); }
+            Assert.That(step, Is.EqualTo(2), "the dialog outlived the click's error");
+            Assert.That(ticks, Is.LessThan(60), "the key's error ended the dialog");
+            Assert.That(mf.Visible, Is.True);
+            var m = Get<ToolStripMenuItem>(mf, "menu_date_fixe");
+            Click(m.Owner, new System.Drawing.Point(m.Bounds.X + 10, m.Bounds.Y + m.Bounds.Height / 2));
+            Assert.That(m.DropDown.Visible, Is.True, "the main window's menu opens at a click");
+            m.HideDropDown();
         }
 
         [Test, Order(3)]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ObneTra
@@ -12,16 +13,43 @@ namespace ObneTra
 	{
 		private void Open(Form f)
 		{
+			// Mono, which counts no session as interactive, would end the program on an error in the dialog's mouse or paint events
+			System.Threading.ThreadExceptionEventHandler shown = (s, e) => ShowOpenError(f, e.Exception);
+			Application.ThreadException += shown;
 			try
 			{
 				f.ShowDialog(this);
 			}
 			catch (Exception ex)
 			{
-				mylog.ShowError("Eroare la deschiderea ferestrei " + f.GetType().Name + "!\n" + ex.Message);
-				mylog.LogMessage(ex.ToString());
+				ShowOpenError(f, ex);
+				EndModalLoop(f);
 			}
+			Application.ThreadException -= shown;
 			f.Dispose();
+		}
+
+		private void ShowOpenError(Form f, Exception ex)
+		{
+			mylog.ShowError("Eroare la deschiderea ferestrei " + f.GetType().Name + "!\n" + ex.Message);
+			mylog.LogMessage(ex.ToString());
+		}
+
+		/// <summary>
+		/// Mono's modal loop has no finally: an error out of the dialog's keys leaves the dialog as the thread's running
+		/// loop (disposing it would then end the program) and this window disabled. Undone here as the loop's end does it
+		/// (.NET has no XplatUI and needs none of it).
+		/// </summary>
+		private void EndModalLoop(Form f)
+		{
+			const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+			Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+			if (xplat == null) return;
+			object thread = typeof(Application).GetNestedType("MWFThread", any).GetProperty("Current", any).GetValue(null);
+			thread.GetType().GetProperty("Context", any).SetValue(thread, typeof(Form).GetField("context", any).GetValue(this));
+			xplat.GetMethod("EnableWindow", any).Invoke(null, new object[] { Handle, true });
+			if (f.IsHandleCreated) xplat.GetMethod("SetModal", any).Invoke(null, new object[] { f.Handle, false });
+			Enabled = true;
 		}
 
 		/// <summary>Opens a folder of generated documents under root_path.</summary>

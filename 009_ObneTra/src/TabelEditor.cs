@@ -9,7 +9,7 @@ namespace ObneTra
     /// <summary>
     /// Plain list-and-edit screen over one table (master data with no screen of its own: employees,
     /// counties, management units, categories, units, currencies, payment modes ...). New rows get
-    /// the next ID and the given defaults ("COL=value;COL2=value"); Save writes the changes back.
+    /// the next ID, the table's own defaults and the given ones ("COL=value;COL2=value"); Save writes the changes back.
     /// </summary>
     public class TabelEditor : Form
     {
@@ -53,6 +53,15 @@ namespace ObneTra
                         nextId = (o == null || o == DBNull.Value ? 0 : Convert.ToInt32(o)) + 1;
                     }
                 }
+                // the save names every column, so a new row takes the table's own defaults here ("DEFAULT 'OK'", "DEFAULT 8")
+                using (FbCommand cmd = new FbCommand("SELECT TRIM(RDB$FIELD_NAME), RDB$DEFAULT_SOURCE FROM RDB$RELATION_FIELDS WHERE RDB$RELATION_NAME=@t AND RDB$DEFAULT_SOURCE IS NOT NULL", vfdbcon))
+                {
+                    cmd.Parameters.AddWithValue("@t", table);
+                    using (FbDataReader r = cmd.ExecuteReader())
+                        while (r.Read())
+                            if (dt.Columns.Contains(r.GetString(0)))
+                                dt.Columns[r.GetString(0)].DefaultValue = Convert.ChangeType(r.GetString(1).Trim().Substring(7).Trim().Trim('\''), dt.Columns[r.GetString(0)].DataType, System.Globalization.CultureInfo.InvariantCulture);
+                }
                 dt.TableNewRow += dt_TableNewRow;
                 dt.ColumnChanging += dt_ColumnChanging;
                 dgv.DataSource = dt;
@@ -74,7 +83,7 @@ namespace ObneTra
         private void dt_TableNewRow(object sender, DataTableNewRowEventArgs e)
         {
             foreach (DataColumn c in dt.Columns)
-                if (!c.AllowDBNull && c.ColumnName != "ID")
+                if (!c.AllowDBNull && c.ColumnName != "ID" && e.Row.IsNull(c))
                     e.Row[c] = c.DataType == typeof(string) ? (object)"" : IsNumeric(c.DataType) ? Convert.ChangeType(0, c.DataType) : c.DataType == typeof(DateTime) ? (object)DateTime.Now : DBNull.Value;
             foreach (string d in defaults.Split(';'))
             {
@@ -106,6 +115,12 @@ namespace ObneTra
             if (e.Column.ColumnName == "PASSW" && e.ProposedValue is string && ((string)e.ProposedValue).Length > 0)
                 e.ProposedValue = (string)e.ProposedValue == "****" ? e.Row[e.Column] : new EncDec().Encrypt((string)e.ProposedValue, vfu.SecurityKey);
             if (Convert.ToString(e.ProposedValue) != Convert.ToString(e.Row[e.Column])) blankRows.Remove(e.Row);
+        }
+
+        /// <summary>Columns are not sorted at a header click: Mono's grid, sorted, writes an edit to the wrong row or fails at Return.</summary>
+        private void dgv_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
+        {
+            e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
         }
 
         private void dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -169,6 +184,7 @@ namespace ObneTra
             this.dgv.Size = new System.Drawing.Size(760, 490);
             this.dgv.TabIndex = 0;
             this.dgv.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgv_CellBeginEdit);
+            this.dgv.ColumnAdded += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dgv_ColumnAdded);
             this.dgv.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
             this.dgv.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
             // 
