@@ -76,8 +76,6 @@ namespace Enterprise.Tests
             con = TestDb.Open();
             vfu = new VFUtils(con) { root_path = Directory.GetCurrentDirectory(), loggeduserid = 1, loggedusername = "admin" };
             tag = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
-            // one till VAT group per rate (as the VAT settings screen sets them): the invoice totals VAT per group
-            Q("UPDATE TVA SET CASA_GRUP=ID WHERE ID BETWEEN 1 AND 4");
             // the invoice form wants a receipt series (else it opens the series editor)
             if (Convert.ToInt32(Q("SELECT COUNT(*) FROM SERII_FACT WHERE TIP='C' AND STATUS='OK'")) == 0) Serie("C");
         }

@@ -499,15 +499,12 @@ namespace ObneTra
 
                         if (buff_bonid.Length > 0) buff_bonid += ",";
                         buff_bonid += ban_bonid;
+                        tot_bontva++;
                     }
                     reader3.Close();
                     reader3.Dispose();
                     dbcmd3.Dispose();
 
-                    // This is the length of the comma-joined ID text, not a count of receipts.
-                    // Example: IDs 7, 12 and 105 give "7,12,105", which has length 8, not 3. It is
-                    // also the same for every VAT rate.
-                    tot_bontva = buff_bonid.Length;
                     // The placeholder keeps IN () from being empty, which would be invalid SQL. It
                     // assumes no receipt has ID -1, so an empty period counts zero positions.
                     if (buff_bonid.Length == 0) buff_bonid = "-1";
