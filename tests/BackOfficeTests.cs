@@ -240,6 +240,28 @@ namespace Enterprise.Tests
         }
 
         [Test, Order(3)]
+        public void UnitTypedInTheGridIsOfferedOnTheNewProductScreen()
+        {
+            string um = "U" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int next = Convert.ToInt32(TestDb.Scalar(con, "SELECT MAX(ID) FROM UNITATI_MASURA")) + 1;
+            Menu<TabelEditor>("menu_um_Click", f =>
+            {
+                var g = Get<DataGridView>(f, "dgv");
+                int row = g.Rows.Count - 1;
+                TypeCell(g, row, "DENUMIRE", "Unitate " + um);
+                TypeCell(g, row, "PRESCURTARE", um);
+                Get<Button>(f, "btn_save").PerformClick();
+            });
+            try
+            {
+                // the product list's Nou opens it so; its unit list takes the units WHERE STATUS='OK'
+                using (var np = new NewProduct(con, Vfu, true))
+                    Assert.That(Get<ComboBox>(np, "combo_um").Items, Has.Member(um));
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM UNITATI_MASURA WHERE ID>=@p0", next); }
+        }
+
+        [Test, Order(3)]
         public void ErrorsOfAClickAndAKeyInAMenuDialogLeaveTheMainWindowUsable()
         {
             int step = 0, ticks = 0;
