@@ -498,6 +498,52 @@ namespace Enterprise.Tests
             Assert.That(TestDb.PrintedJob(t0, "Ospatar: Ospatar " + sfx), Is.Not.Null);
         }
 
+        [Test, Order(25)]
+        public void InvoiceFromTheLastReceiptTotalsItsGrossWithEachLinesVat()
+        {
+            Login();
+            int masa = Masa("FV", 0, 0, 100), client = Next("DISTRIBUITORI");
+            string apa = Produs("Apa", 3m, "MARFA", 10m);
+            Q("UPDATE PRODUSE SET TVA_ID=2 WHERE ID=@p0", apa); // 9 %, the schema's second rate
+            Q("INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,CUI,REGCOM) VALUES(@p0,@p1,'RO1','J1')", client, "Client " + sfx);
+            foreach (string tip in new[] { "C", "F" }) // the invoice form wants a receipt series and an invoice series
+                Q("INSERT INTO SERII_FACT(SERIE,TIP,NUMAR,VALID_DELA,VALID_PINALA,STATUS,DEFSEL) VALUES(@p0,@p1,0,1,1000000,'OK','NO')", tip + sfx, tip);
+            Comanda(masa, cocktail, 1, apa, 2);
+            vfuvf.BF_casa_sn = "0000000000";
+            vfuvf.BF_casa_model = vfuvf.CASA_N1;
+            vfuvf.myDude = new dude.CFD_DUDE();
+            new ObneTra.BFPrinterN(Db, vfuvf).PrintDeschidereZi();
+            using (var tm = new TotalMasa(Db, vfu, vfuvf, masa, -1, null, main.rm, main.ci)) Click(tm, "btn_numerar_Click");
+            // the invoice form that OPERATIUNI > Factura opens on the last receipt: the client picked, the series chosen, Salvare
+            var t = new Timer { Interval = 500 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<ObneTra.FacturaNoua>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                try
+                {
+                    ((TextBox)Get(f, "box_client_name")).Text = "Client " + sfx;
+                    Call(f, "LoadClient", client);
+                    ((ComboBox)Get(f, "combo_serie_factura")).SelectedItem = "F" + sfx;
+                    Click(f, "toolStripButton_salvare_Click"); // its message box takes its default answer
+                }
+                finally { f.Close(); }
+            };
+            try
+            {
+                using (var os = new OspatarOperatiuni(Db, vfu, vfuvf))
+                {
+                    os.Show();
+                    t.Start();
+                    ((Button)Get(os, "btn_factura")).PerformClick();
+                }
+            }
+            finally { t.Dispose(); }
+            Assert.That(Q("SELECT VALOARE_CU_TVA FROM FACTURI WHERE BENEFICIAR=@p0", client), Is.EqualTo(31m), "the receipt's gross");
+            Assert.That(Q("SELECT VALOARE_TVA FROM FACTURI WHERE BENEFICIAR=@p0", client), Is.EqualTo(4.49m), "25 at 19 % (3.99) + 6 at 9 % (0.50)");
+        }
+
         [Test, Order(16)]
         public void DemoLicenceKeepsTipsDeliveryAndOnlineOrdersClosed()
         {
