@@ -557,8 +557,10 @@ namespace Enterprise.Tests
         {
             string id = Product(21m, 5, out string code);
             Scan(code);
+            Click("button_cash_Click"); // two receipts at least: their count is less than the length of their joined IDs
+            Scan(code);
             Click("btn_card_Click");
-            int bon = LastBon(id);
+            int bon = LastBon(id), n = 0;
             DataGridViewRow row = null;
             bool marker = !File.Exists("runpdf.txt");
             if (marker) File.WriteAllText("runpdf.txt", "/bin/true\n"); // the printed list goes to a viewer that ends at once
@@ -567,6 +569,7 @@ namespace Enterprise.Tests
                 OnDialog<ObneTra.RaportBF>("btn_rapbf_Click", dlg =>
                 {
                     row = ((DataGridView)Field(dlg, "dataGridView_list")).Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == bon);
+                    n = Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM BON_FISCAL WHERE DATA_ADD>=@p0 AND DATA_ADD<=@p1", ((DateTimePicker)Field(dlg, "dt_from")).Value, ((DateTimePicker)Field(dlg, "dt_to")).Value));
                     Call(dlg, "btn_tiparire_Click", null, EventArgs.Empty);
                 });
             }
@@ -575,7 +578,9 @@ namespace Enterprise.Tests
             Assert.That(Convert.ToDecimal(row.Cells[2].Value), Is.EqualTo(21m));
             Assert.That(Convert.ToDecimal(row.Cells[4].Value), Is.EqualTo(21m), "paid by card");
             string pdf = new DirectoryInfo(casa.vfu.root_path + "/BFRap").GetFiles("*.pdf").OrderBy(f => f.LastWriteTime).Last().FullName;
-            StringAssert.Contains("BF: " + bon + "/", TestDb.PdfText(pdf), "the printed list holds the receipt");
+            string text = TestDb.PdfText(pdf);
+            StringAssert.Contains("BF: " + bon + "/", text, "the printed list holds the receipt");
+            StringAssert.Contains("%): " + n + " in ", text, "each VAT line gives the number of the period's receipts");
         }
 
         [Test]
