@@ -1,8 +1,7 @@
 /* Base Firebird 3 schema of VF.FDB: the tables the code reads and writes that no updater
    (009 SelfUpdateWin, 001/002 SelfUpdate) creates, with the columns the code uses. Columns the
    updaters add with ALTER TABLE ADD are left out on purpose; the updaters add them at the first
-   start. TVA.CASA_GRUP stands here, so that the first VAT rates keep a fiscal group each (the
-   updater, finding no column, would put every rate in group 1). Run after CREATE DATABASE: isql-fb -user SYSDBA -password masterkey -i schema.sql DB */
+   start. Run after CREATE DATABASE: isql-fb -user SYSDBA -password masterkey -i schema.sql DB */
 SET SQL DIALECT 1;
 
 CREATE TABLE VF_SETTINGS (VFKEY VARCHAR(100), VFVALUE VARCHAR(4000));
@@ -12,6 +11,7 @@ CREATE TABLE MYFIRMA_DATA (ID INTEGER NOT NULL PRIMARY KEY, NUMEFIRMA VARCHAR(25
 CREATE TABLE ANGAJAT (ID INTEGER NOT NULL PRIMARY KEY, NUME VARCHAR(100), BUL_SERIA VARCHAR(20), BUL_NR VARCHAR(20), BUL_ELIB VARCHAR(100),
   CNP VARCHAR(20), STATUS VARCHAR(10), UNAME VARCHAR(50), PASSW VARCHAR(250));
 CREATE TABLE JUDETE (ID INTEGER NOT NULL PRIMARY KEY, NUMEJUDET VARCHAR(100));
+/* TVA.CASA_GRUP stands here so that the first rates keep a fiscal group each (the updater, finding no column, puts every rate in group 1). */
 CREATE TABLE TVA (ID INTEGER NOT NULL PRIMARY KEY, TVA_NAME VARCHAR(50), TVA_VAL NUMERIC(15,2), STATUS VARCHAR(10) DEFAULT 'OK',
   CASA_GRUP INTEGER DEFAULT 1 NOT NULL);
 CREATE TABLE TIP_PLATA (ID INTEGER NOT NULL PRIMARY KEY, DENUMIRE VARCHAR(100), STATUS VARCHAR(10) DEFAULT 'OK');
