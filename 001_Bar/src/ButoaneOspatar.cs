@@ -82,7 +82,7 @@ namespace Bar
                     string cwf_stopbits = vfuvf.SET_BUTON_STOPBIT();
                     if (cwf_stopbits == "None")
                     {
-                        comport_buton.StopBits = StopBits.None;
+                        comport_buton.StopBits = StopBits.One;
                     }
                     if (cwf_stopbits == "One")
                     {
@@ -188,7 +188,9 @@ namespace Bar
                         byte[] msg = vfuvf.HexToByte("025203");
                         comport_buton.Write(msg, 0, msg.Length);
 
-                        // ReadExisting returns only what has already arrived, with no wait after
+                        Thread.Sleep(500);
+
+                        // ReadExisting returns only what has arrived during the pause after
                         // the write. A reply like "[a][b]" becomes "", "a", "b", so the first
                         // element is always empty.
                         returnbtns = comport_buton.ReadExisting().Replace("]", "").Split('[');
