@@ -795,6 +795,8 @@ namespace Bar
 
 					int vfcatprod=vfuvf.GetCatProdus(codpr); 
 					int zprintid=vfuvf.GetPrinterForCatProd(vfcatprod,printercnt);
+					// duplicate print de pe un printer
+					if (printercnt == 2 && vfuvf.GetPrinterForCatProd(vfcatprod,1)==zprintid) zprintid=9;
 					if (codpr == "SEPARATOR") zprintid=printer2load;
 
 					if (zprintid ==	printer2load)
@@ -996,7 +998,7 @@ namespace Bar
                     for (int printer2load_cnt = 1; printer2load_cnt < 5; printer2load_cnt++)
                     {
                         string curr_printer = vfuvf.SET_printer(printer2load_cnt);
-                        int cntprint = vfuvf.SET_printerEx(1);
+                        int cntprint = vfuvf.SET_printerEx(printer2load_cnt);
 
                         if (curr_printer != vfuvf.NO_PRINTER)
                         {
@@ -1054,7 +1056,7 @@ namespace Bar
 
                             if (pri_id2 != pri_id) // adica avem 2 printere diferite
                             {
-                                for (int cntx2 = 1; cntx2 <= cntprint; cntx2++)
+                                for (int cntx2 = 1; cntx2 <= cntprint2; cntx2++)
                                 {
                                     this.ResetValues();
                                     this.second_copy = true;
