@@ -366,6 +366,25 @@ namespace Enterprise.Tests
             Assert.That(Q("SELECT ZONA FROM BAR_MESE WHERE NUME=@p0", "E4" + sfx), Is.EqualTo(2));
         }
 
+        [Test, Order(10)]
+        public void LayoutEditorSavesNothingWhenARowCannotBeRead()
+        {
+            Login();
+            int ren = Masa("E5", 0, 0, 100);
+            using (var dm = new DalnoraMese(Db, vfu, vfuvf))
+            {
+                var grid = (DataGridView)Get(dm, "dataGridView_list");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (Convert.ToInt32(r.Cells["IdColumn"].Value ?? -1) == ren) r.Cells["NumeColumn"].Value = "E6" + sfx;
+                int n = grid.Rows.Add();
+                grid.Rows[n].Cells["NumeColumn"].Value = "E7" + sfx;
+                grid.Rows[n].Cells["PozXColumn"].Value = "x"; // its message box takes its default answer
+                Click(dm, "btn_salvare_Click");
+            }
+            Assert.That(Q("SELECT NUME FROM BAR_MESE WHERE ID=@p0", ren), Is.EqualTo("E5" + sfx), "the rename is not saved either");
+            Assert.That(Q("SELECT COUNT(*) FROM BAR_MESE WHERE NUME=@p0", "E7" + sfx), Is.EqualTo(0));
+        }
+
         [Test, Order(11)]
         public void TableListPrintsQrCardsWithTheTableNames()
         {

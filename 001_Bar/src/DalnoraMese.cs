@@ -195,8 +195,10 @@ namespace Bar
         /// </summary>
         private void btn_salvare_Click(object sender, EventArgs e)
         {
+            FbTransaction tran = null;
             try
             {
+                tran = vfdbcon.BeginTransaction();
                 for (int i = 0; i < dataGridView_list.Rows.Count; i++)
                 {
                     //salvare
@@ -327,6 +329,7 @@ namespace Bar
                             // again for each inserted row, so two new rows after max 7 become 8
                             // and 9.
                             fbc2.CommandText = "SELECT max(ID) FROM BAR_MESE";
+                            fbc2.Transaction = tran;
                             IDataReader dr = fbc2.ExecuteReader(CommandBehavior.SingleRow);
                             Int32 maxid = 0;
                             if ((dr.Read()) && (!dr.IsDBNull(0)))
@@ -340,6 +343,7 @@ namespace Bar
                             // are inlined after being parsed as Int32.
                             fbc2.CommandText = "INSERT INTO BAR_MESE(ID,NUME,DESCRIERE,POZ_X,POZ_Y,WIDTH,HEIGHT,BILIARD,BEC,TIP,ZONA,BUTON,DISCOUNT,TIPMASA)  " +
                                                                 "VALUES(" + lastid + ",@NUME,@DESCRIERE," + poxcolumn + "," + poycolumn + "," + widthcolumn + "," + heightcolumn + "," + biliardcolumn + "," + beccolumn + "," + tipcolumn +"," +zonacolumn+",@BUTON,"+disccolumn+",@TIPMASA)";
+                            fbc2.Transaction = tran;
                             AddParameter(fbc2, "@NUME", numecolumn);
                             AddParameter(fbc2, "@DESCRIERE", desccolumn);
                             AddParameter(fbc2, "@BUTON", btncolumn);
@@ -356,6 +360,7 @@ namespace Bar
                             IDbCommand fbc2;
                             fbc2 = vfdbcon.CreateCommand();
                             fbc2.CommandText = "UPDATE BAR_MESE SET NUME=@NUME,DESCRIERE=@DESCRIERE,POZ_X=" + poxcolumn + ",POZ_Y=" + poycolumn + ",WIDTH=" + widthcolumn + ",HEIGHT=" + heightcolumn + ",BILIARD=" + biliardcolumn + ",BEC=" + beccolumn + ",TIP='" + tipcolumn +"'"+",ZONA="+zonacolumn+",BUTON=@BUTON,DISCOUNT="+disccolumn+",TIPMASA=@TIPMASA WHERE ID="+idcolumn;
+                            fbc2.Transaction = tran;
                             AddParameter(fbc2, "@NUME", numecolumn);
                             AddParameter(fbc2, "@DESCRIERE", desccolumn);
                             AddParameter(fbc2, "@BUTON", btncolumn);
@@ -370,6 +375,7 @@ namespace Bar
 
                             fbc3 = vfdbcon.CreateCommand();
                             fbc3.CommandText = "DELETE FROM BAR_MESE WHERE ID=" + idcolumn;
+                            fbc3.Transaction = tran;
                             fbc3.ExecuteNonQuery();
                             fbc3.Dispose();
 
@@ -380,10 +386,19 @@ namespace Bar
                 }
                 // The form closes only when every row has been processed. An exception is logged
                 // and the form stays open.
+                tran.Commit();
                 this.Close();
             }
             catch (Exception ex)
-            { mylog.LogMessage("DalnoraMese:Save:" + ex.ToString()); }
+            {
+                mylog.LogMessage("DalnoraMese:Save:" + ex.ToString());
+                if (tran != null)
+                {
+                    try { tran.Rollback(); }
+                    catch (Exception) { }
+                }
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
