@@ -9,6 +9,7 @@ using System.Data;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.Globalization;
 
 
 namespace Bar
@@ -139,7 +140,7 @@ namespace Bar
                             {
                                 // A price that fails to parse leaves comanda_valoare at zero, and
                                 // that zero is written into both the order and the receipt.
-                                decimal.TryParse(coupdata[1], out comanda_valoare);
+                                decimal.TryParse(coupdata[1], NumberStyles.Number, CultureInfo.InvariantCulture, out comanda_valoare);
                             }
                             if (coupdata[0] == "fn")
                             {
@@ -201,7 +202,7 @@ namespace Bar
                             }
                             if (coupdata[0] == "paidOnline")
                             {
-                                decimal.TryParse(coupdata[1], out paidOnline);
+                                decimal.TryParse(coupdata[1], NumberStyles.Number, CultureInfo.InvariantCulture, out paidOnline);
                             }
 
                         }
@@ -330,12 +331,29 @@ namespace Bar
                     fullAdresa += " (HipMenu " + rest_order_id + ")";
 
 
+                    //now add products from bon 
+                    var valuesGetOrder = new Dictionary<string, string>
+                    {
+                        { "API_TOKEN", vfuvf.HipMenu_ApiToken},{"API_SECRET", vfuvf.HipMenu_ApiSecret}, { "MESS", "[{\"module\":\"OrderApi\",\"message\":\"getOrder\",\"parameters\":{ \"restId\":\"" + vfuvf.HipMenu_RestaurantId + "\",\"orderId\":\"" + order_id + "\"},\"appVer\":\"1.2.0.6\",\"ver\":\"1.0\"}]" }
+                    };
+
+                    var contentReqOD = new FormUrlEncodedContent(valuesGetOrder);
+
+                    var responseReqOrd = await client.PostAsync(ApiUrl, contentReqOD);
+                    responseReqOrd.EnsureSuccessStatusCode();
+
+                    //According to reply, we need to read the response as json
+                    responseString = await responseReqOrd.Content.ReadAsStringAsync();
+
+                    string myJSon = responseString;
+                    myJSon = ClearJson(myJSon);
+
                     var numeComandaBar = "HipMenu_" + order_id;
 
                     // Built before the employee check so the failed statement can be logged; the
                     // only values joined into the SQL text are numbers and the date, and customer
                     // text goes through parameters.
-                    string SQL = "INSERT INTO COMENZI(NR, ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CLIENT_ID,ADRESA_LIVRARE,POSNR) VALUES (@nr," + user_angajat + ",'" + DateTime.Now.ToString(vfu.dbextradateformat) + "'," + comanda_fara_tva + "," + comanda_doar_tva + "," + comanda_valoare + "," + masa_id + ",'CLOSE'," + client_id + ",@adresa," + vfuvf.posnr + ") RETURNING ID";
+                    string SQL = "INSERT INTO COMENZI(NR, ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CLIENT_ID,ADRESA_LIVRARE,POSNR) VALUES (@nr," + user_angajat + ",'" + DateTime.Now.ToString(vfu.dbextradateformat) + "'," + comanda_fara_tva.ToString(CultureInfo.InvariantCulture) + "," + comanda_doar_tva.ToString(CultureInfo.InvariantCulture) + "," + comanda_valoare.ToString(CultureInfo.InvariantCulture) + "," + masa_id + ",'CLOSE'," + client_id + ",@adresa," + vfuvf.posnr + ") RETURNING ID";
                     if (user_angajat < 0)
                     {
                         mylog.LogMessage("User HIPMENU not exist!!! " + SQL);
@@ -361,7 +379,7 @@ namespace Bar
                     // NR is left empty; the receipt is linked back to the platform only by the
                     // note "HipMenu <order no>".
                     SQL = "INSERT INTO BON_FISCAL(NR, ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CAMERA,CASH,CARD,CEC,TICHET,PROTOCOL,POSNR,NOTASUBS,PUNCTE,HOTEL,REST,CLIENT_ID) VALUES ('',"
-                                      + user_angajat + ",'" + System.DateTime.Now.ToString(vfu.dbextradateformat) + "',0,0," + comanda_valoare + "," + masa_id + ",'CLOSE',0," + bf_rest + ",0," + bf_incasari_numerar + ",0,0," + vfu.posnr + ",@notasubs,0,0,0," + client_id + ") RETURNING ID";
+                                      + user_angajat + ",'" + System.DateTime.Now.ToString(vfu.dbextradateformat) + "',0,0," + comanda_valoare.ToString(CultureInfo.InvariantCulture) + "," + masa_id + ",'CLOSE',0," + bf_rest.ToString(CultureInfo.InvariantCulture) + ",0," + bf_incasari_numerar.ToString(CultureInfo.InvariantCulture) + ",0,0," + vfu.posnr + ",@notasubs,0,0,0," + client_id + ") RETURNING ID";
 
                     FirebirdSql.Data.FirebirdClient.FbCommand MyCommandBF = vfdbcon.CreateCommand();
                     MyCommandBF.CommandText = SQL;
@@ -371,22 +389,6 @@ namespace Bar
 
 
                     decimal comanda_valoare_ingrds = 0;
-
-                    //now add products from bon 
-                    var valuesGetOrder = new Dictionary<string, string>
-                    {
-                        { "API_TOKEN", vfuvf.HipMenu_ApiToken},{"API_SECRET", vfuvf.HipMenu_ApiSecret}, { "MESS", "[{\"module\":\"OrderApi\",\"message\":\"getOrder\",\"parameters\":{ \"restId\":\"" + vfuvf.HipMenu_RestaurantId + "\",\"orderId\":\"" + order_id + "\"},\"appVer\":\"1.2.0.6\",\"ver\":\"1.0\"}]" }
-                    };
-
-                    var contentReqOD = new FormUrlEncodedContent(valuesGetOrder);
-
-                    var responseReqOrd = await client.PostAsync(ApiUrl, contentReqOD);
-
-                    //According to reply, we need to read the response as json
-                    responseString = await responseReqOrd.Content.ReadAsStringAsync();
-
-                    string myJSon = responseString;
-                    myJSon = ClearJson(myJSon);
 
                     // Only the diner selection part, up to the history key, holds the ordered
                     // items; with no such part nothing is added and the full price goes to the
@@ -537,7 +539,7 @@ namespace Bar
                 // VALOARE_CU_TVA holds the unit price, not the line total; the returned value
                 // multiplies it by the quantity.
                 SQLi = "INSERT INTO COMENZI_PROD(COMANDA_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,CANT_ACHITAT,PRODUCTIE,OBS,DISC_SUT,DISC_VAL,BRUT_ORIG) VALUES ("
-                                       + comanda_id + ",@prodid,@produs," + cur_cant + "," + cur_tva + ",0,0," + pret_brut + ",0,0,@obs,0,0," + pret_brut + ")";
+                                       + comanda_id + ",@prodid,@produs," + cur_cant.ToString(CultureInfo.InvariantCulture) + "," + cur_tva + ",0,0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0,0,@obs,0,0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ")";
 
                 FirebirdSql.Data.FirebirdClient.FbCommand myCommand = vfdbcon.CreateCommand();
                 myCommand.CommandText = SQLi;
@@ -548,7 +550,7 @@ namespace Bar
                 myCommand.Dispose();
 
                 SQLi = "INSERT INTO BON_FISCAL_PROD(BON_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,DISCOUNT,VALOARE_FARA_DISCOUNT,VALOARE_DISCOUNT) VALUES ("
-                                       + bf_id + ",@prodid,@produs," + cur_cant + "," + cur_tva + ",0,0," + pret_brut + ",0," + pret_brut + ",0)";
+                                       + bf_id + ",@prodid,@produs," + cur_cant.ToString(CultureInfo.InvariantCulture) + "," + cur_tva + ",0,0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0)";
                 FirebirdSql.Data.FirebirdClient.FbCommand myCommand2 = vfdbcon.CreateCommand();
                 myCommand2.CommandText = SQLi;
                 myCommand2.Parameters.AddWithValue("@prodid", prod_id);
@@ -686,7 +688,7 @@ namespace Bar
                 string SQLi = "";
 
                 SQLi = "INSERT INTO BON_FISCAL_PROD(BON_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,DISCOUNT,VALOARE_FARA_DISCOUNT,VALOARE_DISCOUNT) VALUES ("
-                                       + bf_id + ",@prodid,@produs,1," + cur_tva + ",0,0," + pret_brut + ",0," + pret_brut + ",0)";
+                                       + bf_id + ",@prodid,@produs,1," + cur_tva + ",0,0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0)";
                 FirebirdSql.Data.FirebirdClient.FbCommand myCommand2 = vfdbcon.CreateCommand();
                 myCommand2.CommandText = SQLi;
                 myCommand2.Parameters.AddWithValue("@prodid", prod_id);
