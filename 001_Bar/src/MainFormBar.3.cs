@@ -126,6 +126,20 @@ namespace Bar
                         {
                             // Elapsed whole seconds since vfu.masaopen_date, for example 125
                             // seconds shows as "2m 5s".
+                            // The time and address are read for this table: its oldest open order.
+                            FbCommand cmd1 = vfdbcon.CreateCommand();
+                            cmd1.CommandText = "SELECT FIRST 1 DATA_ADD,ADRESA_LIVRARE FROM COMENZI WHERE MASA=@masa AND STATUS='OPEN' ORDER BY DATA_ADD";
+                            cmd1.Parameters.AddWithValue("@masa", cm_id);
+                            IDataReader drd = cmd1.ExecuteReader();
+                            vfu.masaopen_date = DateTime.Now;
+                            vfu.masaopen_adresa_livrare = "";
+                            if (drd.Read())
+                            {
+                                if (!drd.IsDBNull(0)) vfu.masaopen_date = drd.GetDateTime(0);
+                                if (!drd.IsDBNull(1)) vfu.masaopen_adresa_livrare = drd.GetString(1).Replace('#', '\n');
+                            }
+                            drd.Close(); drd.Dispose();
+                            cmd1.Dispose();
                             Int32 seconds = Convert.ToInt32((DateTime.Now.Ticks - vfu.masaopen_date.Ticks) / TimeSpan.TicksPerSecond);
                             int minutes=seconds / 60;
                             int rs = seconds % 60;
@@ -198,6 +212,7 @@ namespace Bar
                 // stay behind.
                 panel_livrari.Visible = false;
                 panel_livrari.Refresh();
+                while (panel_livrari.Controls.Count > 0) panel_livrari.Controls[0].Dispose();
                 panel_livrari.Controls.Clear();
                 panel_footer.Visible = true;
                 Application.DoEvents();
@@ -742,9 +757,9 @@ namespace Bar
                         }
                         if (CurentLabel != null)
                         {
-                            CurentLabel.Left = CurentMasa.Left + e.X - MouseDownLocation.X;
-                            // The label follows the table, placed 20 pixels above it.
-                            CurentLabel.Top = CurentMasa.Top + e.Y - MouseDownLocation.Y - 20;
+                            CurentLabel.Left = 0;
+                            // The label is a child of the table, so it follows it and stays at its top-left corner.
+                            CurentLabel.Top = 0;
                         }
                     }
                     if (e.Button == MouseButtons.Right)
