@@ -35,8 +35,8 @@ namespace Bar
                 // screen X before saving. For example, with left_delay 120 a table drawn at X=250
                 // is saved as 130.
                 SaveMasaPosition(p.X - left_delay, p.Y);
-                // The name label is kept 20 pixels above the table so it follows the move.
-                CurentLabel.Location=new Point(p.X,p.Y - 20);
+                // The name label is a child of the table, so it follows it at its top-left corner.
+                CurentLabel.Location=new Point(0,0);
             }
 		}
 		private void picture_zalvaren_Click(object sender, EventArgs e)
@@ -477,6 +477,7 @@ namespace Bar
                     dr.Close();
                     dr.Dispose();
                     cmd2.Dispose();
+                }
 
 
 
@@ -504,7 +505,6 @@ namespace Bar
                     
                   
 
-                }
                 // The database is disconnected before the display text and email; EmailSender is
                 // given vfdbcon after this point.
                 DisconnectFromDbServer();
@@ -939,7 +939,7 @@ namespace Bar
 
         }
         /// <summary>
-        /// This runs on a BackgroundWorker thread, yet it sets control images and calls DoEvents.
+        /// This runs on a BackgroundWorker thread; control updates are passed to the UI thread.
         /// Only terminal 1 fetches online orders, so they are not imported twice.
         /// </summary>
         private void CheckOnlineCommands()
@@ -948,29 +948,25 @@ namespace Bar
             {
                 if (hipmenu != null && vfuvf.posnr == 1)
                 {
-                    pb_hipmenu.BackgroundImage = Resources.panda_64_y;
-                    Application.DoEvents();
+                    OnUiThread(delegate { pb_hipmenu.BackgroundImage = Resources.panda_64_y; Application.DoEvents(); });
 
                     hipmenu.GetLastOrders();
 
-                    pb_hipmenu.BackgroundImage = Resources.panda_64_w;
-                    Application.DoEvents();
+                    OnUiThread(delegate { pb_hipmenu.BackgroundImage = Resources.panda_64_w; Application.DoEvents(); });
                 }
 
 
                 if (vfu.webmenu != null && vfuvf.posnr == 1)
                 {
-                    pb_online.BackgroundImage = Resources.panda_64_y;
-                    Application.DoEvents();
+                    OnUiThread(delegate { pb_online.BackgroundImage = Resources.panda_64_y; Application.DoEvents(); });
 
                     int oc = vfu.webmenu.GetLastWebShopOrders();
 
-                    pb_online.BackgroundImage = Resources.panda_64_w;
+                    OnUiThread(delegate { pb_online.BackgroundImage = Resources.panda_64_w; });
 
                     if (oc > 0)
                     {
-                        BuildMeseLivrari(false);
-                        Application.DoEvents();
+                        OnUiThread(delegate { BuildMeseLivrari(false); Application.DoEvents(); });
                     }
 
 
@@ -978,6 +974,11 @@ namespace Bar
             }
             catch (Exception er) { mylog.LogMessage("BAR - CheckOnlineCommandsAsync:" + er.ToString()); }
 
+        }
+        // Runs the control update on the UI thread, at once when already there.
+        private void OnUiThread(MethodInvoker update)
+        {
+            if (this.InvokeRequired) this.Invoke(update); else update();
         }
         private void CheckOnlineCommandsAsync()
         {
