@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -25,7 +26,7 @@ namespace Bar
                 btn_back.Text = vfuvf.Translate("inapoi la categorii", rm, ci);
                 arrow_mode = "prod";
                 lbl_h_msg.Text = "Cat. " + vfuvf.ConvertToBeautyString(vfu.GetNumeCategorie(grupid)) + " / Alege produsul";
-                panel_categorii.Controls.Clear();
+                ClearPanelCategorii();
 
                 // A parent id of 0 makes the query below take every group listed for the
                 // category's gestiune. Any other value limits it to this single group.
@@ -148,11 +149,14 @@ namespace Bar
                             try
                             {
                                 fs = new FileStream(img_prod_path, FileMode.Open, FileAccess.Read);
-                                img_prod = Image.FromStream(fs);
+                                using (Image img_tmp = Image.FromStream(fs))
+                                {
+                                    img_prod = new Bitmap(img_tmp);
+                                }
                             }
                             finally
                             {
-                                fs.Close();
+                                if (fs != null) fs.Close();
                             }
                             //
                             // panel_prod_img
@@ -211,6 +215,24 @@ namespace Bar
             catch (Exception ex)
             {
                 mylog.LogMessage("BAR::LoadProduse::" + ex.ToString());
+            }
+        }
+        private void ClearPanelCategorii()
+        {
+            while (panel_categorii.Controls.Count > 0)
+            {
+                Control c = panel_categorii.Controls[0];
+                List<IDisposable> res = new List<IDisposable>();
+                if (c.Name.StartsWith("panel_prod_"))
+                {
+                    foreach (Control child in c.Controls)
+                    {
+                        if (child.Name.StartsWith("panel_prod_img_") && child.BackgroundImage != null) res.Add(child.BackgroundImage);
+                        if (child.Name.StartsWith("label_prod_")) res.Add(child.Font);
+                    }
+                }
+                c.Dispose();
+                foreach (IDisposable d in res) d.Dispose();
             }
         }
         private void panel_gest_MouseClick(object sender, MouseEventArgs e)
