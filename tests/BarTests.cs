@@ -177,6 +177,24 @@ namespace Enterprise.Tests
             Assert.That(vfu.IsMasaOpen(masaA, false), Is.EqualTo(waiter));
         }
 
+        [Test, Order(2)]
+        public void DeletingSelectedLinesTakesThemAllOffTheOrder()
+        {
+            Login();
+            int masa = Masa("SL", 0, 0, 100);
+            string ceai = Produs("Ceai", 4m, "MARFA", 20m), limonada = Produs("Limonada", 7m, "MARFA", 20m), suc = Produs("Suc", 5m, "MARFA", 20m);
+            using (MasaDetail md = Open(masa))
+            {
+                foreach (string p in new[] { ceai, limonada, suc }) Call(md, "AddToCart", p, 1m);
+                foreach (DataGridViewRow r in ((DataGridView)Get(md, "dataGridView_facturate")).Rows) r.Selected = Convert.ToString(r.Cells["F_IdColumn"].Value) != ceai;
+                Click(md, "btn_sterge_din_comanda_Click");
+                Assert.That(Call(md, "TrimiteComandaClick"), Is.True);
+            }
+            int cmd = Convert.ToInt32(Q("SELECT MAX(ID) FROM COMENZI WHERE MASA=@p0 AND STATUS='OPEN'", masa));
+            Assert.That(Q("SELECT COUNT(*) FROM COMENZI_PROD WHERE COMANDA_ID=@p0", cmd), Is.EqualTo(1), "both selected lines are deleted");
+            Assert.That(Q("SELECT VALOARE_CU_TVA FROM COMENZI WHERE ID=@p0", cmd), Is.EqualTo(4m));
+        }
+
         [Test, Order(3)]
         public void BillPrintsTheTableAndPaymentMakesTheReceipt()
         {

@@ -341,9 +341,9 @@ namespace Bar
 
         private void btn_sterge_din_comanda_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < dataGridView_facturate.SelectedRows.Count; i++)
+            while (dataGridView_facturate.SelectedRows.Count > 0)
             {
-                dataGridView_facturate.Rows.RemoveAt(dataGridView_facturate.SelectedRows[i].Index);
+                dataGridView_facturate.Rows.RemoveAt(dataGridView_facturate.SelectedRows[0].Index);
       
             }
 
@@ -432,7 +432,7 @@ namespace Bar
                     string rSTOPBIT = vfuvf.SET_CANTAR_STOPBIT();
                     if (rSTOPBIT == "None")
                     {
-                        comport.StopBits = System.IO.Ports.StopBits.None;
+                        comport.StopBits = System.IO.Ports.StopBits.One;
                     }
                     if (rSTOPBIT == "One")
                     {
@@ -711,7 +711,7 @@ namespace Bar
 
         private void panelr_masa_Paint(object sender, PaintEventArgs e)
         {
-            LoadRightPanel(1);
+            if (!panel_det_comenzi.Visible && !panel_det_altele.Visible) { LoadRightPanel(1); }
         }
         /// <summary>
         /// Panel 1 is table details, 2 is orders and 3 is other. The selected header is lit and the
