@@ -76,7 +76,7 @@ namespace Bar
                         catch(Exception ex)
                         {
                             prodname = "";
-                            mylog.LogMessage("BAR:Comanda >" + comanda_id + "< Eroare citire Nume prod.din tabel: >" + dataGridView_facturate.Rows[rr].Cells["F_NumeColumn"].Value.ToString() + "< PCODE: >" + dataGridView_facturate.Rows[rr].Cells["F_IdColumn"].Value.ToString() + "< ERROR:" + ex.ToString());
+                            mylog.LogMessage("BAR:Comanda >" + comanda_id + "< Eroare citire Nume prod.din tabel: >" + dataGridView_facturate.Rows[rr].Cells["F_NumeColumn"].Value + "< PCODE: >" + dataGridView_facturate.Rows[rr].Cells["F_IdColumn"].Value.ToString() + "< ERROR:" + ex.ToString());
                         }
                         if (prodname.Length > 0)
                         {
@@ -406,7 +406,7 @@ namespace Bar
                 // The selected store is reset, and the first row read below becomes the default
                 // selection.
                 curent_gest_prod_id = 0;
-                panel_categorii.Controls.Clear();
+                ClearPanelCategorii();
                 // This count sizes the buttons. It uses the same fast-food exclusion as the query
                 // below.
                 int count = vfu.CountCategory4Bar(vfu.gestiunea_fastfood,vfu.fastfoodexclusiv);
@@ -559,7 +559,7 @@ namespace Bar
                     this.lbl_h_msg.Text = vfuvf.Translate("gestiune", rm, ci)+" "+vfuvf.ConvertToBeautyString(vfu.GetNumeCategorie(cgest_id))+" / "+vfuvf.Translate("alege categoria", rm, ci);
                 }
                 this.arrow_mode = "cat";
-                panel_categorii.Controls.Clear();
+                ClearPanelCategorii();
                 // Categories are laid out in a 4 × 7 grid, so each page holds 28 buttons.
                 int count = vfu.CountCategory4Bar(cgest_id);
                 int width = 4;
@@ -622,7 +622,7 @@ namespace Bar
                 int mintr = (this.page - 1) * maxitems;
                 int maxit = this.page * maxitems;
 
-                if (maxit > maxitems)
+                if (maxit > count)
                     maxit = count;
                 
                 while (MyReaderProd.Read())
