@@ -572,9 +572,11 @@ namespace Bar
                     adresa_livrare = "LICENTA INVALIDA";
                 }
                 GoNextLine(2);
-                // This line is drawn even in fiscal mode, when mypage may be null; the exception
-                // is then caught and the delivery lines are not written.
-                mypage.DrawLine(BlackPen, page_left, py, page_right, py);
+                // This line is drawn only on paper; the fiscal file has no graphics to draw on.
+                if (!imp_fisc_kube)
+                {
+                    mypage.DrawLine(BlackPen, page_left, py, page_right, py);
+                }
                 GoNextLine(2);
                 if (imp_fisc_kube)
                 {
