@@ -150,19 +150,28 @@ namespace Bar
 
                         ecr_handle Handle = new ecr_handle();
                         // The same handle goes by ref through every ECR call in this order: POS
-                        // type, serial port, then ECR_Init. Any nonzero result returns at once and
-                        // skips this.Close(), so the panel stays open.
+                        // type, serial port, then ECR_Init. Any nonzero result shows an error and
+                        // closes the panel at once.
                         if (ECR_SetPOSType(ref Handle, 1) != 0)
                         {
+                            MessageBox.Show("Eroare tiparire settlement!", "Eroare", System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBoxIcon.Error);
+                            this.Close();
                             return;
                         }
                         if (ECR_SetSerialParams(ref Handle, iPort) != 0)
                         {
+                            MessageBox.Show("Eroare tiparire settlement!", "Eroare", System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBoxIcon.Error);
+                            this.Close();
                             return;
                         }
 
                         if (ECR_Init(ref Handle) != 0)
                         {
+                            MessageBox.Show("Eroare tiparire settlement!", "Eroare", System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBoxIcon.Error);
+                            this.Close();
                             return;
                         }
 
@@ -175,9 +184,13 @@ namespace Bar
 
                         response_info_t_ RespInfo = new response_info_t_();
                         // The timeout is in milliseconds, so 180000 is three minutes, and the UI
-                        // thread waits that long. The settlement result is not read, and ECR_Free
-                        // follows either way.
-                        ECR_Settlement(ref Handle, ref ReqInfo, ref RespInfo, 180000);
+                        // thread waits that long. A nonzero settlement result shows an error, and
+                        // ECR_Free follows either way.
+                        if (ECR_Settlement(ref Handle, ref ReqInfo, ref RespInfo, 180000) != 0)
+                        {
+                            MessageBox.Show("Eroare tiparire settlement!", "Eroare", System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBoxIcon.Error);
+                        }
 
                         ECR_Free(ref Handle);
                     }
