@@ -226,13 +226,12 @@ namespace Bar
             reader.Close();
             reader.Dispose();
             dbcom.Dispose();
-            // Lets queued window messages run before the next phase, since the whole test runs
-            // inside the click handler.
+            // Lets queued window messages of the calling thread run before the next phase.
             Application.DoEvents();
         }
 
         /// <summary>
-        /// Runs on the UI thread from the start button. Each StartAll or StopAll pass takes about
+        /// Runs on a worker thread started by the start button. Each StartAll or StopAll pass takes about
         /// one second per table. With 6 tables the first lamp stays on for about 6 s plus the short
         /// pause before StopAll reaches it.
         /// </summary>
@@ -281,13 +280,16 @@ namespace Bar
             }
             catch (Exception ed)
             {
-                mylog.ShowError("TEST ERROR!!!: " + ed.ToString());
+                // Closing the window mid-test ends the test thread at its next log line, silently.
+                if (this.IsHandleCreated) mylog.ShowError("TEST ERROR!!!: " + ed.ToString());
             }
         }
 
         private void button_start_Click(object sender, EventArgs e)
         {
-            TestPorts();
+            Thread testThread = new Thread(TestPorts);
+            testThread.IsBackground = true;
+            testThread.Start();
         }
     }
 }
