@@ -465,11 +465,12 @@ namespace Bar
         /// <summary>
         /// This closes the day (Z) for one waiter, or for all of them when angajat_id is -1. It
         /// stores a RAP_Z header, one RAP_Z_PROD row per waiter plus the 999/1000/969 rows, marks
-        /// orders and receipts with the Z id, then prints. Any exception is only logged, and steps
-        /// already executed are not undone.
+        /// orders and receipts with the Z id, then prints. The database steps run in one
+        /// transaction that is rolled back on error, and the error is logged and shown.
         /// </summary>
         public void InchidereZi(int angajat_id)
         {
+            IDbTransaction trz = null;
             try
             {
                 // This refreshes the open-tables label and flag for the waiter being closed,
@@ -505,7 +506,8 @@ namespace Bar
                     }
 
                     // ID GENERATOR
-                    IDbCommand cmd = vfdbcon.CreateCommand();
+                    trz = vfdbcon.BeginTransaction();
+                    IDbCommand cmd = CreateZCommand(trz);
                     cmd.CommandText = "SELECT max(ID) FROM RAP_Z";
                     IDataReader reader = cmd.ExecuteReader(CommandBehavior.SingleRow);
                     int max_id = 0;
@@ -524,7 +526,7 @@ namespace Bar
 
                     // LIMITELE PER Z
                     DateTime data_comanda_min = DateTime.Now, data_comanda_max = DateTime.Now;
-                    IDbCommand cmd_minmax = vfdbcon.CreateCommand();
+                    IDbCommand cmd_minmax = CreateZCommand(trz);
                     // The min and max are taken over every order not yet closed into a Z (ZET =
                     // 0), whatever the waiter filter. Only the min is read back. When no such
                     // order exists, both bounds stay at the current time.
@@ -538,7 +540,7 @@ namespace Bar
                     reader.Dispose();
                     cmd_minmax.Dispose();
 
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     // The RAP_Z row is inserted with a total of 0 first, so the per-waiter
                     // RAP_Z_PROD rows below can point at id_z. The real total is written only
                     // after all waiters have been summed.
@@ -554,7 +556,7 @@ namespace Bar
                     double valoare_cu_tva_sterase = 0;
 
                     // PARCURGEM LISTA DE OSPATARI
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     // The list of waiters is read before any order is marked. The later UPDATE of
                     // ZET is what moves these orders out of the open set, so this loop must run
                     // first or it would find nothing.
@@ -570,7 +572,7 @@ namespace Bar
                         // read.
                         if (angajat_id == -1 || angajat_id == ospatar_id)
                         {
-                            IDbCommand cmd2 = vfdbcon.CreateCommand();
+                            IDbCommand cmd2 = CreateZCommand(trz);
                             cmd2.CommandText = "SELECT COMENZI_PROD.BRUT_ORIG * COMENZI_PROD.CANT AS OspBrut,"
                                 + "COMENZI_PROD.DISC_VAL * COMENZI_PROD.CANT AS OspDisc,"
                                 + "COMENZI.MASA FROM COMENZI_PROD JOIN COMENZI ON (COMENZI_PROD.COMANDA_ID = COMENZI.ID) "
@@ -619,7 +621,7 @@ namespace Bar
 
                             // INSERT PRECHECK PER OSPATAR
                             // ID GENERATOR
-                            cmd2 = vfdbcon.CreateCommand();
+                            cmd2 = CreateZCommand(trz);
                             cmd2.CommandText = "SELECT max(ID) FROM RAP_Z_PROD";
                             reader3 = cmd2.ExecuteReader(CommandBehavior.SingleRow);
                             max_id = 0;
@@ -633,7 +635,7 @@ namespace Bar
                             reader3.Close();
                             reader3.Dispose();
 
-                            cmd2 = vfdbcon.CreateCommand();
+                            cmd2 = CreateZCommand(trz);
                             cmd2.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
                                 + prec_id + "," + id_z + "," + ospatar_id + "," + valoare_cu_tva + ")";
                             cmd2.ExecuteNonQuery();
@@ -644,7 +646,7 @@ namespace Bar
                     reader.Dispose();
 
                     // inchidem comezile la data 1970 la nullele care nu au o astfel de setare
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     // Orders with no DATA_PREP get 1970-01-01 before the ZET marking. The update
                     // is not limited by waiter or by ZET, so it touches every such order in the
                     // table.
@@ -652,7 +654,7 @@ namespace Bar
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     // This marking closes the orders into Z id_z. With a waiter id given, only
                     // that waiter's open orders move, and the others stay at ZET = 0 for a later
                     // closing.
@@ -667,7 +669,7 @@ namespace Bar
                     cmd.Dispose();
 
                     // CONFIRMAT SA MARCAM BONURILE FISCALE
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     // Fiscal receipts are tied to the same Z number with the same waiter filter,
                     // so that receipts and orders stay in step.
                     String myq2 = " UPDATE BON_FISCAL SET ZBAR=" + id_z;
@@ -681,7 +683,7 @@ namespace Bar
                     cmd.Dispose();
 
                     // PRODUSE MARCATE LA BAR - OSPATAR 999 => BILETE MASA
-                    cmd = vfdbcon.CreateCommand(); // rap z aici
+                    cmd = CreateZCommand(trz); // rap z aici
                     cmd.CommandText = "SELECT max(ID) FROM RAP_Z_PROD";
                     reader = cmd.ExecuteReader(CommandBehavior.SingleRow);
                     max_id = 0;
@@ -693,7 +695,7 @@ namespace Bar
                     reader.Close();
                     reader.Dispose();
 
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     // The tickets row, the deleted row (1000) and the discount row (969) are
                     // always inserted, even when their sums are 0 or a single waiter is being
                     // closed.
@@ -703,7 +705,7 @@ namespace Bar
                     cmd.Dispose();
 
                     // PRODUSE MARCATE LA BAR - OSPATAR 1000 => STERSE SAU ANULATE
-                    cmd = vfdbcon.CreateCommand(); // rap z aici
+                    cmd = CreateZCommand(trz); // rap z aici
                     cmd.CommandText = "SELECT max(ID) FROM RAP_Z_PROD";
                     reader = cmd.ExecuteReader(CommandBehavior.SingleRow);
                     max_id = 0;
@@ -715,14 +717,14 @@ namespace Bar
                     reader.Close();
                     reader.Dispose();
 
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     cmd.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
                         + prec_id4 + "," + id_z + ",1000," + valoare_cu_tva_sterase + ")";
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
                     // POT X
-                    cmd = vfdbcon.CreateCommand(); // rap z aici
+                    cmd = CreateZCommand(trz); // rap z aici
                     cmd.CommandText = "SELECT max(ID) FROM RAP_Z_PROD";
                     reader = cmd.ExecuteReader(CommandBehavior.SingleRow);
                     max_id = 0;
@@ -733,19 +735,21 @@ namespace Bar
                     int prec_id3 = max_id + 1;
                     reader.Close();
                     reader.Dispose();
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     cmd.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
                         + prec_id3 + "," + id_z + ",969," + valoare_cu_tva_total_orice + ")";
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
                     // UPDATE Z TOTAL
-                    cmd = vfdbcon.CreateCommand();
+                    cmd = CreateZCommand(trz);
                     // The header total is now overwritten with the summed waiter totals. It does
                     // not include the 999/1000/969 rows as separate additions.
                     cmd.CommandText = "UPDATE RAP_Z SET VALOARE_CU_TVA=" + valoare_cu_tva_tot + " WHERE ID=" + id_z;
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
+                    trz.Commit();
+                    trz = null;
                     // The grids are refreshed before printing because ZPrinter is given
                     // dataGridView_zdet. BuildZList selects the newest Z first, which is the one
                     // just created.
@@ -772,7 +776,20 @@ namespace Bar
             catch (Exception ex)
             {
                 mylog.LogMessage("Inchidere Zi:" + ex.ToString());
+                if (trz != null)
+                {
+                    try { trz.Rollback(); }
+                    catch (Exception rex) { mylog.LogMessage("Inchidere Zi:Rollback:" + rex.ToString()); }
+                }
+                MessageBox.Show("Eroare la inchiderea zilei: " + ex.Message, "Atentie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+        }
+
+        private IDbCommand CreateZCommand(IDbTransaction trz)
+        {
+            IDbCommand c = vfdbcon.CreateCommand();
+            c.Transaction = trz;
+            return c;
         }
 
         private void dataGridView_z_SelectionChanged(object sender, EventArgs e)
