@@ -211,6 +211,8 @@ namespace Bar
             //date
             reportPath = reportPath + System.DateTime.Now.Year + "_" +
                                       System.DateTime.Now.Month + "_"  +
+                                      System.DateTime.Now.Day + "_" +
+                                      System.DateTime.Now.Hour + "_" +
                                       System.DateTime.Now.Minute +".pdf";
 
             Document pdfDoc;
