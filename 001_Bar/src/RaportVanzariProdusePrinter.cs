@@ -538,11 +538,9 @@ namespace Bar
             }
             String _saveFileName = vfu.root_path + "/RaportVanzariProduse/RaportVanzariProduse_produse";
 
-            // The name uses only year, month and minute, with no day or hour. FileMode.Create then
-            // overwrites any earlier file with the same minute value in that month, whether from
-            // the same or a different day. For example, prints at 10:05 and 14:05 on any days of
-            // the same month share one file.
-            _saveFileName = _saveFileName + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+            // The name uses year, month, day, hour and minute. FileMode.Create then overwrites any
+            // earlier file printed in the same minute of the same day.
+            _saveFileName = _saveFileName + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + ".pdf";
 
             Document document = new Document(PageSize.A4);
             document.AddAuthor("Sample Soft [http://www.samplesoft.example]");
@@ -584,11 +582,10 @@ namespace Bar
                 Directory.CreateDirectory(vfu.root_path + "/RaportVanzariProduse");
             }
             // Uses the same folder and base name as the product report. A fiscal print in the same
-            // year, month and minute replaces a product PDF, and a product print replaces a fiscal
-            // PDF the same way.
+            // minute of the same day replaces an earlier PDF.
             String _saveFileName = vfu.root_path + "/RaportVanzariProduse/RaportVanzariProduse_produse";
 
-            _saveFileName = _saveFileName + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+            _saveFileName = _saveFileName + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + ".pdf";
 
             // Rotate() swaps the width and height of A4 to give a landscape page.
             Document document = new Document(PageSize.A4.Rotate());
