@@ -488,6 +488,27 @@ namespace Enterprise.Tests
             Assert.That(((DateTime)Q("SELECT DATAREZ2 FROM BAR_REZERVARI WHERE ID=@p0", id)).Hour, Is.EqualTo(15), "one hour");
         }
 
+        [Test, Order(14)]
+        public void ReservationKeepsTheChosenSlotWhenAnotherDayIsShownBeforeSaving()
+        {
+            Login();
+            int masa = Masa("RZD", 0, 0, 100);
+            DateTime slot;
+            using (var rz = new Rezervarimese(Db, vfu, vfuvf))
+            {
+                Call(rz, "btn_addrez_Click", new Button { Name = "btn_addrez_14" }, EventArgs.Empty);
+                slot = (DateTime)Get(rz, "today");
+                Click(rz, "btn_time" + ((int)Get(rz, "daynr") % 7 + 1) + "_Click"); // another day, the new-booking panel still open
+                ((ComboBox)Get(rz, "combo_masarezn")).SelectedItem = "RZD" + sfx;
+                ((TextBox)Get(rz, "box_client")).Text = "Client zi " + sfx;
+                Click(rz, "btn_rezok_Click");
+            }
+            int id = Convert.ToInt32(Q("SELECT MAX(ID) FROM BAR_REZERVARI WHERE CLIENT_NUME=@p0", "Client zi " + sfx));
+            Assert.That(Q("SELECT MASA_ID FROM BAR_REZERVARI WHERE ID=@p0", id), Is.EqualTo(masa));
+            Assert.That(Q("SELECT DATAREZ1 FROM BAR_REZERVARI WHERE ID=@p0", id), Is.EqualTo(slot), "the slot shown in the panel");
+            Assert.That(Q("SELECT DATAREZ2 FROM BAR_REZERVARI WHERE ID=@p0", id), Is.EqualTo(slot.AddHours(1)));
+        }
+
         [Test, Order(15)]
         public void SalesReportKeepsToTheWaiterAndSumsPerClient()
         {

@@ -27,6 +27,10 @@ namespace Bar
         /// start hour.
         /// </summary>
         private DateTime today;
+        /// <summary>
+        /// The start of the slot chosen with the last add button, kept for saving.
+        /// </summary>
+        private DateTime slotstart;
 
         /// <summary>
         /// The opening window used by both the weekly counts and the hourly slots, as whole hours
@@ -630,10 +634,11 @@ namespace Bar
                 // breaks this parse.
                 int hour = int.Parse(btn.Name.Substring(11, btn.Name.Length - 11));
                 lbl_trez.Text = vfuvf.AddZeros(hour.ToString(), 2) + " - " + vfuvf.AddZeros((hour + 1).ToString(), 2);
-                // The chosen slot travels to btn_rezok_Click through today. Its date was set by
-                // LoadHours, and only the hour is added here. Saving stores today to today plus
-                // one hour.
+                // The chosen slot travels to btn_rezok_Click through slotstart. Its date was set by
+                // LoadHours, and only the hour is added here. Saving stores slotstart to slotstart
+                // plus one hour.
                 today = new DateTime(today.Year, today.Month, today.Day, hour, 0, 0);
+                slotstart = today;
             }
             catch (Exception ex)
             {
@@ -671,8 +676,8 @@ namespace Bar
                 string tel = box_tel.Text.Replace("'", "");
                 // The table is looked up by its displayed name.
                 int masa_id = vfu.GetIdMasa(combo_masarezn.SelectedItem.ToString());
-                DateTime t1 = today;
-                DateTime t2 = today.AddHours(1);
+                DateTime t1 = slotstart;
+                DateTime t2 = slotstart.AddHours(1);
                 // This uses the same 3-character limit that LoadHours uses to show a booking, so
                 // every saved booking appears in the list.
                 if (client.Length < 3)
