@@ -107,6 +107,8 @@ namespace Bar
         private int page_right = 200;
         private int page_top = 10;
         private int py;
+        private int rows_done = 0;
+        private int page_bottom = 0;
         private void GoNextLine(int pix)
         {
             py += pix;
@@ -229,6 +231,7 @@ namespace Bar
                 decimal totalvaloare = 0;
                 // count starts at 1 so the first order prints as "1. ".
                 int count = 1;
+                bool more_pages = false;
                 while (ldr11.Read())
                 {
                     int f_cod = 0;
@@ -271,6 +274,11 @@ namespace Bar
                     }
                     // A null VALOARE_CU_TVA adds 0 to the total but the row is still printed.
                     totalvaloare += bf_valoare;
+                    if (count <= rows_done)
+                    {
+                        count++;
+                        continue;
+                    }
                     string txtbon = f_cod.ToString();
                     // A zero or null BFID prints as "-" instead of "0".
                     if (f_cod == 0)
@@ -279,11 +287,17 @@ namespace Bar
                     }
                     // f_nume holds the PAYED column, so this line shows the position, barcode,
                     // payment type and receipt number, e.g. "3. 12345 CARD Bf:77".
+                    Image barcodeCustom = Code128Rendering.MakeBarcodeImage(f_barcode, 1, false);
+                    if (count > rows_done + 1 && py + 13 + barcodeCustom.Height + 2 + 20 > page_bottom)
+                    {
+                        rows_done = count - 1;
+                        more_pages = true;
+                        break;
+                    }
                     mypage.DrawString(count + ". " + f_barcode + " " + f_nume +" Bf:" + txtbon, Font_8B, brush, page_left, py);
                     GoNextLine(13);
                     // The barcode image is drawn at x=2, not page_left, and py moves by its own
                     // height plus 2 so the next line never overlaps it.
-                    Image barcodeCustom = Code128Rendering.MakeBarcodeImage(f_barcode, 1, false);
                     mypage.DrawImage(barcodeCustom, 2, py);
                     GoNextLine(barcodeCustom.Height + 2);
                     mypage.DrawString(dtdt_start.ToString(vfuvf.extraclientdateformat) + "/" + bf_valoare + " lei", Font_8B, brush, page_left, py);
@@ -296,6 +310,15 @@ namespace Bar
                 ldr11.Close();
                 ldr11.Dispose();
                 dbcmd.Dispose();
+                if (more_pages)
+                {
+                    return (true);
+                }
+                if (count - 1 > rows_done && py + 115 + (int)Font_8N.GetHeight(mypage) > page_bottom)
+                {
+                    rows_done = count - 1;
+                    return (true);
+                }
                 mypage.DrawString("Total valoare: " + totalvaloare + " lei", Font_8B, brush, page_left, py);
                 GoNextLine(15);
                 mypage.DrawString("#################################", Font_8N, brush, 5, py);
@@ -312,7 +335,10 @@ namespace Bar
         private bool BuildContent()
         {
             BuildHead();
-            BuildListaComenzi();
+            if (BuildListaComenzi())
+            {
+                return (true);
+            }
             BuildFoot();
             return (false);
         }
@@ -322,19 +348,19 @@ namespace Bar
         private void OnPrintPage(object sender,
            System.Drawing.Printing.PrintPageEventArgs e)
         {
-            // py restarts at page_top on every page; the Build methods only add to it, so the
-            // report must fit in one page because BuildContent always returns false and
-            // HasMorePages is never set to true.
+            // py restarts at page_top on every page; the Build methods only add to it, and
+            // BuildContent returns true when the remaining orders or the footer need another page.
             py = page_top;
             page_number++;
             //Get Graphics
             mypage = e.Graphics;
+            page_bottom = (int)e.Graphics.VisibleClipBounds.Bottom;
 
 
             //Build Content
             if (BuildContent())
             {
-                // Never reached with the current BuildContent, which always returns false.
+                // Reached when the list or the footer did not fit on this page.
                 e.HasMorePages = true;
             }
             else
@@ -356,6 +382,7 @@ namespace Bar
         #endregion
         private void OnBeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
+            rows_done = 0;
 
         }
 
