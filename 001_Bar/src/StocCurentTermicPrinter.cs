@@ -383,7 +383,7 @@ namespace Bar
                                             // not of this one 8-point line.
                                             GoNextLine((int)mypage.MeasureString(product_name, Font_9N).Height);
                                         }
-                                        products_printed++;
+                                        products_printed = count;
 
                                         // The check runs only after a product is drawn, so the
                                         // last row may reach past page_bottom by its own height.
@@ -463,6 +463,10 @@ namespace Bar
         }
         private void OnBeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
+            page_number = 0;
+            products_printed = 0;
+            all_products_printed = false;
+            total_stocval = 0;
         }
         public String PrintDocument(bool pprew)
         {
