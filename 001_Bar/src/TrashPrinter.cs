@@ -421,7 +421,7 @@ namespace Bar
 									}
 								}
 							}
-							products_printed++;
+							products_printed = curr_index;
 							// Checked after each row, so a full page stops on a row boundary; the
 							// next page resumes at products_printed.
 							if (py >= (page_bottom - 5)) if (vfu.AutoPageBreak) return true;
@@ -575,6 +575,10 @@ namespace Bar
 		{
 			this.dgv = dgv;
 			this.lb = lb;
+			page_number = 0;
+			products_printed = 0;
+			all_products_printed = false;
+			footer_printed = false;
 			try
 			{
 				string selectat = vfu.SET_printer(1);
