@@ -268,11 +268,11 @@ namespace Bar
                     // total_plata is a sum of values each rounded to 2 decimals. As a double it
                     // can still print with long decimals, for example 0.1 + 0.2 shows as
                     // 0.30000000000000004.
-                    mypage.DrawString(total_plata + " " + vfu.ExchangeId, Font_11B, brush, poz_pret, py);
+                    mypage.DrawString(total_plata.ToString("0.00") + " " + vfu.ExchangeId, Font_11B, brush, poz_pret, py);
                 }
                 else
                 {
-                    mypage.DrawString("Total: " + total_plata + " " + vfu.ExchangeId, Font_11B, brush, page_left, py);
+                    mypage.DrawString("Total: " + total_plata.ToString("0.00") + " " + vfu.ExchangeId, Font_11B, brush, page_left, py);
 
                 }
 
@@ -333,8 +333,7 @@ namespace Bar
                         catch (Exception) { p1 = ""; }
                      
 
-                        // Rows with an empty or unreadable name are neither printed nor counted in
-                        // products_printed.
+                        // Rows with an empty or unreadable name are not printed.
                         if (p1.Length > 0)
                         {
 
@@ -412,7 +411,7 @@ namespace Bar
 
                             }
 
-                            products_printed++;
+                            products_printed = lpc;
 
                             // The page is checked only after a row has been drawn, so the last row
                             // can go up to one or two lines past page_bottom - 5.
