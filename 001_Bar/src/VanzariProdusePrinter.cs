@@ -242,11 +242,11 @@ namespace Bar
                     mypage.DrawString("Total: ", Font_11B, brush, page_left, py);
                     // The total is a double sum of values already rounded to 2 decimals, and it
                     // can still print with extra digits.
-                    mypage.DrawString(total_plata + " " + vfu.ExchangeId, Font_11B, brush, poz_pret, py);
+                    mypage.DrawString(total_plata.ToString("0.00") + " " + vfu.ExchangeId, Font_11B, brush, poz_pret, py);
                 }
                 else
                 {
-                    mypage.DrawString("Total: " + total_plata + " " + vfu.ExchangeId, Font_11B, brush, page_left, py);
+                    mypage.DrawString("Total: " + total_plata.ToString("0.00") + " " + vfu.ExchangeId, Font_11B, brush, page_left, py);
 
                 }
 
@@ -303,8 +303,7 @@ namespace Bar
                         catch (Exception) { p1 = ""; }
                      
 
-                        // Rows whose name is empty or unreadable are skipped and are not counted
-                        // in products_printed.
+                        // Rows whose name is empty or unreadable are skipped.
                         if (p1.Length > 0)
                         {
 
@@ -377,7 +376,7 @@ namespace Bar
 
                             }
 
-                            products_printed++;
+                            products_printed = lpc;
 
                             if (py >= (page_bottom - 5))
                             {
