@@ -761,6 +761,33 @@ namespace Enterprise.Tests
             Assert.That(Stoc(bere), Is.EqualTo(stoc - 2));
         }
 
+        [Test, Order(22)]
+        public void WebShopOrderWithoutPhoneIsImportedAndSoIsTheNextOne()
+        {
+            Login();
+            int id = new Random().Next(100000, 999999);
+            string conf = Path.Combine(vfu.root_path, "config/online.conf");
+            using (var shop = new WebShop.WebShopServer("7", "k" + sfx))
+            {
+                shop.Add(Newtonsoft.Json.Linq.JObject.FromObject(new { comanda_id = id, total = 10m, livrare_nume = "Web fara tel " + sfx, livrare_adresa = "Str. C 3", livrare_localitate = "Arad",
+                    continut = new[] { new { cod = bere, produs = "Bere", cantitate = 1m, pret = 10m, total = 10m } } }));
+                shop.Add(Newtonsoft.Json.Linq.JObject.FromObject(new { comanda_id = id + 1, total = 10m, livrare_nume = "Web tel " + sfx, livrare_telefon = "0701", livrare_adresa = "Str. D 4", livrare_localitate = "Arad",
+                    continut = new[] { new { cod = bere, produs = "Bere", cantitate = 1m, pret = 10m, total = 10m } } }));
+                File.WriteAllText(conf, "URL=" + shop.Url + "\nSID=7\nKEY=k" + sfx + "\n");
+                try
+                {
+                    Call(main, "Online_LoadConfigFile");
+                    ((Timer)Get(main, "timer_online")).Stop();
+                    Assert.That(vfu.webmenu.GetLastWebShopOrders(), Is.EqualTo(2), "both new orders");
+                }
+                finally { File.Delete(conf); vfu.webmenu = null; }
+                Assert.That(shop.State(id), Is.EqualTo(2), "the order without a phone is confirmed");
+                Assert.That(shop.State(id + 1), Is.EqualTo(2), "the next order too");
+            }
+            Assert.That(Q("SELECT COUNT(*) FROM COMENZI WHERE NR=@p0", "S2SOrd_" + id), Is.EqualTo(1));
+            Assert.That(Q("SELECT COUNT(*) FROM COMENZI WHERE NR=@p0", "S2SOrd_" + (id + 1)), Is.EqualTo(1));
+        }
+
         [Test, Order(23)]
         public void WooCommerceOrderIsImportedToADeliveryTableAndCompleted()
         {

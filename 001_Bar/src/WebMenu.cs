@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Data.SqlTypes;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Net.Http;
 using Newtonsoft.Json;
@@ -242,9 +243,8 @@ namespace Bar
                     decimal curcomtva = 0;
                     decimal curcomcutva = cmnzl.total;
                     string tipcomanda = cmnzl.livrare_adresa + " " + cmnzl.livrare_localitate;
-                    // Fails with an exception when the shop sends no phone, which the outer catch
-                    // turns into a log line and ends the whole batch.
-                    if (cmnzl.livrare_telefon.Length > 0)
+                    // The phone is appended only when the shop sends one.
+                    if (!string.IsNullOrEmpty(cmnzl.livrare_telefon))
                     {
                         tipcomanda += " Tel: " + cmnzl.livrare_telefon;
                     }
@@ -303,7 +303,7 @@ namespace Bar
 
                     string insreceiptcmd = "INSERT INTO COMENZI(NR, ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CLIENT_ID,ADRESA_LIVRARE,POSNR) VALUES ('" + 
                         otherid + "'," + curangajatid + ",'" + DateTime.Now.ToString(vfu.dbextradateformat) + "'," + 
-                        curcomval + "," + curcomtva + "," + curcomcutva +
+                        curcomval.ToString(CultureInfo.InvariantCulture) + "," + curcomtva.ToString(CultureInfo.InvariantCulture) + "," + curcomcutva.ToString(CultureInfo.InvariantCulture) +
                         ","+newmasaid+",'OPEN',"+iddistrib+",@adresa,"+vfuvf.posnr+") RETURNING ID";
                     FbCommand cmd2 = vfdbcon.CreateCommand();
                     cmd2.CommandText = insreceiptcmd;
@@ -398,7 +398,7 @@ namespace Bar
                 int tvaid = vfuvf.GetTvaId4Produs(cur_prod_id);
 
                 string sql = "INSERT INTO COMENZI_PROD(COMANDA_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,CANT_ACHITAT,PRODUCTIE,OBS,DISC_SUT,DISC_VAL,BRUT_ORIG) " +
-                       "VALUES (" + comanda_id + ",@prodid,@produs," + cur_cant + "," + tvaid + ",0,0," + pret_brut + ",0,0,'',0,0," + pret_brut + ")";
+                       "VALUES (" + comanda_id + ",@prodid,@produs," + cur_cant.ToString(CultureInfo.InvariantCulture) + "," + tvaid + ",0,0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0,0,'',0,0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ")";
 
                 FbCommand cmd = vfdbcon.CreateCommand();
                 cmd.CommandText = sql;
@@ -412,7 +412,7 @@ namespace Bar
                 if (bf_id > 0)
                 {
                     sql = "INSERT INTO BON_FISCAL_PROD(BON_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,DISCOUNT,VALOARE_FARA_DISCOUNT,VALOARE_DISCOUNT) " +
-                      "VALUES (" + bf_id + ",@prodid,@produs," + cur_cant + "," + tvaid + ",0,0," + pret_brut + ",0," + pret_brut + ",0)";
+                      "VALUES (" + bf_id + ",@prodid,@produs," + cur_cant.ToString(CultureInfo.InvariantCulture) + "," + tvaid + ",0,0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0," + pret_brut.ToString(CultureInfo.InvariantCulture) + ",0)";
 
                     cmd = vfdbcon.CreateCommand();
                     cmd.CommandText = sql;
