@@ -367,8 +367,13 @@ namespace Bar
                                         {
                                             temp_val = myblpdr.GetDouble(0);
                                         }
+                                        double temp_cant = 0;
+                                        if (!myblpdr.IsDBNull(1))
+                                        {
+                                            temp_cant = myblpdr.GetDouble(1);
+                                        }
                                         // Adunam totalul la suma pentru biliard
-                                        tempblsum = tempblsum + temp_val;
+                                        tempblsum = tempblsum + temp_val * temp_cant;
                                     }
 
                                     // The billiard total is kept apart so it can be taken out of
@@ -639,7 +644,12 @@ namespace Bar
                                 mypage.DrawString("--------------------------------------", Font_8N, brush, 5, py);
                                 GoNextLine(15);
 
-                                // The arrays have 10 slots, one per top-level group in name order.
+                                // The arrays start with 10 slots and grow, one per top-level group in name order.
+                                if (tosp >= ospatari.Length)
+                                {
+                                    Array.Resize(ref ospatari, tosp + 1);
+                                    Array.Resize(ref suma_osp, tosp + 1);
+                                }
                                 ospatari[tosp] = pgdenumire;
                                 suma_osp[tosp] = suma_osp[tosp] + thismaster_cant;
                                 tosp++;
@@ -718,7 +728,7 @@ namespace Bar
                 GoNextLine(12);
 
                 // Empty names mark unused slots, so only groups that were reached are listed.
-                for (int i=0;i<10; i++)
+                for (int i=0;i<ospatari.Length; i++)
                 {
                     if (ospatari[i]!="")
                     {
@@ -1133,7 +1143,7 @@ namespace Bar
 
                         // Total Bacsis
                         IDbCommand t_bac13 = vfdbcon.CreateCommand();
-                        string t_bac_sql = "SELECT SUM(VALOARE_CU_TVA) FROM BON_FISCAL_PROD BFP JOIN BON_FISCAL BF ON BFP.BON_ID = BF.ID "+
+                        string t_bac_sql = "SELECT SUM(BFP.VALOARE_CU_TVA) FROM BON_FISCAL_PROD BFP JOIN BON_FISCAL BF ON BFP.BON_ID = BF.ID "+
                             "WHERE BF.ZBAR=" + z_id + " AND BFP.PRODID=@prodid AND BF.ANGAJAT_ID=" + ide;
                         t_bac13.CommandText = t_bac_sql;
                         // Tips are receipt lines whose product is the tip code from settings,
@@ -1302,6 +1312,13 @@ namespace Bar
 
         private void OnBeginPrint(object sender, PrintEventArgs e)
         {
+            printzone = "comenzi";
+            products_printed = 0;
+            all_products_printed = false;
+            page_number = 0;
+            total_retur = 0;
+            total_protocol = 0;
+            total_discount = 0;
         }
 
         // Aici avem functiile de printare
