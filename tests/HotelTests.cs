@@ -338,6 +338,34 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void BookingBilledToACompanyIsInvoicedToTheGuestOnceTheBillingDialogSwitchesToTheGuest()
+        {
+            string prod = "G" + sfx;
+            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,BRUT,PRODTYPE) VALUES((SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE),@p0,@p1,150,@p2)", prod, "Single " + sfx, "SERVICII");
+            int room = Room(mf.hut.stare_camera_liber_curat), firma = Guest("Firma FTP " + sfx); // a name of its own: the invoice finds its client by name (LIKE), and another test bills "Firma " + sfx
+            DateTime d = DateTime.Today.AddDays(-900 - new Random().Next(3000));
+            var dr = Dialog(room, d, d.AddDays(1), Guest("FTP" + sfx), "FTP");
+            foreach (var v in new[] { Tuple.Create("facturat_pe", (object)firma), Tuple.Create("prodcaz_id", (object)prod), Tuple.Create("brutzi", (object)150m) })
+                dr.GetType().GetField(v.Item1, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dr, v.Item2);
+            bool company = false;
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var bill = Application.OpenForms.OfType<DetaliiTarifRezervare>().FirstOrDefault();
+                if (bill == null) return;
+                t.Stop();
+                company = ((RadioButton)F(bill, "radio_facturat_pe_firma")).Checked;
+                ((RadioButton)F(bill, "radio_facturat_pe_turist")).Checked = true;
+                bill.BeginInvoke((Action)(() => Click(bill, "btn_save_Click")));
+            };
+            t.Start();
+            try { Click(dr, "btn_tarif_Click"); } finally { t.Dispose(); }
+            Assert.That(company, Is.True, "the dialog opens on the booking's company");
+            Click(dr, "btn_save_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT FACTURAT_PE FROM HOTEL_MISCARI WHERE CAMERA_ID=@p0", room), Is.EqualTo(-1), "-1: the guest is invoiced");
+        }
+
+        [Test]
         public void RoomStateDialogOffersTheAllowedChangesAndSavesOne()
         {
             int room = Room(mf.hut.stare_camera_liber_murdar);

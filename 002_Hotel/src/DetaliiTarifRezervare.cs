@@ -179,9 +179,8 @@ namespace Hotel
 
         private void btn_save_Click(object sender, EventArgs e)
         {
-            // This is set before validation, so the flag is already true when a check below
-            // returns and the dialog stays open.
-            savechanges = true;
+            // The flag is set only after every check below has passed.
+            savechanges = false;
 
             factura_seria = box_factura_seria.Text;
             // Single quotes are dropped, then the value is cut to 10 characters. MaxLength limits
@@ -247,7 +246,12 @@ namespace Hotel
                     return;
                 }
             }
+            else
+            {
+                facturat_pe = -1;
+            }
 
+            savechanges = true;
             Close();
         }
 
