@@ -251,11 +251,11 @@ namespace Hotel
 						table.AddCell(cell);
 					}
 				}
-				// Spans two columns so that the sum cells fall under Cazare, Taxa hoteliera and
-				// Total factura. Two spanned columns plus five cells make the seven columns of the
+				// Spans three columns so that the sum cells fall under Cazare, Taxa hoteliera and
+				// Total factura. Three spanned columns plus four cells make the seven columns of the
 				// table.
 				cell = new Cell(new Phrase(10f, "Total:", FontFactory.GetFont("Courier", 10f)));
-				cell.Colspan = 2;
+				cell.Colspan = 3;
 				cell.Border = 14;
 				cell.HorizontalAlignment = 0;
 				table.AddCell(cell);
