@@ -80,7 +80,7 @@ namespace Hotel
 				box_idclient.Text=this.selected_turist_id.ToString();
 				// The stored name is split on spaces: the first word becomes nume, the rest
 				// becomes prenume. For example, "POPESCU ION VASILE" gives "POPESCU" and "ION
-				// VASILE " (with a trailing space).
+				// VASILE".
 				string[] aux=this.vfuvf.GetNumeDistribuitor(this.selected_turist_id).Split(' ');
 				string nume=aux[0];
 				string prenume="";
@@ -92,9 +92,9 @@ namespace Hotel
 				string tara=vfu.GetCountryLongName(tara_cod);
 
 				this.box_nume.Text=nume;
-				this.box_prenume.Text=prenume;
+				this.box_prenume.Text=prenume.TrimEnd(' ');
 
-				// REGCOM is split the same way: "AB 123456" gives seria "AB" and nr "123456 ".
+				// REGCOM is split the same way: "AB 123456" gives seria "AB" and nr "123456".
 				string[] bul=this.vfuvf.GetRegComDistribuitor(this.selected_turist_id).Split(' ');
 				string seria=bul[0];
 				string nr="";
@@ -104,7 +104,7 @@ namespace Hotel
 				}
 				this.box_tipactid.Text=vfu.GetTipActIdDistribuitor(this.selected_turist_id);
 				this.box_bulseria.Text=seria;
-				this.box_bulnr.Text=nr;
+				this.box_bulnr.Text=nr.TrimEnd(' ');
 				this.box_localitatea.Text=vfu.GetOrasDistribuitor(this.selected_turist_id);
 				this.box_strada.Text=vfu.GetStradaDistribuitor(this.selected_turist_id);
 				this.box_nr.Text=vfu.GetNrAdresaDistribuitor(this.selected_turist_id);
