@@ -39,6 +39,7 @@ namespace Hotel
             doc.AddSubject("AutoDeviz by Sample Software");
             doc.AddCreator("AutoDeviz by Sample Software");
             string path = "";
+            FileStream fs = null;
             try
             {
                 if (!Directory.Exists(vfu.root_path + "/Programari")) { Directory.CreateDirectory(vfu.root_path + "/Programari"); }
@@ -47,7 +48,8 @@ namespace Hotel
                 path = vfu.root_path + "/Programari/serv_" + System.DateTime.Now.ToString(vfu.filenameformat) + ".pdf";
                 // FileMode.Create overwrites an existing file. Two reports made within the same
                 // stamp of filenameformat end up in the same file.
-                PdfWriter.GetInstance(doc, new FileStream(path, FileMode.Create));
+                fs = new FileStream(path, FileMode.Create);
+                PdfWriter.GetInstance(doc, fs);
                 doc.Open();
                 // Nine columns. The header and every data row must add exactly nine cells in the
                 // same order, or cells slide into the wrong columns.
@@ -219,7 +221,15 @@ namespace Hotel
             // Runs on every path, including after a logged exception. Because the table is added
             // only at the end, a failure inside the row loop leaves the document without the
             // table.
-            doc.Close();
+            try
+            {
+                doc.Close();
+            }
+            catch (Exception ex)
+            {
+                mylog.LogMessage("GENPDFP::" + ex.ToString());
+            }
+            if (fs != null) { fs.Close(); }
             return path;
         }
     }
