@@ -335,8 +335,8 @@ namespace Hotel
                 IDbCommand dbcmd1 = this.vfdbcon.CreateCommand();
                 dbcmd1.CommandText = "SELECT DATA_IN,DATA_OUT,OBSERVATII," +
                                             "NUME_CLIENT,SCOP_CAL,FACTURAT_PE,ADULTI,COPII,BRUT_ZI,DATA_OUT_ESTIMAT,ID,CLIENT_ID,FACTURA_SERIA,FACTURA_NR " +
-                                            "FROM HOTEL_MISCARI WHERE CAMERA_ID=" + dblongidcamera + " AND DATASOSIRE<='" + DateTime.Now.ToString(this.vfuvf.dblongdateformat) +
-                                            "' AND DATA_OUT_ESTIMAT>='" + DateTime.Now.ToString(vfuvf.dblongdateformat) + "'";
+                                            "FROM HOTEL_MISCARI WHERE CAMERA_ID=" + dblongidcamera + " AND DATASOSIRE<='" + cday.ToString(this.vfuvf.dblongdateformat) +
+                                            "' AND DATA_OUT_ESTIMAT>='" + cday.ToString(vfuvf.dblongdateformat) + "'";
                 // A second reader is opened on the same connection while the room reader is still
                 // open. The per-room reader and command are closed and disposed before the next
                 // room is read.
