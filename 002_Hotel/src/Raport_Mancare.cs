@@ -247,7 +247,7 @@ namespace Hotel
                 IDataReader dbreadmisc = dbselmisc.ExecuteReader();
                 while (dbreadmisc.Read())
                 {
-                    if (!dbreadmisc.IsDBNull(0)) miscareID = dbreadmisc.GetInt32(0);
+                    miscareID = dbreadmisc.IsDBNull(0) ? 0 : dbreadmisc.GetInt32(0);
                     if (!dbreadmisc.IsDBNull(1)) nume_client = dbreadmisc.GetString(1);
                     if (!dbreadmisc.IsDBNull(2)) adulti = dbreadmisc.GetInt32(2);
                     if (!dbreadmisc.IsDBNull(3)) copii = dbreadmisc.GetInt32(3);
