@@ -291,6 +291,9 @@ namespace Hotel
                     t2.AddCell(c2);
 
                 }
+                dbrd2.Close();
+                dbrd2.Dispose();
+                dbcmd2.Dispose();
             }
             dbrd.Close();
             dbrd.Dispose();
