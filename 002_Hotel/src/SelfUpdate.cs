@@ -2,6 +2,8 @@ using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.IO;
 using System.Data;
+using System.Globalization;
+using System.Collections.Generic;
 
 namespace Hotel
 {
@@ -1387,7 +1389,7 @@ namespace Hotel
                             // "Importat: BF.<id>", and STATUS 'BF' marks the row as imported.
                             fba.CommandText = "INSERT INTO HOTEL_CHELTUELI(ID,ANGAJAT_ID, CLIENT_ID,MASA_ID,CAMERA_ID,NUME_CLIENT,OBSERVATII,DATA_ADD,PRODID,PRODUS,CANT,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,TVA_ID,STATUS,FACTURA_SERIA,FACTURA_NR) " +
                                         "VALUES (" + idd + "," + angajat_id + "," + client_id + "," + masa_id + "," + camera_id + ",@numeclient,'Importat: BF." + bonfiscal_id + "','" + dataa.ToString(vfu.dblongdateformat) +
-                                        "',@prodid,@produs," + cant + ",0,0," + valcutvaa + "," + tvaid + ",'BF','','')";
+                                        "',@prodid,@produs," + cant.ToString(CultureInfo.InvariantCulture) + ",0,0," + valcutvaa.ToString(CultureInfo.InvariantCulture) + "," + tvaid + ",'BF','','')";
                             // A client name lookup that returns null is stored as '', because
                             // NUME_CLIENT is NOT NULL.
                             fba.Parameters.AddWithValue("@numeclient", vfu.GetNumeDistribuitor(client_id) ?? "");
@@ -1776,7 +1778,7 @@ namespace Hotel
 
                                 FbCommand fc4 = vfdbcon.CreateCommand();
                                 fc4.CommandText = "INSERT INTO HOTEL_MISCARI(ID,ANGAJAT_ID,CLIENT_ID,CAMERA_ID,NUME_CLIENT,OBSERVATII,DATA_IN,DATA_OUT,DATA_OUT_ESTIMAT,SCOP_CAL,ADULTI,COPII,BRUT_ZI) VALUES" +
-                                    "(" + miscareid + "," + angajat + "," + idturist + "," + camera_id + ",@numeturist,@observatie,'" + data_from.ToString(vfu.dbdateformat) + "'," + datadeiesire + ",'" + data_to.ToString(vfu.dbdateformat) + "',@scopcal," + adulti + "," + copii + "," + brut_zi + ")";
+                                    "(" + miscareid + "," + angajat + "," + idturist + "," + camera_id + ",@numeturist,@observatie,'" + data_from.ToString(vfu.dbdateformat) + "'," + datadeiesire + ",'" + data_to.ToString(vfu.dbdateformat) + "',@scopcal," + adulti + "," + copii + "," + brut_zi.ToString(CultureInfo.InvariantCulture) + ")";
                                 fc4.Parameters.AddWithValue("@numeturist", numeturist ?? "");
                                 fc4.Parameters.AddWithValue("@observatie", observatie);
                                 fc4.Parameters.AddWithValue("@scopcal", scopcal);
@@ -2012,6 +2014,22 @@ namespace Hotel
                 if (!File.Exists(updatelogfile))
                 {
 
+                    // Stays are grouped by their CLIENT_ID before any of them is repointed.
+                    Dictionary<int, List<int>> staysByClient = new Dictionary<int, List<int>>();
+                    FbCommand fbs = vfdbcon.CreateCommand();
+                    fbs.CommandText = "SELECT ID,CLIENT_ID FROM HOTEL_MISCARI";
+                    FbDataReader rs_fbs = fbs.ExecuteReader();
+                    while (rs_fbs.Read())
+                    {
+                        if (rs_fbs.IsDBNull(0) || rs_fbs.IsDBNull(1)) continue;
+                        int cid = rs_fbs.GetInt32(1);
+                        if (!staysByClient.ContainsKey(cid)) staysByClient[cid] = new List<int>();
+                        staysByClient[cid].Add(rs_fbs.GetInt32(0));
+                    }
+                    rs_fbs.Close();
+                    rs_fbs.Dispose();
+                    fbs.Dispose();
+
                     FbCommand fbcm = vfdbcon.CreateCommand();
                     string sql = "SELECT ID,NUME,PRENUME, DATA_NASTERII, LOCUL_NASTERII, NR_PASAPORT, DOMICILIUL,TARA,ALTELE,STRADA,NR,SERIA_PASAPORT,TIP_PASAPORT FROM HOTEL_TURISTI ORDER BY ID";
 
@@ -2156,14 +2174,23 @@ namespace Hotel
                             fbct.Dispose();
                         }
 
-                        FbCommand fbc_tmp = vfdbcon.CreateCommand();
-
                         // Stays that pointed at the tourist ID now point at the client ID.
                         // Tourists are handled in ID order, and each update runs right after that
                         // tourist's client row is settled.
-                        fbc_tmp.CommandText = "UPDATE HOTEL_MISCARI SET CLIENT_ID =" + distid + " WHERE CLIENT_ID=" + idturist;
-                        fbc_tmp.ExecuteNonQuery();
-                        fbc_tmp.Dispose();
+                        List<int> tourist_stays;
+                        if (staysByClient.TryGetValue(idturist, out tourist_stays))
+                        {
+                            staysByClient.Remove(idturist);
+                            foreach (int stayid in tourist_stays)
+                            {
+                                FbCommand fbc_tmp = vfdbcon.CreateCommand();
+                                fbc_tmp.CommandText = "UPDATE HOTEL_MISCARI SET CLIENT_ID =@distid WHERE ID=@stayid";
+                                fbc_tmp.Parameters.AddWithValue("@distid", distid);
+                                fbc_tmp.Parameters.AddWithValue("@stayid", stayid);
+                                fbc_tmp.ExecuteNonQuery();
+                                fbc_tmp.Dispose();
+                            }
+                        }
 
                     }
                     rs_fb.Close();
