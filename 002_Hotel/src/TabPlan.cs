@@ -33,7 +33,9 @@ namespace Hotel
                 // int.TryParse writes 0 when the cell text is not a number, replacing the -1. The
                 // > 0 test below is what skips empty day cells. A null cell value throws on
                 // ToString and ends in the catch.
-                int.TryParse(dv_rez.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), out tempval);
+                // Only the day columns, from index 4, hold reservation ids.
+                if (e.ColumnIndex >= 4)
+                    int.TryParse(dv_rez.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), out tempval);
                 MF.miscare_id = tempval;
                 if (MF.miscare_id > 0)
                 {
