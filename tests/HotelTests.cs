@@ -240,7 +240,7 @@ namespace Enterprise.Tests
             int g = Guest("STA" + sfx);
             string[] states = { h.stare_camera_liber_curat, h.stare_camera_liber_murdar, h.stare_camera_defect, h.stare_camera_ocupat, h.stare_camera_ocupat_platit, h.stare_camera_ocupat, h.stare_camera_liber_curat };
             bool[] guest = { false, false, false, true, true, false, true };
-            Color[] colours = { h.ColorEliberat, h.ColorEliberatMurdar, h.ColorDefect, h.ColorOcupat, h.ColorOcupatPlatit, h.ColorOcupat, h.ColorEliberat };
+            Color[] colours = { h.ColorEliberat, h.ColorEliberatMurdar, h.ColorDefect, h.ColorOcupat, h.ColorOcupatPlatit, h.ColorEliberat, h.ColorOcupat };
             int[] rooms = new int[states.Length];
             for (int i = 0; i < states.Length; i++)
             {

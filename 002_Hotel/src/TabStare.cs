@@ -101,8 +101,7 @@ namespace Hotel
                     dbrd = dbcom.ExecuteReader();
                     while (dbrd.Read())
                     {
-                        if (!dbrd.IsDBNull(0))
-                            miscare_id = dbrd.GetInt32(0);
+                        miscare_id = dbrd.IsDBNull(0) ? 0 : dbrd.GetInt32(0);
                         if (!dbrd.IsDBNull(1))
                             nume_client = dbrd.GetString(1);
                     }
@@ -121,6 +120,8 @@ namespace Hotel
                             dbcom1.CommandText = "UPDATE HOTEL_CAMERE SET STARE='" + MF.hut.stare_camera_ocupat + "' WHERE ID=" + camera_id;
                             dbcom1.ExecuteNonQuery();
                             dbcom1.Dispose();
+                            stare = MF.hut.stare_camera_ocupat;
+                            toolstip += nume_client;
                         }
                         else
                         {
@@ -139,6 +140,7 @@ namespace Hotel
                             dbcom1.CommandText = "UPDATE HOTEL_CAMERE SET STARE='" + MF.hut.stare_camera_liber_curat + "' WHERE ID=" + camera_id;
                             dbcom1.ExecuteNonQuery();
                             dbcom1.Dispose();
+                            stare = MF.hut.stare_camera_liber_curat;
                         }
                         else
                         {
