@@ -24,6 +24,7 @@ namespace RestWCFWinService
             service = new ServiceInstaller();
             service.ServiceName = "ELNOTIX Rest Api";
             service.Description = "ELNOTIX Technologies REST API Hosting on Windows Service v." + apiversion;
+            service.StartType = ServiceStartMode.Automatic;
             service.DelayedAutoStart = true;
             // The process installer sets the account the service runs under. Both installers must
             // be added for the service to be registered.
