@@ -46,6 +46,7 @@ namespace MellaLix
         string cust_extraopt = "";
         double cust_discount = 0;
         bool convert2pdf;
+        bool contractSaved = false;
 
         private Microsoft.Office.Interop.Word.Application oWord ;
         private Microsoft.Office.Interop.Word.Document oDoc ;
@@ -375,10 +376,34 @@ namespace MellaLix
                 command.ExecuteNonQuery();
                 command.Dispose();
                 MessageBox.Show("Documentul a fost generat: "+fileCtr, "Salvare", MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+                contractSaved = true;
             }
             catch (Exception e)
             {                
                 mylog.LogMessage("ContractGenerator:CreateContract: " + e.ToString());               
+                MessageBox.Show("Documentul nu a putut fi generat: " + e.Message, "Salvare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                try
+                {
+                    object noSave = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
+                    object miss = System.Reflection.Missing.Value;
+                    if (this.oDoc != null)
+                    {
+                        this.oDoc.Close(ref noSave, ref miss, ref miss);
+                        this.oDoc = null;
+                    }
+                    if (this.oWord != null)
+                    {
+                        ((Microsoft.Office.Interop.Word._Application)this.oWord).Quit(ref noSave, ref miss, ref miss);
+                        this.oWord = null;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    mylog.LogMessage("ContractGenerator:CreateContract: " + ex.ToString());
+                }
             }
 
         }
@@ -435,9 +460,10 @@ namespace MellaLix
 
         private void btn_save_contract_Click(object sender, EventArgs e)
         {
-            // The form closes even when CreateContract failed, since its errors are only logged.
+            // The form closes only when CreateContract saved the document.
             CreateContract();
-            this.Close();
+            if (contractSaved)
+                this.Close();
         }
     }
 }

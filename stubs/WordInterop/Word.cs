@@ -1,4 +1,4 @@
-// Stands in for Microsoft.Office.Interop.Word (Application, Documents, Document, Range, Find, SaveAs): a .docx is
+// Stands in for Microsoft.Office.Interop.Word (Application, Documents, Document, Range, Find, SaveAs, Quit): a .docx is
 // opened as a zip, Find/replace works on the text of each paragraph of word/document.xml, SaveAs writes the .docx
 // back or, for wdFormatPDF, the document's paragraphs as a PDF (iTextSharp).
 using System;
@@ -14,12 +14,16 @@ namespace Microsoft.Office.Interop.Word
     public enum WdSaveOptions { wdDoNotSaveChanges = 0, wdPromptToSaveChanges = -2, wdSaveChanges = -1 }
     public enum WdReplace { wdReplaceNone = 0, wdReplaceOne = 1, wdReplaceAll = 2 }
 
-    public class Application
+    public interface _Application { void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument); }
+
+    public class Application : _Application
     {
         public Application() { Documents = new Documents(); Selection = new Selection(Documents); }
         public bool Visible { get; set; }
         public Documents Documents { get; }
         public Selection Selection { get; }
+        // closes the open documents without saving; the stand-in has no process to end
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Documents.Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
     }
 
     public class Selection
