@@ -102,6 +102,22 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ACallNoteSavedTwiceInTheCallsHistoryIsOneNoteWithTheLaterText()
+        {
+            int cust = Customer("Note " + sfx);
+            int call = CallRow("in", "0721000444", 40, cust, "Note " + sfx, "", "");
+            vp.ShowHistory(cust, "Note " + sfx, 1, 0);
+            var panel = ((Control)F(vp, "panel_host")).Controls.OfType<CrmCustomerHistoryCalls>().Single();
+            panel.GetType().GetField("callId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, call);
+            var box = (TextBox)F(panel, "box_callDet");
+            box.Text = "prima " + sfx;
+            Click(panel, "btn_save_callnote_Click");
+            box.Text = "a doua " + sfx;
+            Click(panel, "btn_save_callnote_Click");
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*)||'|'||MAX(TEXT) FROM CRM_NOTES WHERE REFTYPE='CALL' AND REFID=@p0", call), Is.EqualTo("1|a doua " + sfx), "the second save updates the note the first one made");
+        }
+
+        [Test]
         public void NoteDialogUpdatesAnExistingNoteAndSavesNothingWithoutACall()
         {
             int id = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO CRM_NOTES(REFTYPE,REFID,TEXT,DATA_DOC) VALUES('CALL',-5,'vechi',@p0) RETURNING ID", DateTime.Now));

@@ -482,6 +482,8 @@ namespace MellaLix
                         FBC_note.Parameters.Add(noteParam);
                         FBC_note.ExecuteNonQuery();
                         FBC_note.Dispose();
+                        // Read back the new note id so the next save updates this row.
+                        GetCallNote(callId);
                     }
                     btn_save_callnote.BackColor = MF.vfu.Color_DboVerdeDeschis;
                 }
