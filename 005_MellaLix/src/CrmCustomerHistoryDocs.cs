@@ -101,6 +101,7 @@ namespace MellaLix
                     }
                     string FACTDETAILS = "Factura " + FACTSERIA + " " + FACTSERIANR + " din " + FACTDATAEMIT.ToString(MF.vfu.clientdateformat) + " Valoare: "+factVALCUTVA +" "+ exchangeName;
                     TreeNode tnFAC = tnM.Nodes.Add("FD_" + FACTID.ToString(), FACTDETAILS);
+                    tnFAC.Tag = exchangeName;
                     // Only invoice ids are matched. An id outside the 100 newest invoices, or a
                     // proforma id, leaves nothing preselected.
                     if(FACTID== factId2Load)
@@ -194,6 +195,7 @@ namespace MellaLix
                         }
                         string cDETAILS = "Proforma " + cSERIA + " " + cSERIANR + " din " + cDATAEMIT.ToString(MF.vfu.clientdateformat) + " Valoare: " + cVALCUTVA + " " + exchangeName;
                         TreeNode tnFAC = tnM.Nodes.Add("PD_" + iD.ToString(), cDETAILS);
+                        tnFAC.Tag = exchangeName;
                     }
                     reader.Close();
                     reader.Dispose();
@@ -316,7 +318,7 @@ namespace MellaLix
                                         numeProd = MF.vfu.GetNumeProdus(prod_id);
                                     }
                                     string um = MF.vfu.GetNumeScurtUM(UM_IDX);
-                                    string detailsDA = cant + " " + um + " x [" + prod_id + "] " + numeProd + " (" + pret + " " + exchangeName + "/" + um+")";
+                                    string detailsDA = cant + " " + um + " x [" + prod_id + "] " + numeProd + " (" + pret + " " + (sNode.Tag as string ?? exchangeName) + "/" + um+")";
                                     sNode.Nodes.Add("FP_" + id.ToString(), detailsDA);
                                 }
                                 reader.Close();
@@ -373,7 +375,7 @@ namespace MellaLix
                                         numeProd = MF.vfu.GetNumeProdus(prod_id);
                                     }
                                     string um = MF.vfu.GetNumeScurtUM(UM_IDX);
-                                    string detailsDA = cant + " " + um + " x [" + prod_id + "] " + numeProd + " (" + pret + " " + exchangeName + "/" + um+ ")";
+                                    string detailsDA = cant + " " + um + " x [" + prod_id + "] " + numeProd + " (" + pret + " " + (sNode.Tag as string ?? exchangeName) + "/" + um+ ")";
                                     sNode.Nodes.Add("PP_" + id.ToString(), detailsDA);
                                 }
                                 reader.Close();
