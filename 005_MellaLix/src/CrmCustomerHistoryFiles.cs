@@ -293,10 +293,10 @@ namespace MellaLix {
 
 		private void lbl_selectfile_Click( object sender , EventArgs e ) {
 			try {
-				// The dialog result is not checked. On cancel FileNames is empty, so nothing
-				// uploads and the list is just reloaded.
-				openFileDialog_upl.ShowDialog();
-				UploadFiles2Drive( openFileDialog_upl.FileNames );
+				// On cancel an empty list is passed, so nothing uploads and the list is just
+				// reloaded.
+				bool picked = openFileDialog_upl.ShowDialog()==System.Windows.Forms.DialogResult.OK;
+				UploadFiles2Drive( picked ? openFileDialog_upl.FileNames : new String[0] );
 			} catch ( Exception exc ) { MF.mylog.LogMessage( "Drive:lbl_selectfile_Click: " + exc.ToString() ); }
 		}
 		private void LoadFileDetail() {
