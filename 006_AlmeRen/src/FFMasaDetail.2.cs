@@ -21,11 +21,13 @@ namespace AlmeRen
         {
             timer_ora_curenta.Stop();
 
-            // force2close is checked on the tick rather than closing right away. The rest of the
-            // tick still runs after Close() is called.
+            // force2close is checked on the tick rather than closing right away. The tick ends
+            // once Close() has closed the form, and the timer is not restarted; a cancelled close
+            // leaves the tick running.
             if (force2close)
             {
                 Close();
+                if (IsDisposed) return;
             }
 
             lbl_data.Text = System.DateTime.Now.ToString("HH:mm");
@@ -187,7 +189,7 @@ namespace AlmeRen
 
                     if (cantar_stopbit == "None")
                     {
-                        comport.StopBits = System.IO.Ports.StopBits.None;
+                        comport.StopBits = System.IO.Ports.StopBits.One;
                     }
                     if (cantar_stopbit == "One")
                     {
@@ -759,7 +761,7 @@ namespace AlmeRen
                         string stopbit = vfuvf.SET_DISPLAY_STOPBIT();
                         if (stopbit == "None")
                         {
-                            comport_display.StopBits = System.IO.Ports.StopBits.None;
+                            comport_display.StopBits = System.IO.Ports.StopBits.One;
                         }
                         if (stopbit == "One")
                         {
@@ -900,7 +902,7 @@ namespace AlmeRen
                     string stopbit = vfuvf.SET_SERTAR_STOPBIT();
                     if (stopbit == "None")
                     {
-                        comport_sertar.StopBits = System.IO.Ports.StopBits.None;
+                        comport_sertar.StopBits = System.IO.Ports.StopBits.One;
                     }
                     if (stopbit == "One")
                     {
