@@ -13,6 +13,7 @@ namespace AlmeRen {
 
     private void CheckResources() {
       try {
+        try {
         //FONT
         if (!File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Fonts", "Roboto-Regular.ttf"))) {
           if (!File.Exists(vfu.root_path + "/Roboto-Regular.ttf")) {
@@ -40,22 +41,31 @@ namespace AlmeRen {
           key.SetValue("Roboto-Bold", "Roboto-Bold.ttf");
           key.Close();
         }
+        }
+        catch (Exception exFont) {
+          mylog.LogMessage("FastFood::CheckResources " + exFont.ToString());
+        }
 
 
 
         // resurse limba
-        if (!Directory.Exists(vfu.root_path + "/ro")) {
+        try {
+        if (!File.Exists(vfu.root_path + "/ro/DormeTro.resources.dll")) {
           Directory.CreateDirectory(vfu.root_path + "/ro");
           WebClient client = new WebClient();
           client.DownloadFile(vfuvf.elnotix_link_resurse + "/ro/DormeTro.resources.dll", vfu.root_path + "/ro/DormeTro.resources.dll");
           client.Dispose();
         }
 
-        if (!Directory.Exists(vfu.root_path + "/en")) {
+        if (!File.Exists(vfu.root_path + "/en/DormeTro.resources.dll")) {
           Directory.CreateDirectory(vfu.root_path + "/en");
           WebClient client = new WebClient();
           client.DownloadFile(vfuvf.elnotix_link_resurse + "/en/DormeTro.resources.dll", vfu.root_path + "/en/DormeTro.resources.dll");
           client.Dispose();
+        }
+        }
+        catch (Exception exLimba) {
+          mylog.LogMessage("FastFood::CheckResources " + exLimba.ToString());
         }
 
         if (terminal_model == vfuvf.TERMINAL_1) {
@@ -373,6 +383,7 @@ namespace AlmeRen {
           string init2 = cecaut.Substring(0, 2);
           if (init2 == "99" && vfu.codcantar != "0") {
             cecaut = vfu.codcantar + vfu.AddZeros(cecaut.Substring(2), 5) + vfu.AddZeros(vfu.ZeroFormatNumber(box_cant2add.Text, 3).Replace(".", ""), 5) + "0";
+            init2 = vfu.codcantar;
           }
           if (init2 == vfu.codcantar && vfu.codcantar != "0") {
             CheckCantarCode(cecaut);
@@ -608,7 +619,7 @@ namespace AlmeRen {
           return;
         }
         try {
-          cantesti = decimal.Parse("0." + cant2);
+          cantesti = decimal.Parse("0." + cant2, System.Globalization.CultureInfo.InvariantCulture);
         }
         catch (Exception ex) {
           MessageBox.Show("Eroare citire cantitate produs!", "Eroare cod cintar", MessageBoxButtons.OK, MessageBoxIcon.Error);
