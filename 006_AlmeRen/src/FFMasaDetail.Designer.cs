@@ -446,6 +446,7 @@ namespace AlmeRen
                 if (vfu.RegisteredVersion && vfuvf.ThisVersionCan_Sell)
                 {
                     int bon_id = SaveBon();
+                    if (bon_id < 0) return;
 
                     string mclbon = SetClientBonus();
                     if (FootText.Length > 0)
