@@ -13,6 +13,16 @@ namespace AlmeRen
     public partial class FFMasaDetail : Form
 	{
         #region LoaderObl
+        private void DisposeTile(Control c)
+        {
+            foreach (Control child in c.Controls.Cast<Control>().ToArray()) DisposeTile(child);
+            Image img = c.BackgroundImage;
+            Font f = (c is Label) ? c.Font : null;
+            c.BackgroundImage = null;
+            c.Dispose();
+            if (img != null) img.Dispose();
+            if (f != null) f.Dispose();
+        }
         /// <summary>
         /// Rebuilds one page of product tiles for a category. The paging state is pageprod, clamped
         /// here to the range 1..pagecount.
@@ -23,7 +33,10 @@ namespace AlmeRen
 			{
                 ResetExitTimer();
                 lbl_cat_name.Text = vfuvf.ConvertToBeautyString(vfu.GetNumeCategorie(grupid));
+                Control[] vechi = new Control[panel_produse.Controls.Count];
+                panel_produse.Controls.CopyTo(vechi, 0);
                 panel_produse.Controls.Clear();
+                foreach (Control c in vechi) if (c != this.panel_confirmare_cantitate && c.Name.StartsWith("panel_prod_")) DisposeTile(c);
                 int parent = vfu.GetParentForGrup(grupid);
                 int nrProduse = vfu.CountProducts4FoodCategory(grupid, parent);
                 // The query below also returns the row with ID 'SEPARATOR' when separator_exista
