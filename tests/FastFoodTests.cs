@@ -154,6 +154,16 @@ namespace Enterprise.Tests
             Assert.That(Cart.Rows.Count, Is.EqualTo(0), "an order paid at the kiosk is not sold again");
             Assert.That(TestDb.Scalar(con, "SELECT STATUS FROM SELFORDER WHERE ID=@p0", paid), Is.EqualTo("CLOSED"));
         }
+        [Test]
+        public void CardSelfOrderScannedAtTheCounterGetsAReceiptForAllItsLines()
+        {
+            string a = Product(9m, 10, out int cat), b = Product(5m, 10, out int cat2);
+            int o = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO SELFORDER(BARCODE,POSNR,DATA_ADD,VALOARE_CU_TVA,STATUS,PAYED,BFID) VALUES('',1,CURRENT_TIMESTAMP,23,'BF','CARD',0) RETURNING ID"));
+            TestDb.Scalar(con, "INSERT INTO SELFORDER_PROD(ORDER_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_CU_TVA) VALUES(@p0,@p1,'x',1,2,9)", o, a);
+            TestDb.Scalar(con, "INSERT INTO SELFORDER_PROD(ORDER_ID,PRODID,PRODUS,TVA_ID,CANT,VALOARE_CU_TVA) VALUES(@p0,@p1,'y',1,1,5)", o, b);
+            Type("S01" + o.ToString("D9")); // the loader closes itself after two seconds
+            Assert.That(TestDb.Scalar(con, "SELECT B.VALOARE_CU_TVA FROM BON_FISCAL B JOIN SELFORDER S ON S.BFID=B.ID WHERE S.ID=@p0", o), Is.EqualTo(23m), "2 x 9 and 1 x 5 on one receipt");
+        }
             // presses a keypad button and types the value on the keypad it opens
         void Keypad(string handler, string value)
         {

@@ -24,7 +24,7 @@ namespace AlmeRen
 		public string FinalStatus ="";
 		public int orderNr;
 		/// <summary>
-		/// Set to true when LAPACHET is 1. Nothing in this class sets it back to false.
+		/// Set to true when LAPACHET is 1. The queue run sets it back to false before each order.
 		/// </summary>
 		public bool laPachet;
 
@@ -84,6 +84,7 @@ namespace AlmeRen
 					barcode = ""; // each queued order is read by its own id, not by the last one's barcode
 					if(vfuvf.log_all)
 						mylog.LogMessage("Selforder: Found order: "+orderNr);
+					laPachet = false;
 					ProcessOrder();
 				}
 				dbrdr.Close();
@@ -335,7 +336,7 @@ namespace AlmeRen
 									decimal vtva = valoaretva*cant;
 
 									
-									strcommand = "UPDATE BON_FISCAL SET VALOARE_FARA_TVA="+vft+",VALOARE_TVA="+vtva+",VALOARE_CU_TVA="+vcutva+",STATUS='CLOSED' WHERE ID="+lastbf;
+									strcommand = "UPDATE BON_FISCAL SET VALOARE_FARA_TVA = VALOARE_FARA_TVA + "+vft+",VALOARE_TVA = VALOARE_TVA + "+vtva+",VALOARE_CU_TVA = VALOARE_CU_TVA + "+vcutva+",STATUS='CLOSED' WHERE ID="+lastbf;
 									FirebirdSql.Data.FirebirdClient.FbCommand dbc2 = vfdbcon.CreateCommand();
 									dbc2.CommandText =strcommand;
 									dbc2.ExecuteNonQuery();
@@ -482,7 +483,10 @@ namespace AlmeRen
 				// Printing comes before the stock changes, so a stock error cannot stop the
 				// kitchen ticket.
 				PrintComanda(ID_COMANDA);
-			}catch(Exception){}
+			}catch(Exception ex){
+				mylog.LogMessage("SelfOrderLoader - SalvareSiTiparireComanda "+ex.ToString());
+				throw;
+			}
 		}
 
 		private void btn__close_Click(object sender, System.EventArgs e)
