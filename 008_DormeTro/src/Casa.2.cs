@@ -38,6 +38,8 @@ namespace DormeTro
                         else
                             cod_de_bare_normal = true;
                     }
+                    else if (cod_cintar.Length >= 7 && vfu.GetProductByBarcode(cod_cintar.Substring(0, 7) + "000000", true).Length > 0)
+                        cod_de_bare_normal = true;
                     else
                     {
                         if (System.IO.File.Exists(vfu.root_path + "/error.wav")) 
@@ -84,7 +86,7 @@ namespace DormeTro
                     }
                     try
                     {
-                        cant_zec = Decimal.Parse("0." + cant_zec_str);
+                        cant_zec = Decimal.Parse("0." + cant_zec_str, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     catch (Exception e)
                     {
@@ -112,7 +114,8 @@ namespace DormeTro
                     }
 
                     decimal qtty = 1;
-                    Decimal.TryParse(box_cant2add.Text, out qtty);
+                    if (!Decimal.TryParse(box_cant2add.Text, out qtty))
+                        qtty = 1;
                     // The box quantity multiplies the weight. For example, 2 × 1.234 = 2.468.
                     frmTabBon.AddToCart(productName, (cant * qtty));
                 }
