@@ -22,8 +22,8 @@ namespace DormeTro
         // imprimare bon fiscal
         public void PrintBon()
         {
-            // Any exception below is only logged, so a failure partway through can leave the
-            // receipt saved and paid but not printed, with no message to the cashier.
+            // Any exception below is logged and shown to the cashier, because a failure partway
+            // through can leave the receipt saved and paid but not printed.
             try
             {
                 string log = "";
@@ -188,7 +188,11 @@ namespace DormeTro
                 // total, but only when a drawer model is set.
                 if (model_sertar != "") DeschideSertar();
             }
-            catch(Exception ex) { mylog.LogMessage("Casa::PrintBon()" + ex.ToString()); }
+            catch(Exception ex)
+            {
+                mylog.LogMessage("Casa::PrintBon()" + ex.ToString());
+                MessageBox.Show("Eroare tiparire bon fiscal " + this.bon_id + "!\n\n" + ex.Message, "Eroare BF!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
             
         }
 
@@ -493,6 +497,7 @@ namespace DormeTro
                     {
                         //generam codul de bare corect
                         cecaut = vfu.codcantar+vfu.AddZeros(cecaut.Substring(2), 5) + vfu.AddZeros(vfu.ZeroFormatNumber(box_cant2add.Text,3).Replace(".", ""), 5) + "0";
+                        cod1 = vfu.codcantar;
                     }
                     //verificam daca e de CANTAR
                     if (cod1 == vfu.codcantar && vfu.codcantar!="0")
@@ -508,26 +513,27 @@ namespace DormeTro
                         AddSqlParam(dbc, "@cardid", cecaut);
                         IDataReader dbr = dbc.ExecuteReader();
 
-                        // The client selection is reset on every scan that reaches this point, so
-                        // scanning a product after a card clears the card.
-                        selected_client = -1;
-                        selected_client_card_expire = DateTime.Now;
-                        selected_client_name = "";
-                        selected_client_card = "";
+                        // The client selection is reset only when the code matches a card, so
+                        // scanning a product after a card keeps the card.
+                        bool card_found = false;
                         if (dbr.Read())
                         {
+                            selected_client = -1;
+                            selected_client_card_expire = DateTime.Now;
+                            selected_client_name = "";
+                            selected_client_card = "";
                             if (!dbr.IsDBNull(0)) selected_client = dbr.GetInt32(0);
                             if (!dbr.IsDBNull(1)) selected_client_card_expire = dbr.GetDateTime(1);
                             if (!dbr.IsDBNull(2)) selected_client_name = dbr.GetString(2);
                             if (!dbr.IsDBNull(3)) discount = dbr.GetDecimal(3);
-
+                            card_found = selected_client > 0;
                         }
                         dbr.Close();
                         dbr.Dispose();
                         dbc.Dispose();
                         // Client id 0 counts the same as not found, and the code is then looked up
                         // as a product.
-                        if (selected_client > 0)
+                        if (card_found)
                         {
                             selected_client_card = cecaut;
                             if (discount != 0)
