@@ -388,6 +388,24 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void AnImportedGsmEstimateSellsThePartsTheClientDidNotBring()
+        {
+            string part = Product(10m, 10, out string code);
+            int d = NewId("DEVIZE");
+            TestDb.Scalar(con, "INSERT INTO DEVIZE(ID,NRDOSAR,DEVIZ_DATE,TOTAL_MANOPERA,TOTAL_MATERIAL,TOTAL_REP) VALUES(@p0,@p1,CURRENT_TIMESTAMP,0,20,20)", d, "D" + d);
+            TestDb.Scalar(con, "INSERT INTO DEVIZ_MATERIALE(DEVIZ_ID,MATERIAL_ID,MATERIAL_NAME,CANT,CLIENT_CANT,COD_MATERIAL,VAL_UM,UM_NAME) VALUES(@p0,@p0,'piesa',3,1,@p1,10,'buc')", d, part);
+            string gsm = casa.vfu.root_path + "/AutoDevizGsm.exe"; // its presence picks the GSM loader
+            File.WriteAllText(gsm, "");
+            try
+            {
+                Import(2, d);
+                Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["F_IdColumn"].Value + " " + r.Cells["F_CantColumn"].Value),
+                    Is.EqualTo(new[] { part + " 2" }), "3 parts used less 1 the client brought");
+            }
+            finally { File.Delete(gsm); }
+        }
+
+        [Test]
         public void AnImportedTransferNoteFillsTheCartAndLeavesDiscountsOpen()
         {
             string id = Product(2.5m, 10, out string code);

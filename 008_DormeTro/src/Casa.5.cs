@@ -569,9 +569,8 @@ namespace DormeTro
 
 
 
-                    // This variant adds CLIENT_CANT to CANT instead of subtracting it, so CANT 5
-                    // and CLIENT_CANT 2 give 7, unlike LoadDeviz and LoadDevizIt.
-                    decimal cantfinala =  cant+dif;
+                    // Same rule as LoadDeviz: CANT 5 minus CLIENT_CANT 2 puts 3 on the receipt.
+                    decimal cantfinala =  cant-dif;
 
 
 
