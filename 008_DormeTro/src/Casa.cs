@@ -306,6 +306,8 @@ namespace DormeTro
         {
             try
             {
+                try
+                {
                 if (!File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Fonts", "Roboto-Regular.ttf")))
                 {
                     if (!File.Exists(vfu.root_path + "/Roboto-Regular.ttf"))
@@ -332,19 +334,31 @@ namespace DormeTro
                     ourKey.SetValue("Roboto-Bold", "Roboto-Bold.ttf");
                     ourKey.Close();
                 }
-                if (!Directory.Exists(vfu.root_path + "/ro"))
+                }
+                catch (Exception ex_font)
+                {
+                    mylog.LogMessage("Casa::CheckResources " + ex_font.ToString());
+                }
+                try
+                {
+                if (!File.Exists(vfu.root_path + "/ro/DormeTro.resources.dll"))
                 {
                     Directory.CreateDirectory(vfu.root_path + "/ro");
                     WebClient client = new WebClient();
                     client.DownloadFile(vfu.elnotix_link_resurse + "/ro/DormeTro.resources.dll", vfu.root_path + "/ro/DormeTro.resources.dll");
                     client.Dispose();
                 }
-                if (!Directory.Exists(vfu.root_path + "/en"))
+                if (!File.Exists(vfu.root_path + "/en/DormeTro.resources.dll"))
                 {
                     Directory.CreateDirectory(vfu.root_path + "/en");
                     WebClient client = new WebClient();
                     client.DownloadFile(vfu.elnotix_link_resurse + "/en/DormeTro.resources.dll", vfu.root_path + "/en/DormeTro.resources.dll");
                     client.Dispose();
+                }
+                }
+                catch (Exception ex_limba)
+                {
+                    mylog.LogMessage("Casa::CheckResources " + ex_limba.ToString());
                 }
                 if (terminal_model == vfu.TERMINAL_1)
                 {
