@@ -248,6 +248,8 @@ namespace DormeTro
 
                     }
 
+                    DbReader2.Close();
+                    DbReader2.Dispose();
                     DbCommand.ExecuteNonQuery();
                     DbCommand.Dispose();
 
@@ -297,7 +299,13 @@ namespace DormeTro
             try
             {
                 // Every call rebuilds the page from scratch, so old cells are dropped first.
+                Control[] oldCells = new Control[this.panel_produse.Controls.Count];
+                this.panel_produse.Controls.CopyTo(oldCells, 0);
                 this.panel_produse.Controls.Clear();
+                foreach (Control oldCell in oldCells)
+                {
+                    DisposeProdusCell(oldCell);
+                }
                 
                 int prodcount = MF.vfu.GetProdusCount(false, this.grupid);
                 
@@ -472,6 +480,21 @@ namespace DormeTro
             }
         }
 
+
+        private static void DisposeProdusCell(Control cell)
+        {
+            List<IDisposable> res = new List<IDisposable>();
+            foreach (Control child in cell.Controls)
+            {
+                if (child is Label && child.Font != null) res.Add(child.Font);
+                if (child.BackgroundImage != null) res.Add(child.BackgroundImage);
+            }
+            cell.Dispose();
+            foreach (IDisposable r in res)
+            {
+                r.Dispose();
+            }
+        }
 
         private void btn_produs_MouseClick(object sender, EventArgs e)
         {
