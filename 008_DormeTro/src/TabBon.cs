@@ -195,6 +195,7 @@ namespace DormeTro
                 }
                 //check if selected product is in list and increment quantity //daca am produsul in lista iti mareste cant
                 bool alreadyexists = false;
+                bool produs_adaugat = false;
                 // The loop does not stop at the first match, so every row with this id gets the
                 // quantity added.
                 if (MF.AdunaProdusePeComanda)
@@ -214,6 +215,7 @@ namespace DormeTro
                                 // scan is dropped.
                                 if (StocSuficient(temprow_id, tempcant + cant, MF.gest_id))
                                 {
+                                    produs_adaugat = true;
                                     dataGridView_facturate.Rows[i].Cells["F_CantColumn"].Value = tempcant + cant;
                                     // The line total is recomputed from unit price times the new
                                     // quantity, not accumulated, so rounding does not drift: 3.33
@@ -233,6 +235,7 @@ namespace DormeTro
                 {
                     int row_poz = dataGridView_facturate.Rows.Count;
                     dataGridView_facturate.Rows.Add();
+                    produs_adaugat = true;
                     dataGridView_facturate.Rows[row_poz].Cells["F_PIdColumn"].Value = MF.vfu.GetIdMProdus(prod_id);
                     dataGridView_facturate.Rows[row_poz].Cells["F_IdColumn"].Value = prod_id;
                     prodname = MF.vfu.GetNumeProdus(prod_id);
@@ -381,7 +384,7 @@ namespace DormeTro
                 }
 
                 //eco bag sales
-                if (prod_id.Length > 4 && prod_id.Substring(0, 4) == "ECO1")
+                if (produs_adaugat && prod_id.Length > 4 && prod_id.Substring(0, 4) == "ECO1")
                 {
                     // A code starting with ECO1 also adds the matching ECO2 code with the same
                     // rest, for example ECO1AB adds ECO2AB. It uses the same already signed
