@@ -397,9 +397,8 @@ namespace DormeTro
 
                 try
                 {
-                    // int.Parse rejects a fraction, so voucher text such as 12.50 counts as 0
-                    // here.
-                    MF.plata_tichet = int.Parse(box_tichet.Text);
+                    // Unparsable voucher text counts as 0 here.
+                    MF.plata_tichet = decimal.Parse(box_tichet.Text);
                 }
                 catch (Exception)
                 {
