@@ -212,6 +212,32 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ProformaInTheColumnModelIsPrinted()
+        {
+            string serie = Serie("P");
+            int client = Client("Client C " + tag);
+            using (var f = new FacturaNoua(con, vfu))
+            {
+                f.Show();
+                Application.DoEvents();
+                Fld<ComboBox>(f, "combo_tip_document").SelectedIndex = 0;
+                Fld<ComboBox>(f, "combo_tip_factura").SelectedItem = vfu.DOC_PROF_COL_8;
+                Fld<ComboBox>(f, "combo_serie_factura").SelectedItem = serie;
+                Fld<CheckBox>(f, "check_print_prew").Checked = false;
+                int gest = Fld<int>(f, "gest_id");
+                string p = Product("C", 100m, 1, 119m, 10, gest);
+                Fld<TextBox>(f, "box_client_name").Text = "Client C " + tag;
+                Call(f, "LoadClient", client);
+                Call(f, "AddToCart", p, 4m);
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Click(f, "btn_goprint_doc_Click");
+                string text = Printed(start, serie + " Nr:");
+                foreach (string s in new[] { "Client C " + tag, "Produs C " + tag, "400.00", "476.00" })
+                    Assert.That(text, Does.Contain(s));
+            }
+        }
+
+        [Test]
         public void IncompleteInvoiceIsRefusedAndKeepsItsNumber()
         {
             string serie = Serie("F");

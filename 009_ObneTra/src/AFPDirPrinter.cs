@@ -138,6 +138,7 @@ namespace ObneTra
         int products_printed = 0;
         bool all_products_printed = false;
         int nota_printed = 0;
+        bool sign_pending = false;
         int nota_start_y_tip1 = 0;
         int tvaline_start_y_tip1 = 0;
         int py = 0;
@@ -1080,7 +1081,7 @@ namespace ObneTra
                     decimal tva_val = mydr.GetDecimal(6);
                     int p_um_idx = mydr.GetInt32(7);
                     string disc_prod_name = "";                    
-                    if (!mydr.IsDBNull(8)) disc_prod_name = mydr.GetString(8);
+                    if (mydr.FieldCount > 8 && !mydr.IsDBNull(8)) disc_prod_name = mydr.GetString(8);
 
                     // Mai intii iau denumirile materialelor NU in forcach-ul de mai sus
                     if (disc_prod_name == "") disc_prod_name = vfu.GetNumeProdus(p_id);
@@ -1116,7 +1117,7 @@ namespace ObneTra
                         doc_residual_height = doc_residual_height2;
                     }
                     // test if product row is within the outer border
-                    if (py + doc_residual_height >= page_bottom - 5)
+                    if (py + doc_residual_height >= my_ref_py - 5)
                     {
                         // linie sus
                         mypage.DrawLine(BlackPen, page_left, py, page_right, py);
@@ -2215,11 +2216,13 @@ namespace ObneTra
                     // Cleared here so the next copy starts its product list from the first row.
                     products_printed = 0;
                     all_products_printed = true;
+                    discount_total_fara_tva = 0;
+                    discount_total_tva = 0;
                 }
 
                 GoNextLine(20);
                 // care e cea mai mica pozitie pe verticala
-                if (tipdocument != "A" || !ascunde_preturi_aviz)
+                if ((tipdocument != "A" || !ascunde_preturi_aviz) && !sign_pending)
                 {
                     // The totals block needs about 130 units. In the tip2 layout, lack of room
                     // ends the page here. Products are already marked as done, so the next page
@@ -2254,7 +2257,7 @@ namespace ObneTra
                 }
 
                 // The footnote resumes from nota_printed if an earlier page ran out of room.
-                flag = BuildNota();
+                if (!sign_pending) flag = BuildNota();
                 if (flag) return flag;// combine total and nota_sub on 2 pages
                 // Reset only after the note has finished, so the next copy prints it from the
                 // start.
@@ -2262,13 +2265,14 @@ namespace ObneTra
 
 
                 flag = BuildSign();
-                if (flag) return flag; // combine total and nota_sub and signans on 3 pages
+                if (flag) { sign_pending = true; return flag; } // combine total and nota_sub and signans on 3 pages
 
                 // Reaching this point means one complete copy is done. Page numbering restarts at
                 // 0 for the next copy.
                 current_printed_copie++;
                 current_ended_page = current_printed_page;
                 current_printed_page = 0;
+                sign_pending = false;
                 all_products_printed = false;                
                 if (current_printed_copie <= nr_ex)
                 {
