@@ -986,13 +986,14 @@ namespace ObneTra
 					}
 					// abonament_id must be set before the detail inserts below, because
 					// InsertOptiune reads this field.
-					abonament_id = x+1;
+					int new_id = x+1;
 					reader.Close();reader.Dispose();
 
-					cmdx.CommandText="INSERT INTO ABONAMENTE(ID,PRET,NUME,STATUS,BRUT) VALUES("+abonament_id+",0,@nume,"+val7+",@brut)";
+					cmdx.CommandText="INSERT INTO ABONAMENTE(ID,PRET,NUME,STATUS,BRUT) VALUES("+new_id+",0,@nume,"+val7+",@brut)";
 					cmdx.Parameters.AddWithValue("@nume", abnou);
 					cmdx.Parameters.AddWithValue("@brut", brut_val);
 					cmdx.ExecuteNonQuery();
+					abonament_id = new_id;
 					cmdx.Dispose();
 				}
 				else
@@ -1121,9 +1122,10 @@ namespace ObneTra
 			}
 			catch(Exception err)
 			{
-				// A failure in any step is only logged and the user sees no message. Steps already
+				// A failure in any step is logged and reported to the user. Steps already
 				// executed stay written.
 				mylog.LogMessage("Abonamente::save"+err.ToString());
+				MessageBox.Show("Eroare la salvarea abonamentului!","Eroare!",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 		}
 
@@ -1188,6 +1190,10 @@ namespace ObneTra
 				{
 					this.abonament_id = int.Parse(dataGridView_list.Rows[0].Cells["IdColumn"].Value.ToString());
 					LoadAbonament();
+				}
+				else
+				{
+					this.abonament_id = -1;
 				}
 
 				
