@@ -489,6 +489,12 @@ namespace ObneTra
         public string PrintAdeverinta(int nrdisp)
         {
             this.nrdisp = nrdisp;
+            tipdispo = "I"; nume = ""; functia = ""; bul_tip = ""; bul_ser = ""; bul_nr = "";
+            data_disp = DateTime.Now; suma = 0; scop = ""; exchange_name = "Lei";
+            total_fara_impozit = 0; impozit_val = 0; impozit_sut = 0; nr_masina = "";
+            fondmediu_val = 0; fondmediu_sut = 0; client_id = -1;
+            client_cnp = ""; client_bul_seria = ""; client_bul_nr = ""; client_adresa2 = "";
+            client_adresa_strada = ""; client_adresa_nr = ""; client_adresa_localitatea = "";
 
             // Creates the output folder on first use, so FileStream does not fail on a missing
             // directory.
@@ -516,8 +522,8 @@ namespace ObneTra
                 cmdx.CommandText = "SELECT TIPDOC,NUME,FUNCTIA,ACTID,SERIA,NRSER,DATA_EMITERII,SUMA," +
                     "SCOP,ANGAJAT,EXCHANGE_ID,EXCHANGE,TOTAL_FARA_IMPOZIT,IMPOZIT_VAL,IMPOZIT_SUT,NR_MASINA,FONDMEDIU_VAL,FONDMEDIU_SUT,CLIENT_ID FROM DISPOZITIE WHERE ID=" + nrdisp;
                 FbDataReader rdr = (FbDataReader)cmdx.ExecuteReader();
-                // If no DISPOZITIE row matches, every field keeps its current value, and client_id
-                // stays at its initial -1.
+                // If no DISPOZITIE row matches, every field keeps the default set above, and
+                // client_id stays at -1.
                 if (rdr.Read())
                 {
                     if (!rdr.IsDBNull(0))
