@@ -65,8 +65,8 @@ namespace ObneTra
 
         /// <summary>
         /// Runs the Z report on the printer, then books the day's takings into INCASARI and the VAT
-        /// groups into ZCASA and RAP_GEST_DATA. Returns "OK" or the printer's error text. Database
-        /// exceptions are only logged, so they can still return "OK".
+        /// groups into ZCASA and RAP_GEST_DATA. Returns "OK" or the printer's error text. Exceptions
+        /// are logged and their message is returned.
         /// </summary>
         public string PrintRaportZ()
         {
@@ -445,6 +445,7 @@ namespace ObneTra
             catch (Exception xe)
             {
                 mylog.LogMessage("PrintZ" + xe.ToString());
+                result = xe.Message;
             }
 
             return result;
@@ -1324,12 +1325,19 @@ namespace ObneTra
                         result = ret + "\n";
                     }
 
-                    // This only runs after a failed open. A "Bon deschis!" reply still leaves its
-                    // text in the result.
+                    // This only runs after a failed open. The retry's outcome replaces the
+                    // earlier text in the result.
                     if (ret == "Bon deschis!")
                     {
                         myfpSam4S.CloseBonFiscal();
                         ret = myfpSam4S.OpenBonFiscal(id_unic_cl);
+                        result = "OK";
+                    }
+
+                    if (ret != "Operatiune reusita.")
+                    {
+                        result = ret + "\n";
+                        return result;
                     }
                 }
                 else if (vfu.BF_casa_model == vfu.CASA_N6 || vfu.BF_casa_model == vfu.CASA_N7 || vfu.BF_casa_model == vfu.CASA_N8 || vfu.BF_casa_model == vfu.CASA_N13 || vfu.BF_casa_model == vfu.CASA_N14)
@@ -1339,6 +1347,7 @@ namespace ObneTra
                     if (ret != "OK")
                     {
                         result = ret + "\n";
+                        return result;
                     }
                 }
                 else if (vfu.BF_casa_model == vfu.CASA_N1 || vfu.BF_casa_model == vfu.CASA_N1FP)
@@ -1747,7 +1756,7 @@ namespace ObneTra
 
                     if (tip_plata_name.Length > 8)
                     {
-                        if (tip_plata_name.ToLower().Replace(" ", "").Substring(0, 8) == "masacald")
+                        if (tip_plata_name.ToLower().Replace(" ", "").StartsWith("masacald", StringComparison.Ordinal))
                         {
                             is_masa_cald = true;
                         }
@@ -2795,6 +2804,7 @@ namespace ObneTra
             catch (Exception xe)
             {
                 mylog.LogMessage("PrintBonFiscal N " + xe.ToString());
+                result = result + xe.Message + "\n";
             }
 
             // Strips the first two characters, which is the leading "OK" when errors were appended
