@@ -116,6 +116,7 @@ namespace ObneTra
         }
         private void GoBackup()
         {
+            string temp_folder_user = "";
             try
             {
                 button_go.Enabled = false;
@@ -128,7 +129,7 @@ namespace ObneTra
 
                 string temp_folder = vfu.root_path + "/temp";
                 if (!System.IO.Directory.Exists(temp_folder)) System.IO.Directory.CreateDirectory(temp_folder);
-                string temp_folder_user = temp_folder + "/" + "tmp_" + DateTime.Now.ToString("yyyyMMddhhmm") + "_" + vfu.RandomNumber(10000, 99999);
+                temp_folder_user = temp_folder + "/" + "tmp_" + DateTime.Now.ToString("yyyyMMddhhmm") + "_" + vfu.RandomNumber(10000, 99999);
                 if (!System.IO.Directory.Exists(temp_folder_user)) System.IO.Directory.CreateDirectory(temp_folder_user);
                 if (!System.IO.Directory.Exists(temp_folder_user + "/log")) System.IO.Directory.CreateDirectory(temp_folder_user + "/log");
                 if (!System.IO.Directory.Exists(temp_folder_user + "/tva")) System.IO.Directory.CreateDirectory(temp_folder_user + "/tva");
@@ -400,6 +401,17 @@ namespace ObneTra
             {
                 mylog.ShowError("Eroare generare backup: " + err.ToString());
             }
+            finally
+            {
+                try
+                {
+                    if (temp_folder_user != "" && System.IO.Directory.Exists(temp_folder_user)) System.IO.Directory.Delete(temp_folder_user, true);
+                }
+                catch (Exception delErr)
+                {
+                    mylog.LogMessage("Eroare stergere director temporar: " + delErr.ToString());
+                }
+            }
         }
         private void UploadMyFtp(string filename)
         {
@@ -438,6 +450,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("Upload Error" + ex.ToString());
+                mylog.ShowError("Eroare trimitere arhiva pe serverul FTP: " + ex.Message);
             }
         }
 
