@@ -224,6 +224,11 @@ namespace ObneTra
             // With no receipt number, nothing is saved and the dialog stays open.
             if (str.Length > 0)
             {
+                if (this.combo_tvacat.SelectedItem == null)
+                {
+                    MessageBox.Show("Selectati o categorie de TVA!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
                 string str2 = this.combo_tvacat.SelectedItem.ToString();
                 int tvaId = this.vfu.GetTvaId(str2);
                 if (this.check_cu_tva.Checked)
