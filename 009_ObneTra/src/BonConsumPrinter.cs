@@ -731,9 +731,9 @@ namespace ObneTra
                 // In yearly mode the dates that were passed in are ignored except for the year of
                 // dt1.
                 dtA = new DateTime(dt1.Year, 1, 1, 0, 0, 0);
-                // For 2024 this works out to 2024-12-30 23:59:59, the upper bound used in the
+                // For 2024 this works out to 2024-12-31 23:59:59, the upper bound used in the
                 // query.
-                dtB = (new DateTime(dt1.Year, 12, 31, 23, 59, 59)).AddDays(-1);
+                dtB = new DateTime(dt1.Year, 12, 31, 23, 59, 59);
             }
             iTextSharp.text.Table table = new iTextSharp.text.Table(5);
         float[] widths = new float[] { 20f, 30f, 50f,70f,50f };
@@ -904,8 +904,8 @@ namespace ObneTra
                 cell.Border = 14;
                 cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
-                // Writes the row number, the number, the date and the text "x" to the CSV.
-                gestione = "\"" + nr_crt + "\",\"" + seria + "\",\"" + data_emiterii.ToString(vfu.clientdateformat) + "\",\"x\"";
+                // Writes the row number, the number, the date, the text "x" and the net value to the CSV.
+                gestione = "\"" + nr_crt + "\",\"" + seria + "\",\"" + data_emiterii.ToString(vfu.clientdateformat) + "\",\"x\",\"" + vfu.DoubleToString(valoare_bc, false) + "\"";
                 csv_file.WriteLine(gestione);
                 // In detail mode, each product of the voucher gets its own row under the voucher
                 // row, using the same 5 columns.
