@@ -249,15 +249,19 @@ namespace ObneTra
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                throw;
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                throw;
             }
-            // Reached after a DocumentException or IOException too, and the path is returned
-            // anyway, so the file may be missing or incomplete. Other exceptions propagate and
-            // skip Close.
-            doc.Close();
+            // A DocumentException or IOException is logged and rethrown, so the path is returned
+            // only when the PDF was written. The document is closed in every case.
+            finally
+            {
+                doc.Close();
+            }
             return output;
 
         }
