@@ -637,9 +637,11 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("CasaSettings_2018::Save COMMAND EX=" + ex.ToString());
+                MessageBox.Show("Datele nu au fost salvate!", "Salvare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
-            // Close runs after both success and failure, so a failed save ends with only a log
-            // entry and no message.
+            // Close runs only after a successful save; a failed save shows a message and keeps the
+            // window open.
             this.Close();
         }
 
