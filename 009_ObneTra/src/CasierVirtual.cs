@@ -72,6 +72,7 @@ namespace ObneTra
                 // Execute reports HTTP and transport errors in the response instead of throwing,
                 // so only exceptions raised here reach the log.
                 IRestResponse response = client.Execute(restrequest);
+                ret = response.StatusCode == HttpStatusCode.OK;
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     string dtreceived = response.Content;
@@ -80,6 +81,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("CasierVirtual - Prepay " + ex.ToString());
+                ret = false;
 
             }
             return ret;
