@@ -183,6 +183,23 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ReceiptOn57mmPaperPrintsALongWordOfItsText()
+        {
+            int client = Client("Client R " + tag);
+            Q("INSERT INTO INCASARI(ID,DATA_INC,SUMA_REP,SUMA,CHITANTA,CLIENT_ID,NR_FACTURA,ANGAJAT_ID,EXCHANGE_ID,SERIA) VALUES(@p0,CURRENT_TIMESTAMP,@p1,50,@p2,@p3,'',1,1,'R57')",
+                Next("INCASARI"), "avans comanda magazin.example/comenzi/" + tag, tag, client);
+            Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_1','PDF') MATCHING(VFKEY)");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            try
+            {
+                var print = System.Threading.Tasks.Task.Run(() => new Chitanta57Printer(con, vfu).PrintChitanta("R57", tag, 1));
+                Assert.That(print.Wait(60000), Is.True, "the receipt is printed, its text wrapped");
+            }
+            finally { Q("DELETE FROM VF_SETTINGS WHERE VFKEY='PRINTER_1'"); }
+            Printed(start, "comenzi/" + tag);
+        }
+
+        [Test]
         public void ProformaIsSavedInItsOwnSeriesAndPrinted()
         {
             string serie = Serie("P");

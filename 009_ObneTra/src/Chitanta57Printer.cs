@@ -375,10 +375,9 @@ namespace ObneTra
                     {
                         // Words are taken in order until one does not fit; from then on every
                         // remaining word is carried to the next pass, so word order is kept. A
-                        // single word of strlength characters or more never fits, leaving the
-                        // buffer empty; its pass emits an empty line, and the word then loops
-                        // forever.
-                        if (words[i].Length < strlength && (buffer.Length + words[i].Length < strlength) && !start)
+                        // single word of strlength characters or more is placed on a line of its
+                        // own.
+                        if (!start && (buffer.Length == 0 || buffer.Length + words[i].Length < strlength))
                         { buffer += " " + words[i]; }
                         else { str2split = str2split + " " + words[i]; start = true; }
                     }
@@ -619,15 +618,16 @@ namespace ObneTra
                     this.nr_factura = reader.GetString(4);
                     this.angajat_id = reader.GetInt32(5);
                     int exchange_id = reader.GetInt32(6);
+                    this.exchange_id_used = exchange_id;
                     this.vfu.ExchangeId = this.vfu.GetExchangeText(exchange_id);
                 }
                 reader.Close();
                 reader.Dispose();
                 command.Dispose();
 
-                // Overwrites the currency text set from the receipt row just above:
-                // exchange_id_used stays 1 in this class, so the printed currency and the show_en
-                // decision always come from id 1, not from the EXCHANGE_ID column.
+                // Sets the currency text from exchange_id_used, which holds the receipt's
+                // EXCHANGE_ID when the row is found (1 otherwise); the printed currency and the
+                // show_en decision both follow it.
                 this.vfu.ExchangeId = this.vfu.GetExchangeText(this.exchange_id_used);
                 // Bilingual labels are turned on only when the currency text differs from the
                 // local currency's text; just_en, read in the constructor, still overrides the
