@@ -547,8 +547,8 @@ namespace ObneTra
                 p_seria.Value = seria_chitanta ?? "";
                 fbCom.Parameters.Add(p_seria);
                 IDataReader fbReader = fbCom.ExecuteReader();
-                // When no row matches the series and number, the fields keep their previous
-                // values. The defaults are -1 for both ids and 0 for the total, so the loaders
+                // When no row matches the series and number, the fields are reset to their
+                // defaults, -1 for both ids and 0 for the total, so the loaders
                 // below find no row and the copies print with empty payer data.
                 if (fbReader.Read())
                 {
@@ -562,6 +562,20 @@ namespace ObneTra
                     // This overwrites vfu.ExchangeId on the shared VFUtils object, so the currency
                     // of this receipt stays in place for any other code that reads it afterwards.
                     vfu.ExchangeId = vfu.GetExchangeText(incasare_exchange_id);
+                }
+                else
+                {
+                    data_emiterii = DateTime.Now;
+                    chit_text = "";
+                    total_valoare = 0.00m;
+                    beneficiar_id = -1;
+                    nr_factura = "";
+                    angajat_id = -1;
+                    ang_nume = "";
+                    ben_numefirma = ben_strada = ben_numar = ben_bloc = ben_scara = "";
+                    ben_apartament = ben_localitate = ben_judet = ben_codpostal = "";
+                    ben_cui = ben_cif = ben_regcom = ben_telefon = ben_fax = "";
+                    ben_email = ben_web = ben_iban = ben_banca = "";
                 }
                 fbReader.Close();
                 fbReader.Dispose();
