@@ -376,10 +376,11 @@ namespace ObneTra
 
                     //ExpColumn
 
-                    DateTime dmp = (DateTime)dgv.Rows[i].Cells["ExpColumn"].Value;
-                    // The cast above requires ExpColumn to hold a DateTime. DBNull or text throws
-                    // InvalidCastException, unlike the birth date, which is parsed.
-                    cell = new Cell(new Phrase(10, dmp.ToString(vfu.fullclientdateformat), FontFactory.GetFont("Courier", 7)));
+                    object expVal = dgv.Rows[i].Cells["ExpColumn"].Value;
+                    // DBNull prints as empty text. Otherwise the cast requires ExpColumn to hold a
+                    // DateTime; text throws InvalidCastException, unlike the birth date, which is parsed.
+                    string expTxt = Convert.IsDBNull(expVal) ? "" : ((DateTime)expVal).ToString(vfu.fullclientdateformat);
+                    cell = new Cell(new Phrase(10, expTxt, FontFactory.GetFont("Courier", 7)));
                     cell.Colspan = 1;
                     // The last column adds the right border so each data row is closed.
                     cell.Border = Rectangle.LEFT_BORDER | Rectangle.RIGHT_BORDER | Rectangle.BOTTOM_BORDER;
