@@ -223,10 +223,9 @@ namespace ObneTra
 
             String FILE = vfu.root_path + "/ComandaFurnizor/ComandaFurnizor_produse";
 
-            // The name carries year, month and minute only, so two orders saved in the same minute
-            // of a month, or at the same minute in another day or hour of that month, overwrite
-            // each other because of FileMode.Create.
-            FILE = FILE + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+            // The name carries year, month, day, hour, minute and second, so only two orders saved
+            // in the same second overwrite each other because of FileMode.Create.
+            FILE = FILE + DateTime.Now.ToString("yyyy_M_d_HH_mm_ss") + ".pdf";
 
             Document document = new Document(PageSize.A4.Rotate());
             document.AddAuthor("Zalvaren WebSolutions [http://www.vendor.example]");
