@@ -118,8 +118,8 @@ namespace ObneTra
 
             // The name carries only hour and minute, and FileMode.Create overwrites. Two lists
             // made in the same minute on the same day therefore keep only the later one. The file
-            // is written in the month folder.
-            string pdfpath = this.vfu.root_path + "/DocumentePostale/" + czi.Year.ToString() + "/" + czi.Month.ToString() + "/comenzi_list_" + czi.Hour.ToString() + "_" + czi.Minute.ToString() + ".pdf";
+            // is written in the day folder.
+            string pdfpath = this.vfu.root_path + "/DocumentePostale/" + czi.Year.ToString() + "/" + czi.Month.ToString() + "/" + czi.Day.ToString() + "/comenzi_list_" + czi.Hour.ToString() + "_" + czi.Minute.ToString() + ".pdf";
 
 
 
@@ -212,9 +212,9 @@ namespace ObneTra
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
 
-                    // Every grid row must hold a SelectColumn value that reads as "True" or
-                    // "False". A null or any other text throws here and stops the whole list.
-                    if (bool.Parse(dgv.Rows[i].Cells["SelectColumn"].Value.ToString()))
+                    // A SelectColumn value of null counts as not ticked. Otherwise it must read as
+                    // "True" or "False"; any other text throws here and stops the whole list.
+                    if (dgv.Rows[i].Cells["SelectColumn"].Value != null && bool.Parse(dgv.Rows[i].Cells["SelectColumn"].Value.ToString()))
                     {
                         int row_id = int.Parse(dgv.Rows[i].Cells["IdColumn"].Value.ToString());
 
