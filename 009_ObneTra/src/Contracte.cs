@@ -1220,6 +1220,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("Contracte::save" + ex.ToString());
+                MessageBox.Show("Eroare salvare contract! " + ex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 if (reader!= null)
                 {
                     reader.Close();
@@ -1398,6 +1399,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("Contracte::saveEvent" + ex.ToString());
+                MessageBox.Show("Eroare salvare eveniment! " + ex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 if (reader != null)
                 {
                     reader.Close();
@@ -1409,6 +1411,7 @@ namespace ObneTra
         {
             EnableEvFields();
             ResetFields();
+            box_event_id.Text = "";
             combo_contract_nr.Focus();
         }
 
