@@ -209,6 +209,7 @@ namespace ObneTra
                             pNume.Value = _Nume;
                             fbcmd1.Parameters.Add(pNume);
                             fbcmd1.ExecuteNonQuery();
+                            dataGridView_list.Rows[i].Cells["IdColumn"].Value = _newidc;
 
                         }
                     }
@@ -243,6 +244,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("CMR_ListaActe:Save:" + ex.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
