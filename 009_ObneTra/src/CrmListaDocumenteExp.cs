@@ -310,6 +310,7 @@ namespace ObneTra {
 				refName = "";
 				selectedDocId = -1;
 				lbl_clientname.Text = "...";
+				AskForCustomer();
 				LoadValues();
 			} catch (Exception ex) {
 				mylog.LogMessage("CMR_ListaDocumenteExp:btn_save_doc_Click:" + ex.ToString());
