@@ -98,8 +98,8 @@ namespace ObneTra
             }
             // A random 7-digit suffix keeps files from earlier runs from being overwritten.
             string strPdfPath = vfu.root_path + "/Card/Card_" + vfu.RemoveSpecialCharacters(vfu.NumeFirma, true) + "_" + vfu.RandomNumber(1000000, 9999999) + ".pdf";
-            // This replaces spaces in the whole path, root_path included.
-            strPdfPath = strPdfPath.Replace(" ", "_");
+            // This replaces spaces in the file name part only; root_path is kept as it is.
+            strPdfPath = vfu.root_path + strPdfPath.Substring(vfu.root_path.Length).Replace(" ", "_");
             iTextSharp.text.Rectangle card_size = new iTextSharp.text.Rectangle(card_x_size, card_y_size);
             Document document = new Document(card_size, 0f, 0f, 0f, 0f);
 
@@ -382,7 +382,7 @@ namespace ObneTra
                 Directory.CreateDirectory("Card");
             }
             string strPdfPath = vfu.root_path + "/Card/Card_angajat_" + vfu.RandomNumber(1000000, 9999999) + ".pdf";
-            strPdfPath = strPdfPath.Replace(" ", "_");
+            strPdfPath = vfu.root_path + strPdfPath.Substring(vfu.root_path.Length).Replace(" ", "_");
 
             // cardid.txt is recreated on every run and lists one barcode value per card, in page
             // order.
@@ -470,15 +470,23 @@ namespace ObneTra
                         cmd.Dispose();
                         if (encodedPoza != "")
                         {
-                            var imageByte = Convert.FromBase64String(encodedPoza);
-                            var ms = new MemoryStream(imageByte);
-                            var bm = new Bitmap(ms);
-                            Image img_photo = Image.GetInstance(bm, System.Drawing.Imaging.ImageFormat.Bmp);
-                            // The photo fits a 97-point box whose bottom-left is at (30,136), so
-                            // its top can reach about 233 on the 246-point page.
-                            img_photo.ScaleToFit(97, 97);
-                            img_photo.SetAbsolutePosition(30, 136);
-                            cb.AddImage(img_photo);
+                            try
+                            {
+                                var imageByte = Convert.FromBase64String(encodedPoza);
+                                var ms = new MemoryStream(imageByte);
+                                var bm = new Bitmap(ms);
+                                Image img_photo = Image.GetInstance(bm, System.Drawing.Imaging.ImageFormat.Bmp);
+                                // The photo fits a 97-point box whose bottom-left is at (30,136), so
+                                // its top can reach about 233 on the 246-point page.
+                                img_photo.ScaleToFit(97, 97);
+                                img_photo.SetAbsolutePosition(30, 136);
+                                cb.AddImage(img_photo);
+                            }
+                            catch (Exception ex)
+                            {
+                                // A bad photo is logged and the card is printed without it.
+                                this.mylog.LogMessage("CardPrinter Decode poza(" + userid + ")" + ex.ToString());
+                            }
                         }
                         if (opt1 == true)
                         {
@@ -653,7 +661,7 @@ namespace ObneTra
                 Directory.CreateDirectory("Card");
             }
             string strPdfPath = vfu.root_path + "/Card/Card_fidelizare_" + vfu.RandomNumber(1000000, 9999999) + ".pdf";
-            strPdfPath = strPdfPath.Replace(" ", "_");
+            strPdfPath = vfu.root_path + strPdfPath.Substring(vfu.root_path.Length).Replace(" ", "_");
 
             string logfile = vfu.root_path + "/Card/cardid.txt";
             if (File.Exists(logfile))
