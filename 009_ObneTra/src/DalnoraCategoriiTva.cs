@@ -189,6 +189,7 @@ public partial class DalnoraCategoriiTva : System.Windows.Forms.Form
                             deleter.Parameters.AddWithValue("@casagr", casagr);
                             deleter.ExecuteNonQuery();
                             deleter.Dispose();
+                            dataGridView_list.Rows[i].Cells["IdColumn"].Value = adid;
                         }
                     }
                     else
@@ -235,6 +236,7 @@ public partial class DalnoraCategoriiTva : System.Windows.Forms.Form
             catch (Exception le)
             {
                 mylog.LogMessage("DalnoraCategoriiTva:Save:" + le.ToString());
+                MessageBox.Show(le.Message);
             }
         }
 
@@ -261,6 +263,8 @@ public partial class DalnoraCategoriiTva : System.Windows.Forms.Form
             // UI.
             Application.DoEvents();
 
+            try
+            {
             if (vfu.BF_casa_model == vfu.CASA_N1)
             {
                 vfu.myDude = (dude.CFD_DUDE)Activator.CreateInstance(
@@ -333,13 +337,21 @@ public partial class DalnoraCategoriiTva : System.Windows.Forms.Form
                     }
                 }
             }
-            if (vfu.BF_casa_model == vfu.CASA_N1)
+            }
+            catch (Exception le)
+            {
+                mylog.LogMessage("DalnoraCategoriiTva:GetTva:" + le.ToString());
+            }
+            finally
+            {
+            lbl_wait.Visible = false;
+            btn_get_tva.Enabled = true;
+            if ((vfu.BF_casa_model == vfu.CASA_N1) && (myfp != null))
             {
                 myfp.StopServer();
             }
-            lbl_wait.Visible = false;
-            btn_get_tva.Enabled = true;
             Application.DoEvents();
+            }
         }
     }
 }
