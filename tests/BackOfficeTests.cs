@@ -240,6 +240,20 @@ namespace Enterprise.Tests
         }
 
         [Test, Order(3)]
+        public void DelegateSavedFromItsListKeepsItsClient()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int id = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0) FROM DELEGAT")) + 1;
+            TestDb.Scalar(con, "INSERT INTO DELEGAT(ID,NUME,CLIENT,STATUS) VALUES(@p0,@p1,7,'OK')", id, "D" + tag);
+            try
+            {
+                Menu<DalnoraDelegat>("menu_delegat_Click", f => Get<Button>(f, "btn_salvare").PerformClick());
+                Assert.That(TestDb.Scalar(con, "SELECT CLIENT FROM DELEGAT WHERE ID=@p0", id), Is.EqualTo(7), "the client the delegate belongs to stays");
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM DELEGAT WHERE ID=@p0", id); }
+        }
+
+        [Test, Order(3)]
         public void UnitTypedInTheGridIsOfferedOnTheNewProductScreen()
         {
             string um = "U" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -133,9 +133,10 @@ namespace ObneTra
                         {
                             autonr = reader.GetString(6);
                         }
+                        int client = -1;
                         if (!reader.IsDBNull(7))
                         {
-                            reader.GetInt32(7);
+                            client = reader.GetInt32(7);
                         }
 
                         // rowindex matches the index of the row just added, because the grid was
@@ -148,6 +149,7 @@ namespace ObneTra
                         dataGridView_list.Rows[rowindex].Cells["BulElibColumn"].Value = bul_elib;
                         dataGridView_list.Rows[rowindex].Cells["CnpColumn"].Value = cnp;
                         dataGridView_list.Rows[rowindex].Cells["AutoColumn"].Value = autonr;
+                        dataGridView_list.Rows[rowindex].Tag = client;
                     }
                     else
                     {
@@ -251,6 +253,10 @@ namespace ObneTra
                     {
                         autonr = autonr.Substring(0, 19);
                     }
+                    if (dataGridView_list.Rows[index].Tag != null)
+                    {
+                        client = (int)dataGridView_list.Rows[index].Tag;
+                    }
 
                     // A new row with a blank or whitespace-only name writes nothing, so empty
                     // added lines are ignored.
@@ -289,6 +295,7 @@ namespace ObneTra
                             cmd.Parameters.AddWithValue("@client", client);
                             cmd.ExecuteNonQuery();
                             cmd.Dispose();
+                            dataGridView_list.Rows[index].Cells["IdColumn"].Value = newid;
                         }
                     }
                     else
@@ -330,6 +337,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("DalnoraDelegat:Save:" + ex.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         private void box_filter_TextChanged(object sender, EventArgs e)
