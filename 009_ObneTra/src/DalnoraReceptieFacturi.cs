@@ -92,6 +92,7 @@ namespace ObneTra
             this.box_brut_val.Text = "0";
             this.box_tva_9.Text = "0";
             this.box_tva_19.Text = "0";
+            this.box_tva_5.Text = "0";
 
             this.combo_tip_doc.SelectedIndex = 0;
 
@@ -469,6 +470,7 @@ namespace ObneTra
             catch (Exception fex)
             {
                 this.mylog.LogMessage("NotaReceptie::saveFACTURA: (" + externsql + ")" + fex.ToString());
+                MessageBox.Show("A aparut o eroare: " + fex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return returncode;
@@ -863,6 +865,7 @@ namespace ObneTra
             catch (Exception fex)
             {
                 this.mylog.LogMessage("PlatiFacturiReceptionate::Save" + fex.ToString());
+                MessageBox.Show("Plata facturii nu a fost inregistrata: " + fex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
