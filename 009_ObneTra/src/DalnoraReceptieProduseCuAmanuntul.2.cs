@@ -531,7 +531,7 @@ namespace ObneTra
                 dbcmd.CommandText = sqlquery;
                 AddSqlParam(dbcmd, "@nr_doc", nr_document);
                 AddSqlParam(dbcmd, "@seria", seria_nir);
-                // Only the first matching note is used; GEST_ID is read without a null check.
+                // Only the first matching note is used; a null GEST_ID is read as 0.
                 System.Data.IDataReader reader = dbcmd.ExecuteReader(System.Data.CommandBehavior.SingleRow);
 
                 int id = -1;
@@ -540,7 +540,10 @@ namespace ObneTra
                 if (reader.Read())
                 {
                     id = reader.GetInt32(0);
-                    gest_id = reader.GetInt32(1);
+                    if (!reader.IsDBNull(1))
+                    {
+                        gest_id = reader.GetInt32(1);
+                    }
                 }
                 reader.Close();
                 reader.Dispose();
