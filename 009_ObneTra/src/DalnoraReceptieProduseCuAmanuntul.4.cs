@@ -89,15 +89,18 @@ namespace ObneTra
                 
                 // Filtering starts at three characters. DoEvents lets the progress bar paint
                 // before the blocking query runs.
-                if( box_filter.Text.Length > 2)
+                this.BeginInvoke((MethodInvoker)delegate
                 {
-                    pb_f.Visible = true;
-                    Application.DoEvents();
-                    BuildTable_Produse(false);
+                    if( box_filter.Text.Length > 2)
+                    {
+                        pb_f.Visible = true;
+                        Application.DoEvents();
+                        BuildTable_Produse(false);
 
-                    pb_f.Visible = false;
-                    Application.DoEvents();
-                }
+                        pb_f.Visible = false;
+                        Application.DoEvents();
+                    }
+                });
             }
         }
 
@@ -206,8 +209,8 @@ namespace ObneTra
 
         private void DalnoraReceptieProduseCuAmanuntul_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The prompt appears only while the data is unsaved. Closing is never cancelled here,
-            // so answering No, or a failed save, still closes the form.
+            // The prompt appears only while the data is unsaved. Closing is cancelled only when
+            // the save fails, so answering No still closes the form.
             if (this_saved == false)
             {
                 if (MessageBox.Show("Doriti salvarea datelor curente inaintea inchiderii?", "Atentie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -217,6 +220,10 @@ namespace ObneTra
                     {
                         this.ResetFields();
                         this.Close();
+                    }
+                    else
+                    {
+                        e.Cancel = true;
                     }
                 }
             }
