@@ -93,7 +93,7 @@ namespace ObneTra
 
 
                 // completat
-                string completat = combo_completat.SelectedItem.ToString();
+                string completat = Convert.ToString(combo_completat.SelectedItem);
                 int idcompletatde = vfu.GetIdAngajat(completat);
                 if (idcompletatde == 0)
                 {
@@ -279,9 +279,8 @@ namespace ObneTra
                                     SaveLot(recid, dt_dataemiterii.Value);
                                 }
 
-                                // The totals are rebuilt from the grid below; deductible VAT is
-                                // not reset here, so its value keeps adding onto whatever the
-                                // field already held.
+                                // The totals are rebuilt from the grid below.
+                                total_deductibil = 0;
                                 total_adaos = 0;
                                 total_cu_amanuntul = 0;
                                 total_neexigibil = 0;
@@ -366,10 +365,8 @@ namespace ObneTra
                                             catch (Exception) { }
                                             // Per-unit deductible VAT from the row total, rounded
                                             // to 4 decimals; e.g. 19.00 over 10 units gives
-                                            // 1.9000. A zero quantity throws here and the outer
-                                            // catch ends the whole save with the rows already
-                                            // written.
-                                            decimal rtva = Math.Round(rtvavalcol / rcantitate, 4, MidpointRounding.AwayFromZero);
+                                            // 1.9000. A zero quantity gives 0.
+                                            decimal rtva = rcantitate != 0 ? Math.Round(rtvavalcol / rcantitate, 4, MidpointRounding.AwayFromZero) : 0;
 
                                             decimal tvavalInt = 19;
                                             int idTvaIntOut = 0;
