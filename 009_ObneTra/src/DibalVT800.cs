@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Sockets;
 using System.Text;
 
@@ -295,19 +296,19 @@ namespace ObneTra
             {
                 string rm = SendMessage(GetWeight);
                 // The answer is split on '#' and empty pieces are dropped. The first field must be
-                // "1", meaning the device exists, and the second field is read as a whole number
-                // of grams.
+                // "1", meaning the device exists, the second field must be "OK", and the third
+                // field is read as a decimal number of kilograms.
                 string[] temp = rm.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);              
-                if (temp.Length > 1 && temp[0].Equals("1"))
+                if (temp.Length > 2 && temp[0].Equals("1") && temp[1].Equals("OK"))
                 {
-                    int tmp = 0;
-                    if (int.TryParse(temp[1], out tmp))
+                    double tmp = 0;
+                    if (double.TryParse(temp[2], NumberStyles.Float, CultureInfo.InvariantCulture, out tmp))
                     {
-                        // Grams to kilograms, for example 1250 becomes 1.25. Any answer that does
+                        // The weight is already in kilograms, for example 0.220. Any answer that does
                         // not fit this shape, including "0", an error text or an empty string,
                         // leaves the result at 0, so a failed read looks the same as an empty
                         // scale.
-                        rezultat = tmp / 1000.0;//convertim greutatea (grame) corespunzator (kilograme)
+                        rezultat = tmp;//greutatea este deja in kilograme
                     }
                 
                 }
