@@ -76,6 +76,7 @@ namespace ObneTra
                     myfdbcom.Parameters.AddWithValue("@data_add", date_current.ToString(vfu.dbextradateformat));
                     myfdbcom.Parameters.AddWithValue("@posnr", vfu.posnr);
                     myfdbcom.ExecuteNonQuery();
+                    myfdbcom.Dispose();
                 }
             }
             catch (Exception x)
