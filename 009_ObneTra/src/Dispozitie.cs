@@ -683,6 +683,7 @@ namespace ObneTra
                         catch (Exception ex)
                         {
                             mylog.LogMessage("dispozitie::Save" + ex.ToString());
+                            MessageBox.Show("Eroare la salvarea dispozitiei: " + ex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
