@@ -356,6 +356,27 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void TaxWithheldPaymentSavedAgainUnderItsNumberAddsItsStockOnce()
+        {
+            int gest = vfu.SET_DEFAUL_GEST();
+            string p = Product("W", 10m, 1, 10m, 0, gest);
+            int nr = 0;
+            for (int k = 0; k < 2; k++)
+                using (var f = new DispozitiePlataCuRetinereImpozit(con, vfu))
+                {
+                    f.Show();
+                    if (k == 0) nr = (int)Fld<NumericUpDown>(f, "numeric_nrdisp").Value;
+                    else Fld<NumericUpDown>(f, "numeric_nrdisp").Value = nr;   // saved again under its number, overwritten when asked
+                    Fld<TextBox>(f, "box_nume").Text = "Pf " + tag;
+                    Fld<TextBox>(f, "box_cnp").Text = "1900101123456";
+                    Call(f, "AddToCart", p, 2m, 10m);
+                    Click(f, "Btn_okClick");
+                }
+            Assert.That(Dec(Q("SELECT COUNT(*) FROM DISPOZITIE_PROD WHERE DISP_ID=@p0", nr)), Is.EqualTo(1m));
+            Assert.That(vfu.GetStocProdus(p, gest), Is.EqualTo(2m), "the rewritten voucher adds its quantity once");
+        }
+
+        [Test]
         public void SalesAnalysisListsTheSoldProductAndClient()
         {
             int client = Client("Client AV " + tag);

@@ -529,6 +529,7 @@ namespace ObneTra
 			this.box_fondmediu_sut.Size = new Size(50, 20);
 			this.box_fondmediu_sut.TabIndex = 215;
 			this.box_fondmediu_sut.Text = "0";
+			this.box_fondmediu_sut.TextChanged += new EventHandler(this.Box_imp_sutTextChanged);
 			// 
 			// label16
 			// 
@@ -751,6 +752,8 @@ namespace ObneTra
 			this.dataGridView_receptionate.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView_receptionate.Size = new Size(419, 219);
 			this.dataGridView_receptionate.TabIndex = 223;
+			this.dataGridView_receptionate.UserDeletedRow += new DataGridViewRowEventHandler(this.dataGridView_receptionate_UserDeletedRow);
+			this.dataGridView_receptionate.CellEndEdit += new DataGridViewCellEventHandler(this.dataGridView_receptionate_CellEndEdit);
 			// 
 			// F_PIdColumn
 			// 
@@ -1177,6 +1180,25 @@ namespace ObneTra
 							IDbCommand dcmd = (IDbCommand) vfdbcon.CreateCommand();
 							dcmd.CommandText = "DELETE FROM DISPOZITIE WHERE ID='"+nrdisp+"'";
 							dcmd.ExecuteNonQuery();
+							// Stock added by the product rows about to be deleted is taken back first.
+							FbCommand oldcmd = vfdbcon.CreateCommand();
+							oldcmd.CommandText = "SELECT PRODID,CANT FROM DISPOZITIE_PROD WHERE DISP_ID='"+nrdisp+"'";
+							FbDataReader olddr = oldcmd.ExecuteReader();
+							List<string> oldprod = new List<string>();
+							List<decimal> oldcant = new List<decimal>();
+							while (olddr.Read()) {
+								if (!olddr.IsDBNull(0) && !olddr.IsDBNull(1)) {
+									oldprod.Add(Convert.ToString(olddr.GetValue(0)));
+									oldcant.Add(Convert.ToDecimal(olddr.GetValue(1)));
+								}
+							}
+							olddr.Close();
+							olddr.Dispose();
+							oldcmd.Dispose();
+							for (int k=0;k<oldprod.Count;k++) {
+								decimal oldstoc = vfu.GetStocProdus(oldprod[k], gest_id_vanz) - oldcant[k];
+								vfu.SetStocProdus(oldprod[k], oldstoc, gest_id_vanz, "Rescriere dispozitie cu retinere la sursa Nr."+nrdisp , "Dispozitie de plata cu retinere impozit", 0,DateTime.Now,vfu.loggeduserid);
+							}
 							IDbCommand dcmd1 = (IDbCommand) vfdbcon.CreateCommand();
 							dcmd1.CommandText = "DELETE FROM DISPOZITIE_PROD WHERE DISP_ID='"+nrdisp+"'";
 							dcmd1.ExecuteNonQuery();
@@ -1337,7 +1359,7 @@ namespace ObneTra
 			CalculImpozit();
 		}
 		/// <summary>
-		/// Only edits to the taxable sum and to the tax percent call this. Empty boxes count as 0,
+		/// Only edits to the taxable sum and to the tax and fund percents call this. Empty boxes count as 0,
 		/// and each withheld part is 0 when its percent is 0. Example: 1000 at 10% tax and 2% fund
 		/// gives 100.00 and 20.00, so 880.00 is paid. Each part is rounded to 2 decimals away from
 		/// zero, so 0.125 becomes 0.13.
@@ -1495,6 +1517,25 @@ namespace ObneTra
 			numeric_cant_adaug.Value = 1;
 			numeric_pret.Value = 0;
 			panel_adauga_pe_factura.Visible = false;
+			NumeroteazaProdusefacturate();
+		}
+		
+		private void dataGridView_receptionate_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
+		{
+			NumeroteazaProdusefacturate();
+		}
+		
+		private void dataGridView_receptionate_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.RowIndex < 0 || dataGridView_receptionate.Columns[e.ColumnIndex].Name != "F_CantColumn") return;
+			DataGridViewRow row = dataGridView_receptionate.Rows[e.RowIndex];
+			try {
+				decimal cant = decimal.Parse(row.Cells["F_CantColumn"].Value.ToString());
+				decimal pret = decimal.Parse(row.Cells["F_BrutColumn"].Value.ToString());
+				row.Cells["F_TotalColumn"].Value = Math.Round(pret * cant, 2, MidpointRounding.AwayFromZero);
+			} catch (Exception er) {
+				mylog.LogMessage("DispozitiePlataCuRetinereImpozit::CellEndEdit"+er.ToString());
+			}
 			NumeroteazaProdusefacturate();
 		}
 		
