@@ -6,6 +6,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Data;
 using System.Security.Cryptography;
+using System.Globalization;
 using FirebirdSql.Data.FirebirdClient;
 
 
@@ -138,13 +139,13 @@ namespace ObneTra
             {
                 if (Nc[c] == name)
                 {
-                    // float.Parse uses the current culture. With a culture whose decimal separator
-                    // is a comma, a value like "12.5" in the config file is not read as 12.5. A
+                    // float.Parse uses the invariant culture, so a value like "12.5" in the config
+                    // file is read as 12.5 whatever the machine culture is. A
                     // value that cannot be parsed throws from inside LoadCoordinates, which has no
                     // catch of its own.
-                    Xc[c] = float.Parse(x_s);
-                    Yc[c] = float.Parse(y_s);
-                    Hc[c] = float.Parse(h_s);
+                    Xc[c] = float.Parse(x_s, CultureInfo.InvariantCulture);
+                    Yc[c] = float.Parse(y_s, CultureInfo.InvariantCulture);
+                    Hc[c] = float.Parse(h_s, CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -161,9 +162,9 @@ namespace ObneTra
             {
                 if (Nc_F[c] == name)
                 {
-                    Xc_F[c] = float.Parse(x_s);
-                    Yc_F[c] = float.Parse(y_s);
-                    Hc_F[c] = float.Parse(h_s);
+                    Xc_F[c] = float.Parse(x_s, CultureInfo.InvariantCulture);
+                    Yc_F[c] = float.Parse(y_s, CultureInfo.InvariantCulture);
+                    Hc_F[c] = float.Parse(h_s, CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -175,9 +176,9 @@ namespace ObneTra
             {
                 if (Nc_S[c] == name)
                 {
-                    Xc_S[c] = float.Parse(x_s);
-                    Yc_S[c] = float.Parse(y_s);
-                    Hc_S[c] = float.Parse(h_s);
+                    Xc_S[c] = float.Parse(x_s, CultureInfo.InvariantCulture);
+                    Yc_S[c] = float.Parse(y_s, CultureInfo.InvariantCulture);
+                    Hc_S[c] = float.Parse(h_s, CultureInfo.InvariantCulture);
                 }
             }
         }
