@@ -250,6 +250,7 @@ namespace ObneTra
 							AddParameter(dbCommand, "@SRC", text3);
 							dbCommand.ExecuteNonQuery();
 							dbCommand.Dispose();
+							this.dataGridView_list.Rows[i].Cells["IdColumn"].Value = num3;
 						}
 					}
 					else
@@ -280,6 +281,7 @@ namespace ObneTra
 			catch (Exception ex)
 			{
 				this.mylog.LogMessage("Documente_Tipuri:Save:" + ex.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -339,16 +341,20 @@ namespace ObneTra
 				bool flag2 = System.Windows.Forms.MessageBox.Show("Sterg template-ul " + this.dataGridView_list["TemplateColumn", e.RowIndex].Value + " ?", "Confirmare", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes;
 				if (flag2)
 				{
+					// A row not yet saved has no ID and is only dropped from the list by the reload.
+					if (this.dataGridView_list.Rows[e.RowIndex].Cells["IdColumn"].Value != null)
+					{
 					FbCommand fbCommand = this.vfdbcon.CreateCommand();
                     ((IDbCommand)fbCommand).CommandText = "DELETE FROM DOCS_TIP WHERE ID=" + this.dataGridView_list.Rows[e.RowIndex].Cells["IdColumn"].Value;
 					((IDbCommand)fbCommand).ExecuteNonQuery();
 					((System.IDisposable)fbCommand).Dispose();
+					}
 					this.LoadValues();
 				}
 			}
 
             // Process.Start opens the file with the program Windows associates with it.
-            if (e.ColumnIndex == this.ShowColumn.Index && e.RowIndex > -1 && this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value.ToString().Length > 2)
+            if (e.ColumnIndex == this.ShowColumn.Index && e.RowIndex > -1 && Convert.ToString(this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value).Length > 2)
 			{
 				string text = this.vfu.root_path + "/DocumentTemplates/" + this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value;
 				bool flag3 = System.IO.File.Exists(text);
@@ -410,7 +416,7 @@ namespace ObneTra
                     bool flag6 = num == -1;
                     if (flag6)
                     {
-                        if (text2.Trim().Length > 0)
+                        if (text2.Trim().Length > 0 && selectedDocId > 0)
                         {
                             IDbCommand dbCommand = this.vfdbcon.CreateCommand();
                             dbCommand.CommandText = "SELECT max(ID) FROM DOCS_DETAIL";
