@@ -20,8 +20,15 @@ public class DvrServer : IDisposable
 
     private void ListenForClients()
     {
-        this._tcpListener = new TcpListener(IPAddress.Any, 1100);
-        this._tcpListener.Start();
+        try
+        {
+            this._tcpListener = new TcpListener(IPAddress.Any, 1100);
+            this._tcpListener.Start();
+        }
+        catch (SocketException)
+        {
+            return;
+        }
         // Dispose stops the listener, which makes the blocked accept throw; the empty catch
         // swallows that and the flag then ends the loop.
         while (!_isDisposing)
