@@ -63,7 +63,7 @@ namespace ObneTra
             String in_cl_bloc = "";
             String in_cl_scara = "";
             String in_cl_apartament = "";            
-            String in_cl_adresa1 = "Se 1a23";
+            String in_cl_adresa1 = "";
             String in_cl_localitate = "Small city";
             String in_cl_cod_postal = "53321";
             Int32 in_cl_judet_id = 0;
@@ -233,8 +233,7 @@ namespace ObneTra
                 if (!r.IsDBNull(6)) { in_cl_scara = r.GetString(6); }
                 if (!r.IsDBNull(7)) { in_cl_apartament = r.GetString(7); }
 
-                // The customer address parts are appended to the preset value of in_cl_adresa1,
-                // not to an empty string.
+                // The customer address parts are appended to in_cl_adresa1, which starts empty.
                 if (in_cl_numar.Length > 0)
                     in_cl_adresa1 += "Nr." + in_cl_numar;
 
