@@ -74,7 +74,7 @@ namespace ObneTra
             string c2 = vfu.SET_CANTAR_STOPBIT();
             if (c2 == "None")
             {
-                this.comport.StopBits = System.IO.Ports.StopBits.None;
+                this.comport.StopBits = System.IO.Ports.StopBits.One;
             }
             if (c2 == "One")
             {
@@ -309,11 +309,13 @@ namespace ObneTra
                     // EAN. 17 takes an expiry date and 15 a best-before date as YYMMDD. 3103 takes
                     // a six-digit net weight in kg with three implied decimals, so 002354 reads as
                     // 2.354 kg.
+                    barcode = vfu.AddZeros(barcode, 13);
                     cod_etic = "010" + barcode + "17" + dt_valabilitate.Value.ToString("yyMMdd") + "3103" + vfu.DoubleToZeroString(greut, 6, true);
                     disp_cod_etic = "(01)0" + barcode + "(17)" + dt_valabilitate.Value.ToString("yyMMdd") + "(3103)" + vfu.DoubleToZeroString(greut, 6, true);
                 }
                 else if (this.combo_tipeticheta.SelectedIndex == 2)
                 {
+                    barcode = vfu.AddZeros(barcode, 13);
                     cod_etic = "010" + barcode + "15" + dt_valabilitate.Value.ToString("yyMMdd") + "3103" + vfu.DoubleToZeroString(greut, 6, true);
                     disp_cod_etic = "(01)0" + barcode + "(15)" + dt_valabilitate.Value.ToString("yyMMdd") + "(3103)" + vfu.DoubleToZeroString(greut, 6, true);
                 }
@@ -390,7 +392,7 @@ namespace ObneTra
                     // stored with the weighing.
                     barcode = vfu.AddZeros(barcode, 13);
                     Barcode128 code128 = new Barcode128();
-                    code128.CodeType = Barcode.CODE128;
+                    code128.CodeType = Barcode.CODE128_UCC;
                     code128.Code = cod_etic;
                     code128.BarHeight = 25;
                     iTextSharp.text.Image imageEAN128 = code128.CreateImageWithBarcode(cb, iTextSharp.text.Color.BLACK, iTextSharp.text.Color.BLACK);
@@ -540,10 +542,19 @@ namespace ObneTra
             info.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo = info;
-            p.Start();
-            p.WaitForInputIdle();
+            if (!p.Start())
+            {
+                return;
+            }
+            try
+            {
+                p.WaitForInputIdle();
+            }
+            catch (InvalidOperationException)
+            {
+            }
             System.Threading.Thread.Sleep(3000);
-            if (!p.CloseMainWindow())
+            if (!p.HasExited && !p.CloseMainWindow())
                 p.Kill();
         }
 
