@@ -319,8 +319,10 @@ namespace ObneTra
                 {
                     if (stampila == true)
                     {
+                        cb.EndText();
                         cb.Ellipse(120f, 130f, 150f, 110f);
                         cb.Stroke();
+                        cb.BeginText();
 
                         cb.SetFontAndSize(bf: font010, size: 6f);
                         // The stamp uses description lines 0 to 2, so those lines also appear
@@ -379,6 +381,9 @@ namespace ObneTra
 
                     cb.EndText();
                 }
+
+                if (model != "SIMPLU" && model != "SIMPLUCP1" && model != "SIMPLUFB" && model != "SIMPLUFBFH" && model != "SIMPLUCP2" && model != "DUBLU2" && !(model == "DUBLU1" && sdesc.Length > 5))
+                    cb.EndText();
             }
             catch (DocumentException de)
             {
