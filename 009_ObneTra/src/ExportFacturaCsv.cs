@@ -82,7 +82,7 @@ namespace ObneTra
                     sw.WriteLine("\"#\",\"CLIENT\",\"" + vfu.GetNumeDistribuitor(beneficiar_id) + "\"");
                     // Gross total is rounded half away from zero to 2 decimals, e.g. 10.005
                     // becomes 10.01, and is written unquoted.
-                    sw.WriteLine("\"#\",\"TOTAL BRUT\"," + Math.Round(valoare_cu_tva, 2, MidpointRounding.AwayFromZero));
+                    sw.WriteLine("\"#\",\"TOTAL BRUT\"," + Math.Round(valoare_cu_tva, 2, MidpointRounding.AwayFromZero).ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                     sw.WriteLine("\"*\"");
                     sw.WriteLine("\"*\",\"DETALII FACTURA\"");
@@ -128,7 +128,7 @@ namespace ObneTra
                         // Every product line goes out in the full export; in the estimates export
                         // only lines named after an estimate produce rows, and other products are
                         // left out.
-                        if(!numai_devize) sw.WriteLine("\"##\",\"" + prod_id + "\",\"" + barcode + "\",\"" + numeprod + "\"," + cantitatea + "," + price_woutvat + "," + brut + "," + procent_tva);
+                        if(!numai_devize) sw.WriteLine("\"##\",\"" + prod_id + "\",\"" + barcode + "\",\"" + numeprod + "\"," + cantitatea.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + price_woutvat.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + brut.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + procent_tva.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                         if (eop & numai_devize)
                         {
@@ -177,7 +177,7 @@ namespace ObneTra
                                     // Labour rows always use "H" as the unit and join series and
                                     // number with no separator in the invoice column, e.g. "A" and
                                     // "105" give "A105".
-                                    sw.WriteLine("\"###\",\"" + seria + nr + "\",\"" + nr_masina + "\"," + deviz_id + ",\"" + cod_op + "\",\"" + nume_op + "\",\"H\"," + ore_lucru + "," + cost_ora + "," + cost_total);
+                                    sw.WriteLine("\"###\",\"" + seria + nr + "\",\"" + nr_masina + "\"," + deviz_id + ",\"" + cod_op + "\",\"" + nume_op + "\",\"H\"," + ore_lucru.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + cost_ora.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + cost_total.ToString(System.Globalization.CultureInfo.InvariantCulture));
                                 }
                                 reader3.Close(); reader3.Dispose();
                                 dbcmd3.Dispose();
@@ -214,10 +214,10 @@ namespace ObneTra
                                     if (!reader3.IsDBNull(1)) total_cant = reader3.GetDecimal(1);
                                     decimal client_cant = 0;
                                     if (!reader3.IsDBNull(2)) client_cant = reader3.GetDecimal(2);
-                                    // The exported quantity is the invoice line quantity minus the
+                                    // The exported quantity is the material row quantity minus the
                                     // client quantity of this material row, rounded to 2 decimals
                                     // with banker's rounding, e.g. 5.000 - 1.5 = 3.5.
-                                    decimal klient_cant = cantitatea - client_cant;
+                                    decimal klient_cant = total_cant - client_cant;
                                     klient_cant = Math.Round(klient_cant, 2);
                                     decimal val_um = 0;
                                     if (!reader3.IsDBNull(3)) val_um = reader3.GetDecimal(3);
@@ -231,7 +231,7 @@ namespace ObneTra
                                     if (!reader3.IsDBNull(7)) tippret = reader3.GetString(7);
                                     string cod_material = "";
                                     if (!reader3.IsDBNull(8)) cod_material = reader3.GetString(8);
-                                    sw.WriteLine("\"###\",\"" + seria + nr + "\",\"" + nr_masina + "\"," + deviz_id + ",\"" + cod_material + "\",\"" + material_name + "\",\"" + um_name + "\"," + klient_cant + "," + val_um + "," + val_total);
+                                    sw.WriteLine("\"###\",\"" + seria + nr + "\",\"" + nr_masina + "\"," + deviz_id + ",\"" + cod_material + "\",\"" + material_name + "\",\"" + um_name + "\"," + klient_cant.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + val_um.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + val_total.ToString(System.Globalization.CultureInfo.InvariantCulture));
                                 }
                                 reader3.Close(); reader3.Dispose();
                                 dbcmd3.Dispose();
