@@ -713,10 +713,8 @@ namespace ObneTra
                         mypage.DrawString(cev1, (this.Font_7N), (this.brush), North3 - this.mypage.MeasureString(cev1, this.Font_7N).Width - 2 + 6, py);
                        
                        // Shows the per-unit VAT, derived as line VAT divided by quantity. A zero
-                       // quantity raises DivideByZeroException here. The catch at the end of the
-                       // method logs it, and the remaining rows, totals and footer of that copy
-                       // are not drawn.
-                       string cev2 = this.vfu.ZeroFormatNumber(Math.Round(_tva / _cantitatea, 2, MidpointRounding.AwayFromZero).ToString(), 2);
+                       // quantity shows 0.
+                       string cev2 = this.vfu.ZeroFormatNumber(Math.Round(_cantitatea != 0 ? _tva / _cantitatea : 0M, 2, MidpointRounding.AwayFromZero).ToString(), 2);
                         mypage.DrawString(cev2, (this.Font_7N), (this.brush), North3 + 30 - this.mypage.MeasureString(cev2, this.Font_7N).Width - 2, py);
 
                        string cev3 = this.vfu.ZeroFormatNumber(Math.Round((_fara_tva * _cantitatea), 2, MidpointRounding.AwayFromZero).ToString(), 2);
