@@ -197,7 +197,7 @@ namespace ObneTra
                     ach = "YES";
                     // A paid document needs a receipt number when paid by receipt, and a payment
                     // document number for every other method.
-                    if (combo_mod_plata.SelectedItem.ToString() == vfu.STARE_FACTURA_ACHITAT_CU_CHIT)
+                    if (combo_mod_plata.SelectedIndex > -1 && combo_mod_plata.SelectedItem.ToString() == vfu.STARE_FACTURA_ACHITAT_CU_CHIT)
                     {
                         if (box_nr_chitanta.Text.Length == 0)
                         {
@@ -1036,7 +1036,7 @@ namespace ObneTra
                                     // Earlier payment rows whose NR_FACTURA matches this pattern
                                     // with the new invoice id are removed before one new row is
                                     // inserted.
-                                    idb_cmd.CommandText = "DELETE FROM INCASARI WHERE NR_FACTURA LIKE '%160;" + factura_id + "%'";
+                                    idb_cmd.CommandText = "DELETE FROM INCASARI WHERE NR_FACTURA LIKE '" + factura_id + ";%'";
                                     idb_cmd.ExecuteNonQuery();
 
                                     // NR_FACTURA in the payment row holds "invoice id;total". For
