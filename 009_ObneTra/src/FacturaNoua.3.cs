@@ -907,10 +907,10 @@ namespace ObneTra
                 {
                     try
                     {
-                        // decimal.Parse follows the current culture, so if "." is not the decimal
-                        // separator the parse fails or misreads. On failure the quantity falls
+                        // decimal.Parse uses the invariant culture, so "." is always the decimal
+                        // separator. On failure the quantity falls
                         // back to 1.
-                        qty = decimal.Parse(cb.Substring(7, 2) + "." + cb.Substring(9, 3));
+                        qty = decimal.Parse(cb.Substring(7, 2) + "." + cb.Substring(9, 3), System.Globalization.CultureInfo.InvariantCulture);
 
                     }
                     catch (Exception)
