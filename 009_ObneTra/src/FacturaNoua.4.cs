@@ -51,10 +51,10 @@ namespace ObneTra {
                 reader.Dispose();
                 cmd.Dispose();
                 if (license_is_ok) {
-                    // The +1 offset fits the layout with both fixed entries ahead of the rows:
-                    // database row k (counting from 1) sits at index k+1. With tipp unmatched, sel
-                    // is 0 and index 1 is chosen.
-                    combo_mod_plata.SelectedIndex = sel + 1;
+                    // The offset matches the number of fixed entries ahead of the rows: with both,
+                    // database row k (counting from 1) sits at index k+1; with one, at index k.
+                    // With tipp unmatched, sel is 0 and the entry just before the rows is chosen.
+                    combo_mod_plata.SelectedIndex = (HotelCamereList.Count == 0) ? sel + 1 : sel;
                 } else {
                     MessageBox.Show("Nu nici o modalitate de plata introdusa! Va rugam sa introduceti o modalitate de plata noua!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
@@ -457,10 +457,10 @@ namespace ObneTra {
             }
         }
         /// <summary>
-        /// SelectedRows[0] throws when no row is selected. This is not caught here.
+        /// Does nothing when no row is selected.
         /// </summary>
         private void ShowAddbox() {
-            int i = dataGridView_produse.SelectedRows[0].Index;
+            int i = dataGridView_produse.SelectedRows.Count > 0 ? dataGridView_produse.SelectedRows[0].Index : -1;
             if (i > -1) {
                 // Rows without an id value (for example the new-row placeholder) cannot be added.
                 if (dataGridView_produse.Rows[i].Cells["IdColumn"].Value != null) {
