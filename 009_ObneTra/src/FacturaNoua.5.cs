@@ -261,7 +261,7 @@ namespace ObneTra
                     if (read.Read())
                     {
                         int co_id = read.GetInt32(2);
-                        int delegat = read.GetInt32(4);
+                        int delegat = read.IsDBNull(4) ? -1 : read.GetInt32(4);
 
                         box_client_name.Text = vfu.GetNumeDistribuitor(co_id);
                         LoadClient(co_id);
@@ -547,6 +547,9 @@ namespace ObneTra
                     decimal net = 0;
 
                     int TvaId = vfu.GetTvaId4Produs(COD_MATERIAL);
+                    // Materials with no VAT rate of their own (-1) use the default rate.
+                    if (TvaId == -1)
+                        TvaId = vfu.SET_DEFAUL_TVA();
                     decimal TvaVal = vfu.GetValueTva(TvaId);
                     // The estimate setting decides whether VAL_UM already includes VAT. If it
                     // does, net is derived from it. Otherwise gross is computed from the net
