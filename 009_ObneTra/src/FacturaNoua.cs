@@ -307,8 +307,7 @@ namespace ObneTra
 
                         // On a tourist-resort invoice the tax is taken once for the line and not
                         // multiplied by quantity. The gross unit price below is then lowered by
-                        // tax / quantity, which fails with a divide-by-zero when the quantity is
-                        // 0.
+                        // tax / quantity, and is left as it is when the quantity is 0.
                         if (facturez_statiunea_turistica)
                         {
                             pretcutva += tva_taxa;
@@ -317,11 +316,17 @@ namespace ObneTra
                         {
                             pretcutva += cantitate_produs * tva_taxa;
                         }
-                        pretx_net = vfu.CALC_GetNetValueFromBrut(pretx_brut, this.procent_taxe + taxa_prod);
+                        if (this.brut_mode)
+                        {
+                            pretx_net = vfu.CALC_GetNetValueFromBrut(pretx_brut, this.procent_taxe + taxa_prod);
+                        }
 
                         if (facturez_statiunea_turistica)
                         {
-                            pretx_brut = pretx_brut - (tva_taxa / cantitate_produs);
+                            if (cantitate_produs != 0)
+                            {
+                                pretx_brut = pretx_brut - (tva_taxa / cantitate_produs);
+                            }
                         }
                         else
                         {
@@ -335,7 +340,10 @@ namespace ObneTra
                         this.dataGridView_facturate.Rows[i].Cells["F_IdColumn"].Style.BackColor = Color.Green;
                         this.dataGridView_facturate.Rows[i].Cells["F_SnColumn"].Style.BackColor = Color.Green;
                         this.dataGridView_facturate.Rows[i].Cells["F_SnColumn"].Value = "H";
-                        this.dataGridView_facturate.Rows[i].Cells["F_BrutColumn"].Value = pretx_brut;
+                        if (!this.brut_mode)
+                        {
+                            this.dataGridView_facturate.Rows[i].Cells["F_BrutColumn"].Value = pretx_brut;
+                        }
                         this.dataGridView_facturate.Rows[i].Cells["F_NetColumn"].Value = pretx_net;
                     }
                     //end apply taxa hoteliera
