@@ -208,15 +208,19 @@ namespace ObneTra
             catch (DocumentException de)
             {
                 System.Console.Error.WriteLine(de.Message);
+                throw;
             }
             catch (IOException ioe)
             {
                 System.Console.Error.WriteLine(ioe.Message);
+                throw;
             }
-
-            // Close runs after both catch blocks, so a document or IO error still ends the
-            // document and the file name is returned even if the PDF is incomplete.
-            document.Close();
+            finally
+            {
+                // Close runs after both catch blocks, so a document or IO error still ends the
+                // document before the error is passed on to the caller.
+                document.Close();
+            }
             return pdffilename;
         }
     }
