@@ -108,6 +108,26 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void IssuedInvoicesTotalPerClientPrintsInvoicesAndEachClientSubtotal()
+        {
+            int a = Client("CliA_" + tag);
+            int b = Client("CliB_" + tag);
+            Exec("FACTURI", "NR,SERIA,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT", "81", "TST", a, day, 119.00m, "NU");
+            Exec("INCASARI", "NR_FACTURA,CHITANTA,SERIA,CLIENT_ID,DATA_INC,SUMA,EXT_MODE", "", "902", "CH", b, day.AddHours(10), 30.00m, 1);
+            Exec("FACTURI", "NR,SERIA,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT", "82", "TST", b, day.AddDays(1), 200.00m, "NU");
+            using (var f = Lista("fact_emise", day, day.AddDays(1)))
+            {
+                string[] pdf = Pdf(f.Tipareste(1));
+                Assert.That(Nums(Line(pdf, "CliA_")), Does.Contain(119.00m), "the invoice rows are printed");
+                Assert.That(pdf.Any(l => Regex.IsMatch(l, "TST0*82")), Is.True, string.Join("\n", pdf));
+                var sub = pdf.Where(l => l.Contains("Total:")).Select(l => Nums(l)).ToArray();
+                Assert.That(sub.Length, Is.EqualTo(2), "a subtotal per client, the last one too: " + string.Join("\n", pdf));
+                Assert.That(sub[0], Is.EqualTo(new[] { 119.00m, 0m }));
+                Assert.That(sub[1], Is.EqualTo(new[] { 200.00m, 30.00m }));
+            }
+        }
+
+        [Test]
         public void ReceiptsListGroupsByPaymentModeAndTotals()
         {
             int cl = Client("Plt_" + tag);

@@ -197,10 +197,10 @@ namespace ObneTra
                             lastclientid = thisclientid;
                         }
 
-                        // While per-client totals are on, a row of type "F" only drives the
-                        // subtotal check here. The row printing in the else branch runs for every
-                        // other combination.
-                        if (dgv.Rows[i].Cells["TipColumn"].Value.ToString() == "F" && printtotalpeclient)
+                        // While per-client totals are on, every row drives the subtotal check
+                        // here, so a client whose first row is a payment still closes the
+                        // previous client's subtotal. The row printing below runs for every row.
+                        if (printtotalpeclient)
                         { 
                         if (lastclientid != thisclientid && printtotalpeclient)
                         {
@@ -232,7 +232,6 @@ namespace ObneTra
                                 totaltotal = 0; totalachitat = 0;
                             }
                         }
-                        else
                         {
                             DateTime date = (DateTime)dgv.Rows[i].Cells["DataColumn"].Value;
                             String scadent = "";
@@ -434,8 +433,29 @@ namespace ObneTra
 
                 }
 
+                if ((totaltotal > 0 || totalachitat > 0) && printtotalpeclient)
+                {
+                    cell = new Cell(new Phrase(10, "Total:", FontFactory.GetFont(FontFactory.COURIER, 10)));
+                    cell.Colspan = 5;
+                    cell.Border = 14;
+                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    table.AddCell(cell);
+
+                    cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(totaltotal.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
+                    cell.Colspan = 1;
+                    cell.Border = 10;
+                    cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                    table.AddCell(cell);
+
+                    cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(totalachitat.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
+                    cell.Colspan = 1;
+                    cell.Border = 10;
+                    cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                    table.AddCell(cell);
+                }
+
                 // Grand total row: five blank cells, then the total and the paid amount under
-                // their columns. A last client's subtotal is not printed after the loop.
+                // their columns. The last client's subtotal is printed just above it.
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 10)));
                 cell.Colspan = 1;
                 cell.Border = 14;
@@ -548,9 +568,9 @@ namespace ObneTra
                         // Cast without a null check. A row with no due date throws here and ends
                         // the export through the catch.
                         DateTime scadent = (DateTime)dgv.Rows[i].Cells["ScadentColumn"].Value;
-                        // Values are wrapped in double quotes as they are. Text that contains a
-                        // quote is written unchanged.
-                        writer.WriteLine("\"" + dgv.Rows[i].Cells["SeriaColumn"].Value.ToString() + vfu.AddZeros(dgv.Rows[i].Cells["NrColumn"].Value.ToString(),lg) + "\",\"" + date.ToString(vfu.clientdateformat) + "\",\"" + scadent.ToString(vfu.clientdateformat) + "\",\"" + dgv.Rows[i].Cells["ClientColumn"].Value.ToString() + "\",\"" + dgv.Rows[i].Cells["SumaColumn"].Value.ToString() + "\"");
+                        // Values are wrapped in double quotes. Quotes inside the client name are
+                        // doubled.
+                        writer.WriteLine("\"" + dgv.Rows[i].Cells["SeriaColumn"].Value.ToString() + vfu.AddZeros(dgv.Rows[i].Cells["NrColumn"].Value.ToString(),lg) + "\",\"" + date.ToString(vfu.clientdateformat) + "\",\"" + scadent.ToString(vfu.clientdateformat) + "\",\"" + dgv.Rows[i].Cells["ClientColumn"].Value.ToString().Replace("\"", "\"\"") + "\",\"" + dgv.Rows[i].Cells["SumaColumn"].Value.ToString() + "\"");
                         if (printdetail)
                         {
                             IDbCommand fcmd = vfdbcon.CreateCommand();
