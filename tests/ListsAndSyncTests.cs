@@ -128,6 +128,23 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ClientStatementLeavesOutTheDayAfterTheEndDate()
+        {
+            int cl = Client("Fisa_" + tag);
+            Exec("FACTURI", "NR,SERIA,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT", "83", "TST", cl, day, 100.00m, "NU");
+            Exec("FACTURI", "NR,SERIA,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT", "84", "TST", cl, day.AddDays(1), 50.00m, "NU");
+            Exec("INCASARI", "NR_FACTURA,CHITANTA,SERIA,CLIENT_ID,DATA_INC,SUMA,EXT_MODE", "", "903", "CH", cl, day.AddDays(1), 20.00m, 1);
+            using (var f = new FisaClientului(con, vfu))
+            {
+                Field<System.Windows.Forms.DateTimePicker>(f, "dt_dela").Value = day;
+                Field<System.Windows.Forms.DateTimePicker>(f, "dt_pinala").Value = day;
+                f.GetType().GetMethod("BuildTable_Fisa", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { cl });
+                Assert.That(decimal.Parse(Field<System.Windows.Forms.Label>(f, "lbl_total_de_plata").Text, System.Globalization.CultureInfo.InvariantCulture), Is.EqualTo(100.00m));
+                Assert.That(decimal.Parse(Field<System.Windows.Forms.Label>(f, "lbl_total_platit").Text, System.Globalization.CultureInfo.InvariantCulture), Is.EqualTo(0m));
+            }
+        }
+
+        [Test]
         public void ReceiptsListGroupsByPaymentModeAndTotals()
         {
             int cl = Client("Plt_" + tag);

@@ -121,16 +121,16 @@ namespace ObneTra
                 decimal restplata = 0;
                 DateTime dela = dt_dela.Value;
                 DateTime pinala = dt_pinala.Value;
-                // The end date is moved one day later for both queries, so rows stamped later on
-                // the chosen end day still fall inside the inclusive BETWEEN; e.g. an end of 10
-                // Mar gives an upper bound of 11 Mar.
-                pinala = pinala.AddDays(1);
+                // The end date is moved one day later for both queries and used as an exclusive
+                // upper bound, so rows stamped later on the chosen end day are still included; e.g.
+                // an end of 10 Mar gives an upper bound of 11 Mar.
+                pinala = pinala.Date.AddDays(1);
                 dataGridView_nir.Rows.Clear();
                 //prima parte arata facturile
                 IDbCommand cm0 = vfdbcon.CreateCommand();
                 // Invoices whose ACHITAT is 'ANULAT' are left out of both the list and the totals.
                 String sqlcm = "SELECT ID,NR,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT,SERIA FROM FACTURI WHERE ACHITAT!='ANULAT'";
-                sqlcm += " AND DATA_EMITERII BETWEEN '" + dela.ToString(vfu.dbdateformat) + "' AND '" + pinala.ToString(vfu.dbdateformat) + "'";
+                sqlcm += " AND DATA_EMITERII >= '" + dela.ToString(vfu.dbdateformat) + "' AND DATA_EMITERII < '" + pinala.ToString(vfu.dbdateformat) + "'";
                 sqlcm += " AND BENEFICIAR=@client";
                 sqlcm += " ORDER BY DATA_EMITERII";
                 cm0.CommandText = sqlcm;
@@ -173,7 +173,7 @@ namespace ObneTra
 
                 IDbCommand cm1 = vfdbcon.CreateCommand();
                 sqlcm = "SELECT ID,DATA_INC, CHITANTA,SERIA,SUMA,CLIENT_ID,EXT_MODE,SUMA_REP FROM INCASARI WHERE ";
-                sqlcm += " DATA_INC BETWEEN '" + dela.ToString(vfu.dbdateformat) + "' AND '" + pinala.ToString(vfu.dbdateformat) + "'";
+                sqlcm += " DATA_INC >= '" + dela.ToString(vfu.dbdateformat) + "' AND DATA_INC < '" + pinala.ToString(vfu.dbdateformat) + "'";
                 sqlcm += " AND CLIENT_ID=@client";
                 sqlcm += " ORDER BY DATA_INC";
                 cm1.CommandText = sqlcm;
