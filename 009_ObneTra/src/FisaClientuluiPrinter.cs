@@ -335,8 +335,8 @@ namespace ObneTra
 
 
         /// <summary>
-        /// Exports the same columns as the PDF, using the dates in vfu.clientdateformat. This loop
-        /// does not skip rows on IdColumn, so every grid row must hold values in all six cells.
+        /// Exports the same columns as the PDF, using the dates in vfu.clientdateformat. Rows with
+        /// no IdColumn value are skipped as in the PDF; every other row must hold values in all six cells.
         /// </summary>
         public string PrintFisaClientuluiCsv(DataGridView dgv)
         {
@@ -368,6 +368,10 @@ namespace ObneTra
 
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
+                    if (dgv.Rows[i].Cells["IdColumn"].Value == null)
+                    {
+                        continue;
+                    }
                     DateTime dtFact = DateTime.Parse(dgv.Rows[i].Cells["DataColumn"].Value.ToString());
                     string tipdoc = dgv.Rows[i].Cells["TipColumn"].Value.ToString();
                     string NrFact = dgv.Rows[i].Cells["FactNrColumn"].Value.ToString();
@@ -387,9 +391,9 @@ namespace ObneTra
                         totaldebit += debit;
                     }
 
-                    // Amounts are written unquoted with the current culture's decimal format. Zero
+                    // Amounts are written quoted with the current culture's decimal format. Zero
                     // amounts are written as 0, not left blank as in the PDF.
-                    string line = "\"" + dtFact.ToString(vfu.clientdateformat) + "\",\"" + tipdoc + "\",\"" + NrFact + "\",\"" + DescrAjustare + "\"," + credit + "," + debit;
+                    string line = "\"" + dtFact.ToString(vfu.clientdateformat) + "\",\"" + tipdoc.Replace("\"", "\"\"") + "\",\"" + NrFact.Replace("\"", "\"\"") + "\",\"" + DescrAjustare.Replace("\"", "\"\"") + "\",\"" + credit + "\",\"" + debit + "\"";
                     sw.WriteLine(line);
                 }
 
