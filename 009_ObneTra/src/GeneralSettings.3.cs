@@ -198,6 +198,7 @@ namespace ObneTra
             combo_zrapgest.Items.Add("Nu adauga automat nimic");
             combo_zrapgest.Items.Add("Adauga pe tva-uri, conform Z casa");
             combo_zrapgest.Items.Add("Adauga pe tva-uri, conform raport vanzari");
+            combo_zrapgest.Items.Add("Adauga pe tva-uri, conform raport marfa");
             string p_rapz = vfu.SET_RapGest_ZCasa();
             int p_rapgest = 0;
             // "YES" and "CASA" both select the Z-register option. Any unrecognised value keeps the
