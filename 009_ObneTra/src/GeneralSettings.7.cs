@@ -20,6 +20,7 @@ namespace ObneTra
         private void btn_save_Click(object sender, EventArgs e)
         {
             string sql = "";
+            FbTransaction fbt = null;
             try
             {
                 string deffactura = "";
@@ -766,8 +767,10 @@ namespace ObneTra
                     " VFKEY='TASTF7'";
 
                 // The delete and the insert block are two separate commands on the same
-                // connection.
+                // connection, run in one transaction.
+                fbt = vfdbcon.BeginTransaction();
                 FbCommand fbc = vfdbcon.CreateCommand();
+                fbc.Transaction = fbt;
                 fbc.CommandText = sql;
                 fbc.ExecuteNonQuery();
                 fbc.Dispose();
@@ -1151,9 +1154,13 @@ namespace ObneTra
                 sql = sql2;
 
                 FbCommand fbcc = vfdbcon.CreateCommand();
+                fbcc.Transaction = fbt;
                 fbcc.CommandText = sql2;
                 fbcc.ExecuteNonQuery();
                 fbcc.Dispose();
+                fbt.Commit();
+                fbt.Dispose();
+                fbt = null;
 
                 // These settings are stored through vfu, not through VF_SETTINGS, so they are not
                 // covered by the delete/insert pair above.
@@ -1262,6 +1269,11 @@ namespace ObneTra
             }
             catch (Exception ex)
             {
+                if (fbt != null)
+                {
+                    try { fbt.Rollback(); } catch (Exception) { }
+                    fbt.Dispose();
+                }
                 // On any exception the form stays open and the error is only logged; no message is
                 // shown. Everything done before the failing step stays done: the database rows,
                 // the font and map settings, and any configuration file already written.
