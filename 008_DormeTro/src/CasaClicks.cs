@@ -404,11 +404,11 @@ namespace DormeTro
                         int intReturnCode = ECR_SetPOSType(ref ECR, 1);
                         // These early returns skip the hold-receipt cleanup and the focus reset at
                         // the end of this method.
-                        if (intReturnCode != 0) return;
+                        if (intReturnCode != 0) { MessageBox.Show("Eroare tiparire settlement!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
                         intReturnCode = ECR_SetSerialParams(ref ECR, portnumber);
-                        if (intReturnCode != 0) return;
+                        if (intReturnCode != 0) { MessageBox.Show("Eroare tiparire settlement!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
                         intReturnCode = ECR_Init(ref ECR);
-                        if (intReturnCode != 0) return;
+                        if (intReturnCode != 0) { MessageBox.Show("Eroare tiparire settlement!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
 
                         request_info_t_ request_info;
                         response_info_t_ response_info;
@@ -418,8 +418,9 @@ namespace DormeTro
                         request_info.szCurrCode = "946";
                         request_info.szCurrName = "RON";
 
-                        // The settlement result is not checked; the handle is freed regardless.
+                        // A nonzero settlement result shows an error; the handle is freed regardless.
                         intReturnCode = ECR_Settlement(ref ECR, ref request_info, ref response_info, 180000);
+                        if (intReturnCode != 0) MessageBox.Show("Eroare tiparire settlement!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         ECR_Free(ref ECR);
 
                     }
