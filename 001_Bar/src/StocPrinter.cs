@@ -679,9 +679,9 @@ namespace Bar
             {
                 System.IO.Directory.CreateDirectory(vfu.root_path + "/Stoc");
             }
-            // The name uses year, month and minute only, so two reports made in the same minute of
-            // any day in that month share a name and FileMode.Create replaces the earlier file.
-            string pdfTempFile = vfu.root_path + "/Stoc/stoc_produse" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+            // The name uses year, month, day, hour and minute, so only two reports made in the same
+            // minute share a name and FileMode.Create replaces the earlier file.
+            string pdfTempFile = vfu.root_path + "/Stoc/stoc_produse" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + ".pdf";
 
             Document document;
             if (scurt)
