@@ -625,10 +625,9 @@ namespace ObneTra
             if (!Directory.Exists(vfu.root_path + "/RaportVanzariProduse")) Directory.CreateDirectory(vfu.root_path + "/RaportVanzariProduse");
             String tfile = vfu.root_path +"/RaportVanzariProduse/RaportVanzariProduse_produse";
 
-            // The name is built from year, month and minute only. Two reports made in the same
-            // month at the same minute number get the same path, and FileMode.Create overwrites
-            // the earlier file.
-            tfile += System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Minute+ ".pdf";
+            // The name is built from year, month, day, hour and minute. Two reports made in the same
+            // minute get the same path, and FileMode.Create overwrites the earlier file.
+            tfile += System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Day + "_" + System.DateTime.Now.Hour + "_" + System.DateTime.Now.Minute+ ".pdf";
 
 
             // A4 is rotated to landscape to fit the 15 columns.
