@@ -214,10 +214,10 @@ namespace ObneTra
                 Directory.CreateDirectory(vfu.root_path + "/RaportVanzariProduse");
             }
             string file2save = vfu.root_path + "/RaportVanzariProduse/RaportVanzariProduse_produse";
-            // The name uses only year, month and minute, so a report made in the same minute of
-            // the same month on another day or hour overwrites the earlier file. For example, 10
-            // September 2018 at 14:05 gives "..._produse2018_9_5.pdf".
-            file2save += DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+            // The name uses year, month, day, hour and minute, so only a report made in the same
+            // minute overwrites the earlier file. For example, 10 September 2018 at 14:05 gives
+            // "..._produse2018_9_10_14_5.pdf".
+            file2save += DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + ".pdf";
             Document document = new Document(PageSize.A4);
 
             document.AddAuthor("Demo Software Studio [http://www.software-studio.example]");
