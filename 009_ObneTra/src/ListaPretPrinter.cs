@@ -180,10 +180,10 @@ namespace ObneTra
 
 			string output_file = vfu.root_path + "/ListaPret/ListaPret_produse";
          
-			// The name carries only the year, month and minute, appended straight after "produse".
-			// Runs in the same minute of different hours or days of that month give the same name,
-			// and FileMode.Create overwrites the earlier file.
-			output_file += DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+			// The name carries the year, month, day, hour and minute, appended straight after
+			// "produse". Runs in the same minute give the same name, and FileMode.Create overwrites
+			// the earlier file.
+			output_file += DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + ".pdf";
 
 			//Create document
 			Document doc = new Document(iTextSharp.text.PageSize.A4);
