@@ -185,10 +185,10 @@ namespace ObneTra
                 Directory.CreateDirectory(vfu.root_path + "/RaportVanzariProduse");
             }
             String filename = vfu.root_path + "/RaportVanzariProduse/RaportVanzariProduse_produse";
-            // Only year, month and minute go into the name. A run at minute 7 of March ends in
-            // "_3_7.pdf", so runs in the same month and minute share a file, and FileMode.Create
+            // Year, month, day, hour and minute go into the name. A run at 10:07 on 2 March ends in
+            // "_3_2_10_7.pdf", so only runs in the same minute share a file, and FileMode.Create
             // overwrites it.
-            filename += DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+            filename += DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + ".pdf";
 
             // Rotating A4 gives landscape, which leaves room for the twelve columns.
             Document document = new Document(PageSize.A4.Rotate());
