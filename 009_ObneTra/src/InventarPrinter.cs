@@ -689,10 +689,10 @@ namespace ObneTra{
             }
             string filename;
             filename = vfu.root_path + "/Inventar" + "/Inventar_"+id_inv;
-            // The name is built from year, month and minute only, so two reports for the same
-            // count made in the same minute of any day of that month share a name, and
-            // FileMode.Create overwrites the earlier file.
-            filename += "_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Minute + ".pdf";
+            // The name is built from year, month, day, hour and minute, so only two reports for the
+            // same count made in the same minute share a name, and FileMode.Create overwrites the
+            // earlier file.
+            filename += "_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + ".pdf";
             // Rotating A4 gives landscape, which leaves room for the 16 columns.
             Document doc = new Document(PageSize.A4.Rotate());
             doc.AddAuthor("Sample Software [http://www.sample-software.example]");
