@@ -147,6 +147,7 @@ namespace Hotel
                             AddParameter(cmd, "@descriere", cdescriere);
                             cmd.ExecuteNonQuery();
                             cmd.Dispose();
+                            this.dataGridView_list.Rows[i].Cells["IdColumn"].Value = new_id;
                         }
                     }
                     else
@@ -180,6 +181,7 @@ namespace Hotel
             catch (Exception vException)
             {
                 this.mylog.LogMessage("DalnoraCamere:Save:" + vException.ToString());
+                MessageBox.Show(vException.Message);
             }
         }
     }
