@@ -200,6 +200,7 @@ namespace ObneTra
                             AddParameter(cmd1, "@IP", ip);
                             cmd1.ExecuteNonQuery();
                             cmd1.Dispose();
+                            dataGridView_list.Rows[i].Cells["IdColumn"].Value = newid;
                         }
                     }
                     else
@@ -248,6 +249,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("VoipInterioare:" + "Save" + ":" + ex.ToString());
+                MessageBox.Show(ex.Message);
             }
           
         }
