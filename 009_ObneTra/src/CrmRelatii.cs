@@ -104,6 +104,7 @@ namespace ObneTra
                             cmd.Parameters.AddWithValue("@tip", tip);
                             cmd.ExecuteNonQuery();
                             cmd.Dispose();
+                            dataGridView_list.Rows[i].Cells["IdColumn"].Value = new_id;
                         }
                     }
                     else
@@ -138,6 +139,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("CrmRelatii:Save:" + ex.ToString());
+                MessageBox.Show(ex.Message);
 
             }
         }
