@@ -690,7 +690,7 @@ namespace DormeTro
                     if (this.cantar_parity == "None") comport.Parity = Parity.None;
                     if (this.cantar_parity == "Odd") comport.Parity = Parity.Odd;
                     if (this.cantar_parity == "Space") comport.Parity = Parity.Space;
-                    if (this.cantar_stopbit == "None") comport.StopBits = StopBits.None;
+                    if (this.cantar_stopbit == "None") comport.StopBits = StopBits.One;
                     if (this.cantar_stopbit == "One") comport.StopBits = StopBits.One;
                     if (this.cantar_stopbit == "OnePointFive") comport.StopBits = StopBits.OnePointFive;
                     if (this.cantar_stopbit == "Two") comport.StopBits = StopBits.Two;
