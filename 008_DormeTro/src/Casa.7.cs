@@ -428,7 +428,7 @@ namespace DormeTro
                             if (PR == "Space") comport_display.Parity = System.IO.Ports.Parity.Space;
 
                             string SB = vfu.SET_DISPLAY_STOPBIT();
-                            if (SB == "None") comport_display.StopBits = System.IO.Ports.StopBits.None;
+                            if (SB == "None") comport_display.StopBits = System.IO.Ports.StopBits.One;
                             if (SB == "One") comport_display.StopBits = System.IO.Ports.StopBits.One;
                             if (SB == "OnePointFive") comport_display.StopBits = System.IO.Ports.StopBits.OnePointFive;
                             if (SB == "Two") comport_display.StopBits = System.IO.Ports.StopBits.Two;
@@ -505,7 +505,7 @@ namespace DormeTro
                     if (PR == "Space") comport_sertar.Parity = System.IO.Ports.Parity.Space;
 
                     string SB = vfu.SET_SERTAR_STOPBIT();
-                    if (SB == "None") comport_sertar.StopBits = System.IO.Ports.StopBits.None;
+                    if (SB == "None") comport_sertar.StopBits = System.IO.Ports.StopBits.One;
                     if (SB == "One") comport_sertar.StopBits = System.IO.Ports.StopBits.One;
                     if (SB == "OnePointFive") comport_sertar.StopBits = System.IO.Ports.StopBits.OnePointFive;
                     if (SB == "Two") comport_sertar.StopBits = System.IO.Ports.StopBits.Two;
