@@ -477,7 +477,7 @@ namespace Enterprise.Tests
             DateTime d = DateTime.Today;
             int g = Guest("ANZ" + sfx), leaving = Room(mf.hut.stare_camera_ocupat), arriving = Room(mf.hut.stare_camera_ocupat);
             Room(mf.hut.stare_camera_defect);
-            Stay(leaving, g, d.AddDays(-1).AddHours(14), d.AddHours(12), d.AddDays(-1).AddHours(15), null);
+            Stay(leaving, Guest("ANL" + sfx), d.AddDays(-1).AddHours(14), d.AddHours(12), d.AddDays(-1).AddHours(15), null); // another guest: before noon the leaving stay is listed too
             Set(Stay(arriving, g, d, d.AddDays(2).AddHours(12), d, null), "BRUT_ZI=123.45,SCOP_CAL='TU',FACTURA_SERIA='HT',FACTURA_NR=@p0", sfx);
             var after = items();
             Assert.That(Enumerable.Range(1, 8).Select(k => after[k] - before[k]), Is.EqualTo(new[] { 1, 1, 0, 1, 3, 1, 2, 1 }),
