@@ -64,11 +64,6 @@ namespace ObneTra
             mylog = new vflog();
         }
 
-        private static string TextOrEmpty(IDataReader r, int i)
-        {
-            return r.IsDBNull(i) ? "" : r.GetString(i);
-        }
-
         #region Building_Dispozitie
         /// <summary>
         /// Builds one voucher as a five-column table. The widths 15/15/20/10/40 sum to 100, so each
@@ -427,21 +422,22 @@ namespace ObneTra
                 vfcmd.CommandText = "SELECT TIPDOC,NUME,FUNCTIA,ACTID,SERIA,NRSER,DATA_EMITERII,SUMA,SCOP,ANGAJAT,EXCHANGE_ID,EXCHANGE FROM DISPOZITIE WHERE ID=" + nrdisp;
                 IDataReader datar = vfcmd.ExecuteReader();
                 // With no matching row, the fields keep their earlier or default values and a
-                // voucher still prints. A NULL text column is read as an empty string.
+                // voucher still prints. GetString throws on a NULL column. That is an
+                // InvalidCastException, which neither catch below handles.
                 if (datar.Read())
                 {
-                    tipdispo = TextOrEmpty(datar, 0);
-                    nume = TextOrEmpty(datar, 1);
-                    functia = TextOrEmpty(datar, 2);
-                    bul_tip = TextOrEmpty(datar, 3);
-                    bul_ser = TextOrEmpty(datar, 4);
-                    bul_nr = TextOrEmpty(datar, 5);
+                    tipdispo = datar.GetString(0);
+                    nume = datar.GetString(1);
+                    functia = datar.GetString(2);
+                    bul_tip = datar.GetString(3);
+                    bul_ser = datar.GetString(4);
+                    bul_nr = datar.GetString(5);
                     data_disp = datar.GetDateTime(6);
                     suma = datar.GetDecimal(7);
-                    scop = TextOrEmpty(datar, 8);
+                    scop = datar.GetString(8);
                     // The columns ANGAJAT and EXCHANGE_ID (9 and 10) are selected but not read.
                     // Index 11 is the currency name.
-                    exchange_name = TextOrEmpty(datar, 11);
+                    exchange_name = datar.GetString(11);
                 }
                 datar.Close();
                 datar.Dispose();
