@@ -10,6 +10,7 @@ namespace ObneTra
 
     public partial class GeneralSettings : Form
     {
+            private IDbTransaction tarife_transaction;
 
             /// <summary>
             /// The box takes whatever FileName holds after the dialog closes, whichever button
@@ -110,6 +111,7 @@ namespace ObneTra
             {
                 IDbCommand command = this.vfdbcon.CreateCommand();
                 command.CommandText = "SELECT max(ID) FROM BILIARD_TARIFE";
+                command.Transaction = this.tarife_transaction;
                 IDataReader reader = command.ExecuteReader(CommandBehavior.SingleRow);
                 int num = 0;
                 if (reader.Read() && !reader.IsDBNull(0))
@@ -140,11 +142,13 @@ namespace ObneTra
                     int num3 = int.Parse(this.box_ora2.Text);
                     int num4 = int.Parse(this.box_ora3.Text);
                     IDbCommand command = this.vfdbcon.CreateCommand();
+                    this.tarife_transaction = this.vfdbcon.BeginTransaction();
+                    command.Transaction = this.tarife_transaction;
                     // The old rates of this table type are removed before any insert, so each save
                     // rewrites the full set of 42 rows (7 days x 3 periods x member/non-member).
                     // The three hour boxes are parsed above, before this delete, so bad hours
                     // abort with the old rates intact. A price box that fails to parse aborts
-                    // after the delete, leaving only the rows inserted up to that point.
+                    // after the delete, and the transaction is rolled back so the old rates remain.
                     command.CommandText = "DELETE FROM BILIARD_TARIFE WHERE TIP_MASA=" + num;
                     command.ExecuteNonQuery();
                     // getnexttid reads max(ID) again for every row, so each insert must run before
@@ -236,6 +240,9 @@ namespace ObneTra
                     command.ExecuteNonQuery();
                     command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",7," + num4 + "," + num2 + "," + decimal.Parse(this.box_dum_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
+                    this.tarife_transaction.Commit();
+                    this.tarife_transaction.Dispose();
+                    this.tarife_transaction = null;
                     command.Dispose();
                     MessageBox.Show("Tarife salvate cu succes!", "Tarife salvate", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -243,6 +250,19 @@ namespace ObneTra
                 {
                     // Hours must be whole numbers and prices decimal numbers; any parse or
                     // database error lands here.
+                    if (this.tarife_transaction != null)
+                    {
+                        try
+                        {
+                            this.tarife_transaction.Rollback();
+                        }
+                        catch (Exception rollbackException)
+                        {
+                            this.mylog.LogMessage("GeneralSettings::SaveTarifeBiliard::" + rollbackException.ToString());
+                        }
+                        this.tarife_transaction.Dispose();
+                        this.tarife_transaction = null;
+                    }
                     this.mylog.ShowError("ATENTIE! Verificati corectitudinea datelor! Sunt permise doar valori intregi 0-24 la cimpul perioada, si valori numerice(0..9 si punct) la tarife!");
                     this.mylog.LogMessage("GeneralSettings::SaveTarifeBiliard::" + exception.ToString());
                 }
