@@ -781,7 +781,8 @@ namespace ObneTra
                     DateTime cutoffDate = DateTime.Now.AddDays(1.0);
                     if (File.Exists(vfu.root_path + "/datadel.txt"))
                     {
-                        StreamReader streamReader = File.OpenText(vfu.root_path + "/datadel.txt");
+                        using (StreamReader streamReader = File.OpenText(vfu.root_path + "/datadel.txt"))
+                        {
                         string line;
                         while ((line = streamReader.ReadLine()) != null)
                         {
@@ -802,6 +803,7 @@ namespace ObneTra
                         }
                         streamReader.Close();
                         streamReader.Dispose();
+                        }
                     }
                     if (this.check_golire_cat.Checked)
                     {
