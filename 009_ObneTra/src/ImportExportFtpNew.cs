@@ -1003,7 +1003,7 @@ namespace ObneTra {
                                 }
                                 decimal tvavalprod = vfu.CALC_GetTvaValueProd(pretmanta, tx_proc);
 
-                                aval_tvaded = aval_tvaded + tvavalprod;
+                                aval_tvaded = aval_tvaded + (tvavalprod * cant);
                                 aval_val = aval_val + (adaosprod * cant);
 
                                 string copmtmp = "INSERT INTO RECEPTIE_PROD(ID, REC_ID, NR_DOCUMENT, PROD_ID, CANTITATEA, VALOARE_BUC, VALOARE_TVA_BUC, PROC_TVA,ADAOS,TVA_ID,PRETCLIENT_NET,PRETCLIENT_BRUT,TVA_PROC_VANZARE) VALUES (" +
@@ -1022,15 +1022,15 @@ namespace ObneTra {
                                 // line at any other rate is added to none of them.
                                 if (tx_proc == 19) {
                                     val19 = val19 + (cant * pretmanta);
-                                    tvaval19 = tvaval19 + tvavalprod;
+                                    tvaval19 = tvaval19 + (tvavalprod * cant);
                                 }
                                 if (tx_proc == 9) {
                                     val9 = val9 + (cant * pretmanta);
-                                    tvaval9 = tvaval9 + tvavalprod;
+                                    tvaval9 = tvaval9 + (tvavalprod * cant);
                                 }
                                 if (tx_proc == 5) {
                                     val5 = val5 + (cant * pretmanta);
-                                    tvaval5 = tvaval5 + tvavalprod;
+                                    tvaval5 = tvaval5 + (tvavalprod * cant);
                                 }
 
                                 // vnet is the stored price times quantity, and vadaos is its
