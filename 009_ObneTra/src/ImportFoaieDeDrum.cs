@@ -52,10 +52,13 @@ namespace ObneTra
 
             FillGest();
 
-            if (autoimport)
+            this.Load += delegate
             {
+                if (autoimport)
+                {
                 ImportAll();                
-            }
+                }
+            };
         }
 
         /// <summary>
@@ -386,6 +389,7 @@ namespace ObneTra
         string varfilename = "";
         private void ImportProduse(string filename)
         {
+            StreamReader SR = null;
             try
             {
                 // Stock changes from receipt lines go to the department chosen in combo_gest. With
@@ -413,7 +417,7 @@ namespace ObneTra
 
                 int dwRowItterator = 0;
                 string strNewLine;
-                StreamReader SR = System.IO.File.OpenText(filename);
+                SR = System.IO.File.OpenText(filename);
 
                 int ID_UM_BUCATA = vfu.GetIdUMBuc();
                 int ID_TVA_74 = vfu.SET_DEFAUL_TVA();
@@ -430,6 +434,7 @@ namespace ObneTra
                     if (strNewLine.Trim().Length == 0) continue;
                     dwRowItterator++;
                     progressBar_status.Value = dwRowItterator;
+                    if (strNewLine.Length < 4) continue;
                     //SECTORUL DE PRODUSE
                     if (strNewLine.Substring(0, 4) == "0101" && !doar_grupa & !doar_nir)
                     {
@@ -856,6 +861,10 @@ namespace ObneTra
             catch (Exception ex)
             {
                 Log("ImportFoaieDeDrum::importXLS-PRODUSE" + ex.ToString(), 1);
+            }
+            finally
+            {
+                if (SR != null) SR.Dispose();
             }
         }
 
