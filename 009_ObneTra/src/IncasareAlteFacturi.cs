@@ -1148,6 +1148,7 @@ namespace ObneTra
             {
                 // Only items after the first one are checked for a terminal. The match is a
                 // case-insensitive search for "viva" in the displayed name.
+                btn_viva.Enabled = false;
                 if (combo_mod_plata.SelectedIndex > 0)
                 {
                     string denumire_mod = combo_mod_plata.SelectedItem.ToString().ToLower();
@@ -1206,6 +1207,11 @@ namespace ObneTra
         {
             try
             {
+                if (furnizor_ales < 1 || box_nr_fact.Text.Length < 1)
+                {
+                    MessageBox.Show("Va rugam sa completati urmatoarele câmpuri:Client, Nr. factura", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 // The panel is placed and shown first, and DoEvents paints it before the card call
                 // runs on the UI thread.
                 panel_card.Location = new Point(22, 52);
