@@ -163,10 +163,9 @@ namespace ObneTra{
             cell.Border = 14;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
-            // AppendText adds to any CSV left from an earlier run of the same count, so each run
-            // appends another header line and another full set of rows to the same file instead of
-            // replacing them.
-            StreamWriter sw = File.AppendText(vfu.root_path + "/Inventar/inventar_" + id_inv + ".csv");
+            // CreateText replaces any CSV left from an earlier run of the same count, so each run
+            // leaves one header line and one full set of rows in the file.
+            StreamWriter sw = File.CreateText(vfu.root_path + "/Inventar/inventar_" + id_inv + ".csv");
             sw.WriteLine("\"Nr.\",\"Cod.Produs\",\"Barcode\",\"Denumire\",\"Sriptic\",\"Faptic\",\"Diferenta\",\"Brut\",\"Total\",\"Tva\"");
             // col header
             cell = new Cell(new Phrase(10f, "Nr.", FontFactory.GetFont("Courier", 8f, Font.BOLD)));
@@ -302,7 +301,7 @@ namespace ObneTra{
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             inventarTable.AddCell(cell);
 
-            cell = new Cell(new Phrase(8f, "C5=C3-C4", FontFactory.GetFont("Courier", 7f, Font.BOLD)));
+            cell = new Cell(new Phrase(8f, "C5=C4-C3", FontFactory.GetFont("Courier", 7f, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
@@ -322,7 +321,7 @@ namespace ObneTra{
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             inventarTable.AddCell(cell);
 
-            cell = new Cell(new Phrase(8f, "C8-C6-C7", FontFactory.GetFont("Courier", 7f, Font.BOLD)));
+            cell = new Cell(new Phrase(8f, "C8=C7-C6", FontFactory.GetFont("Courier", 7f, Font.BOLD)));
             cell.Colspan = 1;
             cell.BackgroundColor = ColorBackgR;
             cell.Border = 6;
@@ -341,7 +340,7 @@ namespace ObneTra{
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             inventarTable.AddCell(cell);
 
-            cell = new Cell(new Phrase(8f, "C11=C9-C10", FontFactory.GetFont("Courier", 7f, Font.BOLD)));
+            cell = new Cell(new Phrase(8f, "C11=C10-C9", FontFactory.GetFont("Courier", 7f, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
