@@ -261,7 +261,7 @@ namespace ObneTra
                 celula.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 tabel1.AddCell(celula);
 
-                string headerscsv = "\"Nr.Crt\";\"Document, Nr, Data\";\"Furnizorul / Prestatorul. Cod de inregistrare in scopuri de TVA\";\"Document de plata , Numar, Data\";\"Cod.Inreg.in scopuri TVA\";\"Total doc. inclusiv TVA\"";
+                string headerscsv = "\"Nr.Crt\";\"Document, Nr, Data\";\"Furnizorul / Prestatorul. Cod de inregistrare in scopuri de TVA\";\"Document de plata , Numar, Data\";\"Total doc. inclusiv TVA\";\"Valoare platita inclusiv TVA\"";
                 headerscsv = headerscsv+ ";\"TVA 24%\";\"TVA 9%\";\"TVA 5%\"";
                 headerscsv = headerscsv+ ";\"Total TVA\"";
                 csvwritter.WriteLine(headerscsv);
