@@ -705,13 +705,6 @@ namespace ObneTra
                     c61031.HorizontalAlignment = Element.ALIGN_LEFT;
                     tbl.AddCell(c61031);
 
-                    iTextSharp.text.Cell c61033 = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "", iTextSharp.text.FontFactory.GetFont("Courier", 7)));
-                    c61033.Colspan = 1;
-                    c61033.Rowspan = 1;
-                    c61033.Border = 3 + 4;
-                    c61033.HorizontalAlignment = Element.ALIGN_LEFT;
-                    tbl.AddCell(c61033);
-
                     iTextSharp.text.Cell c61030 = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "", iTextSharp.text.FontFactory.GetFont("Courier", 7)));
                     c61030.Colspan = 1;
                     c61030.Rowspan = 1;
