@@ -618,7 +618,8 @@ namespace ObneTra
 						menu_avize.Enabled = false;
 						menu_plati_cu_impozitare.Enabled = false;
 					}
-					menu_export_conta.Enabled = true;
+					// ANGAJAT status ADM counts as admin, as below and in VFUtils.AngajatRightsFor.
+					menu_export_conta.Enabled = vfu.loggeduserrights == "ADM";
 				}
 				if (check_tine_minte.Checked)
 				{
