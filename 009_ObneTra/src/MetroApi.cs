@@ -348,9 +348,9 @@ namespace ObneTra
                 dataGridView_facturi.Rows.Clear();
                 int cnr = 0;
                 IDbCommand dbCmd = vfdbcon.CreateCommand();
-                // Only INVOIC documents are shown, and only the oldest 100 by DOCDATE, so newer
+                // Only INVOIC documents are shown, and only the newest 100 by DOCDATE, so older
                 // invoices beyond that count do not appear.
-                dbCmd.CommandText = "SELECT FIRST 100 DOCID,DOCNR,DOCDATE,FURNIZOR,CLIENT,STARE FROM METRO_FACTURI WHERE DOCTYPE='INVOIC' ORDER BY DOCDATE";
+                dbCmd.CommandText = "SELECT FIRST 100 DOCID,DOCNR,DOCDATE,FURNIZOR,CLIENT,STARE FROM METRO_FACTURI WHERE DOCTYPE='INVOIC' ORDER BY DOCDATE DESC";
                 IDataReader dbR = dbCmd.ExecuteReader();
                 while (dbR.Read())
                 {
