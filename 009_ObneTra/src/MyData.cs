@@ -880,6 +880,7 @@ namespace ObneTra
 
 		private void btn_save_Click(object sender, System.EventArgs e)
 		{
+			IDbTransaction tr = null;
 			try
 			{
 				string strerr = "";
@@ -935,7 +936,9 @@ namespace ObneTra
 				else
 				{
 					//stergem data precedenta
+					tr = vfdbcon.BeginTransaction();
 					IDbCommand c1 = vfdbcon.CreateCommand();
+					c1.Transaction = tr;
 					// The firm's data is kept as the single row with ID=0. It is deleted and
 					// inserted again rather than updated, so every column the INSERT leaves out is
 					// reset.
@@ -944,6 +947,7 @@ namespace ObneTra
 					c1.Dispose();
 
 					IDbCommand c = vfdbcon.CreateCommand();
+					c.Transaction = tr;
 					string q = "INSERT INTO " +
 						"MYFIRMA_DATA(ID,NUMEFIRMA,CUI,REGCOM,CIF,STRADA, NUMAR, BLOC, SCARA, APARTAMENT, " +
 						"LOCALITATE, JUDET, CODPOSTAL, TEL, FAX, EMAIL, WEB, IBAN, BANCA,DEFSEL,IBAN_1,BANCA_1,CAPSOC)" +
@@ -977,12 +981,17 @@ namespace ObneTra
 
 					//salvam logo
 					c = vfdbcon.CreateCommand();
+					c.Transaction = tr;
 					// LOGO is written in a separate statement after the INSERT, so it relies on
 					// the row with ID=0 that the INSERT has just created.
 					q = "UPDATE MYFIRMA_DATA SET LOGO='" + sled + "' WHERE ID=0";
 					c.CommandText = q;
 					c.ExecuteNonQuery();
 					c.Dispose();
+
+					tr.Commit();
+					tr.Dispose();
+					tr = null;
 
 					MessageBox.Show("Date salvate cu succes", "Succes", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					Close();
@@ -1005,7 +1014,19 @@ namespace ObneTra
 			}
 			catch(Exception ex)
 			{
+				if(tr != null)
+				{
+					try
+					{
+						tr.Rollback();
+					}
+					catch(Exception)
+					{
+					}
+					tr.Dispose();
+				}
 				mylog.LogMessage("MyData::save" + ex.ToString());
+				MessageBox.Show("Datele nu au putut fi salvate.", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -1047,14 +1068,15 @@ namespace ObneTra
 				{
 					// The image shown now is disposed before it is replaced. This includes a zoom
 					// result or the placeholder.
+					// Image.FromFile keeps the file locked for as long as i1 is alive. The dialog
+					// only offers .jpg files.
+					Bitmap nou = (Bitmap)Image.FromFile(openFileDialog1.FileName);
 					pic1.BackgroundImage.Dispose();
 					if (i1 != null)
 					{
 						i1.Dispose();
 					}
-					// Image.FromFile keeps the file locked for as long as i1 is alive. The dialog
-					// only offers .jpg files.
-					i1 = (Bitmap)Image.FromFile(openFileDialog1.FileName);
+					i1 = nou;
 					pic1.BackgroundImage = i1;
 				}
 			}
@@ -1109,7 +1131,7 @@ namespace ObneTra
 				Bitmap finalimg = new Bitmap(300,300);
 				Graphics g = Graphics.FromImage(finalimg);
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-				g.DrawImage(t, new Rectangle(150-(t.Width/2), 150-(t.Height/2), t.Width, t.Height), 150-(t.Width/2), 150-(t.Height/2), t.Width, t.Height, GraphicsUnit.Pixel);
+				g.DrawImage(t, new Rectangle(150-(t.Width/2), 150-(t.Height/2), t.Width, t.Height), 0, 0, t.Width, t.Height, GraphicsUnit.Pixel);
 				// When checked, the contour image is drawn over the whole 300x300 frame, and that
 				// frame is what gets saved.
 				if(check_cerc.Checked)
