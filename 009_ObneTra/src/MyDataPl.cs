@@ -779,13 +779,18 @@ namespace ObneTra
 				}
 				else
 				{
-                    // The row is replaced rather than updated. The delete has already run when the
-                    // insert executes, and an insert failure is only logged.
+                    // The row is replaced rather than updated. The delete and the insert run in one
+                    // transaction, so an insert failure restores the row and is only logged.
+                    IDbTransaction dbtrans = vfdbcon.BeginTransaction();
+                    try
+                    {
                     IDbCommand dbcommand = vfdbcon.CreateCommand();
+                    dbcommand.Transaction = dbtrans;
                     dbcommand.CommandText = "DELETE FROM MYFIRMA_DATA WHERE ID=1";
                     dbcommand.ExecuteNonQuery();
                     dbcommand.Dispose();
 					dbcommand = vfdbcon.CreateCommand();
+					dbcommand.Transaction = dbtrans;
 					// IBAN_1, BANCA_1 and CAPSOC are always written as empty strings, whatever the
 					// dialog shows.
 					string dbQuery = "INSERT INTO MYFIRMA_DATA(ID,NUMEFIRMA,CUI,REGCOM,CIF,STRADA, NUMAR, BLOC, SCARA, APARTAMENT, LOCALITATE, JUDET, CODPOSTAL, TEL, FAX, EMAIL, WEB, IBAN, BANCA,DEFSEL,IBAN_1,BANCA_1,CAPSOC) VALUES (1,@NUMEFIRMA,@CUI,@REGCOM,@CIF,@STRADA,@NUMAR,@BLOC,@SCARA,@APARTAMENT,@LOCALITATE,@JUDET,@CODPOSTAL,@TEL,@FAX,@EMAIL,@WEB,@IBAN,@BANCA,@DEFSEL,'','','')";
@@ -811,6 +816,13 @@ namespace ObneTra
 					AddParam(dbcommand, "@DEFSEL", defsel);
 					dbcommand.ExecuteNonQuery(); 
 					dbcommand.Dispose();
+                    dbtrans.Commit();
+                    }
+                    catch
+                    {
+                        dbtrans.Rollback();
+                        throw;
+                    }
                     MessageBox.Show("Date salvate cu succes", "Succes", MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
                     // The dialog closes only after both statements succeed.
