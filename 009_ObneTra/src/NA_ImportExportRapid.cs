@@ -171,11 +171,13 @@ namespace ObneTra
                 command.CommandText = "SELECT ID FROM RECEPTIE WHERE EXPORTED!='YES' ORDER BY ID";
                 FbDataReader reader = command.ExecuteReader();
                 int num2 = 0;
+                int failedCount = 0;
                 while (reader.Read())
                 {
                     try
                     {
                         int num7 = reader.GetInt32(0);
+                        TextWriter recWriter = new StringWriter();
                         FbCommand command2 = this.vfdbcon.CreateCommand();
                         command2.CommandText = "SELECT PROD_ID, CANTITATEA, VALOARE_BUC, TVA_ID FROM RECEPTIE_PROD WHERE REC_ID=" + num7;
                         FbDataReader reader2 = command2.ExecuteReader();
@@ -201,7 +203,7 @@ namespace ObneTra
                             // value, gross price, VAT value, barcode, category name, quantity. The
                             // imports read the fields by these positions, so this order and theirs
                             // must change together.
-                            writer.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", num10, "\",\"", pretBrutProdus, "\",\"", num13, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", num9, "\"" }));
+                            recWriter.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", num10, "\",\"", pretBrutProdus, "\",\"", num13, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", num9, "\"" }));
                             this.WriteLog(">>EXPNIR>>[" + productId + "]" + numeProdus + ":" + num9);
                         }
                         reader2.Close();
@@ -209,17 +211,20 @@ namespace ObneTra
                         command2.Dispose();
                         num2++;
                         this.progressBar_status.Value = num2;
+                        writer.Write(recWriter.ToString());
                     }
                     catch (Exception exception)
                     {
                         this.WriteLog("Exporting:...ERROR" + exception.ToString());
+                        command.Parameters.AddWithValue("@failed" + failedCount++, reader.GetInt32(0));
                     }
                 }
                 reader.Close();
                 reader.Dispose();
-                // Runs after the loop and marks every receipt not yet exported, including any
-                // whose lines failed in the per-receipt catch, so none of them is offered again.
+                // Runs after the loop and marks every receipt not yet exported, except those
+                // whose lines failed in the per-receipt catch, so those are offered again.
                 command.CommandText = "UPDATE RECEPTIE SET EXPORTED='YES' WHERE EXPORTED!='YES'";
+                for (int f = 0; f < failedCount; f++) command.CommandText += " AND ID<>@failed" + f;
                 command.ExecuteNonQuery();
                 command.Dispose();
                 writer.Close();
@@ -255,11 +260,13 @@ namespace ObneTra
                 command.CommandText = "SELECT ID FROM BON_FISCAL WHERE EXPORTED!='YES' ORDER BY ID";
                 FbDataReader reader = command.ExecuteReader();
                 int num = 0;
+                int failedCount = 0;
                 while (reader.Read())
                 {
                     try
                     {
                         FbCommand command2 = this.vfdbcon.CreateCommand();
+                        TextWriter recWriter = new StringWriter();
                         command2.CommandText = "SELECT PRODID, CANT,VALOARE_CU_TVA, TVA_ID FROM BON_FISCAL_PROD WHERE BON_ID=" + reader.GetInt32(0);
                         FbDataReader reader2 = command2.ExecuteReader();
                         while (reader2.Read())
@@ -276,7 +283,7 @@ namespace ObneTra
                             // Same eight-field layout as the receipt export. Field 2 is the value
                             // from GetValoareProdus, and field 3 is the line's VALOARE_CU_TVA,
                             // which ImportVanzari reads as the sale price.
-                            writer.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", num4, "\",\"", num6, "\",\"", num7, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", num3, "\"" }));
+                            recWriter.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", num4, "\",\"", num6, "\",\"", num7, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", num3, "\"" }));
                             this.WriteLog(">>EXPBON>>[" + productId + "]" + numeProdus + ":" + num3);
                         }
                         reader2.Close();
@@ -284,17 +291,20 @@ namespace ObneTra
                         command2.Dispose();
                         num++;
                         this.progressBar_status.Value = num;
+                        writer.Write(recWriter.ToString());
                     }
                     catch (Exception exception)
                     {
                         this.WriteLog("Exporting:...ERROR" + exception.ToString());
+                        command.Parameters.AddWithValue("@failed" + failedCount++, reader.GetInt32(0));
                     }
                 }
                 reader.Close();
                 reader.Dispose();
-                // Runs after the loop and marks every sale not yet exported, including any that
+                // Runs after the loop and marks every sale not yet exported, except those that
                 // failed in the per-sale catch.
                 command.CommandText = "UPDATE BON_FISCAL SET EXPORTED='YES' WHERE EXPORTED!='YES'";
+                for (int f = 0; f < failedCount; f++) command.CommandText += " AND ID<>@failed" + f;
                 command.ExecuteNonQuery();
                 command.Dispose();
                 writer.Close();
