@@ -40,6 +40,7 @@ namespace ObneTra
         private bool can_close;
         public int idm_produs = -1;
         private bool can_calc = true;
+        private bool saveOk = false;
         MySQLConnection MyConnection;
 
 
@@ -242,6 +243,7 @@ namespace ObneTra
         private void SaveProduct()
         {
             string sqlText = "";
+            saveOk = false;
             try
             {
                 cod_produs = box_product_code.Text;
@@ -270,6 +272,9 @@ namespace ObneTra
                     MessageBox.Show("Valoarea bruta trebuie sa fie numerica!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
+                // The values are numeric, so the dialog may close. A database error below also
+                // closes it (idm_produs -1): with can_close false it has no other way out.
+                saveOk = true;
                 string stva = combo_tva.SelectedItem.ToString();
                 tva_id = vfu.GetTvaId(stva);
                 string sum = combo_um.SelectedItem.ToString();
@@ -378,13 +383,18 @@ namespace ObneTra
             catch (Exception err)
             {
                 mylog.LogMessage("NewProduct:SaveProduct():" + err.ToString());
+                idm_produs = -1;
+                MessageBox.Show("Produsul nu a putut fi salvat!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
         private void btn_ok_Click(object sender, EventArgs e)
         {
             SaveProduct();
-            this.Close();
+            if (saveOk)
+            {
+                this.Close();
+            }
         }
 
         private void combo_tva_SelectedIndexChanged(object sender, EventArgs e)
@@ -508,6 +518,17 @@ namespace ObneTra
                     vfu.GetIdUM(xum, true);
                     combo_um.Text = xum;
                     int tvaid = vfu.GetTvaIdByValue(xtvaval);
+                    if (xdenum.Length > 0)
+                    {
+                        string stva = vfu.GetNumeTva(tvaid);
+                        for (int pos = 0; pos < combo_tva.Items.Count; pos++)
+                        {
+                            if (combo_tva.Items[pos].ToString() == stva)
+                            {
+                                combo_tva.SelectedIndex = pos;
+                            }
+                        }
+                    }
                 }
                 catch (Exception err)
                 {
@@ -522,7 +543,10 @@ namespace ObneTra
                     if (xdenum.Length > 0)
                     {
                         SaveProduct();
-                        this.Close();
+                        if (saveOk)
+                        {
+                            this.Close();
+                        }
                     }
                 }
             }
