@@ -3092,7 +3092,7 @@ namespace ObneTra
                 pdftable.AddCell(cell);
                 phrase = new Phrase(7, "", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD));
                 cell = new Cell(phrase);
-                cell.Colspan = 1;
+                cell.Colspan = 2;
                 cell.Border = Rectangle.BOTTOM_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdftable.AddCell(cell);
@@ -3140,7 +3140,7 @@ namespace ObneTra
                 pdftable.AddCell(cell);
                 phrase = new Phrase(7, "", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD));
                 cell = new Cell(phrase);
-                cell.Colspan = 1;
+                cell.Colspan = 2;
                 cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdftable.AddCell(cell);
