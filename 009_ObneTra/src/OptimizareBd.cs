@@ -617,7 +617,7 @@ namespace ObneTra
                         {
                             WriteLog("   - INEXISTENT (cineva a sters acest produs): " + ida);
                             FbCommand myDelete = vfdbcon.CreateCommand();
-                            myDelete.CommandText = "DELETE FROM PROD_EXTRAOPT WHERE PROD_ID =@p0";
+                            myDelete.CommandText = "DELETE FROM PROD_EXTRAOPT WHERE OPT_ID =@p0";
                             SetParams(myDelete, ida);
                             myDelete.ExecuteNonQuery();
                             myDelete.Dispose();
@@ -1240,7 +1240,7 @@ namespace ObneTra
 
                     WriteLog("verific: " + nume + "[" + id + "] EAN: "+ean);
 
-                    bool suntzero = false;
+                    bool suntzero = ck == 0;
                     for (int i = 0; i < intGestiuni.Length; i++)
                     {
                         // suntzero becomes true as soon as any chosen location holds positive
@@ -1298,7 +1298,15 @@ namespace ObneTra
 
         private void button_start_Click(object sender, EventArgs e)
         {
-            GoBabyGo();
+            button_start.Enabled = false;
+            try
+            {
+                GoBabyGo();
+            }
+            finally
+            {
+                button_start.Enabled = true;
+            }
         }
 
 
