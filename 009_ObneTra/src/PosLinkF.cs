@@ -13,8 +13,7 @@ namespace ObneTra
         private string fName = "";
         private bool debugmode = false;
         /// <summary>
-        /// The countdown is set only when the form is built and is decremented by Go2Pay, so each
-        /// call continues from the value the previous call left.
+        /// The countdown is reset at the start of each Go2Pay call and decremented while it polls.
         /// </summary>
         private int checkCount = 30;
         public string cardError = "";
@@ -85,6 +84,7 @@ namespace ObneTra
                     mylog.LogToFile("PosNet_" + DateTime.Now.ToString(vfu.CloudFormat), myMessage);
                 }
                 bool finished = false;
+                checkCount = 30;
                 while (finished == false)
                 {
                     checkCount--;
