@@ -61,6 +61,14 @@ namespace ObneTra
         {
             return orig.Replace("\\", " ").Replace("(", " ").Replace(")", " ").Replace("/", " ").Replace("-", " ").Replace(",", " ").Replace(">", " ").Replace("<", " ").Replace("-", " ").Replace("&", " ").Replace("'", "").Replace("\"", "").Replace("’", "").Replace("   ", "_").Replace("  ", "_").Replace(" ", "_").Trim(' ');
         }
+        private static string CsvField(string v)
+        {
+            if (v == null)
+                return "";
+            if (v.IndexOfAny(new char[] { ',', '"', '\n', '\r' }) < 0)
+                return v;
+            return "\"" + v.Replace("\"", "\"\"") + "\"";
+        }
         /// <summary>
         /// Reads the single company row with ID 0 into the sender fields. The GetString and
         /// GetInt32 indexes follow the column order of the SELECT, so a change to that list must
@@ -83,8 +91,8 @@ namespace ObneTra
                     {
                         myName = "XXX LICENTA INVALIDA! XXX";
                     }
-                    myReg = reader.GetString(2);
-                    myJ = reader.GetString(3);
+                    myReg = reader.GetString(3);
+                    myJ = reader.GetString(2);
                     myStrada = reader.GetString(4);
                     myNumar = reader.GetString(5);
                     myBloc = reader.GetString(6);
@@ -292,13 +300,13 @@ namespace ObneTra
                 decimal tot_declarat = 0;
                 int nrcrt = 0;
                 // Requires dgv and sw to be set first, which only PrintBorderouFromData does. Any
-                // parse failure below jumps to the catch. The table is then returned with only the
-                // rows added so far, and the CSV stays equally partial.
+                // parse failure below jumps to the catch, which logs it and rethrows, so no partial
+                // table is returned; the CSV file is left partial.
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
-                    // Only ticked rows are printed. Boolean.Parse throws if the cell is empty or
-                    // not "True"/"False", which ends the loop through the catch below.
-                    if (Boolean.Parse(dgv.Rows[i].Cells["SelectColumn"].Value.ToString()))
+                    // Only ticked rows are printed. An unset cell counts as unticked. Boolean.Parse
+                    // throws if the value is not "True"/"False", which ends the loop through the catch below.
+                    if (dgv.Rows[i].Cells["SelectColumn"].Value != null && Boolean.Parse(dgv.Rows[i].Cells["SelectColumn"].Value.ToString()))
                     {
                         // The running number counts printed rows only, so unticked grid rows leave
                         // no gaps.
@@ -439,7 +447,7 @@ namespace ObneTra
                         cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         t.AddCell(cell);
                         //Scriem in fisierul CSV
-                        sw.WriteLine(nrcrt + "," + destinatar + "," + destinatie + "," + stval_declarata + "," + stramburs + "," + stgreut + "," + s_t1 + "," + s_t2 + "," + nrcolet);
+                        sw.WriteLine(nrcrt + "," + CsvField(destinatar) + "," + CsvField(destinatie) + "," + CsvField(stval_declarata) + "," + CsvField(stramburs) + "," + CsvField(stgreut) + "," + CsvField(s_t1) + "," + CsvField(s_t2) + "," + CsvField(nrcolet));
                     }
                 }
                 //TOTAL
@@ -569,6 +577,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 mylog.LogMessage("PrintBorderou::AddPageToBorderou A4L" + ex.ToString());
+                throw;
             }
             return t;
         }
