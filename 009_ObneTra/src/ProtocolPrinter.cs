@@ -669,6 +669,9 @@ namespace ObneTra
                 {
                     // Each column is read only when not NULL; a NULL client, table or note leaves
                     // the -1 or empty default, which later hides that block on the slip.
+                    client_id = -1;
+                    nota_subsol = "";
+                    masa_id = -1;
                     if (rd.IsDBNull(0) == false) angajat_id = rd.GetInt32(0);
                     if (rd.IsDBNull(1) == false) total_bon = rd.GetDecimal(1);
                     if (rd.IsDBNull(2) == false) client_id = rd.GetInt32(2);
