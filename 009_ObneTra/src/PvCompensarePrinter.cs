@@ -79,8 +79,8 @@ namespace ObneTra
         /// <summary>
         /// Builds the report for document nr_document, adds the table nrex times, and returns the
         /// relative path of the PDF. If nrex is zero or negative, no table is added.
-        /// DocumentException and IOException are only written to the error stream, so the path is
-        /// returned even when the file is missing or incomplete. Other exceptions are not caught,
+        /// DocumentException and IOException are written to the error stream and thrown again
+        /// after Close, so no path is returned for a missing or incomplete file. Other exceptions are not caught,
         /// and in that case Close below is skipped.
         /// </summary>
         public string PrintPvCompensare(int nr_document, int nrex) {
@@ -95,6 +95,7 @@ namespace ObneTra
              document.AddSubject("Demo PV Compensare Printer");
              document.AddCreator("VFPrinter 1.0");
 
+             Exception failure = null;
              try
              {
                  // These defaults are printed if the COMPENSARE row is missing or a column is
@@ -412,15 +413,21 @@ namespace ObneTra
              catch (DocumentException de)
              {
                  Console.Error.WriteLine(de.Message);
+                 failure = de;
              }
              catch (IOException ioe)
              {
                  Console.Error.WriteLine(ioe.Message);
+                 failure = ioe;
              }
 
              // Close runs after either caught exception as well. It finishes the document and
              // closes the file stream the writer holds.
              document.Close();
+             if (failure != null)
+             {
+                 throw failure;
+             }
              return file2generate;
          }
     }
