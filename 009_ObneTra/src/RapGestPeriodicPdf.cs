@@ -39,8 +39,8 @@ namespace ObneTra
         }
 
         /// <summary>
-        /// Returns the table even when a step throws. The exception is only logged, so the caller
-        /// may get a table that stops partway through.
+        /// Logs and rethrows any exception raised while building the table, so the caller never
+        /// gets a table that stops partway through.
         /// </summary>
         Table GenPdfForPeriod(DateTime de_la,DateTime pina_la)
         {
@@ -473,9 +473,9 @@ namespace ObneTra
             }
             catch (Exception ex)
             {
-                // Errors are swallowed here, so GenPdf still adds whatever was built and writes
-                // the file.
+                // Errors are logged and rethrown, so a partial table is never written as a report.
                 mylog.LogMessage("RegCasa::GenPdfForPeriod" + ex.ToString());
+                throw;
             }
             return t;
         }
@@ -525,7 +525,7 @@ namespace ObneTra
                 // The whole report is a single table. CellsFitPage keeps cells from being split
                 // across pages.
                 Table t;
-                t = GenPdfForPeriod(date_from, date_to);
+                t = GenPdfForPeriod(this.date_from, this.date_to);
                 document.Add(t);
             }
             catch (DocumentException de)
