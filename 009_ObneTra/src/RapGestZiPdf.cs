@@ -55,6 +55,7 @@ namespace ObneTra
             decimal total_out_marfa = 0;
             decimal total_in_ambalaj = 0;
             decimal total_out_ambalaj = 0;
+            FbTransaction soldTx = null;
 
             try
             {
@@ -516,7 +517,9 @@ namespace ObneTra
                 table.AddCell(cellH);
 
                 // delete row
+                soldTx = vfdbcon.BeginTransaction();
                 fbSelectTotalIn = vfdbcon.CreateCommand();
+                fbSelectTotalIn.Transaction = soldTx;
                 fbSelectTotalIn.CommandText = "DELETE FROM RAP_GEST_ZI WHERE INS_DATE=@insdate AND GESTIUNEA=@gest";
                 fbSelectTotalIn.Parameters.AddWithValue("@insdate", today);
                 fbSelectTotalIn.Parameters.AddWithValue("@gest", gest);
@@ -535,6 +538,8 @@ namespace ObneTra
                 fbSelectTotalIn.Parameters.AddWithValue("@inambalaj", total_in_ambalaj);
                 fbSelectTotalIn.Parameters.AddWithValue("@outambalaj", total_out_ambalaj);
                 fbSelectTotalIn.ExecuteNonQuery();
+                soldTx.Commit();
+                soldTx.Dispose();
 
                 fbSelectTotalIn.Dispose();
             }
@@ -543,6 +548,8 @@ namespace ObneTra
                 // The message carries the day in client date format, so the log shows which page
                 // failed.
                 mylog.LogMessage("RegCasa::GenPdfForDay" + today.ToString(vfu.clientdateformat));
+                if (soldTx != null) soldTx.Dispose();
+                throw;
             }
 
             return table;
