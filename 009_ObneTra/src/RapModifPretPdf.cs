@@ -406,10 +406,10 @@ namespace ObneTra
                     mycell.Border = 10;
                     mycell.Colspan = 1;
                     mytable.AddCell(mycell);
-                    // Text fields are wrapped in quotes, but embedded quotes are not doubled.
-                    // Numbers use the current culture's ToString, so with a comma decimal
-                    // separator a value such as 1,5 splits into two CSV fields.
-                    W.WriteLine(iPozitii.ToString() + ",\"" + cod + "\",\"" + barcod + "\",\"" + den + "\"," + valcant.ToString() + "," + valinit + "," + valfinal + "," + tvaVal + "," + diferenta);
+                    // Text fields are wrapped in quotes, and embedded quotes are doubled.
+                    // Numbers use the current culture's ToString; every caller runs on the UI
+                    // thread, which the program sets to en-US, so the decimal mark is a dot.
+                    W.WriteLine(iPozitii.ToString() + ",\"" + cod.Replace("\"", "\"\"") + "\",\"" + barcod.Replace("\"", "\"\"") + "\",\"" + den.Replace("\"", "\"\"") + "\"," + valcant.ToString() + "," + valinit + "," + valfinal + "," + tvaVal + "," + diferenta);
                 }
                 rd.Close();
                 rd.Dispose();
