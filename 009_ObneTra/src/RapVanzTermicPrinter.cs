@@ -508,6 +508,9 @@ namespace ObneTra
             try
             {
                 ResetValues();
+                page_number = 0; products_printed = 0;
+                all_products_printed = false; footer_printed = false;
+                total_plata = 0; gest1_total = 0; gest2_total = 0; gest3_total = 0;
 
                 // The printer name comes from setting 5, and the dialog and preview are never
                 // shown, so printing goes straight to that printer.
