@@ -83,6 +83,13 @@ namespace ObneTra
             return tmpstr;
         }
 
+        private static string CsvField(string field)
+        {
+            if (field.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+                return field;
+            return "\"" + field.Replace("\"", "\"\"") + "\"";
+        }
+
         Table PrintRaportProduseAnulate(bool orderbycat)
         {
             if ( !Directory.Exists(vfu.root_path + "/RaportBfAnulate") )
@@ -250,9 +257,9 @@ namespace ObneTra
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(cell);
 
-                // Fields are joined with bare commas and not quoted, so a comma inside a name or a
-                // comma decimal separator adds extra columns to that row.
-                csvfile.WriteLine(data + "," + angajat + "," + sursa + "," + idprod + "," + denumire
+                // Text fields holding a comma, quote or line break are quoted, so a comma inside a
+                // name stays within its column. The numbers are written in the UI thread's en-US.
+                csvfile.WriteLine(CsvField(data) + "," + CsvField(angajat) + "," + CsvField(sursa) + "," + CsvField(idprod) + "," + CsvField(denumire)
                     + "," + cant
                     + "," + brut
                     + "," + totalbr
