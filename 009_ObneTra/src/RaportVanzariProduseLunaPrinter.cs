@@ -328,15 +328,16 @@ namespace ObneTra
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                results_dir = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                results_dir = "";
             }
 
             // Close runs after the try block whether or not a DocumentException or IOException was
-            // caught. The path is returned in both cases, so a caller cannot tell whether the
-            // write succeeded.
+            // caught. After a caught error "" is returned, which the caller takes as no PDF.
             doc.Close();
             return results_dir;
         }
