@@ -655,12 +655,14 @@ namespace ObneTra
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                tfile = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                tfile = "";
             }
-            // Close runs after either catch, and the path is returned even when writing failed.
+            // Close runs after either catch, and "" is returned when writing failed.
             document.Close();
             return tfile;
 
