@@ -168,6 +168,9 @@ namespace ObneTra
         /// </summary>
         private void LoadDate(string prod_id)
         {
+            IDbCommand dbcmd = null;
+            IDataReader dbRead = null;
+            IDbCommand dbMyinsertCommand = null;
             try
             {
                 decimal cantitate;
@@ -181,7 +184,7 @@ namespace ObneTra
                 int GESTID = -1;
                 int CATEGORGEST_ID = 0;
                 string DOCNR = "";
-                IDbCommand dbcmd = vfdbcon.CreateCommand();
+                dbcmd = vfdbcon.CreateCommand();
                 // The reader below reads by position, so every UNION branch must keep these nine
                 // columns in this order with matching types.
                 string mysql = "SELECT RECEPTIE_PROD.VALOARE_BUC AS VALOARE_BUC,RECEPTIE_PROD.CANTITATEA, RECEPTIE.DATA_ADD AS DATA_ADD,RECEPTIE.FURNIZOR,RECEPTIE.GEST_ID AS GESTID,RECEPTIE.NR_DOCUMENT AS DOCUMENT1, 'NIR ' AS DOCUMENT2,RECEPTIE.ANGAJAT AS ANGAJAT, 0 AS BRUT FROM RECEPTIE_PROD,RECEPTIE WHERE RECEPTIE_PROD.REC_ID = RECEPTIE.ID AND RECEPTIE_PROD.PROD_ID=@prod_id ";
@@ -197,7 +200,7 @@ namespace ObneTra
                 mysql += " ORDER BY 1,2,4";
                 dbcmd.CommandText = mysql;
                 AddParameter(dbcmd, "@prod_id", prod_id);
-                IDataReader dbRead = dbcmd.ExecuteReader();
+                dbRead = dbcmd.ExecuteReader();
 
                 while (dbRead.Read())
                 {
@@ -222,7 +225,7 @@ namespace ObneTra
 
                     string gestionarxn = "[APROX] " + vfu.GetNumeDistribuitor(GESTID);
 
-                    IDbCommand dbMyinsertCommand = vfdbcon.CreateCommand();
+                    dbMyinsertCommand = vfdbcon.CreateCommand();
                                         
                     // Direction is left empty and old and new stock are left at zero. These rows
                     // carry no running stock and are marked "[APROX]" in CLIENT.
@@ -251,6 +254,12 @@ namespace ObneTra
             catch (Exception z)
             {
                 this.mylog.LogMessage("Recalculare Fisa magazie: LoadDate: " + z.ToString());
+            }
+            finally
+            {
+                if (dbMyinsertCommand != null) dbMyinsertCommand.Dispose();
+                if (dbRead != null) dbRead.Dispose();
+                if (dbcmd != null) dbcmd.Dispose();
             }
         }
         private void Log(string msg, int linecounter)
