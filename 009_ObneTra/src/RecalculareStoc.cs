@@ -374,12 +374,14 @@ namespace ObneTra
 							"::",
 							prodname
 						}), linecounter);
-						// The starting quantity is the product's row with the highest INV_ID. A
-						// product absent from it starts at 0.
+						// The starting quantity is the product's row with the highest INV_ID, and
+						// only documents after that inventory's date are added. A product absent
+						// from every inventory starts at 0 from the newest inventory date.
+						DateTime proddate = minimaldate;
 						if (minimaldate.Year > 1970)
 						{
 							IDbCommand fbcmd = this.vfdbcon.CreateCommand();
-							fbcmd.CommandText = "SELECT STOC_NOU,INV_ID FROM INVENTAR_PROD WHERE PRODID=@prodid ORDER BY INV_ID DESC";
+							fbcmd.CommandText = "SELECT INVENTAR_PROD.STOC_NOU,INVENTAR_PROD.INV_ID,INVENTAR.DATA_ADD FROM INVENTAR_PROD LEFT JOIN INVENTAR ON INVENTAR.ID=INVENTAR_PROD.INV_ID WHERE INVENTAR_PROD.PRODID=@prodid ORDER BY INVENTAR_PROD.INV_ID DESC";
 							AddParameter(fbcmd, "@prodid", prodid);
 							IDataReader fbr = fbcmd.ExecuteReader();
 							if (fbr.Read() && !fbr.IsDBNull(0))
@@ -388,6 +390,10 @@ namespace ObneTra
 								int invid = fbr.GetInt32(1);
 								log = log + " INV." + invid + ": " + inventarcantitate;
 								cantitate = inventarcantitate;
+								if (!fbr.IsDBNull(2))
+								{
+									proddate = fbr.GetDateTime(2);
+								}
 							}
 							fbr.Close();
 							fbr.Dispose();
@@ -398,7 +404,7 @@ namespace ObneTra
 							// A SUM without GROUP BY returns one row. It is NULL when there are no
 							// lines, which leaves the quantity unchanged. The strict '>' leaves
 							// out documents stamped exactly at the inventory date.
-							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM RECEPTIE_PROD JOIN RECEPTIE ON RECEPTIE_PROD.REC_ID=RECEPTIE.ID WHERE RECEPTIE_PROD.PROD_ID=@prodid AND RECEPTIE.DATA_ADD>'" + minimaldate.ToString(this.vfu.dblongdateformat) + "'";
+							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM RECEPTIE_PROD JOIN RECEPTIE ON RECEPTIE_PROD.REC_ID=RECEPTIE.ID WHERE RECEPTIE_PROD.PROD_ID=@prodid AND RECEPTIE.DATA_ADD>'" + proddate.ToString(this.vfu.dblongdateformat) + "'";
 							AddParameter(fbcmd, "@prodid", prodid);
 							IDataReader fbr = fbcmd.ExecuteReader();
 							if (fbr.Read() && !fbr.IsDBNull(0))
@@ -416,7 +422,7 @@ namespace ObneTra
 						if (this.check_facturi.Checked)
 						{
 							IDbCommand fbcmd = this.vfdbcon.CreateCommand();
-							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM FACTURI_PROD JOIN FACTURI ON FACTURI_PROD.FACT_ID=FACTURI.ID WHERE FACTURI_PROD.PROD_ID=@prodid AND DATA_EMITERII>'" + minimaldate.ToString(this.vfu.dblongdateformat) + "'";
+							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM FACTURI_PROD JOIN FACTURI ON FACTURI_PROD.FACT_ID=FACTURI.ID WHERE FACTURI_PROD.PROD_ID=@prodid AND DATA_EMITERII>'" + proddate.ToString(this.vfu.dblongdateformat) + "'";
 							AddParameter(fbcmd, "@prodid", prodid);
 							IDataReader fbr = fbcmd.ExecuteReader();
 							while (fbr.Read())
@@ -435,7 +441,7 @@ namespace ObneTra
 						if (this.check_avize.Checked)
 						{
 							IDbCommand fbcmd = this.vfdbcon.CreateCommand();
-							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM AVIZE_PROD JOIN AVIZE ON AVIZE_PROD.AVIZ_ID=AVIZE.ID WHERE AVIZE_PROD.PROD_ID=@prodid AND DATA_EMITERII>'" + minimaldate.ToString(this.vfu.dblongdateformat) + "'";
+							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM AVIZE_PROD JOIN AVIZE ON AVIZE_PROD.AVIZ_ID=AVIZE.ID WHERE AVIZE_PROD.PROD_ID=@prodid AND DATA_EMITERII>'" + proddate.ToString(this.vfu.dblongdateformat) + "'";
 							AddParameter(fbcmd, "@prodid", prodid);
 							IDataReader fbr = fbcmd.ExecuteReader();
 							while (fbr.Read())
@@ -454,7 +460,7 @@ namespace ObneTra
 						if (this.check_bf.Checked)
 						{
 							IDbCommand fbcmd = this.vfdbcon.CreateCommand();
-							fbcmd.CommandText = "SELECT SUM(CANT) FROM BON_FISCAL_PROD JOIN BON_FISCAL ON BON_FISCAL_PROD.BON_ID = BON_FISCAL.ID WHERE BON_FISCAL_PROD.PRODID=@prodid AND DATA_ADD>'" + minimaldate.ToString(this.vfu.dblongdateformat) + "'";
+							fbcmd.CommandText = "SELECT SUM(CANT) FROM BON_FISCAL_PROD JOIN BON_FISCAL ON BON_FISCAL_PROD.BON_ID = BON_FISCAL.ID WHERE BON_FISCAL_PROD.PRODID=@prodid AND DATA_ADD>'" + proddate.ToString(this.vfu.dblongdateformat) + "'";
 							AddParameter(fbcmd, "@prodid", prodid);
 							IDataReader fbr = fbcmd.ExecuteReader();
 							while (fbr.Read())
@@ -473,7 +479,7 @@ namespace ObneTra
 						if (this.check_bc.Checked)
 						{
 							IDbCommand fbcmd = this.vfdbcon.CreateCommand();
-							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM BON_CONSUM_PROD JOIN BON_CONSUM ON BON_CONSUM_PROD.BON_ID=BON_CONSUM.ID WHERE BON_CONSUM_PROD.PROD_ID=@prodid AND DATA_EMITERII>'" + minimaldate.ToString(this.vfu.dblongdateformat) + "'";
+							fbcmd.CommandText = "SELECT SUM(CANTITATEA) FROM BON_CONSUM_PROD JOIN BON_CONSUM ON BON_CONSUM_PROD.BON_ID=BON_CONSUM.ID WHERE BON_CONSUM_PROD.PROD_ID=@prodid AND DATA_EMITERII>'" + proddate.ToString(this.vfu.dblongdateformat) + "'";
 							AddParameter(fbcmd, "@prodid", prodid);
 							IDataReader fbr = fbcmd.ExecuteReader();
 							while (fbr.Read())
