@@ -53,12 +53,17 @@ namespace ObneTra
                 requestDir.Method = WebRequestMethods.Ftp.ListDirectory;
 
                 FtpWebResponse response = (FtpWebResponse)requestDir.GetResponse();
+                response.Close();
             }
             catch (WebException ex)
             {
-                // ex.Response is null when no FTP reply arrived (DNS failure, timeout), so the
-                // StatusCode read below throws out of this method in that case.
+                // ex.Response is null when no FTP reply arrived (DNS failure, timeout); that case
+                // counts as "directory present".
                 FtpWebResponse response = (FtpWebResponse)ex.Response;
+                if (response == null)
+                {
+                    return true;
+                }
                 if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable
                     || response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailableOrBusy)
                 {
@@ -276,11 +281,12 @@ namespace ObneTra
         /// the partly written local file is left behind.
         /// </summary>
         public void Download(string remotedir,string filePath,string fileName) {
+            FileStream outputStream = null;
             try
             {
                 // The local file is created before the request is made, so a failed request still
                 // leaves an empty file.
-                FileStream outputStream = new FileStream(filePath + "\\" + fileName, FileMode.Create);
+                outputStream = new FileStream(filePath + "\\" + fileName, FileMode.Create);
 
                 FtpWebRequest requestFileDownload = (FtpWebRequest)WebRequest.Create(new Uri("ftp://" + FtpServer + "/"+remotedir+"/" + fileName));
                 requestFileDownload.Method = WebRequestMethods.Ftp.DownloadFile;
@@ -307,6 +313,10 @@ namespace ObneTra
             }
             catch (Exception ex)
             {
+                if (outputStream != null)
+                {
+                    outputStream.Close();
+                }
                 mylog.LogMessage("ERROR: FTP 2.0 DOWNLOAD FILE" + ex.ToString());
             }
         }
