@@ -191,9 +191,9 @@ namespace ObneTra
 
 
                     // Rows whose BRUT equals PRET get a net price derived from the gross one. The
-                    // rate looked up here is read after the TVA rows above were updated.
+                    // old 20% rate is used, since the TVA rows above already hold 19.
                     if (prod_brut == prod_pret)
-                        prod_pret = vfu.CALC_GetNetValueFromBrut(prod_brut, vfu.GetValueTva(tva_id));
+                        prod_pret = vfu.CALC_GetNetValueFromBrut(prod_brut, 20);
 
                     // Checked keeps the net price and recomputes the gross one at 19%. Unchecked
                     // keeps the gross price and recomputes the net one.
