@@ -83,7 +83,7 @@ namespace ObneTra
         {
             selected_client = -1;
             selectedclientcard = "";
-            ReturnSelectedId();
+            Close();
         }
 
         private void LoadValues()
@@ -277,6 +277,12 @@ namespace ObneTra
             {
                 this.Location = Location2set;
             }
+            // Hotel mode hides the insurer filter. Client nou stays: it opens DalnoraCustomers
+            // with the hotel fields (btn_client_nou_Click).
+            if (ShowhotelFields)
+            {
+                check_asigurari.Visible = false;
+            }
             box_search.Focus();
             // The first load waits for this timer, so it runs once the form is on screen. The
             // timer is stopped on its first tick, so it fires only once.
@@ -318,20 +324,19 @@ namespace ObneTra
                     LoadValues();
                 }
             }
-            else
+            // KeyDown fires before the pressed key reaches Text, so the search without Enter
+            // runs from TextChanged on the updated text.
+        }
+
+        private void box_search_TextChanged(object sender, EventArgs e)
+        {
+            if (!vfu.EnterNeedForSearch)
             {
-                // KeyDown fires before the pressed key reaches Text. The length test and the
-                // search therefore use the text as it was before this key.
                 if (box_search.Text.Length > 2)
                 {
                     LoadValues();
                 }
             }
-        }
-
-        private void box_search_TextChanged(object sender, EventArgs e)
-        {
-
         }
 
         private void timerLoad_Tick(object sender, EventArgs e)
@@ -353,14 +358,13 @@ namespace ObneTra
                 // 0 gives 0), and row 150 gives 2.
                 pageNr = (int)Math.Ceiling((decimal)firstindex / (decimal)entryOnPage);
                 lbl_pages.Text = "Pg. " + pageNr + "/" + tlPages.ToString();
-                if (e.Type == ScrollEventType.SmallIncrement)
                 {
-                    // The next page is loaded only when a small scroll step leaves the last
-                    // visible row exactly on the page's last row. For example, rows 85 to 99 on
-                    // page 1 end at 99 = 100 * 1 - 1.
-                    if (lastindex == (entryOnPage * pageNr) - 1)
+                    // The next page is loaded when any scroll leaves the last visible row on or
+                    // past the last loaded row. For example, rows 85 to 99 with page 1 loaded
+                    // end at 99 = 100 * 1 - 1.
+                    if (lastindex >= (entryOnPage * pageLoaded) - 1)
                     {
-                        pageNr++;
+                        pageNr = pageLoaded + 1;
                         if (pageNr > tlPages) pageNr = tlPages;//Not allowed over the total page
                         // The false argument appends to the loaded rows and keeps pageNr and
                         // pageLoaded. Pages already fetched are not fetched again.
