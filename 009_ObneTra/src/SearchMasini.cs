@@ -52,7 +52,7 @@ namespace ObneTra
 
         private void btn_inchide_Click(object sender, EventArgs e)
         {
-            ReturnSelectedId();
+            Close();
         }
 
         private void LoadValues()
