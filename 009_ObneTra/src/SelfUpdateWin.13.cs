@@ -155,7 +155,7 @@ namespace ObneTra
                     FbCommand vfcmd = vfdbcon.CreateCommand();
                     // This probe has no FIRST 1, so it differs from the others. It is still only
                     // prepared and opened, and no rows are read.
-                    vfcmd.CommandText = "SELECT BAZA_24 FROM RECEPTIE";
+                    vfcmd.CommandText = "SELECT TVA_9 FROM RECEPTIE";
                     FbDataReader vfr = vfcmd.ExecuteReader();
                     vfr.Close();
                     vfr.Dispose();
@@ -163,26 +163,30 @@ namespace ObneTra
                 }
                 catch (Exception ex)
                 {
-                    // BAZA_24 is probed and also added first. If a later ALTER here fails, the
-                    // next run finds BAZA_24 present and skips the remaining columns.
+                    // TVA_9 is probed but added last, so the probe reports it missing until every
+                    // ALTER here has succeeded. A column added on an earlier run fails its ALTER,
+                    // which is logged, and the ones after it are still added.
                     FbCommand cmd2 = vfdbcon.CreateCommand();
                     string vfqrystr = "ALTER TABLE RECEPTIE ADD BAZA_24 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD TVA_24 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD BAZA_9 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD TVA_9 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
                     cmd2.ExecuteNonQuery();
                     mylog.LogMessage("UPDATE Base194 - " + vfqrystr);
-                    // This dispose is reached only when all four ALTERs succeed.
+                    // This dispose is reached only when the TVA_9 ALTER succeeds.
                     cmd2.Dispose();
                 }
             }
