@@ -549,6 +549,7 @@ namespace ObneTra
         {
             // The path is computed outside the try so that the finally block can use it.
             string lock_file_name = vfu.root_path + "/update_cmd.log";
+            bool vfmok = false;
             try
             {
                 if (!File.Exists(lock_file_name))
@@ -575,6 +576,7 @@ namespace ObneTra
                         mylog.LogMessage("UPDATE Base 229  - " + vfmsettablestruct);
                     }
                 }
+                vfmok = true;
             }
             catch (Exception exc)
             {
@@ -582,15 +584,18 @@ namespace ObneTra
             }
             finally
             {
-                // The finally block writes the marker on every path, including when the ALTER
-                // throws, so this update is attempted at most once per folder. Any exception
+                // The finally block writes the marker only when the try block completed, so a
+                // failed ALTER is attempted again on the next run. Any exception
                 // raised here, for example when the file cannot be written, is not caught inside
                 // this method.
-                StreamWriter sw = File.AppendText(lock_file_name);
-                sw.WriteLine(DateTime.Now.ToString(vfu.fullclientdateformat));
-                sw.WriteLine("DO NOT DELETE THIS FILE!");
-                sw.Close();
-                sw.Dispose();
+                if (vfmok)
+                {
+                    StreamWriter sw = File.AppendText(lock_file_name);
+                    sw.WriteLine(DateTime.Now.ToString(vfu.fullclientdateformat));
+                    sw.WriteLine("DO NOT DELETE THIS FILE!");
+                    sw.Close();
+                    sw.Dispose();
+                }
             }
         }
 
@@ -598,8 +603,8 @@ namespace ObneTra
 
         /// <summary>
         /// Creates CMD with its primary key and an index on A_COMMAND. Update_Base_229 adds a
-        /// column to CMD, so CMD must already exist when that runs or its ALTER fails and its
-        /// marker still gets written.
+        /// column to CMD, so CMD must already exist when that runs or its ALTER fails and is
+        /// attempted again on the next run.
         /// </summary>
         private void Update_Bar_28()
         {
