@@ -557,7 +557,7 @@ namespace ObneTra
                         cmd.ExecuteNonQuery();
                         cmd.Dispose();
                         mylog.LogMessage("UPDATE Base 247  - " + vfsql);
-                        vfsql = "CREATE INDEX IDX_WOO ON PRODUSE(WOO)";
+                        vfsql = "CREATE INDEX IDX_WOO_PROD ON PRODUSE(WOO)";
                         FbCommand cmd1 = vfdbcon.CreateCommand();
                         cmd1.CommandText = vfsql;
                         cmd1.ExecuteNonQuery();
