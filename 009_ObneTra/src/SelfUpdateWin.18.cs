@@ -567,9 +567,9 @@ namespace ObneTra
                 }
                 catch (Exception ex)
                 {
-                    // None of these columns are declared NOT NULL. The primary key step that
-                    // follows depends on the server accepting PRODID as it is declared here.
-                    string myse = "CREATE TABLE METRO_CODES (PRODID VARCHAR(100),METRO_CODE1 VARCHAR(100),METRO_CODE2 VARCHAR(100),CATALOG_VERSION VARCHAR(100));";
+                    // Only PRODID is declared NOT NULL, which the primary key step that follows
+                    // needs.
+                    string myse = "CREATE TABLE METRO_CODES (PRODID VARCHAR(100) NOT NULL,METRO_CODE1 VARCHAR(100),METRO_CODE2 VARCHAR(100),CATALOG_VERSION VARCHAR(100));";
                     FbCommand myco = vfdbcon.CreateCommand();
                     myco.CommandText = myse;
                     myco.ExecuteNonQuery();
