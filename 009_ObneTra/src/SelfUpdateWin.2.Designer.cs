@@ -80,7 +80,7 @@ namespace ObneTra
                 try
                 {
                     FbCommand cmdtest = this.vfdbcon.CreateCommand();
-                    cmdtest.CommandText = "SELECT FIRST 1 BRUT_19 FROM MODIFICARI_PRET_PV";
+                    cmdtest.CommandText = "SELECT FIRST 1 BRUT_19, BRUT_9, BRUT_5 FROM MODIFICARI_PRET_PV";
                     IDataReader drtest = cmdtest.ExecuteReader();
                     drtest.Close();
                     drtest.Dispose();
@@ -91,15 +91,18 @@ namespace ObneTra
                     FbCommand mycfiels = this.vfdbcon.CreateCommand();
                     string sqlmod = "ALTER TABLE MODIFICARI_PRET_PV ADD BRUT_19 NUMERIC(15, 3)";
                     mycfiels.CommandText = sqlmod;
-                    mycfiels.ExecuteNonQuery();
+                    try { mycfiels.ExecuteNonQuery(); }
+                    catch (Exception ex19) { mylog.LogMessage("SelfUpdate::base 288(ALREADY DONE)" + ex19.ToString()); }
                     mylog.LogMessage("UPDATE base288 " + sqlmod);
                     sqlmod = "ALTER TABLE MODIFICARI_PRET_PV ADD BRUT_9 NUMERIC(15, 3)";
                     mycfiels.CommandText = sqlmod;
-                    mycfiels.ExecuteNonQuery();
+                    try { mycfiels.ExecuteNonQuery(); }
+                    catch (Exception ex9) { mylog.LogMessage("SelfUpdate::base 288(ALREADY DONE)" + ex9.ToString()); }
                     mylog.LogMessage("UPDATE base288 " + sqlmod);
                     sqlmod = "ALTER TABLE MODIFICARI_PRET_PV ADD BRUT_5 NUMERIC(15, 3)";
                     mycfiels.CommandText = sqlmod;
-                    mycfiels.ExecuteNonQuery();
+                    try { mycfiels.ExecuteNonQuery(); }
+                    catch (Exception ex5) { mylog.LogMessage("SelfUpdate::base 288(ALREADY DONE)" + ex5.ToString()); }
                     mylog.LogMessage("UPDATE base288 " + sqlmod);
                     mycfiels.Dispose();
                 }
@@ -195,29 +198,59 @@ namespace ObneTra
                     IDataReader drtest = cmdtest.ExecuteReader();
                     drtest.Close();
                     drtest.Dispose();
+                    cmdtest.CommandText = "SELECT 1 FROM RDB$TRIGGERS WHERE RDB$TRIGGER_NAME = 'DISTR_CFIELDS_ID'";
+                    drtest = cmdtest.ExecuteReader();
+                    bool trgfound = drtest.Read();
+                    drtest.Close();
+                    drtest.Dispose();
                     cmdtest.Dispose();
+                    if (!trgfound)
+                    {
+                        throw new Exception("DISTR_CFIELDS_ID not found");
+                    }
                 }
                 catch (Exception)
                 {
                     string sqlmod = "CREATE TABLE DISTRIBUITOR_CUSTFIELDS (ID INTEGER NOT NULL,CUST_ID INTEGER DEFAULT 0 NOT NULL,FIELD_TYPE INTEGER DEFAULT 0 NOT NULL, FIELD_VALUE VARCHAR(300) DEFAULT '' NOT NULL);";
 
-                    FbCommand mycfiels = this.vfdbcon.CreateCommand();
-                    mycfiels.CommandText = sqlmod;
-                    mycfiels.ExecuteNonQuery();
-                    mycfiels.Dispose();
+                    try
+                    {
+                        FbCommand mycfiels = this.vfdbcon.CreateCommand();
+                        mycfiels.CommandText = sqlmod;
+                        mycfiels.ExecuteNonQuery();
+                        mycfiels.Dispose();
+                    }
+                    catch (Exception tble)
+                    {
+                        mylog.LogMessage("SelfUpdate::CUSTFIELDS0(ALREADY DONE)" + tble.ToString());
+                    }
 
-                    FbCommand mycfields1 = this.vfdbcon.CreateCommand();
-                    mycfields1.CommandText = "ALTER TABLE DISTRIBUITOR_CUSTFIELDS ADD PRIMARY KEY (ID);";
-                    mycfields1.ExecuteNonQuery();
-                    mycfields1.Dispose();
+                    try
+                    {
+                        FbCommand mycfields1 = this.vfdbcon.CreateCommand();
+                        mycfields1.CommandText = "ALTER TABLE DISTRIBUITOR_CUSTFIELDS ADD PRIMARY KEY (ID);";
+                        mycfields1.ExecuteNonQuery();
+                        mycfields1.Dispose();
+                    }
+                    catch (Exception pke)
+                    {
+                        mylog.LogMessage("SelfUpdate::CUSTFIELDSPK(ALREADY DONE)" + pke.ToString());
+                    }
 
 
                     sqlmod = "CREATE INDEX IDX_DISTRCFIELDS1 ON DISTRIBUITOR_CUSTFIELDS(FIELD_TYPE)";
 
-                    FbCommand mycfiels2 = this.vfdbcon.CreateCommand();
-                    mycfiels2.CommandText = sqlmod;
-                    mycfiels2.ExecuteNonQuery();
-                    mycfiels2.Dispose();
+                    try
+                    {
+                        FbCommand mycfiels2 = this.vfdbcon.CreateCommand();
+                        mycfiels2.CommandText = sqlmod;
+                        mycfiels2.ExecuteNonQuery();
+                        mycfiels2.Dispose();
+                    }
+                    catch (Exception idxe)
+                    {
+                        mylog.LogMessage("SelfUpdate::CUSTFIELDSIDX(ALREADY DONE)" + idxe.ToString());
+                    }
 
                     try
                     {
