@@ -263,6 +263,20 @@ namespace ObneTra
             catch (System.Exception ex)
             {
                 mylog.LogMessage("SelfUpdate::Base20:: ALREADY DONE" + ex.ToString());
+                // The marker is written only when SUMA_REP is present, so any other failure is
+                // retried on the next run.
+                try
+                {
+                    FirebirdSql.Data.FirebirdClient.FbCommand probe = vfdbcon.CreateCommand();
+                    probe.CommandText = "SELECT FIRST 1 SUMA_REP FROM INCASARI";
+                    System.Data.IDataReader probeReader = probe.ExecuteReader();
+                    probeReader.Close(); probeReader.Dispose();
+                    probe.Dispose();
+                }
+                catch (System.Exception)
+                {
+                    return;
+                }
                 // If this write itself throws, the exception leaves the method, because this catch
                 // has no handler of its own.
                 System.IO.StreamWriter sw = System.IO.File.AppendText(filename);
@@ -746,7 +760,7 @@ namespace ObneTra
 
                     cmd = vfdbcon.CreateCommand();
                     // Each series of type 'F' is tried in turn against the invoice numbers.
-                    cmd.CommandText = "SELECT SERIE FROM SERII_FACT WHERE TIP='F'";
+                    cmd.CommandText = "SELECT SERIE FROM SERII_FACT WHERE TIP='F' ORDER BY CHAR_LENGTH(SERIE) DESC";
                     System.Data.IDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
@@ -758,11 +772,10 @@ namespace ObneTra
                             sercur = reader.GetString(0);
                         }
                         System.Data.IDbCommand cmd1 = vfdbcon.CreateCommand();
-                        cmd1.CommandText = "SELECT ID,NR FROM FACTURI WHERE NR LIKE @serie";
+                        cmd1.CommandText = "SELECT ID,NR FROM FACTURI WHERE NR LIKE @serie AND SERIA=''";
                         // LIKE is case sensitive in Firebird, and "%" and "_" inside a series act
-                        // as wildcards. Numbers that already had their series stripped by an
-                        // earlier series in this loop can match again if the remaining number
-                        // starts with this series.
+                        // as wildcards. Numbers that already got a series earlier in this loop
+                        // are skipped, and longer series are tried first.
                         AddParameter(cmd1, "@serie", sercur + "%");
                         System.Data.IDataReader reader1 = cmd1.ExecuteReader();
                         while (reader1.Read())
