@@ -73,12 +73,9 @@ namespace ObneTra
                     FbCommand fb_cmd = vfdbcon.CreateCommand();
                     // Each statement below runs in order on the same command. The first one that
                     // throws stops the rest, and the outer catch logs it. Statements that already
-                    // succeeded stay applied.
+                    // succeeded stay applied. The key on ID comes last: the callers store rates
+                    // without an ID (VFUtils.3.cs), so the table has none and the key fails.
                     string q_line2 = "CREATE TABLE CURS_BNR (DATA_ADD TIMESTAMP,VALUTA VARCHAR(3),CURS NUMERIC(12, 4) DEFAULT 0 NOT NULL);";
-                    fb_cmd.CommandText = q_line2;
-                    fb_cmd.ExecuteNonQuery();
-                    mylog.LogMessage("UPDATE Base83 - " + q_line2);
-                    q_line2 = "ALTER TABLE CURS_BNR ADD PRIMARY KEY (ID);";
                     fb_cmd.CommandText = q_line2;
                     fb_cmd.ExecuteNonQuery();
                     mylog.LogMessage("UPDATE Base83 - " + q_line2);
@@ -86,7 +83,11 @@ namespace ObneTra
                     fb_cmd.CommandText = q_line2;
                     fb_cmd.ExecuteNonQuery();
                     mylog.LogMessage("UPDATE Base83 - " + q_line2);
-                    q_line2 = "CREATE INDEX IDX_DATA ON CURS_BNR(DATA)";
+                    q_line2 = "CREATE INDEX IDX_DATA ON CURS_BNR(DATA_ADD)";
+                    fb_cmd.CommandText = q_line2;
+                    fb_cmd.ExecuteNonQuery();
+                    mylog.LogMessage("UPDATE Base83 - " + q_line2);
+                    q_line2 = "ALTER TABLE CURS_BNR ADD PRIMARY KEY (ID);";
                     fb_cmd.CommandText = q_line2;
                     fb_cmd.ExecuteNonQuery();
                     mylog.LogMessage("UPDATE Base83 - " + q_line2);
