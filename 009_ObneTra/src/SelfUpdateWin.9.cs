@@ -522,8 +522,8 @@ namespace ObneTra
                 if (!File.Exists(qfname))
                 {
 
-                    // The inner try is what makes this step one-time even on failure: the marker
-                    // is written on both branches, so a second launch skips the ALTER entirely.
+                    // The inner try lets the marker be written when GEST_ID already exists, so a
+                    // second launch skips the ALTER entirely.
                     try
                     {
                         FbCommand myCom;
@@ -547,8 +547,14 @@ namespace ObneTra
                     catch (Exception ex143)
                     {
                         // Any failure of the ALTER lands here, not only a column that already
-                        // exists, and the marker is still written and logged as already done.
-                        // After that this step never runs again on this installation.
+                        // exists. The probe below throws to the outer catch unless GEST_ID can be
+                        // read, so the marker is written only when the column is present.
+                        FbCommand probeCom = vfdbcon.CreateCommand();
+                        probeCom.CommandText = "SELECT FIRST 1 GEST_ID FROM RECEPTIE_FACTURI";
+                        IDataReader probeReader = probeCom.ExecuteReader();
+                        probeReader.Close();
+                        probeReader.Dispose();
+                        probeCom.Dispose();
                         StreamWriter log001x = File.AppendText(qfname);
                         log001x.WriteLine(DateTime.Now.ToString(vfu.fullclientdateformat));
                         log001x.WriteLine("DO NOT DELETE THIS FILE!");
@@ -602,6 +608,12 @@ namespace ObneTra
 
                     catch (Exception ex143)
                     {
+                        FbCommand probeCom = vfdbcon.CreateCommand();
+                        probeCom.CommandText = "SELECT FIRST 1 GEST_ID FROM FACTURI";
+                        IDataReader probeReader = probeCom.ExecuteReader();
+                        probeReader.Close();
+                        probeReader.Dispose();
+                        probeCom.Dispose();
                         StreamWriter log001x = File.AppendText(qfname);
                         log001x.WriteLine(DateTime.Now.ToString(vfu.fullclientdateformat));
                         log001x.WriteLine("DO NOT DELETE THIS FILE!");
@@ -655,6 +667,12 @@ namespace ObneTra
 
                     catch (Exception ex145)
                     {
+                        FbCommand probeCom = vfdbcon.CreateCommand();
+                        probeCom.CommandText = "SELECT FIRST 1 GEST_ID FROM INCASARI";
+                        IDataReader probeReader = probeCom.ExecuteReader();
+                        probeReader.Close();
+                        probeReader.Dispose();
+                        probeCom.Dispose();
                         StreamWriter log001x = File.AppendText(qfname);
                         log001x.WriteLine(DateTime.Now.ToString(vfu.fullclientdateformat));
                         log001x.WriteLine("DO NOT DELETE THIS FILE!");
