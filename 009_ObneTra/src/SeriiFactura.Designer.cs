@@ -90,9 +90,9 @@ namespace ObneTra
 
                     if (reader.GetString(0) != null) serie = reader.GetString(0);
                     if (reader.GetString(1) != null) tipdoc = reader.GetString(1);
-                    if (reader.GetString(2) != null) numar = reader.GetInt32(2);
-                    if (reader.GetString(3) != null) de_la = reader.GetInt32(3);
-                    if (reader.GetString(4) != null) pina_la = reader.GetInt32(4);
+                    if (!reader.IsDBNull(2)) numar = reader.GetInt32(2);
+                    if (!reader.IsDBNull(3)) de_la = reader.GetInt32(3);
+                    if (!reader.IsDBNull(4)) pina_la = reader.GetInt32(4);
                     if (reader.GetString(5) != null) reader.GetString(5);
                     if (reader.GetString(6) != null) defsel = reader.GetString(6);
                     dataGridView_list.Rows.Add();
