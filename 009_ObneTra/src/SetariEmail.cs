@@ -351,7 +351,7 @@ vfu.SetSettingsForItem("EmailFwd1",vfu.email_fwCopy1);
                 IDataReader vFbReader = vfcomm.ExecuteReader();
                 // The company record is the row with ID=0. The column indices below follow the
                 // SELECT order: 1 is CUI, 3 is CIF, 9 is the town, 10 is the county code.
-                vFbReader.Read();
+                if (vFbReader.Read()) {
                 //cnp
                 if (!vFbReader.IsDBNull(1)) { cnpc = vFbReader.GetString(1); }
                 if (!vFbReader.IsDBNull(2)) { reg = vFbReader.GetString(2); }
@@ -364,6 +364,7 @@ vfu.SetSettingsForItem("EmailFwd1",vfu.email_fwCopy1);
 
                 if (!vFbReader.IsDBNull(12)) { tel = vFbReader.GetString(12); }
                 if (!vFbReader.IsDBNull(14)) { email = vFbReader.GetString(14); }
+                }
 
                 vFbReader.Close();
                 vFbReader.Dispose();
