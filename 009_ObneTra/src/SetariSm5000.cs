@@ -143,9 +143,10 @@ namespace ObneTra
             }
             catch (Exception ex)
             {
-                // On failure the exception is only logged and the form stays open. The old file
-                // may already be deleted or the new one only partly written.
+                // On failure the exception is logged and shown to the user, and the form stays open.
+                // The old file may already be deleted or the new one only partly written.
                 mylog.LogMessage("SetariSm5000:SAVE." + ex.ToString());
+                mylog.ShowError("Nu am putut salva fisierul de configurare! " + ex.Message);
 
             }
 
