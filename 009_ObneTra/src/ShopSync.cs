@@ -562,7 +562,8 @@ namespace ObneTra
                     if (!drr.IsDBNull(1))
                         denum = drr.GetString(1);
 
-                    dataGridView_list_cat.Rows.Add();
+                    if (i >= dataGridView_list_cat.Rows.Count)
+                        dataGridView_list_cat.Rows.Add();
                     dataGridView_list_cat.Rows[i].Cells["IdColumn"].Value = id;
                     dataGridView_list_cat.Rows[i].Cells["NumeColumn"].Value = denum;
                     if(id == cat_esp)
@@ -644,7 +645,7 @@ namespace ObneTra
                 int idgestiune = vfu.GetIdCategorie(combo_gest.SelectedItem.ToString(), true);
                 Log("export...");
                 LoadConfigFile();
-                S2Ftp ftp = new S2Ftp(vfu, vfu.sync_ftp_server, FtpUser, FtpPasword);
+                S2Ftp ftp = new S2Ftp(vfu, FtpServer, FtpUser, FtpPasword);
 
                 if (check_del_exist_cat.Checked)
                 {
