@@ -270,8 +270,8 @@ namespace ObneTra
             try
             {
                 FirebirdSql.Data.FirebirdClient.FbCommand cmd = vfdbcon.CreateCommand();
-                cmd.CommandText = "SELECT ID,REPREZENTANT FROM DISTRIBUITORI WHERE lower(NUMEFIRMA) LIKE @numefirma";
-                cmd.Parameters.AddWithValue("@numefirma", "%" + din.ToLower() + "%");
+                cmd.CommandText = "SELECT ID,REPREZENTANT FROM DISTRIBUITORI WHERE lower(NUMEFIRMA) = @numefirma";
+                cmd.Parameters.AddWithValue("@numefirma", din.ToLower());
                 System.Data.IDataReader tbl = cmd.ExecuteReader();
                 if (tbl.Read())
                 {
@@ -584,12 +584,14 @@ namespace ObneTra
                         System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                         doc.Load(this.root_path + "/bnr.xml");
                         System.Xml.XmlNodeList itemList = doc.GetElementsByTagName("Cube");
+                        System.DateTime xmldate = data;
                         for (int i = 0; i < itemList[0].Attributes.Count; i++)
                         {
                             if (itemList[0].Attributes[i].Name == "date")
                             {
                                 string[] dds = itemList[0].Attributes[i].Value.ToString().Split('-');
                                 System.DateTime dtx = new System.DateTime(int.Parse(dds[0]), int.Parse(dds[1]), int.Parse(dds[2]));
+                                xmldate = dtx;
                             }
                         }
                         System.Xml.XmlNodeList itemList2 = doc.GetElementsByTagName("Rate");
@@ -610,9 +612,9 @@ namespace ObneTra
                         {
                             FirebirdSql.Data.FirebirdClient.FbCommand cmd = vfdbcon.CreateCommand();
                             cmd.Parameters.AddWithValue("@valuta", valuta);
-                            cmd.CommandText = "DELETE FROM CURS_BNR WHERE DATA_ADD='" + data.ToString(this.dbdateformat) + "' AND VALUTA=@valuta";
+                            cmd.CommandText = "DELETE FROM CURS_BNR WHERE DATA_ADD='" + xmldate.ToString(this.dbdateformat) + "' AND VALUTA=@valuta";
                             cmd.ExecuteNonQuery();
-                            cmd.CommandText = "INSERT INTO CURS_BNR(DATA_ADD,VALUTA,CURS) VALUES ('" + data.ToString(this.dbdateformat) + "',@valuta," + curs + ")";
+                            cmd.CommandText = "INSERT INTO CURS_BNR(DATA_ADD,VALUTA,CURS) VALUES ('" + xmldate.ToString(this.dbdateformat) + "',@valuta," + curs + ")";
                             cmd.ExecuteNonQuery();
 
                             cmd.Dispose();
