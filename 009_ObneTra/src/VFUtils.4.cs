@@ -491,6 +491,7 @@ namespace ObneTra
                     cmd.CommandText = "INSERT INTO TVA(ID,TVA_NAME,TVA_VAL,CASA_GRUP,STATUS) VALUES(" + crt_id + ",'" + tva_val + " %','" + tva_val + "','1','OK')";
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
+                    tva_id = crt_id;
                 }
             }
             catch (Exception ex)
