@@ -769,10 +769,10 @@ namespace ObneTra
                 if (save == true)
                 {
                     // The stored values are taken from whatever the boxes contain at the moment of
-                    // saving.
+                    // saving, except that a box still showing its mask keeps the stored value.
                     woo_url = box_woo_url.Text;
-                    woo_key = box_woo_cheie.Text;
-                    woo_secret = box_woo_secret.Text;
+                    if (woo_key.Length < 10 || box_woo_cheie.Text != woo_key.Substring(0, 10) + new string('X', woo_key.Length - 10)) { woo_key = box_woo_cheie.Text; }
+                    if (box_woo_secret.Text != new string('X', woo_secret.Length)) { woo_secret = box_woo_secret.Text; }
                     EncDec endc = new EncDec();
                     string woo_secret_encrypt = endc.Encrypt(woo_secret, vfu.SettingsSecurityKey);
 
