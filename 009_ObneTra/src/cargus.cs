@@ -31,7 +31,16 @@ namespace ObneTra
             using (var content = new ByteArrayContent(byteData))
             {
                 content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/xml");
-                var response = await httpClient.PostAsync(uri, content);
+                try
+                {
+                    var response = await httpClient.PostAsync(uri, content);
+                }
+                catch (HttpRequestException)
+                {
+                }
+                catch (OperationCanceledException)
+                {
+                }
             }
 
         }
