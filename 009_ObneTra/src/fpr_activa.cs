@@ -176,8 +176,7 @@ namespace ObneTra
                 // TCP does not leave the old link open. A failed close is only logged.
                 CloseConnection();
                 // Any mode other than "RS232" or "TCPIP" configures nothing and still returns
-                // "OK". An exception from configuring is logged, but the method still returns
-                // "OK".
+                // "OK". An exception from configuring is logged and its text is returned.
                 switch (ConnectionMode)
                 {
                     case "RS232":
@@ -195,6 +194,7 @@ namespace ObneTra
             catch (Exception ex1)
             {
                 Log("OpenConnection Operation failed: " + ex1.Message);
+                ret = ex1.ToString();
             }
             return ret;
         }
@@ -431,6 +431,7 @@ namespace ObneTra
             catch(Exception ex1)
             {
                 Log("SellProduct Error: " + ex1.Message);
+                ret = ex1.ToString();
             }
             return ret;
         }
@@ -521,6 +522,7 @@ namespace ObneTra
             catch(Exception ex1)
             {
                 Log("Z Error: " + ex1.Message);
+                ret = ex1.ToString();
             }
             return ret;
         }
@@ -571,6 +573,7 @@ namespace ObneTra
             catch(Exception ex1)
             {
                 Log("PrintFondRulment Error: " + ex1.Message);
+                ret = ex1.ToString();
             }
             return ret;
         }
