@@ -272,10 +272,9 @@ namespace ObneTra
                         else
                         {
                             // A daisy SKU without stored price and VAT parts has its PLU deleted
-                            // on the register, and it is not programmed again unless the force
-                            // file exists.
+                            // on the register, and it is then programmed again.
                             DelPlu(prodcnt);
-                            puneteptumostenire = false;
+                            puneteptumostenire = true;
                         }
                     }
                     else
@@ -297,6 +296,7 @@ namespace ObneTra
             catch (Exception err)
             {
                 Log("SellProduct Error: " + err.Message);
+                ret_val = err.ToString();
             }
 
             return ret_val;
@@ -546,9 +546,10 @@ namespace ObneTra
             }
             catch (Exception err)
             {
-                // Any exception here is only logged and the method still returns OK, so callers
-                // cannot tell a failed move or read from success.
+                // Any exception here is logged and its text returned, so callers can tell a
+                // failed move or read from success.
                 Log("DMove Error: " + err.Message);
+                ret_val = err.ToString();
             }
             return ret_val;
         }
