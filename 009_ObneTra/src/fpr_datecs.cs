@@ -55,7 +55,7 @@ namespace ObneTra
         public fpr_datecs(VFUtils vfu)
         {
             this.vfu = vfu;
-            if (!Directory.Exists(log_folder + "/log"))
+            if (!Directory.Exists(this.log_folder + "log"))
             {
                 Directory.CreateDirectory(this.log_folder + "log");
             }
@@ -1123,9 +1123,8 @@ namespace ObneTra
         }
 
         /// <summary>
-        /// Stops the COM server. State flags are cleared only when stop_COMServer returns 0; on a
-        /// non-zero code the object has still been released in its finally block, yet the flags
-        /// keep their old values.
+        /// Stops the COM server. State flags are always cleared, since stop_COMServer releases the
+        /// object in its finally block; a non-zero code is reported in the result.
         /// </summary>
         /// <summary>
         /// Starts the COM server (creates the DUDE object when none is set) and marks it started.
@@ -1159,12 +1158,13 @@ namespace ObneTra
             string result = "OK";
             try
             {
-                if (stop_COMServer() == 0)
+                int stopCode = stop_COMServer();
+                // The flags are reset before the Set* helpers run, so each helper takes its
+                // "not connected / not started" branch and logs nothing about the device.
+                fDevice_Connected = false;
+                vfu.dude_comServer_Started = false;
+                if (stopCode == 0)
                 {
-                    // The flags are reset before the Set* helpers run, so each helper takes its
-                    // "not connected / not started" branch and logs nothing about the device.
-                    fDevice_Connected = false;
-                    vfu.dude_comServer_Started = false;
                     SetDevice_Connected();
                     SetComServerStarted();
                     if (debugmode)
@@ -1172,6 +1172,10 @@ namespace ObneTra
                         Log("Server stopped.");
                     }
 
+                }
+                else
+                {
+                    result = "Server stop error " + stopCode;
                 }
                 return result;
             }
