@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Data.SqlClient;
 using System.Threading;
+using System.Globalization;
 //drivere eltrade pentru emulare fisc
 //folder driver - C:\Eltrade\DriverFPFile_RO
 
@@ -153,7 +154,7 @@ namespace ObneTra
                 sw.Dispose();
                 //move file to eltrade
                 string resp = "";
-                // MoveToEltrade always returns "OK", so a failed move shows only in the log.
+                // MoveToEltrade returns the error text when the move fails.
                 sStatus = MoveToEltrade(temp_bf_file, ref resp);
 
             }
@@ -224,9 +225,9 @@ namespace ObneTra
                 if (paytype == "card") { tippay = 2; }
                 if (paytype == "cec") { tippay = 5; }
                 if (paytype == "tichet") { tippay = 3; }
-                // The amount is written with decimal.ToString in the current culture, unlike
+                // The amount is written with decimal.ToString in the invariant culture, unlike
                 // SellProduct, which formats through DoubleToString.
-                string ln = "#E" + tippay + "^" + suma;
+                string ln = "#E" + tippay + "^" + suma.ToString(CultureInfo.InvariantCulture);
                 sw.WriteLine(ln);
             }
             catch (Exception ex)
@@ -310,8 +311,8 @@ namespace ObneTra
                 string eltrade_receipt = DriverPath + "/Reciepts/" + temp_filename.ToLower() + ".bon";
                 string eltrade_resp = eltrade_receipt.Replace(".bon", ".rep");
 
-                // File.Move fails if the target already exists. That only shows as a logged error
-                // while "OK" is still returned.
+                // File.Move fails if the target already exists. That is logged and the error text
+                // is returned.
                 File.Move(file, eltrade_receipt);
                 // The driver gets only 100 ms to answer. If the .rep file is not there yet,
                 // response stays empty without any error.
@@ -335,6 +336,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 Log("DMove Error: " + ex.Message);
+                sStatus = ex.ToString();
             }
 
             return sStatus;
@@ -433,9 +435,9 @@ namespace ObneTra
         //Log message
         public void Log(string message)
         {
-            // The log path is relative, so it resolves against the current working directory, not
-            // root_path. A file is created per day, e.g. 2024_3_7 with no zero padding.
-            StreamWriter w = File.AppendText("log/fpr_eltrade_log_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + ".log");
+            // The log path is built under root_path, where the constructor creates the log
+            // folder. A file is created per day, e.g. 2024_3_7 with no zero padding.
+            StreamWriter w = File.AppendText(vfu.root_path + "/log/fpr_eltrade_log_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + ".log");
             w.WriteLine(DateTime.Now.ToLongTimeString() + "=> " + message);
             w.Close();
             w.Dispose();
