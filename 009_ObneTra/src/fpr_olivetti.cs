@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
+using System.Globalization;
 
 namespace ObneTra
 {
@@ -205,9 +206,10 @@ namespace ObneTra
             catch (Exception ex)
             {
                 this.Log("Z Error: " + ex.Message);
+                return "err";
             }
 
-            // This line is reached after success or after a caught exception. The early "err"
+            // This line is reached only after success. The "err"
             // returns skip the increment.
             vfu.ReqIndex_Bf++;
 
@@ -299,6 +301,7 @@ namespace ObneTra
                     if (rez != 0)
                     {
                         Log("PrintFondRulment Command error " + rez);
+                        rezultat = "err";
                     }
                 }
                 else
@@ -309,6 +312,7 @@ namespace ObneTra
                     if (rez != 0)
                     {
                         Log("PrintFondRulment Command error " + rez);
+                        rezultat = "err";
                     }
                 }
             }
@@ -427,8 +431,8 @@ namespace ObneTra
 
             //$1355{l:1+0x20}{q:l}{l:1+0x20}{p:l}
 
-            String quantity = cantitate.ToString();
-            String price = brut.ToString();
+            String quantity = cantitate.ToString(CultureInfo.InvariantCulture);
+            String price = brut.ToString(CultureInfo.InvariantCulture);
 
             String command = String.Format("$1355{0}{1}{2}{3}", (Char)(quantity.Length + 32), quantity,
                                                                  (Char)(price.Length + 32), price);
@@ -444,16 +448,15 @@ namespace ObneTra
             }
 
 
-            // Parsing the strings just built from the decimals uses the same culture, so the
-            // values round-trip.
-            double multiplica1 = Convert.ToDouble(quantity);
-            double multiplica2 = Convert.ToDouble(price);
+            // The line total is computed from the decimal values directly.
+            decimal multiplica1 = cantitate;
+            decimal multiplica2 = brut;
 
-            double price_total = multiplica2 * multiplica1;
+            decimal price_total = multiplica2 * multiplica1;
             // The line total is rounded half away from zero to two places. For example, 0.5 × 1.25
             // = 0.625 is sent as "0.63".
             price_total = Math.Round(price_total, 2, MidpointRounding.AwayFromZero);
-            String total = price_total.ToString("f2");
+            String total = price_total.ToString("f2", CultureInfo.InvariantCulture);
 
             String taxgroup = tvaId.ToString();
 
@@ -511,7 +514,7 @@ namespace ObneTra
             String data = "";
 
             Cursor.Current = Cursors.WaitCursor;
-            String seria = suma.ToString();
+            String seria = suma.ToString(CultureInfo.InvariantCulture);
             // Any paytype other than the four names below, including null, is paid as cash (mode
             // 1).
             int mode = 1;   //cash - default
