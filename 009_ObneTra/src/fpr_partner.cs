@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using System.Globalization;
 
 using Newtonsoft.Json;
 using System.Reflection;
@@ -172,10 +173,10 @@ namespace ObneTra
                     req.SaleMode = ItemREQ.SaleMode_L.sell;
                     req.ItemType = ItemREQ.ItemType_L.DEP;
                     req.Name = denumire;
-                    // decimal.ToString uses the current culture, so the decimal separator depends
-                    // on the machine's regional settings.
-                    req.Price = brut.ToString();
-                    req.Quantity = cantitate.ToString();
+                    // Formatted with the invariant culture, so the decimal separator is always a dot
+                    // whatever the machine's regional settings.
+                    req.Price = brut.ToString(CultureInfo.InvariantCulture);
+                    req.Quantity = cantitate.ToString(CultureInfo.InvariantCulture);
                     req.UnitName = um_name;
                     req.Index = (int)depNr;
 
@@ -210,8 +211,8 @@ namespace ObneTra
                     req.SaleMode = ItemREQ.SaleMode_L.rtn;
                     req.ItemType = ItemREQ.ItemType_L.DEP;
                     req.Name = denumire;
-                    req.Price = brut.ToString();
-                    req.Quantity = cantitate.ToString();
+                    req.Price = brut.ToString(CultureInfo.InvariantCulture);
+                    req.Quantity = cantitate.ToString(CultureInfo.InvariantCulture);
                     req.UnitName = um_name;
                     req.Index = (int)depNr;
 
@@ -223,6 +224,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 Log("SellProduct Error: " + ex.Message);
+                rez = ex.ToString();
             }
             vfu.ReqIndex_Bf++;
             return rez;
@@ -241,7 +243,7 @@ namespace ObneTra
             {
                 PayMentREQ req = new PayMentREQ();
                 
-                req.Amount = suma.ToString();
+                req.Amount = suma.ToString(CultureInfo.InvariantCulture);
                 // Any other paytype leaves Mode at its default value.
                 if (paytype == "cash") req.Mode = PayMentREQ.PayMode.Cash;
                 if (paytype == "card") req.Mode = PayMentREQ.PayMode.Card;
@@ -251,7 +253,7 @@ namespace ObneTra
                     PayMentREP rep = (PayMentREP)SendRequest(vfu.ReqIndex_Bf, vfu.BF_casa_comm, vfu.BF_casa_ip, (byte)fpr_partner.Command.PayMent, req);
                     // "short" is the amount still owed after this payment. If it is absent or
                     // cannot be parsed, subtotal becomes 0.
-                    decimal.TryParse(rep.ShortAmount, out subtotal);
+                    decimal.TryParse(rep.ShortAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out subtotal);
 
             }
             catch (Exception ex)
@@ -418,8 +420,8 @@ namespace ObneTra
                 req.Cmd = fpr_partner.Command.Subtotal;
                 SubtoalREP rep = (SubtoalREP)SendRequest(vfu.ReqIndex_Bf, vfu.BF_casa_comm, vfu.BF_casa_ip, (byte)Command.Subtotal, req);
                 vfu.ReqIndex_Bf++;
-                // TotalAmount parses with the current culture. It stays 0 on failure.
-                decimal.TryParse(rep.TotalAmount, out amount);
+                // TotalAmount parses with the invariant culture. It stays 0 on failure.
+                decimal.TryParse(rep.TotalAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out amount);
 
             }
             catch (Exception ex)
