@@ -320,7 +320,7 @@ namespace ObneTra
         public fpr_sam4s(VFUtils vfu)
         {
             this.vfu = vfu;
-            if (!Directory.Exists(log_folder + "/log"))
+            if (!Directory.Exists(log_folder + "log"))
             {
                 Directory.CreateDirectory(log_folder + "log");
             }
