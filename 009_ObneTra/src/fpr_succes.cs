@@ -293,12 +293,13 @@ namespace ObneTra
                         sw.WriteLine("7;1;0;1;" + vfu.DoubleToZeroString(discountproc,3,false)+ ";0;0;2");
                     }
                 }
-                // Errors are only logged, and the caller still gets "OK".
+                // Errors are logged and their text is returned to the caller.
                 return retval;
             }
             catch (Exception exc)
             {
                 Log("SellProduct Error: " + exc.Message);
+                retval = exc.ToString();
                 return retval;
             }
         }
@@ -362,6 +363,7 @@ namespace ObneTra
             catch (Exception exc)
             {
                 Log("Pay Error: " + exc.Message);
+                retval = exc.ToString();
                 return retval;
             }
         }
@@ -400,6 +402,7 @@ namespace ObneTra
             catch (Exception exc)
             {
                 Log("Z Error: " + exc.Message);
+                retval = exc.ToString();
                 return retval;
             }
         }
@@ -564,9 +567,10 @@ namespace ObneTra
             }
             catch (Exception exc)
             {
-                // The exception is only logged. The caller still gets "OK", even if the move or
-                // the read failed.
+                // The exception is logged and its text is returned, so a failed move or read
+                // does not report "OK".
                 Log("DMove Error: " + exc.Message);
+                retval = exc.ToString();
             }
             return retval;
         }
