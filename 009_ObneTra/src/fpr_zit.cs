@@ -240,6 +240,7 @@ namespace ObneTra
             catch (Exception exc)
             {
                 Log("SellProduct Error: " + exc.Message);
+                retval = exc.ToString();
             }
             return retval;
         }
@@ -275,6 +276,7 @@ namespace ObneTra
             catch (Exception exc)
             {
                 Log("Pay Error: " + exc.Message);
+                retval = exc.ToString();
                 return retval;
             }
         }
@@ -360,6 +362,7 @@ namespace ObneTra
             catch (Exception exc)
             {
                 Log("DMove Error: " + exc.Message);
+                retval = exc.ToString();
             }
             return retval;
         }
@@ -449,7 +452,7 @@ namespace ObneTra
 
         public void Log(string message)
         {
-            StreamWriter w = File.AppendText("log/FPR_zit_log_" + System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Day + ".log");
+            StreamWriter w = File.AppendText(vfu.root_path + "/log/FPR_zit_log_" + System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Day + ".log");
             w.WriteLine(System.DateTime.Now.ToLongTimeString() + "=> " + message);
             w.Close();
             w.Dispose();
