@@ -27,9 +27,8 @@ namespace RalvoRo
 
                 if (File.Exists(Application.StartupPath + "/runpdf.txt") && doc.Length > 4)
                 {
-                    // The extension check is case-sensitive, so ".PDF" falls through and nothing
-                    // is opened.
-                    if (doc.Substring(doc.Length - 4) == ".pdf")
+                    // The extension check ignores case, so ".PDF" is opened as well.
+                    if (doc.Substring(doc.Length - 4).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                     {
                         string exe = "";
                         StreamReader sr = File.OpenText(Application.StartupPath + "/runpdf.txt");
@@ -52,7 +51,7 @@ namespace RalvoRo
                 }
                 else if (File.Exists(Application.StartupPath + "/showpdf.txt") && doc.Length > 4)
                 {
-                    if (doc.Substring(doc.Length - 4) == ".pdf")
+                    if (doc.Substring(doc.Length - 4).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                     {
                         if (log.LogAll)
                             log.LogMessage("run (direct): " + doc);
