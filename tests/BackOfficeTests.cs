@@ -373,6 +373,26 @@ namespace Enterprise.Tests
             Menu<BackupForm>("menu_generare_backup_Click");
         }
 
+        [Test, Order(3)]
+        public void BilliardRatesWithABadPriceKeepTheStoredRates()
+        {
+            Action<GeneralSettings, string> save = (f, last) =>
+            {
+                Get<ComboBox>(f, "combo_masatip").SelectedIndex = 2;
+                Get<TextBox>(f, "box_ora1").Text = "10"; Get<TextBox>(f, "box_ora2").Text = "18"; Get<TextBox>(f, "box_ora3").Text = "2";
+                foreach (var b in typeof(GeneralSettings).GetFields(Any).Where(x => x.FieldType == typeof(TextBox) && System.Text.RegularExpressions.Regex.IsMatch(x.Name, "^box_[a-z]+_[123]m?$")))
+                    ((TextBox)b.GetValue(f)).Text = b.Name == "box_dum_3m" ? last : "7.5";
+                Call(f, "btn_save_pret_Click", null, EventArgs.Empty);
+            };
+            try
+            {
+                Menu<GeneralSettings>("menu_general_settings_Click", f => save(f, "5"));
+                Menu<GeneralSettings>("menu_general_settings_Click", f => save(f, "5 lei"));
+                Assert.That(TestDb.Scalar(con, "SELECT COUNT(*)||'|'||CAST(SUM(PRET) AS NUMERIC(9,2)) FROM BILIARD_TARIFE WHERE TIP_MASA=3"), Is.EqualTo("42|312.50"), "the rates saved before stay whole");
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM BILIARD_TARIFE WHERE TIP_MASA=3"); }
+        }
+
         [Test, Order(4)]
         public void LogoutShowsTheLoginPanelAgain()
         {
