@@ -159,6 +159,31 @@ namespace Enterprise.Tests
             }
         }
 
+        [Test]
+        public void LongReceiptOfANoteCountsTheVatOfTheWholeQuantity()
+        {
+            string pid = "FV" + sfx;
+            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,GRUP_PRODUS,STOC,STATUS,VALOARE,BRUT,PRET,UM,TVA_ID) VALUES(@p0,@p1,'x',0,0,'OK',10.5,12.5,10.5,1,1)", Id("PRODUSE", "IDM"), pid);
+            int nr = rnd.Next(100000, 999999);
+            int av = Note("C" + sfx, pid, nr);
+            Setting("FTP_NIR", "LUNG");
+            try
+            {
+                using (var api = new VendorWebApi.LocationServer())
+                using (var form = FtpForm(api, out _))
+                {
+                    Call(form, "TrimiteAviz", av);
+                    Call(form, "CheckServerFiles");
+                    Call(form, "ImportAvize");
+                }
+                object rec = TestDb.Scalar(con, "SELECT ID FROM RECEPTIE WHERE NR_FACTURA=@p0", "AV" + nr);
+                decimal rate = Dec("SELECT PROC_TVA FROM RECEPTIE_PROD WHERE REC_ID=@p0", rec);
+                Assert.That(rate, Is.GreaterThan(0m));
+                Assert.That(Dec("SELECT TVA_DEDUCTIBIL FROM RECEPTIE WHERE ID=@p0", rec), Is.EqualTo(2.5m * 10.5m * rate / 100m).Within(0.005m), "VAT of 2.5 units");
+            }
+            finally { Setting("FTP_NIR", null); }
+        }
+
         // ---------------- the scale's own Firebird database (SetariSm5000 + ImportSm5000) ----------------
 
         [Test]
