@@ -526,7 +526,7 @@ namespace Bar
         }
         
         /// <summary>
-        /// Writes the product report to a PDF and returns the path even if writing failed. The
+        /// Writes the product report to a PDF and returns the path, or "" if writing failed. The
         /// folder is created if missing.
         /// </summary>
         public string PrintRaportVanzariProduse(DataGridView dgv, string filter)
@@ -560,10 +560,12 @@ namespace Bar
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                _saveFileName = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                _saveFileName = "";
             }
             // Close runs after either catch, so the PDF is finished with whatever was added before
             // the failure.
@@ -603,10 +605,12 @@ namespace Bar
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                _saveFileName = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                _saveFileName = "";
             }
             document.Close();
             return _saveFileName;
