@@ -124,7 +124,7 @@ namespace ObneTra
                     {
                         string id_prod = dgv.Rows[i].Cells["IdColumn"].Value.ToString();
 
-                        string denumire_prod = dgv.Rows[i].Cells["NumeColumn"].Value.ToString();
+                        string denumire_prod = dgv.Rows[i].Cells["NumeColumn"].Value.ToString().Replace("\"", "\"\"");
                         string categorie = dgv.Rows[i].Cells["CatColumn"].Value.ToString();
                         string barcode = "";
                         if (dgv.Rows[i].Cells["BarcodeColumn"].Value != null)
@@ -230,7 +230,7 @@ namespace ObneTra
                     if (dgv.Rows[i].Cells["IdColumn"].Value != null)
                     {
                         string id_prod = dgv.Rows[i].Cells["IdColumn"].Value.ToString();
-                        string denumire_prod = dgv.Rows[i].Cells["NumeColumn"].Value.ToString();
+                        string denumire_prod = dgv.Rows[i].Cells["NumeColumn"].Value.ToString().Replace("\"", "\"\"");
                         string barcode = "";
                         if (dgv.Rows[i].Cells["BarcodeColumn"].Value != null)
                             barcode = dgv.Rows[i].Cells["BarcodeColumn"].Value.ToString();
