@@ -22,9 +22,9 @@ namespace Enterprise.Tests
         [TearDown]
         public void DropFolder() { Directory.Delete(dir, true); }
 
-        string Run()
+        string Run(string name = "doc.pdf")
         {
-            var p = Process.Start(new ProcessStartInfo("mono", "RalvoRo.exe " + Path.Combine(dir, "doc.pdf")) { WorkingDirectory = dir, UseShellExecute = false });
+            var p = Process.Start(new ProcessStartInfo("mono", "RalvoRo.exe " + Path.Combine(dir, name)) { WorkingDirectory = dir, UseShellExecute = false });
             Assert.That(p.WaitForExit(20000), "RalvoRo did not end");
             string log = Path.Combine(dir, "log");
             return Directory.Exists(log) ? string.Join("\n", Directory.GetFiles(log)) + File.ReadAllText(Directory.GetFiles(log)[0]) : "";
@@ -41,6 +41,19 @@ namespace Enterprise.Tests
             Assert.That(log, Is.EqualTo(""), "no log without logall.txt");
             for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, "viewer.out")); i++) System.Threading.Thread.Sleep(100);
             Assert.That(File.ReadAllText(Path.Combine(dir, "viewer.out")).Trim(), Is.EqualTo(Path.Combine(dir, "doc.pdf")));
+        }
+
+        [Test]
+        public void RunpdfAlsoHandsAnUpperCasePdfToTheViewer()
+        {
+            string viewer = Path.Combine(dir, "viewer.sh");
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + Path.Combine(dir, "viewer.out") + "\n");
+            Process.Start("chmod", "+x " + viewer).WaitForExit();
+            File.WriteAllText(Path.Combine(dir, "runpdf.txt"), viewer + "\n");
+            File.Move(Path.Combine(dir, "doc.pdf"), Path.Combine(dir, "DOC.PDF"));
+            Run("DOC.PDF");
+            for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, "viewer.out")); i++) System.Threading.Thread.Sleep(100);
+            Assert.That(File.Exists(Path.Combine(dir, "viewer.out")), "the viewer was not started for DOC.PDF");
         }
 
         [Test]
