@@ -108,6 +108,20 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void CancelledProductsCsvKeepsACommaInTheNameInItsColumn()
+        {
+            Exec("BON_FISCAL_STERSE", "BON_ID,PRODID,PRODUS,CANT,VALOARE_CU_TVA,ANGAJAT_ID,DATA_BF,SURSA", 1, "P1", "Apa, plata " + tag, 2m, 3.50m, 1, day, "POS");
+            using (var f = Lista("rap_prod_bf_anulat", day, day))
+            {
+                f.Tipareste(0);
+                string csv = Directory.GetFiles(vfu.root_path + "/RaportBfAnulate", "*.csv").SelectMany(File.ReadAllLines).Single(l => l.Contains(tag));
+                string[] cells = Regex.Matches(csv, "(?<=^|,)(\"(?:[^\"]|\"\")*\"|[^,]*)").Cast<Match>().Select(m => m.Value).ToArray();
+                Assert.That(cells.Length, Is.EqualTo(8), csv);
+                Assert.That(cells[4], Is.EqualTo("\"Apa, plata " + tag + "\""));
+            }
+        }
+
+        [Test]
         public void IssuedInvoicesTotalPerClientPrintsInvoicesAndEachClientSubtotal()
         {
             int a = Client("CliA_" + tag);
