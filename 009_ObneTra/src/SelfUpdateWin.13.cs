@@ -206,7 +206,7 @@ namespace ObneTra
                 try
                 {
                     FbCommand vfcmd = vfdbcon.CreateCommand();
-                    vfcmd.CommandText = "SELECT BAZA_5 FROM RECEPTIE";
+                    vfcmd.CommandText = "SELECT BRUT_20 FROM RECEPTIE";
                     FbDataReader vfr = vfcmd.ExecuteReader();
                     vfr.Close();
                     vfr.Dispose();
@@ -214,37 +214,43 @@ namespace ObneTra
                 }
                 catch (Exception ex)
                 {
-                    // BAZA_5 is both the probe column and the first one added. Once it exists,
-                    // this block never runs again, even if later columns in the block were not
-                    // added.
+                    // BRUT_20 is probed but added last, so a run after a partial one comes back
+                    // here; an ALTER of a column already added is logged and the rest go on.
                     FbCommand cmd2 = vfdbcon.CreateCommand();
                     string vfqrystr = "ALTER TABLE RECEPTIE ADD BAZA_5 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194 5(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 5 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD TVA_5 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194 5(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 5- " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD TVA_NEX_5 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194 5(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 5 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD BRUT_5 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194 5(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 5 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD BAZA_20 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194 5(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 5 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD TVA_20 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194 5(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 5- " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD TVA_NEX_20 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
-                    cmd2.ExecuteNonQuery();
+                    try { cmd2.ExecuteNonQuery(); }
+                    catch (Exception exadd) { mylog.LogMessage("SelfUpdate::Base194 5(ALREADY DONE)" + exadd.ToString()); }
                     mylog.LogMessage("UPDATE Base194 5 - " + vfqrystr);
                     vfqrystr = "ALTER TABLE RECEPTIE ADD BRUT_20 NUMERIC(15,2) DEFAULT 0 NOT NULL;";
                     cmd2.CommandText = vfqrystr;
