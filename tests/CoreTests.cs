@@ -126,5 +126,26 @@ namespace Enterprise.Tests
             // a column an updater adds with ALTER TABLE
             Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM RDB$RELATION_FIELDS WHERE RDB$RELATION_NAME='PRODUSE' AND RDB$FIELD_NAME='BRUT'"), Is.EqualTo(1));
         }
+
+        [Test]
+        public void InvoiceSeriesSplitTakesTheLongestSeries()
+        {
+            // SelfUpdateWin's Update_Base_32 on a scratch database of its own: FACTURI without SERIA, series A and AB
+            var b = new FbConnectionStringBuilder(con.ConnectionString) { Database = System.IO.Path.GetDirectoryName(con.Database) + "/series_test.fdb" };
+            FbConnection.CreateDatabase(b.ToString(), 16384, true, true);
+            using (var c = new FbConnection(b.ToString()))
+            {
+                c.Open();
+                foreach (string sql in new[] { "CREATE TABLE SERII_FACT (SERIE VARCHAR(20), TIP VARCHAR(5))", "CREATE TABLE FACTURI (ID INTEGER, NR VARCHAR(50))",
+                    "INSERT INTO SERII_FACT VALUES ('A','F')", "INSERT INTO SERII_FACT VALUES ('AB','F')", "INSERT INTO FACTURI VALUES (1,'AB0042')", "INSERT INTO FACTURI VALUES (2,'A0007')" })
+                    TestDb.Scalar(c, sql);
+                using (var w = new SelfUpdateWin(c, vfu))
+                    typeof(SelfUpdateWin).GetMethod("Update_Base_32", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, null);
+                Assert.That(TestDb.Scalar(c, "SELECT SERIA||'|'||NR FROM FACTURI WHERE ID=1"), Is.EqualTo("AB|0042"));
+                Assert.That(TestDb.Scalar(c, "SELECT SERIA||'|'||NR FROM FACTURI WHERE ID=2"), Is.EqualTo("A|0007"));
+            }
+            FbConnection.ClearAllPools();
+            FbConnection.DropDatabase(b.ToString());
+        }
     }
 }
