@@ -393,6 +393,30 @@ namespace Enterprise.Tests
             finally { TestDb.Scalar(con, "DELETE FROM BILIARD_TARIFE WHERE TIP_MASA=3"); }
         }
 
+        [Test, Order(3)]
+        public void DatabaseRepairDropsTheExtraOptionsOfADeletedOptionOnly()
+        {
+            string p = "XO" + Guid.NewGuid().ToString("N").Substring(0, 8), gone = p + "_sters";
+            int root = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM GRUP_PRODUSE"));
+            TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT) VALUES(@p0,@p1,0)", root, "Gest_" + p);
+            TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT) VALUES(@p0,@p1,@p2)", root + 1, "Cat_" + p, root);
+            TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,GRUP_PRODUS,STOC,STATUS,PRET,UM,TVA_ID) VALUES((SELECT COALESCE(MAX(IDM),0)+1 FROM PRODUSE),@p0,@p0,@p1,0,'OK',1,1,1)", p, root + 1);
+            TestDb.Scalar(con, "INSERT INTO PROD_EXTRAOPT(PROD_ID,OPT_ID,OPT_TIP) VALUES(@p0,@p1,0)", p, gone);
+            TestDb.Scalar(con, "INSERT INTO PROD_EXTRAOPT(PROD_ID,OPT_ID,OPT_TIP) VALUES(@p0,@p0,0)", p);
+            try
+            {
+                Menu<OptimizareBd>("menu_optimizarebd_Click", f => Call(f, "button_start_Click", null, EventArgs.Empty));
+                Assert.That(Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM PROD_EXTRAOPT WHERE PROD_ID=@p0 AND OPT_ID=@p1", p, gone)), Is.EqualTo(0), "the option that is no product any more");
+                Assert.That(Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM PROD_EXTRAOPT WHERE PROD_ID=@p0 AND OPT_ID=@p0", p)), Is.EqualTo(1), "the option that exists");
+            }
+            finally
+            {
+                TestDb.Scalar(con, "DELETE FROM PROD_EXTRAOPT WHERE PROD_ID=@p0", p);
+                TestDb.Scalar(con, "DELETE FROM PRODUSE WHERE ID=@p0", p);
+                TestDb.Scalar(con, "DELETE FROM GRUP_PRODUSE WHERE ID=@p0 OR ID=@p1", root, root + 1);
+            }
+        }
+
         [Test, Order(4)]
         public void LogoutShowsTheLoginPanelAgain()
         {
