@@ -65,7 +65,7 @@ namespace Enterprise.Tests
             shopConfOld = File.Exists(ShopConf) ? File.ReadAllText(ShopConf) : null;
             Directory.CreateDirectory(FtpRoot + "/remote");   // the shop's pages (ImportRemote)
             shop = new ShopHost.ShopHostServer(FtpRoot);
-            File.WriteAllText(ShopConf, "WEB=" + shop.Url + "\nKEY=k" + sfx + "\nUPS=127.0.0.1\nUPU=ftpsync\nUPP=ftpsync\nFTU=ftpsync\nFTP=ftpsync\n");
+            File.WriteAllText(ShopConf, "WEB=" + shop.Url + "\nKEY=k" + sfx + "\nUPS=127.0.0.1\nUPU=ftpsync\nUPP=ftpsync\nFTS=127.0.0.1\nFTU=ftpsync\nFTP=ftpsync\n");
             var t = new Timer { Interval = 200 };   // the start's alerts about client DLLs beside the test runner
             t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.GetType().Name.StartsWith("Alert_")) f.Close(); };
             t.Start();

@@ -913,7 +913,7 @@ namespace ObneTra
                 int idgestiune = vfu.GetIdCategorie(combo_gest.SelectedItem.ToString(), true);
                 Log("export...");
                 LoadConfigFile();
-                S2Ftp ftp = new S2Ftp(vfu, vfu.sync_ftp_server, FtpUser, FtpPasword);
+                S2Ftp ftp = new S2Ftp(vfu, FtpServer, FtpUser, FtpPasword);
                              
                 progressBar_status.Minimum = 0;
                 progressBar_status.Maximum = dataGridView_list_prod.Rows.Count;
