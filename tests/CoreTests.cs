@@ -147,5 +147,31 @@ namespace Enterprise.Tests
             FbConnection.ClearAllPools();
             FbConnection.DropDatabase(b.ToString());
         }
+
+        [Test]
+        public void GetCatTvaGivesTheIdOfTheRateItAdds()
+        {
+            decimal rate = 40m + new Random().Next(1, 5000) / 100m;   // a rate no TVA row holds
+            TestDb.Scalar(con, "DELETE FROM TVA WHERE TVA_VAL=@p0", rate);
+            int id = vfu.GetCatTva(rate);
+            try
+            {
+                Assert.That(TestDb.Scalar(con, "SELECT ID FROM TVA WHERE TVA_VAL=@p0", rate), Is.EqualTo(id), "the id of the row just added");
+                Assert.That(vfu.GetCatTva(rate), Is.EqualTo(id));
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM TVA WHERE TVA_VAL=@p0", rate); }
+        }
+
+        [Test]
+        public void FirmLookupMatchesTheWholeNameOnly()
+        {
+            string name = "Firma " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int other = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI"));
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA) VALUES(@p0,@p1)", other, name + " Mare SRL");
+            int id = vfu.GetIdDistribuitor(name, true);
+            Assert.That(id, Is.Not.EqualTo(other), "a firm whose name is part of another's is a firm of its own");
+            Assert.That(TestDb.Scalar(con, "SELECT NUMEFIRMA FROM DISTRIBUITORI WHERE ID=@p0", id), Is.EqualTo(name).IgnoreCase);
+            Assert.That(vfu.GetIdDistribuitor(name.ToUpper() + " mare srl"), Is.EqualTo(other), "the whole name, in any case");
+        }
     }
 }

@@ -152,6 +152,23 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void MetroInvoiceList_HoldingMoreThanAHundred_ShowsTheNewest()
+        {
+            int doc = new Random().Next(100000, 999999000);
+            for (int i = 1; i <= 100; i++)   // a hundred older invoices, then today's
+                TestDb.Scalar(con, "INSERT INTO METRO_FACTURI(DOCID,DOCTYPE,DOCNR,DOCDATE,FURNIZOR,CLIENT,STARE) VALUES(@p0,'INVOIC',@p1,@p2,'METRO','X','')", doc + i, "V" + tag, new DateTime(2020, 1, 1).AddDays(i));
+            TestDb.Scalar(con, "INSERT INTO METRO_FACTURI(DOCID,DOCTYPE,DOCNR,DOCDATE,FURNIZOR,CLIENT,STARE) VALUES(@p0,'INVOIC',@p1,CURRENT_TIMESTAMP,'METRO','X','')", doc, "N" + tag);
+            try
+            {
+                var m = MetroScreen();
+                var ids = ((DataGridView)F(m, "dataGridView_facturi")).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["InvIdColumn"].Value)).ToList();
+                m.Dispose();
+                Assert.That(ids, Does.Contain(doc), "today's invoice is listed");
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM METRO_FACTURI WHERE DOCID BETWEEN @p0 AND @p1", doc, doc + 100); }
+        }
+
+        [Test]
         public void MetroInvoice_MadeFile_IsReceivedIntoStock()
         {
             string prod = "MT" + tag;

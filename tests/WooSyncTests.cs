@@ -180,6 +180,19 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void SettingsSavedAfterOnlyTheUrlChanged_KeepTheStoredKeyAndSecret()
+        {
+            var f = new WooSync(con, vfu);
+            f.Show();
+            ((TextBox)F(f, "box_woo_url")).Text = shop.Url + "/";   // the key and secret boxes keep their masks
+            Click(f, "btn_save_settings_Click");                      // "rewrite the data?" takes its default, Yes
+            f.Dispose();
+            Assert.That(vfu.GetSettingsForItem("WOO_URL"), Is.EqualTo(shop.Url + "/"));
+            Assert.That(vfu.GetSettingsForItem("WOO_KEY"), Is.EqualTo("ck_" + tag + "0123456789"));
+            Assert.That(new EncDec().Decrypt(vfu.GetSettingsForItem("WOO_SECRET"), vfu.SettingsSecurityKey), Is.EqualTo("cs_" + tag));
+        }
+
+        [Test]
         public void OrderImport_GuestOrder_CreatesCustomerAndHandsOrderBack()
         {
             string company = "WooFirma_" + tag;
