@@ -52,7 +52,7 @@ namespace ObneTra
         public fpr_olivetti(VFUtils vfu)
         {
             this.vfu = vfu;
-            if (!Directory.Exists(log_folder + "/log"))
+            if (!Directory.Exists(log_folder + "log"))
             {
                 Directory.CreateDirectory(log_folder + "log");
             }
