@@ -23,9 +23,9 @@ namespace ObneTra
         {
             this.vfu = vfu;
             client = new HttpClient();
-            // The existence check uses log_folder + "/log", but creation uses log_folder + "log".
-            // With the default empty log_folder, these resolve to "/log" and "log".
-            if (!Directory.Exists(log_folder + "/log"))
+            // The existence check and the creation both use log_folder + "log", the folder Log
+            // writes to.
+            if (!Directory.Exists(log_folder + "log"))
             {
                 Directory.CreateDirectory(log_folder + "log");
             }
