@@ -645,9 +645,8 @@ namespace ObneTra
         //metoda de logging
         public void Log(string message)
         {
-            // The path is relative, so the log lands in the process working directory's log
-            // folder, which may not be the root_path folder created in the constructor.
-            StreamWriter sw = File.AppendText("log/FPR_Daisy_log_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + ".log");
+            // The log path is built under root_path, where the constructor creates the log folder.
+            StreamWriter sw = File.AppendText(vfu.root_path + "/log/FPR_Daisy_log_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + ".log");
             sw.WriteLine(DateTime.Now.ToLongTimeString() + "=> " + message);
             sw.Close();
             sw.Dispose();
