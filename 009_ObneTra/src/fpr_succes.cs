@@ -676,9 +676,8 @@ namespace ObneTra
 
         public void Log(string message)
         {
-            // The relative log path depends on the working directory, not root_path where the
-            // constructor made the log folder.
-            StreamWriter w = File.AppendText("log/FPR_succes_log_" + System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Day + ".log");
+            // The log path is built under root_path, where the constructor made the log folder.
+            StreamWriter w = File.AppendText(vfu.root_path + "/log/FPR_succes_log_" + System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Day + ".log");
             w.WriteLine(System.DateTime.Now.ToLongTimeString() + "=> " + message);
             w.Close();
             w.Dispose();
