@@ -480,8 +480,8 @@ namespace ObneTra
                 //se nega discount %
                 discountproc = 0 - discountproc;
 
-                String breakpricevalue = discountval.ToString();
-                String breakpricetxtpercent = discountproc + "%";
+                String breakpricevalue = discountval.ToString(CultureInfo.InvariantCulture);
+                String breakpricetxtpercent = discountproc.ToString(CultureInfo.InvariantCulture) + "%";
 
                 data = "";
                 command = String.Format("$1327{0}{1}{2}{3}", (Char)(breakpricevalue.Length + 32), breakpricevalue,
