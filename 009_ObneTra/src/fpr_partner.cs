@@ -194,7 +194,7 @@ namespace ObneTra
 
                         req2.Title = "Discount Proc";
                         req2.Mode = DiscoutREQ.DiscountMode.MPer;
-                        req2.Value = discountproc.ToString();
+                        req2.Value = discountproc.ToString(CultureInfo.InvariantCulture);
                         
                         SendRequest(vfu.ReqIndex_Bf, vfu.BF_casa_comm, vfu.BF_casa_ip, (byte)fpr_partner.Command.Discount, req2);
                         
