@@ -1,6 +1,7 @@
 using FluentFTP;
 using System;
 using System.IO;
+using System.Globalization;
 
 namespace ObneTra
 {
@@ -255,15 +256,15 @@ namespace ObneTra
                     {
                         tip = 1;
                     }
-                    // Quantity, unit and price are joined by decimal.ToString, so the decimal
-                    // separator follows the current culture.
-                    sw.WriteLine("R_TRP \"" + denumire + "\"" + cantitate + um_name + "* " + brut + "V" + tip);
+                    // Quantity, unit and price are joined by decimal.ToString in the invariant
+                    // culture, so the decimal separator is always a dot.
+                    sw.WriteLine("R_TRP \"" + denumire + "\"" + cantitate.ToString(CultureInfo.InvariantCulture) + um_name + "* " + brut.ToString(CultureInfo.InvariantCulture) + "V" + tip);
 
                     // A discount is sent only when discountproc is negative. Zero or positive
                     // values send no discount line.
                     if (discountproc < 0)
                     {
-                        sw.WriteLine("R_DMP" + discountproc);
+                        sw.WriteLine("R_DMP" + discountproc.ToString(CultureInfo.InvariantCulture));
                     }
                 }
                 if (vfu.BF_casa_model == vfu.CASA_N11b)
@@ -330,7 +331,7 @@ namespace ObneTra
                     {
                         tip = 2;
                     }
-                    sw.WriteLine("R_PM" + tip + " " + suma);
+                    sw.WriteLine("R_PM" + tip + " " + suma.ToString(CultureInfo.InvariantCulture));
                 }
                 if (vfu.BF_casa_model == vfu.CASA_N11b)
                 {
