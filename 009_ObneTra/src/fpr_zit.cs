@@ -1,6 +1,7 @@
 using FluentFTP;
 using System;
 using System.IO;
+using System.Globalization;
 
 namespace ObneTra
 {
@@ -229,9 +230,9 @@ namespace ObneTra
 
                 // The name field is "name~" followed by unit, quantity and unit. For example,
                 // "Mere", kg and 2 give "Mere~kg2kg".
-                string line = "V|" + denumire + "~" + um_name + cantitate.ToString() + um_name + "|" +
+                string line = "V|" + denumire + "~" + um_name + cantitate.ToString(CultureInfo.InvariantCulture) + um_name + "|" +
                     tvaId.ToString() + "|" + vfu.DoubleToString(brut, false) + "|" +
-                    vfu.DoubleToString(cantitate,true) + "|" + discountproc.ToString() + "|0|" +
+                    vfu.DoubleToString(cantitate,true) + "|" + discountproc.ToString(CultureInfo.InvariantCulture) + "|0|" +
                     cat_id.ToString();
 
                 sw.WriteLine(line);
@@ -269,7 +270,7 @@ namespace ObneTra
                 {
                     tip = 2;
                 }
-                sw.WriteLine("P|" + tip.ToString() + "|" + suma);
+                sw.WriteLine("P|" + tip.ToString() + "|" + suma.ToString(CultureInfo.InvariantCulture));
                 
                 return retval;
             }
