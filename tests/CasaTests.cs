@@ -569,6 +569,23 @@ namespace Enterprise.Tests
             string j = Journal();
             Assert.That(j.IndexOf(line), Is.LessThan(j.LastIndexOf(line)), "printed twice");
         }
+        [Test]
+        public void AReceiptThatNeverReachesTheZitOrEltradeServerIsNotReportedAsPrinted()
+        {
+            string id = Product(7m, 5, out string code);
+            Scan(code);
+            Click("button_cash_Click");
+            int bon = LastBon(id);
+            string model = casa.vfu.BF_casa_model;
+            // registers set up on a till where their server folders (c:/ServerZIT, c:/Eltrade) are not installed
+            foreach (string m in new[] { casa.vfu.CASA_N16, casa.vfu.CASA_N17 })
+            {
+                casa.vfu.BF_casa_model = m;
+                try { Assert.That(new ObneTra.BFPrinterN(con, casa.vfu).PrintBonFiscal(bon), Is.Not.EqualTo("OK"), m); }
+                finally { casa.vfu.BF_casa_model = model; }
+            }
+        }
+
 
         [Test]
         public void ReceiptReportListsAndPrintsTheDaysReceiptsWithTheirPayments()
