@@ -227,6 +227,29 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ReceptionSummaryWithItemsPutsTheItemsVatTotalUnderDeductibleVat()
+        {
+            int fz = Client("Fz_" + tag);
+            var luna = new DateTime(day.Year, day.Month, 1);
+            string p = Product("Rp_" + tag, 0m, 100.00m, 119.00m);
+            int rec = Exec("RECEPTIE", "ANGAJAT,NR_DOCUMENT,NR_FACTURA,DATA_ADD,FURNIZOR,TOTAL_CU_TVA,BAZA_19,TVA_19,ADAOS_COM,TVA_NEEXIGIBIL,VAL_AMANUNT,GEST_ID,EXPORTED",
+                0, "N" + tag, "F" + tag, luna.AddDays(3), fz, 238.00m, 200.00m, 38.00m, 50.00m, 47.50m, 297.50m, 0, "YES");
+            Exec("RECEPTIE_FACTURI", "ANGAJAT,NR_DOCUMENT,NR_FACTURA,DATA_ADD,FURNIZOR,TOTAL_CU_TVA,TVA_DEDUCTIBIL,TIP_DOCUMENT", 0, "N" + tag, "F" + tag, luna.AddDays(2), fz, 238.00m, 38.00m, "FAEX");
+            Exec("RECEPTIE_PROD", "REC_ID,PROD_ID,CANTITATEA,VALOARE_BUC,PROC_TVA,PRETCLIENT_NET,PRETCLIENT_BRUT", rec, p, 2m, 100.00m, 19m, 125.00m, 148.75m);
+            using (var f = Lista("centralizator_nota_receptie", luna, luna.AddMonths(1).AddDays(-1)))
+            {
+                f.SetOptiune(true);
+                string[] pdf = Pdf(f.Tipareste(0));
+                string doc = Line(pdf, "Total(pe baza facturii)"), art = Line(pdf, "Total(articole)");
+                Assert.That(Nums(art), Is.EqualTo(new[] { 200m, 38m }), string.Join("\n", pdf));
+                // the items' VAT total stands under "TVA deductibil", where the documents' 38 stands
+                int docVat = Regex.Matches(doc, @"\S+").Cast<Match>().Where(m => m.Value == "38").First().Index;
+                int artVat = Regex.Matches(art, @"\S+").Cast<Match>().Where(m => m.Value == "38").First().Index;
+                Assert.That(Math.Abs(artVat - docVat), Is.LessThanOrEqualTo(2), doc + "\n" + art);
+            }
+        }
+
+        [Test]
         public void StockListSplitsPositiveStockFromLossesWithTotals()
         {
             Product("Plus_" + tag, 3m, 10.00m, 11.90m);
@@ -277,6 +300,46 @@ namespace Enterprise.Tests
                 Assert.That(Nums(Line(tot.Split('\n'), "Total brut diferenta")), Does.Contain(-4.76m));
                 string dif = string.Join("\n", Pdf(f.Tipareste(1)));
                 Assert.That(dif, Does.Contain("*** Diferente stoc ***").And.Contain("InvA_" + tag).And.Not.Contain("InvB_" + tag));
+            }
+        }
+
+        [Test]
+        public void InventoryPrintedTwiceLeavesOneHeaderAndOneRowInItsCsv()
+        {
+            string a = Product("InvC_" + tag, 5m, 2.00m, 2.38m);
+            int inv = Exec("INVENTAR", "ANGAJAT_ID,DATA_ADD,GESTID,GESTNAME,CATID,CATNAME,TIPPROD,STARE", 0, day.AddHours(9), 0, "Gest_" + tag, 0, "Cat", "", "FINAL");
+            Exec("INVENTAR_PROD", "INV_ID,PRODID,PRODUS,BARCODE,STOC_VECHI,STOC_NOU,VALOARE_CU_TVA,VALINV", inv, a, "InvC_" + tag, "", 5m, 3m, 2.38m, 2.38m);
+            using (var f = Lista("centralizator_inv", day, day))
+            {
+                f.Show();
+                f.Dgv.CurrentCell = f.Dgv.Rows[0].Cells["IdColumn"];
+                f.Tipareste(0);
+                f.Tipareste(0);
+            }
+            string[] csv = File.ReadAllLines(vfu.root_path + "/Inventar/inventar_" + inv + ".csv");
+            Assert.That(csv.Count(l => l.StartsWith("\"Nr.\"")), Is.EqualTo(1), "one header after two prints");
+            Assert.That(csv.Count(l => l.Contains("InvC_" + tag)), Is.EqualTo(1), "one row after two prints");
+        }
+
+        [Test]
+        public void SalesJournalKeepsEveryInvoiceRowInItsColumns()
+        {
+            var luna = new DateTime(day.Year, day.Month, 1);
+            object tva = TestDb.Scalar(con, "SELECT FIRST 1 ID FROM TVA WHERE TVA_VAL=19");
+            for (int k = 0; k < 3; k++)
+            {
+                int fa = Exec("FACTURI", "NR,SERIA,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT,TIP_PLATA,GEST_ID", "5" + k, "JV" + tag, Client("Jv" + k + "_" + tag), luna.AddDays(3 + k), 119.00m, "NU", 1, 0);
+                Exec("FACTURI_PROD", "FACT_ID,PROD_ID,CANTITATEA,TVA_ID,BRUT", fa, "X", 1m, tva, 119.00m);
+            }
+            string pdf = new JurnalVanzariPrinter(con, vfu, -1).PrintJurnal(luna, false);
+            string[] lines = Pdf(pdf);
+            // each invoice row starts under the header's first column and holds its client: 20 cells a row, no shift
+            int col = Line(lines, "Nr.").IndexOf("Nr.");
+            for (int k = 0; k < 3; k++)
+            {
+                int row = Array.FindIndex(lines, l => l.Contains("Jv" + k + "_" + tag));
+                Assert.That(row, Is.GreaterThan(0), string.Join("\n", lines));
+                Assert.That(lines.Skip(row - 2).Take(5).Any(l => l.Length > col && l.TrimStart().Length > 0 && l.Length - l.TrimStart().Length <= col + 1 && Regex.IsMatch(l.TrimStart(), @"^\d+\s")), Is.True, "row " + k + ":\n" + string.Join("\n", lines));
             }
         }
 

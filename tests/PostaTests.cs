@@ -59,5 +59,38 @@ namespace Enterprise.Tests
                     if (kv.Value == null) File.Delete("config/" + kv.Key); else File.WriteAllBytes("config/" + kv.Key, kv.Value);
             }
         }
+
+        [Test]
+        public void BorderouHeaderPrintsTheFiscalCodeAndTheTradeRegisterUnderTheirLabels()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            var day = new DateTime(1990 + new Random().Next(25), 3, 8);
+            using (FbConnection con = TestDb.Open())
+            {
+                object[] old = { TestDb.Scalar(con, "SELECT REGCOM FROM MYFIRMA_DATA WHERE ID=0"), TestDb.Scalar(con, "SELECT CIF FROM MYFIRMA_DATA WHERE ID=0") };
+                try
+                {
+                    TestDb.Scalar(con, "UPDATE MYFIRMA_DATA SET REGCOM=@p0, CIF=@p1 WHERE ID=0", "J40/" + tag, "RO" + tag);
+                    var vfu = new VFUtils(con);
+                    int dst = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI"));
+                    TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA,CUI,CIF,REGCOM,STATUS,JUDET,STRADA,LOCALITATE,NUMAR,BLOC,SCARA,APARTAMENT) VALUES(@p0,@p1,'1','1','J1','OK',0,'Str','Cluj','1','','','')", dst, "Dst_" + tag);
+                    int cmd = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM COMENZI_PIESE"));
+                    TestDb.Scalar(con, "INSERT INTO COMENZI_PIESE(ID,BENEFICIAR,BENEFICIAR_NUME,DATA_COMANDA,ANGAJAT,TOTAL_BRUT,STATUS,TOTAL_GREUT,NRCOLET,DESTINATAR,DESTINATAR_NUME) VALUES(@p0,@p1,@p2,@p3,0,10,'OK',1,1,@p1,@p2)", cmd, dst, "Dst_" + tag, day);
+                    using (var f = new ListaDocumente(con, vfu, "lista_comenzi"))
+                    {
+                        f.SetPerioada(day, day);
+                        f.SetFiltru(tag);
+                        f.Incarca();
+                        string pdf = f.Tipareste(Array.IndexOf(f.Butoane, "Borderou posta (bifate)"));
+                        Assert.That(pdf, Is.Not.Empty, "no borderou written");
+                        Assert.That(Regex.Replace(TestDb.PdfText(pdf), @"\s+", " "), Does.Contain("Cod fiscal: RO" + tag + " Reg.Com.: J40/" + tag));
+                    }
+                }
+                finally
+                {
+                    TestDb.Scalar(con, "UPDATE MYFIRMA_DATA SET REGCOM=@p0, CIF=@p1 WHERE ID=0", old[0], old[1]);
+                }
+            }
+        }
     }
 }
