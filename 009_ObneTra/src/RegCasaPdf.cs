@@ -47,6 +47,7 @@ namespace ObneTra
             drcnttbl.AutoFillEmptyCells = true;
             Cell drcell;
             decimal castot_in = 0, resttot_out = 0, castot_zi = 0, castot_ztm1 = 0, castot_shouldbe_zi = 0;
+            FbTransaction soldTx = null;
             try
             {
                 drcell = new Cell(new Phrase(10, "REGISTRU DE CASA", FontFactory.GetFont("Courier", 12)));
@@ -445,7 +446,9 @@ namespace ObneTra
                 // replaces its saved balance instead of adding a duplicate row. Later days read
                 // this row as their previous balance, which is why a rerun over an earlier range
                 // changes what later reports start from.
+                soldTx = vfdbcon.BeginTransaction();
                 FbCommand cqdm = vfdbcon.CreateCommand();
+                cqdm.Transaction = soldTx;
                 cqdm.CommandText = "DELETE FROM CASA_ZI WHERE INS_DATE=@ins_date";
                 cqdm.Parameters.AddWithValue("@ins_date", today.Date);
                 cqdm.ExecuteNonQuery();
@@ -456,11 +459,15 @@ namespace ObneTra
                 cqdm.Parameters.AddWithValue("@total_in", castot_zi);
                 cqdm.Parameters.AddWithValue("@total_out", castot_ztm1);
                 cqdm.ExecuteNonQuery();
+                soldTx.Commit();
+                soldTx.Dispose();
                 cqdm.Dispose();
             }
             catch (Exception)
             {
                 mylog.LogMessage("RegCasa::GenPdfForDay" + today.ToString(vfu.clientdateformat));
+                if (soldTx != null) soldTx.Dispose();
+                throw;
             }
             // A day with no cash receipts and no cash payments returns null and is left out of the
             // document, even though its balance row was still written to CASA_ZI above. The check
