@@ -51,7 +51,7 @@ namespace ObneTra
 
         private void btn_inchide_Click(object sender, EventArgs e)
         {
-            ReturnSelectedId();
+            Close();
         }
 
         private void LoadValues()
@@ -123,7 +123,7 @@ namespace ObneTra
 
         private void ReturnSelectedId()
         {
-            // Closing with Inchide also returns the current selection, the same as a double-click.
+            // A double-click returns the current selection; Inchide closes without one.
             if (dataGridView_list.SelectedRows.Count > 0)
             {
                 if (dataGridView_list.SelectedRows[0].Cells["IdColumn"].Value != null)
