@@ -58,7 +58,7 @@ namespace Bar
 
         private void btn_inchide_Click(object sender, EventArgs e)
         {
-            this.ReturnSelectedId();
+            this.Close();
         }
 
         private void LoadValues()
