@@ -276,6 +276,51 @@ namespace Enterprise.Tests
         }
 
         [Test, Order(3)]
+        public void NewProductWithANonNumericPriceStaysOpenForCorrection()
+        {
+            using (var np = new NewProduct(con, Vfu, true))
+            {
+                np.Show();
+                Get<TextBox>(np, "box_net").Text = "abc";
+                Call(np, "btn_ok_Click", null, EventArgs.Empty);   // its message box takes the default answer
+                Assert.That(np.IsDisposed, Is.False, "the typed values stay for the user to correct");
+            }
+        }
+
+        [Test, Order(3)]
+        public void CustomerSearchFiltersOnTheTypedTextAndItsCloseButtonPicksNone()
+        {
+            string name = "Cauta " + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int id = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM DISTRIBUITORI),@p0) RETURNING ID", name));
+            try
+            {
+                using (var sc = new SearchDalnoraCustomers(con, Vfu))
+                {
+                    sc.Show();
+                    var g = Get<DataGridView>(sc, "dataGridView_list");
+                    Get<TextBox>(sc, "box_search").Text = name;   // as typed, without Enter
+                    Assert.That(g.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["IdColumn"].Value)), Is.EqualTo(new[] { id }));
+                    g.Rows[0].Selected = true;
+                    Call(sc, "btn_inchide_Click", null, EventArgs.Empty);
+                    Assert.That(sc.selected_client, Is.EqualTo(-1));
+                }
+            }
+            finally { TestDb.Scalar(con, "DELETE FROM DISTRIBUITORI WHERE ID=@p0", id); }
+        }
+
+        [Test, Order(3)]
+        public void FirmDataThatTheDatabaseRefusesLeavesTheSavedRow()
+        {
+            object name = TestDb.Scalar(con, "SELECT NUMEFIRMA FROM MYFIRMA_DATA WHERE ID=0");
+            Menu<MyData>("menu_date_firma_Click", f =>
+            {
+                Get<TextBox>(f, "box_bloc").Text = new string('B', 60);   // BLOC holds 50
+                Call(f, "btn_save_Click", null, EventArgs.Empty);
+            });
+            Assert.That(TestDb.Scalar(con, "SELECT NUMEFIRMA FROM MYFIRMA_DATA WHERE ID=0"), Is.EqualTo(name));
+        }
+
+        [Test, Order(3)]
         public void ErrorsOfAClickAndAKeyInAMenuDialogLeaveTheMainWindowUsable()
         {
             int step = 0, ticks = 0;
@@ -424,6 +469,22 @@ namespace Enterprise.Tests
             Assert.That(Vfu.loggeduserid, Is.EqualTo(-1));
             Assert.That(Get<Panel>(mf, "panel_login").Visible, Is.True);
             Assert.That(Get<ToolStripMenuItem>(mf, "menu_facturi").Enabled, Is.False);
+        }
+
+        [Test, Order(5)]
+        public void ASellerLogsInWithoutTheAccountingExport()
+        {
+            string uname = "v" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int id = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO ANGAJAT(ID,NUME,STATUS,UNAME,PASSW) VALUES((SELECT MAX(ID)+1 FROM ANGAJAT),@p0,'CPR',@p1,@p2) RETURNING ID", uname, uname, new EncDec().Encrypt("pw1", Vfu.SecurityKey)));
+            try
+            {
+                Get<TextBox>(mf, "box_username").Text = uname;
+                Get<TextBox>(mf, "box_password").Text = "pw1";
+                Call(mf, "btn_login_Click", null, EventArgs.Empty);
+                Assert.That(Vfu.loggeduserid, Is.EqualTo(id));
+                Assert.That(Get<ToolStripMenuItem>(mf, "menu_export_conta").Enabled, Is.False);
+            }
+            finally { Call(mf, "menu_logout_Click", null, EventArgs.Empty); TestDb.Scalar(con, "DELETE FROM ANGAJAT WHERE ID=@p0", id); }
         }
 
         static int Windows(string name)
