@@ -488,6 +488,28 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void RapidSyncOfficeLeavesAReceptionWhoseLinesFailForTheNextExport()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "syncf_" + tag), prod = Product("Rec_" + tag, 0m, 2m, 2.38m);
+            int good = Exec("RECEPTIE", "ANGAJAT,NR_DOCUMENT,EXPORTED", 0, "G" + tag, "NO"), bad = Exec("RECEPTIE", "ANGAJAT,NR_DOCUMENT,EXPORTED", 0, "B" + tag, "NO");
+            Exec("RECEPTIE_PROD", "REC_ID,PROD_ID,CANTITATEA,VALOARE_BUC,TVA_ID", good, prod, 3m, 2m, 1);
+            Exec("RECEPTIE_PROD", "REC_ID,PROD_ID,CANTITATEA,VALOARE_BUC,TVA_ID", bad, prod, DBNull.Value, 2m, 1);   // a line with no quantity cannot be read
+            using (var form = new NA_ImportExportRapid(con, vfu))
+            {
+                form.Show();
+                Field<System.Windows.Forms.TextBox>(form, "box_filename").Text = dir;
+                Field<System.Windows.Forms.RadioButton>(form, "radio_birou").Checked = true;
+                Invoke(form, "btn_sincronizare_Click");
+            }
+            Assert.That(TestDb.Scalar(con, "SELECT EXPORTED FROM RECEPTIE WHERE ID=@p0", good), Is.EqualTo("YES"));
+            Assert.That(TestDb.Scalar(con, "SELECT EXPORTED FROM RECEPTIE WHERE ID=@p0", bad), Is.EqualTo("NO"), "offered again at the next sync");
+            Assert.That(File.ReadAllText(dir + "/vf_export_intrari.dat"), Does.Contain(prod));
+            TestDb.Scalar(con, "DELETE FROM RECEPTIE_PROD WHERE REC_ID IN (@p0,@p1)", good, bad);
+            TestDb.Scalar(con, "DELETE FROM RECEPTIE WHERE ID IN (@p0,@p1)", good, bad);
+            Directory.Delete(dir, true);
+        }
+
+        [Test]
         public void BackupZipsTheDatabaseAndConfig()
         {
             string dir = Path.Combine(Path.GetTempPath(), "bk_" + tag);
