@@ -61,7 +61,7 @@ namespace ObneTra
         {
             return orig.Replace("\\", " ").Replace("(", " ").Replace(")", " ").Replace("/", " ").Replace("-", " ").Replace(",", " ").Replace(">", " ").Replace("<", " ").Replace("-", " ").Replace("&", " ").Replace("'", "").Replace("\"", "").Replace("’", "").Replace("   ", "_").Replace("  ", "_").Replace(" ", "_").Trim(' ');
         }
-        private static string CsvField(string v)
+        internal static string CsvField(string v)
         {
             if (v == null)
                 return "";

@@ -83,13 +83,6 @@ namespace ObneTra
             return tmpstr;
         }
 
-        private static string CsvField(string field)
-        {
-            if (field.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
-                return field;
-            return "\"" + field.Replace("\"", "\"\"") + "\"";
-        }
-
         Table PrintRaportProduseAnulate(bool orderbycat)
         {
             if ( !Directory.Exists(vfu.root_path + "/RaportBfAnulate") )
@@ -259,7 +252,7 @@ namespace ObneTra
 
                 // Text fields holding a comma, quote or line break are quoted, so a comma inside a
                 // name stays within its column. The numbers are written in the UI thread's en-US.
-                csvfile.WriteLine(CsvField(data) + "," + CsvField(angajat) + "," + CsvField(sursa) + "," + CsvField(idprod) + "," + CsvField(denumire)
+                csvfile.WriteLine(PrintBorderou.CsvField(data) + "," + PrintBorderou.CsvField(angajat) + "," + PrintBorderou.CsvField(sursa) + "," + PrintBorderou.CsvField(idprod) + "," + PrintBorderou.CsvField(denumire)
                     + "," + cant
                     + "," + brut
                     + "," + totalbr
