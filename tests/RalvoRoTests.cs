@@ -41,15 +41,8 @@ namespace Enterprise.Tests
             Assert.That(log, Is.EqualTo(""), "no log without logall.txt");
             for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, "viewer.out")); i++) System.Threading.Thread.Sleep(100);
             Assert.That(File.ReadAllText(Path.Combine(dir, "viewer.out")).Trim(), Is.EqualTo(Path.Combine(dir, "doc.pdf")));
-        }
-
-        [Test]
-        public void RunpdfAlsoHandsAnUpperCasePdfToTheViewer()
-        {
-            string viewer = Path.Combine(dir, "viewer.sh");
-            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + Path.Combine(dir, "viewer.out") + "\n");
-            Process.Start("chmod", "+x " + viewer).WaitForExit();
-            File.WriteAllText(Path.Combine(dir, "runpdf.txt"), viewer + "\n");
+            // an upper-case extension is a PDF too
+            File.Delete(Path.Combine(dir, "viewer.out"));
             File.Move(Path.Combine(dir, "doc.pdf"), Path.Combine(dir, "DOC.PDF"));
             Run("DOC.PDF");
             for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, "viewer.out")); i++) System.Threading.Thread.Sleep(100);
