@@ -1,7 +1,7 @@
 namespace ObneTra
 {
     // The control fields of SelfUpdateWin.Designer.cs, which is left out of the build because its
-    // InitializeComponent/Dispose repeat the fuller ones of SelfUpdateWin.2.Designer.cs.
+    // InitializeComponent/Dispose repeat the fuller ones of SelfUpdateWin.Layout.Designer.cs.
     partial class SelfUpdateWin
     {
         private System.ComponentModel.IContainer components = null;
