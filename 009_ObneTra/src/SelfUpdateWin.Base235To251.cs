@@ -123,7 +123,7 @@ namespace ObneTra
                         // constraint.
                         vfsql = "ALTER TABLE DISTRIBUITORI ADD EXTRAOPT VARCHAR(200) DEFAULT '' NOT NULL;";
                         IDbCommand cmd;
-                        cmd = (IDbCommand)vfdbcon.CreateCommand();
+                        cmd = vfdbcon.CreateCommand();
                         cmd.CommandText = vfsql;
                         cmd.ExecuteNonQuery();
                     }
@@ -278,7 +278,7 @@ namespace ObneTra
                         // VARCHAR(10) limits the series to 10 characters. Existing rows get the
                         // empty string.
                         vfsql = "ALTER TABLE RECEPTIE ADD SERIA VARCHAR(10) DEFAULT '' NOT NULL";
-                        IDbCommand cmd = (IDbCommand)vfdbcon.CreateCommand();
+                        IDbCommand cmd = vfdbcon.CreateCommand();
                         cmd.CommandText = vfsql;
                         cmd.ExecuteNonQuery();
                     }
@@ -311,7 +311,7 @@ namespace ObneTra
                     string vfsql;
                     {
                         vfsql = "ALTER TABLE BON_CONSUM ADD SERIA VARCHAR(10) DEFAULT '' NOT NULL";
-                        IDbCommand cmd = (IDbCommand)vfdbcon.CreateCommand();
+                        IDbCommand cmd = vfdbcon.CreateCommand();
                         cmd.CommandText = vfsql;
                         cmd.ExecuteNonQuery();
                     }

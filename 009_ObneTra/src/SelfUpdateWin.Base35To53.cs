@@ -24,7 +24,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 SERIA FROM INCASARI";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -70,7 +70,7 @@ namespace ObneTra
               // with the prefix because of the LIKE pattern, so the length is never negative.
               string str3 = str2.Substring(str1.Length, str2.Length - str1.Length);
               FbCommand dbCommand2 = this.vfdbcon.CreateCommand();
-              dbCommand2.CommandText = "UPDATE INCASARI SET CHITANTA=@chitanta, SERIA=@seria WHERE ID=" + (object) int32;
+              dbCommand2.CommandText = "UPDATE INCASARI SET CHITANTA=@chitanta, SERIA=@seria WHERE ID=" + int32;
               dbCommand2.Parameters.AddWithValue("@chitanta", str3);
               dbCommand2.Parameters.AddWithValue("@seria", str1);
               dbCommand2.ExecuteNonQuery();
@@ -103,7 +103,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT DEST_MARFA FROM AVIZE";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -147,7 +147,7 @@ namespace ObneTra
               // apostrophes in the destination are lost.
               str3 = str3.Replace("'", "");
               command = this.vfdbcon.CreateCommand();
-              command.CommandText = "UPDATE AVIZE SET DEST_MARFA='" + str3 + "' WHERE ID=" + (object) num;
+              command.CommandText = "UPDATE AVIZE SET DEST_MARFA='" + str3 + "' WHERE ID=" + num;
               command.ExecuteNonQuery();
               command.Dispose();
               this.mylog.LogMessage("SET DEST MARFII  - AVIZ: " + str1 + str2);
@@ -259,7 +259,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 IDM FROM PRODUSE";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -286,7 +286,7 @@ namespace ObneTra
             command = this.vfdbcon.CreateCommand();
             // The counter is written as a quoted literal; Firebird converts it to the integer
             // column.
-            command.CommandText = "UPDATE PRODUSE SET IDM = '" + (object) num + "' WHERE ID=@id";
+            command.CommandText = "UPDATE PRODUSE SET IDM = '" + num + "' WHERE ID=@id";
             ((FbCommand) command).Parameters.AddWithValue("@id", str);
             command.ExecuteNonQuery();
             command.Dispose();
@@ -380,7 +380,7 @@ namespace ObneTra
             dbCommand = this.vfdbcon.CreateCommand();
             // JUDET is taken as an integer and spliced in directly; the new distributor gets 'NU'
             // for its three flags and 0 for PARENT and DISCOUNT.
-            dbCommand.CommandText = "INSERT INTO DISTRIBUITORI(ID, NUMEFIRMA, STRADA, NUMAR, BLOC, SCARA, APARTAMENT, LOCALITATE, JUDET, CODPOSTAL, CUI, REGCOM, CIF, TEL, FAX, EMAIL, WEB, IBAN, BANCA,DISCOUNT_SEPARAT, CODCLIENT_AVIZ, CODCLIENT_PE_FACTURA, PARENT,DISCOUNT) VALUES (" + (object) ID + ",@numefirma,@strada,@numar,@bloc,@scara,@apartament,@localitate," + (object) int32 + ",@codpostal,@cui,@regcom,@cif,@tel,@fax,@email,@web,@iban,@banca,'NU','NU','NU',0,0)";
+            dbCommand.CommandText = "INSERT INTO DISTRIBUITORI(ID, NUMEFIRMA, STRADA, NUMAR, BLOC, SCARA, APARTAMENT, LOCALITATE, JUDET, CODPOSTAL, CUI, REGCOM, CIF, TEL, FAX, EMAIL, WEB, IBAN, BANCA,DISCOUNT_SEPARAT, CODCLIENT_AVIZ, CODCLIENT_PE_FACTURA, PARENT,DISCOUNT) VALUES (" + ID + ",@numefirma,@strada,@numar,@bloc,@scara,@apartament,@localitate," + int32 + ",@codpostal,@cui,@regcom,@cif,@tel,@fax,@email,@web,@iban,@banca,'NU','NU','NU',0,0)";
             dbCommand.Parameters.AddWithValue("@numefirma", str1);
             dbCommand.Parameters.AddWithValue("@strada", str2);
             dbCommand.Parameters.AddWithValue("@numar", str3);
@@ -437,7 +437,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 ID FROM VALUTE";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -473,11 +473,11 @@ namespace ObneTra
                   dbCommand = this.vfdbcon.CreateCommand();
                   // The existing row is deleted first so a repeated ID in the file overwrites
                   // instead of hitting the primary key.
-                  dbCommand.CommandText = "DELETE FROM VALUTE WHERE ID='" + (object) int32 + "'";
+                  dbCommand.CommandText = "DELETE FROM VALUTE WHERE ID='" + int32 + "'";
                   dbCommand.ExecuteNonQuery();
                   dbCommand.Dispose();
                   dbCommand = this.vfdbcon.CreateCommand();
-                  dbCommand.CommandText = "INSERT INTO VALUTE(ID,DENUMIRE,PRESCURTARE) VALUES(" + (object) int32 + ",@denumire,@prescurtare)";
+                  dbCommand.CommandText = "INSERT INTO VALUTE(ID,DENUMIRE,PRESCURTARE) VALUES(" + int32 + ",@denumire,@prescurtare)";
                   dbCommand.Parameters.AddWithValue("@denumire", str1);
                   dbCommand.Parameters.AddWithValue("@prescurtare", str1);
                   dbCommand.ExecuteNonQuery();
@@ -552,7 +552,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 CASA_GRUP FROM TVA";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -589,7 +589,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 CASA_GRUP FROM GRUP_PRODUSE";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -624,7 +624,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 BRUT FROM PROFORME_PROD";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -653,7 +653,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 BRUT FROM AVIZE_PROD";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -682,7 +682,7 @@ namespace ObneTra
         {
           FbCommand fbCommand = this.vfdbcon.CreateCommand();
           fbCommand.CommandText = "SELECT FIRST 1 BRUT FROM FACTURI_PROD";
-          IDataReader dataReader = (IDataReader) fbCommand.ExecuteReader();
+          IDataReader dataReader = fbCommand.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand.Dispose();
@@ -788,7 +788,7 @@ namespace ObneTra
         {
           FbCommand fbCommand1 = this.vfdbcon.CreateCommand();
           fbCommand1.CommandText = "SELECT FIRST 1 ID FROM BON_FISCAL";
-          IDataReader dataReader = (IDataReader) fbCommand1.ExecuteReader();
+          IDataReader dataReader = fbCommand1.ExecuteReader();
           dataReader.Close();
           dataReader.Dispose();
           fbCommand1.Dispose();

@@ -112,7 +112,7 @@ namespace ObneTra
                 string flag = this.vfu.root_path + "/update_q_1084_x.log";
                 if (!File.Exists(flag))
                 {
-                    IDbCommand fb_cmd = (IDbCommand)this.vfdbcon.CreateCommand();
+                    IDbCommand fb_cmd = this.vfdbcon.CreateCommand();
                     string q_line = "SELECT ID,NR_DOCUMENT,NR_FACTURA,DATA_ADD,FURNIZOR,ANGAJAT,TOTAL_CU_TVA,ACHITAT,TVA_DEDUCTIBIL,ADAOS_COM,TVA_NEEXIGIBIL,VAL_AMANUNT FROM RECEPTIE";
                     // Rows are read oldest first, so new IDs are handed out in date order. When a
                     // duplicate is found, the earliest receipt is the one kept.
@@ -589,7 +589,7 @@ namespace ObneTra
                 catch (Exception ex16)
                 {
                     string q_line2 = " ALTER TABLE DISTRIBUITORI ADD ABONAMENT INTEGER DEFAULT 0 NOT NULL";
-                    IDbCommand fb_cmd = (IDbCommand)vfdbcon.CreateCommand();
+                    IDbCommand fb_cmd = vfdbcon.CreateCommand();
                     fb_cmd.CommandText = q_line2;
                     fb_cmd.ExecuteNonQuery();
                     q_line2 = "CREATE INDEX IDX_DISTR_AB ON DISTRIBUITORI(ABONAMENT)";
@@ -636,7 +636,7 @@ namespace ObneTra
                     fb_cmd2.Dispose();
                     mylog.LogMessage("UPDATE Base 93  - " + q_line2);
                     q_line2 = "CREATE INDEX IDX_ID_PROD ON MODIFICARI_PRET(PROD_ID)";
-                    IDbCommand fb_cmd3 = (IDbCommand)vfdbcon.CreateCommand();
+                    IDbCommand fb_cmd3 = vfdbcon.CreateCommand();
                     fb_cmd3.CommandText = q_line2;
                     fb_cmd3.ExecuteNonQuery();
                     mylog.LogMessage("UPDATE Base 93 - " + q_line2);
