@@ -47,35 +47,35 @@ namespace ObneTra
           {
             // A NULL series falls back to the literal "xxx", so only receipts starting with "xxx"
             // are matched for that row.
-            string str1 = "xxx";
+            string sercur = "xxx";
             if (!dataReader1.IsDBNull(0))
-              str1 = dataReader1.GetString(0);
+              sercur = dataReader1.GetString(0);
             FbCommand dbCommand1 = this.vfdbcon.CreateCommand();
             dbCommand1.CommandText = "SELECT ID,CHITANTA FROM INCASARI WHERE CHITANTA LIKE @pattern";
             // The series is used as a LIKE prefix, so a receipt can match two series when one
             // series is a prefix of another; the later series in the reader order then splits it
             // again on what is left.
-            dbCommand1.Parameters.AddWithValue("@pattern", str1 + "%");
+            dbCommand1.Parameters.AddWithValue("@pattern", sercur + "%");
             IDataReader dataReader2 = dbCommand1.ExecuteReader();
             while (dataReader2.Read())
             {
-              int int32 = 0;
-              string str2 = "";
+              int docid = 0;
+              string docnr = "";
               if (!dataReader2.IsDBNull(0))
-                int32 = dataReader2.GetInt32(0);
+                docid = dataReader2.GetInt32(0);
               if (!dataReader2.IsDBNull(1))
-                str2 = dataReader2.GetString(1);
+                docnr = dataReader2.GetString(1);
               // The receipt number keeps only the part after the series prefix; for series "AB"
               // and CHITANTA "AB123" this stores "123" and SERIA "AB". Every matched row starts
               // with the prefix because of the LIKE pattern, so the length is never negative.
-              string str3 = str2.Substring(str1.Length, str2.Length - str1.Length);
+              string newnr = docnr.Substring(sercur.Length, docnr.Length - sercur.Length);
               FbCommand dbCommand2 = this.vfdbcon.CreateCommand();
-              dbCommand2.CommandText = "UPDATE INCASARI SET CHITANTA=@chitanta, SERIA=@seria WHERE ID=" + int32;
-              dbCommand2.Parameters.AddWithValue("@chitanta", str3);
-              dbCommand2.Parameters.AddWithValue("@seria", str1);
+              dbCommand2.CommandText = "UPDATE INCASARI SET CHITANTA=@chitanta, SERIA=@seria WHERE ID=" + docid;
+              dbCommand2.Parameters.AddWithValue("@chitanta", newnr);
+              dbCommand2.Parameters.AddWithValue("@seria", sercur);
               dbCommand2.ExecuteNonQuery();
               dbCommand2.Dispose();
-              this.mylog.LogMessage("UPDATE CHIT. " + str2 + " >> SER.:" + str1 + " Nr.:" + str3);
+              this.mylog.LogMessage("UPDATE CHIT. " + docnr + " >> SER.:" + sercur + " Nr.:" + newnr);
             }
             dataReader2.Close();
             dataReader2.Dispose();
@@ -121,36 +121,36 @@ namespace ObneTra
           IDataReader dataReader1 = command.ExecuteReader();
           while (dataReader1.Read())
           {
-            int num = 0;
-            string str1 = "";
-            string str2 = "";
+            int docid = 0;
+            string docseria = "";
+            string docnr = "";
             if (!dataReader1.IsDBNull(0))
-              num = dataReader1.GetInt32(0);
+              docid = dataReader1.GetInt32(0);
             if (!dataReader1.IsDBNull(1))
-              str2 = dataReader1.GetString(1);
+              docnr = dataReader1.GetString(1);
             if (!dataReader1.IsDBNull(2))
-              str1 = dataReader1.GetString(2);
+              docseria = dataReader1.GetString(2);
             // File name is series followed by number with no separator, e.g. series "AV" and
             // number "15" read "AvizeDM/AV15.dmf".
-            string path = this.vfu.root_path + "/AvizeDM/" + str1 + str2 + ".dmf";
+            string path = this.vfu.root_path + "/AvizeDM/" + docseria + docnr + ".dmf";
             if (File.Exists(path))
             {
-              string str3 = "";
+              string destmarfa = "";
               StreamReader streamReader = File.OpenText(path);
-              string str4;
+              string fileline;
               // Lines are joined with no separator, so line breaks in the file are lost in the
               // stored text.
-              while ((str4 = streamReader.ReadLine()) != null)
-                str3 += str4;
+              while ((fileline = streamReader.ReadLine()) != null)
+                destmarfa += fileline;
               streamReader.Close();
               // Single quotes are stripped because the text is spliced into the SQL literal below;
               // apostrophes in the destination are lost.
-              str3 = str3.Replace("'", "");
+              destmarfa = destmarfa.Replace("'", "");
               command = this.vfdbcon.CreateCommand();
-              command.CommandText = "UPDATE AVIZE SET DEST_MARFA='" + str3 + "' WHERE ID=" + num;
+              command.CommandText = "UPDATE AVIZE SET DEST_MARFA='" + destmarfa + "' WHERE ID=" + docid;
               command.ExecuteNonQuery();
               command.Dispose();
-              this.mylog.LogMessage("SET DEST MARFII  - AVIZ: " + str1 + str2);
+              this.mylog.LogMessage("SET DEST MARFII  - AVIZ: " + docseria + docnr);
             }
           }
           dataReader1.Close();
@@ -274,23 +274,23 @@ namespace ObneTra
           command.ExecuteNonQuery();
           command.Dispose();
           this.mylog.LogMessage("UPDATE Base 40  - " + CommandText);
-          int num = 0;
+          int idm = 0;
           command = this.vfdbcon.CreateCommand();
           command.CommandText = "SELECT ID FROM PRODUSE";
           IDataReader dataReader1 = command.ExecuteReader();
           while (dataReader1.Read())
           {
-            string str = "";
+            string prodid = "";
             if (!dataReader1.IsDBNull(0))
-              str = dataReader1.GetString(0);
+              prodid = dataReader1.GetString(0);
             command = this.vfdbcon.CreateCommand();
             // The counter is written as a quoted literal; Firebird converts it to the integer
             // column.
-            command.CommandText = "UPDATE PRODUSE SET IDM = '" + num + "' WHERE ID=@id";
-            ((FbCommand) command).Parameters.AddWithValue("@id", str);
+            command.CommandText = "UPDATE PRODUSE SET IDM = '" + idm + "' WHERE ID=@id";
+            ((FbCommand) command).Parameters.AddWithValue("@id", prodid);
             command.ExecuteNonQuery();
             command.Dispose();
-            ++num;
+            ++idm;
           }
           dataReader1.Close();
           dataReader1.Dispose();
@@ -347,60 +347,60 @@ namespace ObneTra
         {
           // GetString and GetInt32 are called without NULL checks, so a NULL in any column throws
           // and aborts the whole step before the marker is written.
-          string str1 = dataReader.GetString(0);
-          string str2 = dataReader.GetString(1);
-          string str3 = dataReader.GetString(2);
-          string str4 = dataReader.GetString(3);
-          string str5 = dataReader.GetString(4);
-          string str6 = dataReader.GetString(5);
-          string str7 = dataReader.GetString(6);
-          int int32 = dataReader.GetInt32(7);
-          string str8 = dataReader.GetString(8);
-          string str9 = dataReader.GetString(9);
-          string str10 = dataReader.GetString(10);
-          string str11 = dataReader.GetString(11);
-          string str12 = dataReader.GetString(12);
-          string str13 = dataReader.GetString(13);
-          string str14 = dataReader.GetString(14);
-          string str15 = dataReader.GetString(15);
-          string str16 = dataReader.GetString(16);
-          string str17 = dataReader.GetString(17);
-          if (!this.vfu.DistribuitorExist(str9))
+          string numefirma = dataReader.GetString(0);
+          string strada = dataReader.GetString(1);
+          string numar = dataReader.GetString(2);
+          string bloc = dataReader.GetString(3);
+          string scara = dataReader.GetString(4);
+          string apartament = dataReader.GetString(5);
+          string localitate = dataReader.GetString(6);
+          int judet = dataReader.GetInt32(7);
+          string codpostal = dataReader.GetString(8);
+          string cui = dataReader.GetString(9);
+          string regcom = dataReader.GetString(10);
+          string cif = dataReader.GetString(11);
+          string tel = dataReader.GetString(12);
+          string fax = dataReader.GetString(13);
+          string email = dataReader.GetString(14);
+          string web = dataReader.GetString(15);
+          string iban = dataReader.GetString(16);
+          string banca = dataReader.GetString(17);
+          if (!this.vfu.DistribuitorExist(cui))
           {
             FbCommand dbCommand = this.vfdbcon.CreateCommand();
             // The next ID is the current maximum plus one, or 1 for an empty table; e.g. a maximum
             // of 41 gives 42.
             dbCommand.CommandText = "SELECT max(ID) FROM DISTRIBUITORI";
             IDataReader dataReader1 = dbCommand.ExecuteReader(CommandBehavior.SingleRow);
-            int num = 0;
+            int maxid = 0;
             if (dataReader1.Read() && !dataReader1.IsDBNull(0))
-              num = dataReader1.GetInt32(0);
-            int ID = num + 1;
+              maxid = dataReader1.GetInt32(0);
+            int ID = maxid + 1;
             dataReader1.Close();
             dbCommand = this.vfdbcon.CreateCommand();
             // JUDET is taken as an integer and spliced in directly; the new distributor gets 'NU'
             // for its three flags and 0 for PARENT and DISCOUNT.
-            dbCommand.CommandText = "INSERT INTO DISTRIBUITORI(ID, NUMEFIRMA, STRADA, NUMAR, BLOC, SCARA, APARTAMENT, LOCALITATE, JUDET, CODPOSTAL, CUI, REGCOM, CIF, TEL, FAX, EMAIL, WEB, IBAN, BANCA,DISCOUNT_SEPARAT, CODCLIENT_AVIZ, CODCLIENT_PE_FACTURA, PARENT,DISCOUNT) VALUES (" + ID + ",@numefirma,@strada,@numar,@bloc,@scara,@apartament,@localitate," + int32 + ",@codpostal,@cui,@regcom,@cif,@tel,@fax,@email,@web,@iban,@banca,'NU','NU','NU',0,0)";
-            dbCommand.Parameters.AddWithValue("@numefirma", str1);
-            dbCommand.Parameters.AddWithValue("@strada", str2);
-            dbCommand.Parameters.AddWithValue("@numar", str3);
-            dbCommand.Parameters.AddWithValue("@bloc", str4);
-            dbCommand.Parameters.AddWithValue("@scara", str5);
-            dbCommand.Parameters.AddWithValue("@apartament", str6);
-            dbCommand.Parameters.AddWithValue("@localitate", str7);
-            dbCommand.Parameters.AddWithValue("@codpostal", str8);
-            dbCommand.Parameters.AddWithValue("@cui", str9);
-            dbCommand.Parameters.AddWithValue("@regcom", str10);
-            dbCommand.Parameters.AddWithValue("@cif", str11);
-            dbCommand.Parameters.AddWithValue("@tel", str12);
-            dbCommand.Parameters.AddWithValue("@fax", str13);
-            dbCommand.Parameters.AddWithValue("@email", str14);
-            dbCommand.Parameters.AddWithValue("@web", str15);
-            dbCommand.Parameters.AddWithValue("@iban", str16);
-            dbCommand.Parameters.AddWithValue("@banca", str17);
+            dbCommand.CommandText = "INSERT INTO DISTRIBUITORI(ID, NUMEFIRMA, STRADA, NUMAR, BLOC, SCARA, APARTAMENT, LOCALITATE, JUDET, CODPOSTAL, CUI, REGCOM, CIF, TEL, FAX, EMAIL, WEB, IBAN, BANCA,DISCOUNT_SEPARAT, CODCLIENT_AVIZ, CODCLIENT_PE_FACTURA, PARENT,DISCOUNT) VALUES (" + ID + ",@numefirma,@strada,@numar,@bloc,@scara,@apartament,@localitate," + judet + ",@codpostal,@cui,@regcom,@cif,@tel,@fax,@email,@web,@iban,@banca,'NU','NU','NU',0,0)";
+            dbCommand.Parameters.AddWithValue("@numefirma", numefirma);
+            dbCommand.Parameters.AddWithValue("@strada", strada);
+            dbCommand.Parameters.AddWithValue("@numar", numar);
+            dbCommand.Parameters.AddWithValue("@bloc", bloc);
+            dbCommand.Parameters.AddWithValue("@scara", scara);
+            dbCommand.Parameters.AddWithValue("@apartament", apartament);
+            dbCommand.Parameters.AddWithValue("@localitate", localitate);
+            dbCommand.Parameters.AddWithValue("@codpostal", codpostal);
+            dbCommand.Parameters.AddWithValue("@cui", cui);
+            dbCommand.Parameters.AddWithValue("@regcom", regcom);
+            dbCommand.Parameters.AddWithValue("@cif", cif);
+            dbCommand.Parameters.AddWithValue("@tel", tel);
+            dbCommand.Parameters.AddWithValue("@fax", fax);
+            dbCommand.Parameters.AddWithValue("@email", email);
+            dbCommand.Parameters.AddWithValue("@web", web);
+            dbCommand.Parameters.AddWithValue("@iban", iban);
+            dbCommand.Parameters.AddWithValue("@banca", banca);
             dbCommand.ExecuteNonQuery();
             dbCommand.Dispose();
-            this.mylog.LogMessage("UPDATE Base - 42 :: IMPORT FURNIZOR:" + str1);
+            this.mylog.LogMessage("UPDATE Base - 42 :: IMPORT FURNIZOR:" + numefirma);
           }
         }
         dataReader.Close();
@@ -457,32 +457,32 @@ namespace ObneTra
           if (File.Exists(this.vfu.root_path + "/config/exchanges.conf"))
           {
             StreamReader streamReader = File.OpenText(this.vfu.root_path + "/config/exchanges.conf");
-            string str;
-            while ((str = streamReader.ReadLine()) != null)
+            string confline;
+            while ((confline = streamReader.ReadLine()) != null)
             {
               // A usable line has "Val", a two-digit ID, one separator character and then the
               // name; e.g. "Val02=EUR" gives ID 2 and name "EUR".
-              if (str.Length > 5 && str.Substring(0, 3) == "Val")
+              if (confline.Length > 5 && confline.Substring(0, 3) == "Val")
               {
-                string s = str.Substring(3, 2);
-                string str1 = str.Substring(6);
+                string idtext = confline.Substring(3, 2);
+                string denumire = confline.Substring(6);
                 try
                 {
                   // A bad ID only logs and skips that line; the rest of the file is still read.
-                  int int32 = int.Parse(s);
+                  int id = int.Parse(idtext);
                   dbCommand = this.vfdbcon.CreateCommand();
                   // The existing row is deleted first so a repeated ID in the file overwrites
                   // instead of hitting the primary key.
-                  dbCommand.CommandText = "DELETE FROM VALUTE WHERE ID='" + int32 + "'";
+                  dbCommand.CommandText = "DELETE FROM VALUTE WHERE ID='" + id + "'";
                   dbCommand.ExecuteNonQuery();
                   dbCommand.Dispose();
                   dbCommand = this.vfdbcon.CreateCommand();
-                  dbCommand.CommandText = "INSERT INTO VALUTE(ID,DENUMIRE,PRESCURTARE) VALUES(" + int32 + ",@denumire,@prescurtare)";
-                  dbCommand.Parameters.AddWithValue("@denumire", str1);
-                  dbCommand.Parameters.AddWithValue("@prescurtare", str1);
+                  dbCommand.CommandText = "INSERT INTO VALUTE(ID,DENUMIRE,PRESCURTARE) VALUES(" + id + ",@denumire,@prescurtare)";
+                  dbCommand.Parameters.AddWithValue("@denumire", denumire);
+                  dbCommand.Parameters.AddWithValue("@prescurtare", denumire);
                   dbCommand.ExecuteNonQuery();
                   dbCommand.Dispose();
-                  this.mylog.LogMessage("UPDATE Base 43  - LOAD EXCHANGE :: " + str1);
+                  this.mylog.LogMessage("UPDATE Base 43  - LOAD EXCHANGE :: " + denumire);
                 }
                 catch (Exception)
                 {
