@@ -210,9 +210,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string vfmsettablestruct = vfmarray_idx[vfi];
                             FirebirdSql.Data.FirebirdClient.FbCommand vfmcreate_table = vfdbcon.CreateCommand();
-                            vfmcreate_table.CommandText = vfmsettablestruct;
+                            vfmcreate_table.CommandText = vfmarray_idx[vfi];
                             vfmcreate_table.ExecuteNonQuery();
                             vfmcreate_table.Dispose();
                             mylog.LogMessage("UPDATE Base IDX  - " + vfmarray_idx[vfi]);
@@ -271,9 +270,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string vfmsettablestruct = vfmarray_idx[vfi];
                             FirebirdSql.Data.FirebirdClient.FbCommand vfmcreate_table = vfdbcon.CreateCommand();
-                            vfmcreate_table.CommandText = vfmsettablestruct;
+                            vfmcreate_table.CommandText = vfmarray_idx[vfi];
                             vfmcreate_table.ExecuteNonQuery();
                             vfmcreate_table.Dispose();
                             mylog.LogMessage("UPDATE Base IDX 2 - " + vfmarray_idx[vfi]);
@@ -324,9 +322,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string vfmsettablestruct = vfmarray_idx[vfi];
                             FirebirdSql.Data.FirebirdClient.FbCommand vfmcreate_table = vfdbcon.CreateCommand();
-                            vfmcreate_table.CommandText = vfmsettablestruct;
+                            vfmcreate_table.CommandText = vfmarray_idx[vfi];
                             vfmcreate_table.ExecuteNonQuery();
                             vfmcreate_table.Dispose();
                             mylog.LogMessage("UPDATE Base IDX 3 - " + vfmarray_idx[vfi]);
@@ -406,9 +403,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string vfmsettablestructidx = vfmarray_idx[vfi];
                             FirebirdSql.Data.FirebirdClient.FbCommand vfmcreate_table_idx = vfdbcon.CreateCommand();
-                            vfmcreate_table_idx.CommandText = vfmsettablestructidx;
+                            vfmcreate_table_idx.CommandText = vfmarray_idx[vfi];
                             vfmcreate_table_idx.ExecuteNonQuery();
                             vfmcreate_table_idx.Dispose();
                             mylog.LogMessage("UPDATE Base 228 idx - " + vfmarray_idx[vfi]);
@@ -470,9 +466,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string vfmsettablestructidx = vfmarray_idx[vfi];
                             FirebirdSql.Data.FirebirdClient.FbCommand vfmcreate_table_idx = vfdbcon.CreateCommand();
-                            vfmcreate_table_idx.CommandText = vfmsettablestructidx;
+                            vfmcreate_table_idx.CommandText = vfmarray_idx[vfi];
                             vfmcreate_table_idx.ExecuteNonQuery();
                             vfmcreate_table_idx.Dispose();
                             mylog.LogMessage("UPDATE Base 230 idx - " + vfmarray_idx[vfi]);

@@ -58,9 +58,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string vfsql = vflista[i];
                             FbCommand vfdbc = vfdbcon.CreateCommand();
-                            vfdbc.CommandText = vfsql;
+                            vfdbc.CommandText = vflista[i];
                             vfdbc.ExecuteNonQuery();
                             vfdbc.Dispose();
                             mylog.LogMessage("UPDATE Base IDX 235 - " + vflista[i]);
@@ -235,9 +234,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string vfsql = vflista[i];
                             FbCommand vfdbc = vfdbcon.CreateCommand();
-                            vfdbc.CommandText = vfsql;
+                            vfdbc.CommandText = vflista[i];
                             vfdbc.ExecuteNonQuery();
                             vfdbc.Dispose();
                             mylog.LogMessage("UPDATE Base IDX 239 - " + vflista[i]);

@@ -46,10 +46,8 @@ namespace ObneTra
                     {
                         try
                         {
-                            string _sqlupdateclienti = updatesql[i];
-
                             FbCommand myc = this.vfdbcon.CreateCommand();
-                            myc.CommandText = _sqlupdateclienti;
+                            myc.CommandText = updatesql[i];
                             myc.ExecuteNonQuery();
                             myc.Dispose();
                             mylog.LogMessage("UPDATE Base FM  - " + updatesql[i]);
