@@ -109,8 +109,8 @@ namespace ObneTra
             {
                 // The flag file is written only after the whole loop ends. If any row throws, no
                 // flag is written and the next run starts the copy again from the first row.
-                string flag = this.vfu.root_path + "/update_q_1084_x.log";
-                if (!File.Exists(flag))
+                string flag_path = this.vfu.root_path + "/update_q_1084_x.log";
+                if (!File.Exists(flag_path))
                 {
                     IDbCommand fb_cmd = this.vfdbcon.CreateCommand();
                     string q_line = "SELECT ID,NR_DOCUMENT,NR_FACTURA,DATA_ADD,FURNIZOR,ANGAJAT,TOTAL_CU_TVA,ACHITAT,TVA_DEDUCTIBIL,ADAOS_COM,TVA_NEEXIGIBIL,VAL_AMANUNT FROM RECEPTIE";
@@ -252,11 +252,11 @@ namespace ObneTra
                     fb_cmd.Dispose();
                     // AppendText creates the flag file if it is absent. Its existence alone is
                     // what marks the step as done, and the contents are informational.
-                    StreamWriter t1 = File.AppendText(flag);
-                    t1.WriteLine(System.DateTime.Now.ToString(this.vfu.fullclientdateformat));
-                    t1.WriteLine("DO NOT DELETE THIS FILE!");
-                    t1.Close();
-                    t1.Dispose();
+                    StreamWriter flag_writer = File.AppendText(flag_path);
+                    flag_writer.WriteLine(System.DateTime.Now.ToString(this.vfu.fullclientdateformat));
+                    flag_writer.WriteLine("DO NOT DELETE THIS FILE!");
+                    flag_writer.Close();
+                    flag_writer.Dispose();
                     this.mylog.LogMessage("UPDATE Base - 84 DONE");
                 }
             }
@@ -336,8 +336,8 @@ namespace ObneTra
         {
             try
             {
-                string flag = vfu.root_path + "/update_q_1087_EEX.log";
-                if (!File.Exists(flag))
+                string flag_path = vfu.root_path + "/update_q_1087_EEX.log";
+                if (!File.Exists(flag_path))
                 {
                     // Each receipt is read and then updated one by one. A failure partway leaves
                     // earlier receipts updated and writes no flag, so a rerun recalculates every
@@ -405,11 +405,11 @@ namespace ObneTra
                     dr_nir.Close();
                     dr_nir.Dispose();
                     fb_cmd.Dispose();
-                    StreamWriter t1 = File.AppendText(flag);
-                    t1.WriteLine(System.DateTime.Now.ToString(vfu.fullclientdateformat));
-                    t1.WriteLine("DO NOT DELETE THIS FILE!");
-                    t1.Close();
-                    t1.Dispose();
+                    StreamWriter flag_writer = File.AppendText(flag_path);
+                    flag_writer.WriteLine(System.DateTime.Now.ToString(vfu.fullclientdateformat));
+                    flag_writer.WriteLine("DO NOT DELETE THIS FILE!");
+                    flag_writer.Close();
+                    flag_writer.Dispose();
                     mylog.LogMessage("UPDATE Base - 87");
                 }
             }
