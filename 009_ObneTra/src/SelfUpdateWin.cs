@@ -790,8 +790,8 @@ namespace ObneTra
         }
 
         /// <summary>
-        /// Moves the progress bar and label to step val. Lines 826 and 829 aside, this is the only
-        /// visible feedback during the update.
+        /// Moves the progress bar and label to step val. The dialogs of Update_RecalcularePlati and
+        /// Update_Base_177 aside, this is the only visible feedback during the update.
         /// </summary>
         void SetProc(int val)
         {
