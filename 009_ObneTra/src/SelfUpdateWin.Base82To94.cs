@@ -74,7 +74,7 @@ namespace ObneTra
                     // Each statement below runs in order on the same command. The first one that
                     // throws stops the rest, and the outer catch logs it. Statements that already
                     // succeeded stay applied. The key on ID comes last: the callers store rates
-                    // without an ID (VFUtils.3.cs), so the table has none and the key fails.
+                    // without an ID (VFUtils.PartnersEmployees.cs), so the table has none and the key fails.
                     string q_line2 = "CREATE TABLE CURS_BNR (DATA_ADD TIMESTAMP,VALUTA VARCHAR(3),CURS NUMERIC(12, 4) DEFAULT 0 NOT NULL);";
                     fb_cmd.CommandText = q_line2;
                     fb_cmd.ExecuteNonQuery();
