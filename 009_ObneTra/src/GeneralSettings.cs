@@ -460,10 +460,10 @@ namespace ObneTra
                 this.combo_gest.Items.Clear();
                 this.combo_gesttouch.Items.Clear();
                 this.combo_gestmp.Items.Clear();
-                this.combo_gesttouch.Items.Add((object)"Toate");
-                this.combo_gestmp.Items.Add((object)"Gestiunea de baza al preparatului");
+                this.combo_gesttouch.Items.Add("Toate");
+                this.combo_gestmp.Items.Add("Gestiunea de baza al preparatului");
 
-                IDbCommand command = (IDbCommand)this.vfdbcon.CreateCommand();
+                IDbCommand command = this.vfdbcon.CreateCommand();
                 command.CommandText = "SELECT ID,DENUMIRE FROM GRUP_PRODUSE WHERE PARENT = 0 ORDER BY DENUMIRE";
                 IDataReader idataReader = command.ExecuteReader();
 
@@ -486,9 +486,9 @@ namespace ObneTra
                     string str = "N/A";
                     if (!idataReader.IsDBNull(1))
                         str = idataReader.GetString(1);
-                    this.combo_gest.Items.Add((object)str);
-                    this.combo_gesttouch.Items.Add((object)str);
-                    this.combo_gestmp.Items.Add((object)str);
+                    this.combo_gest.Items.Add(str);
+                    this.combo_gesttouch.Items.Add(str);
+                    this.combo_gestmp.Items.Add(str);
                     // If several rows share the default ID, the last one read wins.
                     if (num1 == default_gest)
                         index1 = index;
@@ -531,13 +531,13 @@ namespace ObneTra
                 this.cmbPortName.Items.Clear();
                 // The "NEALOCAT" entry is always at index 0, so the list is never empty and the
                 // fallback below picks it.
-                this.cmbPortName.Items.Add((object)"NEALOCAT");
+                this.cmbPortName.Items.Add("NEALOCAT");
                 foreach (string portName in SerialPort.GetPortNames())
-                    this.cmbPortName.Items.Add((object)portName);
+                    this.cmbPortName.Items.Add(portName);
                 string str = this.vfu.SET_BecPortName();
                 // Setting Text selects the matching item only when the stored name is in the list.
                 // A port that is no longer present therefore falls back to index 0.
-                if (this.cmbPortName.Items.Contains((object)str))
+                if (this.cmbPortName.Items.Contains(str))
                 {
                     this.cmbPortName.Text = str;
                 }
@@ -549,7 +549,7 @@ namespace ObneTra
                     }
                     else
                     {
-                        int num = (int)System.Windows.Forms.MessageBox.Show((IWin32Window)this, "Nu am gasit nici un port COM pe acest calculator. Pentru a folosi facilitatile de comunicatie (casa marcat, cintar, mese jocuri etc..) trebue sa instalati cel putin un port.", "Eroare port", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        System.Windows.Forms.MessageBox.Show(this, "Nu am gasit nici un port COM pe acest calculator. Pentru a folosi facilitatile de comunicatie (casa marcat, cintar, mese jocuri etc..) trebue sa instalati cel putin un port.", "Eroare port", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
             }
@@ -611,10 +611,10 @@ namespace ObneTra
             try
             {
                 this.cmb_biliard_cutia.Items.Clear();
-                this.cmb_biliard_cutia.Items.Add((object)"1 - Comanda 8 biti(4800bps)");
-                this.cmb_biliard_cutia.Items.Add((object)"2 - Comanda 2 biti(9600bps)");
-                this.cmb_biliard_cutia.Items.Add((object)"3 - Comanda HEXA(9600bps)");
-                this.cmb_biliard_cutia.Items.Add((object)"4 - LAN Web Reley");
+                this.cmb_biliard_cutia.Items.Add("1 - Comanda 8 biti(4800bps)");
+                this.cmb_biliard_cutia.Items.Add("2 - Comanda 2 biti(9600bps)");
+                this.cmb_biliard_cutia.Items.Add("3 - Comanda HEXA(9600bps)");
+                this.cmb_biliard_cutia.Items.Add("4 - LAN Web Reley");
                 string str = this.vfu.SET_BecPortType();
                 // Any other stored code leaves no type selected. The network fields below are
                 // still filled in that case.
@@ -644,9 +644,9 @@ namespace ObneTra
             {
                 string str = this.vfu.SET_default_factura();
                 this.combo_tip_factura.Items.Clear();
-                this.combo_tip_factura.Items.Add((object)this.vfu.DOC_FACT_COL_7);
-                this.combo_tip_factura.Items.Add((object)this.vfu.DOC_FACT_NEW_1);
-                this.combo_tip_factura.Items.Add((object)this.vfu.DOC_FACT_57);
+                this.combo_tip_factura.Items.Add(this.vfu.DOC_FACT_COL_7);
+                this.combo_tip_factura.Items.Add(this.vfu.DOC_FACT_NEW_1);
+                this.combo_tip_factura.Items.Add(this.vfu.DOC_FACT_57);
                 // The checks run in sequence without else. If two template constants held the same
                 // string, the later index would win.
                 if (str == this.vfu.DOC_FACT_COL_7)
