@@ -52,9 +52,9 @@ namespace ObneTra
                 // line, so its contents never reach the lists.
                 System.Drawing.Printing.PrinterSettings.StringCollection strCollection = new System.Drawing.Printing.PrinterSettings.StringCollection(new string[0]);
                 strCollection = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
-                foreach (object obj in strCollection)
+                foreach (object installedPrinter in strCollection)
                 {
-                    string strPrinter = obj.ToString();
+                    string strPrinter = installedPrinter.ToString();
 
                     combo_printer1.Items.Add(strPrinter);
                     // index counts installed printers only, and the NO_PRINTER entry holds slot 0,

@@ -113,18 +113,18 @@ namespace ObneTra
                 command.CommandText = "SELECT max(ID) FROM BILIARD_TARIFE";
                 command.Transaction = this.tarife_transaction;
                 IDataReader reader = command.ExecuteReader(CommandBehavior.SingleRow);
-                int num = 0;
+                int maxId = 0;
                 if (reader.Read() && !reader.IsDBNull(0))
                 {
-                    num = reader.GetInt32(0);
+                    maxId = reader.GetInt32(0);
                 }
                 // The reader is closed before returning because the same connection runs the next
                 // command right after this one.
-                int num2 = num + 1;
+                int nextId = maxId + 1;
                 reader.Close();
                 reader.Dispose();
                 command.Dispose();
-                return num2;
+                return nextId;
             }
 
             /// <summary>
@@ -137,10 +137,10 @@ namespace ObneTra
             {
                 try
                 {
-                    int num = int.Parse(this.combo_masatip.SelectedItem.ToString());
-                    int num2 = int.Parse(this.box_ora1.Text);
-                    int num3 = int.Parse(this.box_ora2.Text);
-                    int num4 = int.Parse(this.box_ora3.Text);
+                    int tipMasa = int.Parse(this.combo_masatip.SelectedItem.ToString());
+                    int ora1 = int.Parse(this.box_ora1.Text);
+                    int ora2 = int.Parse(this.box_ora2.Text);
+                    int ora3 = int.Parse(this.box_ora3.Text);
                     IDbCommand command = this.vfdbcon.CreateCommand();
                     this.tarife_transaction = this.vfdbcon.BeginTransaction();
                     command.Transaction = this.tarife_transaction;
@@ -149,96 +149,96 @@ namespace ObneTra
                     // The three hour boxes are parsed above, before this delete, so bad hours
                     // abort with the old rates intact. A price box that fails to parse aborts
                     // after the delete, and the transaction is rolled back so the old rates remain.
-                    command.CommandText = "DELETE FROM BILIARD_TARIFE WHERE TIP_MASA=" + num;
+                    command.CommandText = "DELETE FROM BILIARD_TARIFE WHERE TIP_MASA=" + tipMasa;
                     command.ExecuteNonQuery();
                     // getnexttid reads max(ID) again for every row, so each insert must run before
                     // the next ID is taken. Otherwise two rows would get the same ID.
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",1," + num2 + "," + num3 + "," + decimal.Parse(this.box_luni_1.Text) + ",0,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",1," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_luni_1.Text) + ",0,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",1," + num2 + "," + num3 + "," + decimal.Parse(this.box_luni_1m.Text) + ",1,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",1," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_luni_1m.Text) + ",1,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",1," + num3 + "," + num4 + "," + decimal.Parse(this.box_luni_2.Text) + ",0,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",1," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_luni_2.Text) + ",0,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",1," + num3 + "," + num4 + "," + decimal.Parse(this.box_luni_2m.Text) + ",1,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",1," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_luni_2m.Text) + ",1,2)";
                     command.ExecuteNonQuery();
                     // Period 3 runs from the third boundary back to the first, wrapping past
                     // midnight. For example, with hours 10, 18 and 2 the periods are 10-18, 18-2
                     // and 2-10.
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",1," + num4 + "," + num2 + "," + decimal.Parse(this.box_luni_3.Text) + ",0,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",1," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_luni_3.Text) + ",0,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",1," + num4 + "," + num2 + "," + decimal.Parse(this.box_luni_3m.Text) + ",1,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",1," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_luni_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",2," + num2 + "," + num3 + "," + decimal.Parse(this.box_marti_1.Text) + ",0,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",2," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_marti_1.Text) + ",0,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",2," + num2 + "," + num3 + "," + decimal.Parse(this.box_marti_1m.Text) + ",1,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",2," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_marti_1m.Text) + ",1,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",2," + num3 + "," + num4 + "," + decimal.Parse(this.box_marti_2.Text) + ",0,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",2," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_marti_2.Text) + ",0,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",2," + num3 + "," + num4 + "," + decimal.Parse(this.box_marti_2m.Text) + ",1,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",2," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_marti_2m.Text) + ",1,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",2," + num4 + "," + num2 + "," + decimal.Parse(this.box_marti_3.Text) + ",0,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",2," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_marti_3.Text) + ",0,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",2," + num4 + "," + num2 + "," + decimal.Parse(this.box_marti_3m.Text) + ",1,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",2," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_marti_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",3," + num2 + "," + num3 + "," + decimal.Parse(this.box_mie_1.Text) + ",0,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",3," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_mie_1.Text) + ",0,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",3," + num2 + "," + num3 + "," + decimal.Parse(this.box_mie_1m.Text) + ",1,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",3," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_mie_1m.Text) + ",1,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",3," + num3 + "," + num4 + "," + decimal.Parse(this.box_mie_2.Text) + ",0,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",3," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_mie_2.Text) + ",0,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",3," + num3 + "," + num4 + "," + decimal.Parse(this.box_mie_2m.Text) + ",1,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",3," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_mie_2m.Text) + ",1,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",3," + num4 + "," + num2 + "," + decimal.Parse(this.box_mie_3.Text) + ",0,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",3," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_mie_3.Text) + ",0,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",3," + num4 + "," + num2 + "," + decimal.Parse(this.box_mie_3m.Text) + ",1,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",3," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_mie_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",4," + num2 + "," + num3 + "," + decimal.Parse(this.box_joi_1.Text) + ",0,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",4," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_joi_1.Text) + ",0,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",4," + num2 + "," + num3 + "," + decimal.Parse(this.box_joi_1m.Text) + ",1,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",4," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_joi_1m.Text) + ",1,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",4," + num3 + "," + num4 + "," + decimal.Parse(this.box_joi_2.Text) + ",0,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",4," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_joi_2.Text) + ",0,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",4," + num3 + "," + num4 + "," + decimal.Parse(this.box_joi_2m.Text) + ",1,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",4," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_joi_2m.Text) + ",1,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",4," + num4 + "," + num2 + "," + decimal.Parse(this.box_joi_3.Text) + ",0,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",4," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_joi_3.Text) + ",0,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",4," + num4 + "," + num2 + "," + decimal.Parse(this.box_joi_3m.Text) + ",1,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",4," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_joi_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",5," + num2 + "," + num3 + "," + decimal.Parse(this.box_vineri_1.Text) + ",0,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",5," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_vineri_1.Text) + ",0,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",5," + num2 + "," + num3 + "," + decimal.Parse(this.box_vineri_1m.Text) + ",1,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",5," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_vineri_1m.Text) + ",1,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",5," + num3 + "," + num4 + "," + decimal.Parse(this.box_vineri_2.Text) + ",0,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",5," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_vineri_2.Text) + ",0,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",5," + num3 + "," + num4 + "," + decimal.Parse(this.box_vineri_2m.Text) + ",1,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",5," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_vineri_2m.Text) + ",1,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",5," + num4 + "," + num2 + "," + decimal.Parse(this.box_vineri_3.Text) + ",0,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",5," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_vineri_3.Text) + ",0,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",5," + num4 + "," + num2 + "," + decimal.Parse(this.box_vineri_3m.Text) + ",1,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",5," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_vineri_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",6," + num2 + "," + num3 + "," + decimal.Parse(this.box_samb_1.Text) + ",0,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",6," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_samb_1.Text) + ",0,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",6," + num2 + "," + num3 + "," + decimal.Parse(this.box_samb_1m.Text) + ",1,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",6," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_samb_1m.Text) + ",1,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",6," + num3 + "," + num4 + "," + decimal.Parse(this.box_samb_2.Text) + ",0,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",6," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_samb_2.Text) + ",0,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",6," + num3 + "," + num4 + "," + decimal.Parse(this.box_samb_2m.Text) + ",1,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",6," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_samb_2m.Text) + ",1,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",6," + num4 + "," + num2 + "," + decimal.Parse(this.box_samb_3.Text) + ",0,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",6," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_samb_3.Text) + ",0,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",6," + num4 + "," + num2 + "," + decimal.Parse(this.box_samb_3m.Text) + ",1,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",6," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_samb_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",7," + num2 + "," + num3 + "," + decimal.Parse(this.box_dum_1.Text) + ",0,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",7," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_dum_1.Text) + ",0,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",7," + num2 + "," + num3 + "," + decimal.Parse(this.box_dum_1m.Text) + ",1,1)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",7," + ora1 + "," + ora2 + "," + decimal.Parse(this.box_dum_1m.Text) + ",1,1)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",7," + num3 + "," + num4 + "," + decimal.Parse(this.box_dum_2.Text) + ",0,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",7," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_dum_2.Text) + ",0,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",7," + num3 + "," + num4 + "," + decimal.Parse(this.box_dum_2m.Text) + ",1,2)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",7," + ora2 + "," + ora3 + "," + decimal.Parse(this.box_dum_2m.Text) + ",1,2)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",7," + num4 + "," + num2 + "," + decimal.Parse(this.box_dum_3.Text) + ",0,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",7," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_dum_3.Text) + ",0,3)";
                     command.ExecuteNonQuery();
-                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + num + ",7," + num4 + "," + num2 + "," + decimal.Parse(this.box_dum_3m.Text) + ",1,3)";
+                    command.CommandText = "INSERT INTO BILIARD_TARIFE(ID,TIP_MASA,ZIUA,DELA,PINALA,PRET,MEMBRU,PER) VALUES (" + this.getnexttid() + "," + tipMasa + ",7," + ora3 + "," + ora1 + "," + decimal.Parse(this.box_dum_3m.Text) + ",1,3)";
                     command.ExecuteNonQuery();
                     this.tarife_transaction.Commit();
                     this.tarife_transaction.Dispose();

@@ -478,27 +478,27 @@ namespace ObneTra
                 {
                     // A NULL ID becomes -1, so that row is selected only if a stored default is
                     // also -1.
-                    int num1 = -1;
+                    int gest_id = -1;
                     if (!idataReader.IsDBNull(0))
-                        num1 = idataReader.GetInt32(0);
+                        gest_id = idataReader.GetInt32(0);
                     // A NULL name is shown as "N/A" so every row still takes up one slot and the
                     // indexes stay aligned.
-                    string str = "N/A";
+                    string gest_name = "N/A";
                     if (!idataReader.IsDBNull(1))
-                        str = idataReader.GetString(1);
-                    this.combo_gest.Items.Add(str);
-                    this.combo_gesttouch.Items.Add(str);
-                    this.combo_gestmp.Items.Add(str);
+                        gest_name = idataReader.GetString(1);
+                    this.combo_gest.Items.Add(gest_name);
+                    this.combo_gesttouch.Items.Add(gest_name);
+                    this.combo_gestmp.Items.Add(gest_name);
                     // If several rows share the default ID, the last one read wins.
-                    if (num1 == default_gest)
+                    if (gest_id == default_gest)
                         index1 = index;
                     // The +1 skips the "Toate" entry at index 0. For example, the third group read
                     // (index 2) sits at position 3 in combo_gesttouch.
-                    if (num1 == def_gestt)
+                    if (gest_id == def_gestt)
                         index2 = index + 1;
                     // Same +1 offset, this time for the "base location of the preparation" entry
                     // at index 0 of combo_gestmp.
-                    if (num1 == def_gestmp)
+                    if (gest_id == def_gestmp)
                         index3 = index + 1;
                     ++index;
                 }
@@ -534,12 +534,12 @@ namespace ObneTra
                 this.cmbPortName.Items.Add("NEALOCAT");
                 foreach (string portName in SerialPort.GetPortNames())
                     this.cmbPortName.Items.Add(portName);
-                string str = this.vfu.SET_BecPortName();
+                string savedPort = this.vfu.SET_BecPortName();
                 // Setting Text selects the matching item only when the stored name is in the list.
                 // A port that is no longer present therefore falls back to index 0.
-                if (this.cmbPortName.Items.Contains(str))
+                if (this.cmbPortName.Items.Contains(savedPort))
                 {
-                    this.cmbPortName.Text = str;
+                    this.cmbPortName.Text = savedPort;
                 }
                 else
                 {
@@ -615,13 +615,13 @@ namespace ObneTra
                 this.cmb_biliard_cutia.Items.Add("2 - Comanda 2 biti(9600bps)");
                 this.cmb_biliard_cutia.Items.Add("3 - Comanda HEXA(9600bps)");
                 this.cmb_biliard_cutia.Items.Add("4 - LAN Web Reley");
-                string str = this.vfu.SET_BecPortType();
+                string portType = this.vfu.SET_BecPortType();
                 // Any other stored code leaves no type selected. The network fields below are
                 // still filled in that case.
-                if (str == "1") this.cmb_biliard_cutia.SelectedIndex = 0;
-                if (str == "2") this.cmb_biliard_cutia.SelectedIndex = 1;
-                if (str == "3") this.cmb_biliard_cutia.SelectedIndex = 2;
-                if (str == "4") this.cmb_biliard_cutia.SelectedIndex = 3;
+                if (portType == "1") this.cmb_biliard_cutia.SelectedIndex = 0;
+                if (portType == "2") this.cmb_biliard_cutia.SelectedIndex = 1;
+                if (portType == "3") this.cmb_biliard_cutia.SelectedIndex = 2;
+                if (portType == "4") this.cmb_biliard_cutia.SelectedIndex = 3;
                 
                 // The IP address, user name and password are loaded whatever box type is stored,
                 // so they keep their values when the user switches to type 4.
@@ -642,21 +642,21 @@ namespace ObneTra
         {
             try
             {
-                string str = this.vfu.SET_default_factura();
+                string defaultFactura = this.vfu.SET_default_factura();
                 this.combo_tip_factura.Items.Clear();
                 this.combo_tip_factura.Items.Add(this.vfu.DOC_FACT_COL_7);
                 this.combo_tip_factura.Items.Add(this.vfu.DOC_FACT_NEW_1);
                 this.combo_tip_factura.Items.Add(this.vfu.DOC_FACT_57);
                 // The checks run in sequence without else. If two template constants held the same
                 // string, the later index would win.
-                if (str == this.vfu.DOC_FACT_COL_7)
+                if (defaultFactura == this.vfu.DOC_FACT_COL_7)
                     this.combo_tip_factura.SelectedIndex = 0;
-                if (str == this.vfu.DOC_FACT_NEW_1)
+                if (defaultFactura == this.vfu.DOC_FACT_NEW_1)
                     this.combo_tip_factura.SelectedIndex = 1;
                 // The early return only skips the last selection. The first two checks have
                 // already run, so at most one of the three indexes ends up set when the constants
                 // differ.
-                if (str != this.vfu.DOC_FACT_57)
+                if (defaultFactura != this.vfu.DOC_FACT_57)
                     return;
                 this.combo_tip_factura.SelectedIndex = 2;
             }
