@@ -48,10 +48,7 @@ namespace ObneTra
                 num_ex5.Value = vfu.SET_printerEx(5);
 
                 int index = 0;
-                // The empty collection built here is replaced by InstalledPrinters on the next
-                // line, so its contents never reach the lists.
-                System.Drawing.Printing.PrinterSettings.StringCollection strCollection = new System.Drawing.Printing.PrinterSettings.StringCollection(new string[0]);
-                strCollection = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
+                System.Drawing.Printing.PrinterSettings.StringCollection strCollection = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
                 foreach (object installedPrinter in strCollection)
                 {
                     string strPrinter = installedPrinter.ToString();
@@ -357,7 +354,6 @@ namespace ObneTra
                     ii++;
                     ok = true;
                     int cid = dr.GetInt32(0);
-                    string tip_p = dr.GetString(1);
                     combo_mod_plata.Items.Add(dr.GetString(1));
 
                     if (crttip_id == cid) { idx = ii; }
@@ -407,7 +403,6 @@ namespace ObneTra
                     ii++;
                     ok = true;
                     int cid = dr.GetInt32(0);
-                    string pr = dr.GetString(1);
                     combo_valuta.Items.Add(dr.GetString(1));
 
                     if (crt_id == cid) { idx = ii; }

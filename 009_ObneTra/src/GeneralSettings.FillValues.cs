@@ -75,8 +75,7 @@ namespace ObneTra
             numeric_tva_grup.Value = vfu.SET_CASA_max_tva_grup();
             numeric_grupa_articole.Value = vfu.SET_CASA_max_produs_grup();
             numeric_departament.Value = vfu.SET_CASA_departament();
-            int p_tot_pos = vfu.SET_CASA_TotalPosNr();
-            num_tl_pos.Value = p_tot_pos;
+            num_tl_pos.Value = vfu.SET_CASA_TotalPosNr();
             numeric_taxa_proc.Value = vfu.SET_TAXA_HOTELIERA_PROCENT();
             box_scanner.Text = vfu.SET_SCAN_Path();
             numeric_bonuspoint.Value = vfu.SET_BONUS_VALUE();
