@@ -99,14 +99,14 @@ namespace ObneTra
             check_barcode_receptie.Checked = vfu.SET_nir_barcode();
             check_aduna_prodcom.Checked = vfu.SET_aduna_produse_pe_comanda();
 
-            string ire = vfu.SET_produse_separat_pe_comanda();
+            string sepprodcom = vfu.SET_produse_separat_pe_comanda();
             // Each known value picks one entry, and "" and "NO" both mean index 0. Any other
             // string matches no test and leaves the previous selection unchanged.
-            if (ire == "" || ire == "NO") { combo_etibar.SelectedIndex = 0; }
+            if (sepprodcom == "" || sepprodcom == "NO") { combo_etibar.SelectedIndex = 0; }
             // "YES" is accepted as a second spelling of the LIV110 choice.
-            if (ire == "LIV110" || ire == "YES") { combo_etibar.SelectedIndex = 1; }
-            if (ire == "LIV55") { combo_etibar.SelectedIndex = 2; }
-            if (ire == "PROD55") { combo_etibar.SelectedIndex = 3; }
+            if (sepprodcom == "LIV110" || sepprodcom == "YES") { combo_etibar.SelectedIndex = 1; }
+            if (sepprodcom == "LIV55") { combo_etibar.SelectedIndex = 2; }
+            if (sepprodcom == "PROD55") { combo_etibar.SelectedIndex = 3; }
 
             check_puncte_partial.Checked = vfu.SET_VindePartialPePuncte();
             check_puncteminus.Checked = vfu.SET_VindePePuncteMinus();
@@ -147,14 +147,14 @@ namespace ObneTra
             box_backupdir.Text = vfu.SET_BackupFolder();
             num_arhivenr.Value = vfu.SET_BackupCount();
             check_langDoc.Checked = vfu.SET_TraduNotaDePlata();
-            string lck = vfu.SET_LIKE_MODE();
+            string likemode = vfu.SET_LIKE_MODE();
 
             combo_cum_caut.Items.Clear();
             combo_cum_caut.Items.Add(vfu.FILTER_ANY_PROD);
             combo_cum_caut.Items.Add(vfu.FILTER_LEFT_PROD);
             // Only the exact text "FILTER_LEFT_PROD" selects the second item. Anything else,
             // including an empty setting, falls back to the first.
-            if (lck == "FILTER_LEFT_PROD") { combo_cum_caut.SelectedIndex = 1; }
+            if (likemode == "FILTER_LEFT_PROD") { combo_cum_caut.SelectedIndex = 1; }
             else
             {
                 combo_cum_caut.SelectedIndex = 0;

@@ -52,32 +52,32 @@ namespace ObneTra
                 int idexchange = vfu.GetExchangeId(valuta);
 
                 // The numeric boxes are cast to int, which drops any fraction.
-                int minhedpos = (int)numeric_zeros.Value;
-                int grupfact = (int)numeric_tva_grup.Value;
-                int grupself = (int)numeric_grupa_articole.Value;
-                int depscan = (int)numeric_departament.Value;
-                int tlposment = (int)num_tl_pos.Value;
+                int nrlength = (int)numeric_zeros.Value;
+                int casamaxtva = (int)numeric_tva_grup.Value;
+                int casamaxprodgrup = (int)numeric_grupa_articole.Value;
+                int casadepartament = (int)numeric_departament.Value;
+                int casatlpos = (int)num_tl_pos.Value;
 
                 // The terminal count is raised to at least this terminal's number. Example: a
                 // count of 2 with terminal number 4 saves 4.
-                if (numeric_posnr.Value > tlposment)
-                    tlposment = (int)numeric_posnr.Value;
+                if (numeric_posnr.Value > casatlpos)
+                    casatlpos = (int)numeric_posnr.Value;
 
                 decimal nrbonuspoint = numeric_bonuspoint.Value;
 
-                int mincoins = 0;
-                int.TryParse(box_minimBf.Text, out mincoins);
+                int minpuncte = 0;
+                int.TryParse(box_minimBf.Text, out minpuncte);
 
                 // TryParse sets the out value to 0 when it fails, so the 9999 default has to be
                 // set again after a failed parse. A blank or non-numeric maximum therefore saves
                 // 9999, while a blank minimum saves 0.
-                int maxcoins = 9999;
-                if (!int.TryParse(box_maxPuncte.Text, out maxcoins))
-                    maxcoins = 9999;
+                int maxpuncte = 9999;
+                if (!int.TryParse(box_maxPuncte.Text, out maxpuncte))
+                    maxpuncte = 9999;
 
                 decimal taxahotel = numeric_taxa_proc.Value;
 
-                string scrpath = box_scanner.Text;
+                string scanpath = box_scanner.Text;
 
                 string defcat = "";
                 if (combo_cat.SelectedItem != null)
@@ -104,29 +104,29 @@ namespace ObneTra
                     gestmp = combo_gestmp.SelectedItem.ToString();
                 int gidmp = vfu.GetIdCategorie(gestmp, true);
 
-                string amd = "";
+                string ambalaj = "";
                 if (combo_ambalaje.SelectedItem != null)
-                    amd = combo_ambalaje.SelectedItem.ToString();
-                int idamd = vfu.GetIdCategorie(amd, false);
+                    ambalaj = combo_ambalaje.SelectedItem.ToString();
+                int idambalaj = vfu.GetIdCategorie(ambalaj, false);
 
-                string tntp = "";
+                string transport = "";
                 if (combo_transport.SelectedItem != null)
-                    tntp = combo_transport.SelectedItem.ToString();
-                int idtnsp = vfu.GetIdCategorie(tntp, false);
+                    transport = combo_transport.SelectedItem.ToString();
+                int idtransport = vfu.GetIdCategorie(transport, false);
 
-                string tphq = "";
+                string servhotel = "";
                 if (combo_cat_serv_hotel.SelectedItem != null)
-                    tphq = combo_cat_serv_hotel.SelectedItem.ToString();
-                int idsrvhq = vfu.GetIdCategorie(tphq, false);
+                    servhotel = combo_cat_serv_hotel.SelectedItem.ToString();
+                int idservhotel = vfu.GetIdCategorie(servhotel, false);
 
-                string tprg = "";
+                string servprog = "";
                 if (combo_cat_serv_prog.SelectedItem != null)
-                    tprg = combo_cat_serv_prog.SelectedItem.ToString();
-                int idsrvprg = vfu.GetIdCategorie(tprg, false);
+                    servprog = combo_cat_serv_prog.SelectedItem.ToString();
+                int idservprog = vfu.GetIdCategorie(servprog, false);
 
-                string zstartwindow = "BAR";
+                string startwindow = "BAR";
                 if (combo_startwindow.SelectedItem != null)
-                    zstartwindow = combo_startwindow.SelectedItem.ToString();
+                    startwindow = combo_startwindow.SelectedItem.ToString();
 
                 // Index 1, or no selection, keeps "bf"; index 0 maps to "comenzi" and index 2 to
                 // "bfcom".
@@ -136,16 +136,16 @@ namespace ObneTra
                 if (combo_ztip.SelectedIndex == 2)
                     ztip = "bfcom";
 
-                string portbecvf = "";
+                string becport = "";
                 if (cmbPortName.SelectedItem != null)
-                    portbecvf = cmbPortName.SelectedItem.ToString();
+                    becport = cmbPortName.SelectedItem.ToString();
 
-                string becporttp = "1";
+                string becporttype = "1";
                 // Only the first character of the chosen box entry is stored. An entry with empty
                 // text makes Substring throw, and the outer catch then ends the save before
                 // anything is written.
                 if (cmb_biliard_cutia.SelectedItem != null)
-                    becporttp = cmb_biliard_cutia.SelectedItem.ToString().Substring(0, 1);
+                    becporttype = cmb_biliard_cutia.SelectedItem.ToString().Substring(0, 1);
 
                 string wrip = box_wr_ip.Text;
                 string wruser = box_wr_user.Text;
@@ -181,9 +181,9 @@ namespace ObneTra
                 if (combo_printer5.SelectedItem != null)
                     p5 = combo_printer5.SelectedItem.ToString();
 
-                string kt1 = box_codpr_masa1.Text;
-                string kt2 = box_codpr_masa2.Text;
-                string kt3 = box_codpr_masa3.Text;
+                string bilprod1 = box_codpr_masa1.Text;
+                string bilprod2 = box_codpr_masa2.Text;
+                string bilprod3 = box_codpr_masa3.Text;
 
                 string zona1 = box_zona1.Text;
                 string zona2 = box_zona2.Text;
@@ -191,13 +191,13 @@ namespace ObneTra
                 string zona4 = box_zona4.Text;
                 string zona5 = box_zona5.Text;
 
-                string ledh = box_led1.Text;
-                string ledc = box_led2.Text;
+                string ledtext1 = box_led1.Text;
+                string ledtext2 = box_led2.Text;
                 // The LED texts do not go through SqlText. Quotes are turned into backticks
                 // instead, so they cannot end the SQL literal, and the stored text never holds a
                 // single quote.
-                ledh = ledh.Replace("'", "`");
-                ledc = ledc.Replace("'", "`");
+                ledtext1 = ledtext1.Replace("'", "`");
+                ledtext2 = ledtext2.Replace("'", "`");
 
                 string backupdir = box_backupdir.Text;
 
@@ -205,36 +205,36 @@ namespace ObneTra
 
                 // Box positions 0 to 4 map to BF, BAR, FACT, MAN and BFNC. With no selection the
                 // value stays BAR.
-                string comeback = "BAR";
+                string productie = "BAR";
 
                 if (combo_productie.SelectedItem != null)
                 {
                     if (combo_productie.SelectedIndex == 0)
-                        comeback = "BF";
+                        productie = "BF";
                     if (combo_productie.SelectedIndex == 1)
-                        comeback = "BAR";
+                        productie = "BAR";
                     if (combo_productie.SelectedIndex == 2)
-                        comeback = "FACT";
+                        productie = "FACT";
                     if (combo_productie.SelectedIndex == 3)
-                        comeback = "MAN";
+                        productie = "MAN";
                     if (combo_productie.SelectedIndex == 4)
-                        comeback = "BFNC";
+                        productie = "BFNC";
                 }
 
                 // Any index other than 1 or 2, including no selection, saves "ro".
-                string zcashlang = "ro";
+                string poslang = "ro";
                 if (combo_language.SelectedIndex == 1)
-                    zcashlang = "en";
+                    poslang = "en";
                 if (combo_language.SelectedIndex == 2)
-                    zcashlang = "hu";
+                    poslang = "hu";
 
                 // Only index 1 saves "factura"; every other state saves "aviz".
-                string dblun = "aviz";
+                string stornodoc = "aviz";
                 if (combo_stornodoc.SelectedIndex == 1)
-                    dblun = "factura";
+                    stornodoc = "factura";
 
                 // Every flag defaults to "NO" and only turns "YES" through its control below.
-                // Flags that no control sets, such as pdfprint, autobreak and rrsrvp, are always
+                // Flags that no control sets, such as pdfprint, autobreak and np57compact, are always
                 // saved as "NO".
                 string scstproform = "NO";
                 string scstaviz = "NO";
@@ -243,42 +243,42 @@ namespace ObneTra
                 string prethide = "NO";
                 string pdfprint = "NO";
                 string autobf = "NO";
-                string bfhide = "NO";
+                string hidebrut = "NO";
                 string invhide = "NO";
-                string smshead = "NO";
+                string headsm = "NO";
                 string attstocneg = "NO";
                 string attpretmic = "NO";
-                string facturaincase = "NO";
-                string fwindow = "NO";
-                string fstocon = "NO";
-                string ffast = "NO";
-                string rclose = "NO";
-                string rdushemana = "NO";
-                string rxbnrlink = "NO";
-                string rr_desc = "NO";
+                string chitpefact = "NO";
+                string closeprodonsave = "NO";
+                string nostoc = "NO";
+                string justen = "NO";
+                string gestendet = "NO";
+                string membriiadm = "NO";
+                string gobnr = "NO";
+                string discadm = "NO";
                 string rr_farmacie = "NO";
                 string rr_recept = "NO";
                 string rr_modfact = "NO";
-                string rr_nopret = "NO";
+                string accmultpret = "NO";
                 string rr_lot = "NO";
-                string rr_srvb = "NO";
+                string stornobf = "NO";
                 string rr_euro = "NO";
                 string rr_nir = "NO";
-                string feedhq = "NO";
+                string adunaprodcom = "NO";
                 // Unlike the YES/NO flags, these two keys default to an empty string.
-                string zbfakey = "";
-                string zbfaloco = "NO";
-                string zbfalocco = "NO";
+                string sepprodcom = "";
+                string zclose = "NO";
+                string z24 = "NO";
                 string autobreak = "NO";
-                string sendhotel = "NO";
+                string stocadm = "NO";
                 string multikelner = "NO";
                 string ccomanda = "NO";
                 string monogest = "NO";
                 string autoingr = "NO";
                 string devpiese = "NO";
-                string ckecain = "NO";
-                string printprog = "NO";
-                string prhqframe = "NO";
+                string posrestcl = "NO";
+                string npdirect = "NO";
+                string protocol = "NO";
                 string viramentbf = "NO";
                 string punctebf = "NO";
                 string touchgestex = "NO";
@@ -287,40 +287,40 @@ namespace ObneTra
                 string npstoc = "NO";
                 string npclose = "NO";
                 string vinvmed = "NO";
-                string prhqzile = "NO";
+                string hidecard = "NO";
                 string retadm = "NO";
-                string rr_msg = "NO";
+                string moveadm = "NO";
                 string fdubluc = "NO";
                 string hideplata = "NO";
-                string rr_srvu = "NO";
+                string restbon = "NO";
                 string rapadmin = "NO";
-                string rrsrvp = "NO";
-                string rr_srvm = "NO";
+                string np57compact = "NO";
+                string protadm = "NO";
                 string statiune = "NO";
-                string rr_fds = "NO";
-                string rr_mpc = "NO";
-                string rr_tgm = "NO";
-                string rtp_srvr = "NO";
-                string rtp_srve = "NO";
-                string rtp_srvt = "NO";
-                string rtp_srvn = "NO";
-                string rr_bfe = "NO";
+                string modsosire = "NO";
+                string pretpecomanda = "NO";
+                string timpcomanda = "NO";
+                string tva9delivery = "NO";
+                string confirmaselfcard = "NO";
+                string confirmaselfcash = "NO";
+                string selfactiv = "NO";
+                string nrcomandapebf = "NO";
                 string resetcomanda = "NO";
-                string avnul = "NO";
+                string avzero = "NO";
                 string tvainc = "NO";
                 string nrbon = "NO";
                 string entertastat = "NO";
                 string f7tas = "NO";
                 string cmdgest = "NO";
-                string ggestcat = "NO";
+                string printercat = "NO";
                 string virament2ex = "NO";
-                string zzts = "";
+                string rapgestz = "";
                 string discbf = "NO";
                 string mapnote = "NO";
                 string langdoc = "NO";
-                string rp_srvb = "NO";
-                string rtp_srvb = "NO";
-                string rzstf = "NO";
+                string punctepartial = "NO";
+                string puncteminus = "NO";
+                string stocfastfood = "NO";
 
                 if (check_scad_prof.Checked)
                     scstproform = "YES";
@@ -338,12 +338,12 @@ namespace ObneTra
                 if (check_auto_bf.Checked)
                     autobf = "YES";
                 if (check_ascunde_brut.Checked)
-                    bfhide = "YES";
+                    hidebrut = "YES";
 
                 if (check_ascunde_val_inv.Checked)
                     invhide = "YES";
                 if (check_header_subtire.Checked)
-                    smshead = "YES";
+                    headsm = "YES";
 
                 if (check_att_stoc_neg.Checked)
                     attstocneg = "YES";
@@ -351,30 +351,30 @@ namespace ObneTra
                     attpretmic = "YES";
 
                 if (check_chit_pe_fact.Checked)
-                    facturaincase = "YES";
+                    chitpefact = "YES";
                 // Checking "no stock" also forces the negative-stock warning off. This must come
                 // after the warning flag is set from its own box, or that box would override it
                 // again.
                 if (check_fara_stoc.Checked)
                 {
-                    fstocon = "YES";
+                    nostoc = "YES";
                     attstocneg = "NO";
                 }
 
                 if (check_close_prod_on_save.Checked)
-                    fwindow = "YES";
+                    closeprodonsave = "YES";
 
                 if (check_just_english.Checked)
-                    ffast = "YES";
+                    justen = "YES";
 
                 if (check_gest_en_detail.Checked)
-                    rclose = "YES";
+                    gestendet = "YES";
                 if (check_membri_just_admin.Checked)
-                    rdushemana = "YES";
+                    membriiadm = "YES";
                 if (check_go_bnr.Checked)
-                    rxbnrlink = "YES";
+                    gobnr = "YES";
                 if (check_discount_doar_adm.Checked)
-                    rr_desc = "YES";
+                    discadm = "YES";
                 if (check_farmacie.Checked)
                     rr_farmacie = "YES";
                 if (check_auto_add_rec.Checked)
@@ -382,38 +382,38 @@ namespace ObneTra
                 if (check_modfact_adm.Checked)
                     rr_modfact = "YES";
                 if (check_stoc_admin.Checked)
-                    sendhotel = "YES";
+                    stocadm = "YES";
                 if (check_npdirect.Checked)
-                    printprog = "YES";
+                    npdirect = "YES";
                 if (check_hidecard.Checked)
-                    prhqzile = "YES";
+                    hidecard = "YES";
 
                 if (check_accepta_multiple_preturi_pe_produs.Checked)
-                    rr_nopret = "YES";
+                    accmultpret = "YES";
                 if (check_loturi.Checked)
                     rr_lot = "YES";
                 if (check_stornoBfOn.Checked)
-                    rr_srvb = "YES";
+                    stornobf = "YES";
                 if (check_euro.Checked)
                     rr_euro = "YES";
                 if (check_barcode_receptie.Checked)
                     rr_nir = "YES";
 
                 if (check_aduna_prodcom.Checked)
-                    feedhq = "YES";
+                    adunaprodcom = "YES";
 
                 // Index 0, or no selection, leaves the key empty.
                 if (combo_etibar.SelectedIndex == 1)
-                    zbfakey = "LIV110";
+                    sepprodcom = "LIV110";
                 if (combo_etibar.SelectedIndex == 2)
-                    zbfakey = "LIV55";
+                    sepprodcom = "LIV55";
                 if (combo_etibar.SelectedIndex == 3)
-                    zbfakey = "PROD55";
+                    sepprodcom = "PROD55";
 
                 if (check_zzero.Checked)
-                    zbfaloco = "YES";
+                    zclose = "YES";
                 if (check_z24.Checked)
-                    zbfalocco = "YES";
+                    z24 = "YES";
 
                 if (check_multikelner.Checked)
                     multikelner = "YES";
@@ -431,10 +431,10 @@ namespace ObneTra
                     devpiese = "YES";
 
                 if (check_calcul_rest.Checked)
-                    ckecain = "YES";
+                    posrestcl = "YES";
 
                 if (check_protocol.Checked)
-                    prhqframe = "YES";
+                    protocol = "YES";
 
                 if (check_virament_bf.Checked)
                     viramentbf = "YES";
@@ -450,15 +450,15 @@ namespace ObneTra
                     npclose = "YES";
 
                 if (check_aviz_inv.Checked)
-                    avnul = "YES";
+                    avzero = "YES";
 
                 // Index 0, or no selection, saves an empty value.
                 if (combo_zrapgest.SelectedIndex == 1)
-                    zzts = "CASA";
+                    rapgestz = "CASA";
                 if (combo_zrapgest.SelectedIndex == 2)
-                    zzts = "RAP";
+                    rapgestz = "RAP";
                 if (combo_zrapgest.SelectedIndex == 3)
-                    zzts = "RAPMARFA";
+                    rapgestz = "RAPMARFA";
 
                 // Index 0 means YES here.
                 if (combo_valinv.SelectedIndex == 0)
@@ -468,10 +468,10 @@ namespace ObneTra
                     retadm = "YES";
 
                 if (check_mutare_doar_admin.Checked)
-                    rr_msg = "YES";
+                    moveadm = "YES";
 
                 if (check_protocol_admin.Checked)
-                    rr_srvm = "YES";
+                    protadm = "YES";
 
                 if (check_nota_dezactivata.Checked)
                     fdubluc = "YES";
@@ -480,44 +480,44 @@ namespace ObneTra
                     hideplata = "YES";
 
                 if (check_restpebon.Checked)
-                    rr_srvu = "YES";
+                    restbon = "YES";
 
                 if (check_rapadm.Checked)
                     rapadmin = "YES";
 
                 if (check_puncte_partial.Checked)
-                    rp_srvb = "YES";
+                    punctepartial = "YES";
 
                 if (check_puncteminus.Checked)
-                    rtp_srvb = "YES";
+                    puncteminus = "YES";
 
                 if (check_statiune.Checked)
                     statiune = "YES";
 
                 if (check_data_modif.Checked)
-                    rr_fds = "YES";
+                    modsosire = "YES";
 
                 if (check_pretpecomanda.Checked)
-                    rr_mpc = "YES";
+                    pretpecomanda = "YES";
 
                 if (check_timpcomanda.Checked)
-                    rr_tgm = "YES";
+                    timpcomanda = "YES";
 
                 if (check_tva_delivery.Checked)
-                    rtp_srvr = "YES";
+                    tva9delivery = "YES";
 
                 if (check_selfcard.Checked)
-                    rtp_srve = "YES";
+                    confirmaselfcard = "YES";
                 if (check_selfcash.Checked)
-                    rtp_srvt = "YES";
+                    confirmaselfcash = "YES";
                 if (checkSelfActiv.Checked)
-                    rtp_srvn = "YES";
+                    selfactiv = "YES";
 
                 if (check_stoc_fastfood.Checked)
-                    rzstf = "YES";
+                    stocfastfood = "YES";
 
                 if (check_NrComandePeBf.Checked)
-                    rr_bfe = "YES";
+                    nrcomandapebf = "YES";
 
                 if (check_resetcomanda.Checked)
                     resetcomanda = "YES";
@@ -535,7 +535,7 @@ namespace ObneTra
                     cmdgest = "YES";
 
                 if (combo_gestcat.SelectedIndex == 1)
-                    ggestcat = "YES";
+                    printercat = "YES";
 
                 if (check_2ex_virament.Checked)
                     virament2ex = "YES";
@@ -550,9 +550,9 @@ namespace ObneTra
 
                 // Only index 1 switches the search to FILTER_LEFT_PROD; anything else keeps
                 // FILTER_ANY_PROD.
-                string tldukad = "FILTER_ANY_PROD";
+                string likemode = "FILTER_ANY_PROD";
                 if (combo_cum_caut.SelectedIndex == 1)
-                    tldukad = "FILTER_LEFT_PROD";
+                    likemode = "FILTER_LEFT_PROD";
 
                 string tx1 = box_text1.Text;
                 string tx2 = box_text2.Text;
@@ -577,25 +577,25 @@ namespace ObneTra
 
                 // These codes are saved as the decimal's text, so a box that shows decimals keeps
                 // them.
-                string ecode = num_codcantar.Value.ToString();
-                string icode = num_codintern.Value.ToString();
-                string vcode = num_codinchiriabil.Value.ToString();
+                string codcantar = num_codcantar.Value.ToString();
+                string codintern = num_codintern.Value.ToString();
+                string codinchiriabil = num_codinchiriabil.Value.ToString();
 
                 int tlfocus = (int)numeric_autofocus.Value;
 
                 int posnr = (int)numeric_posnr.Value;
 
-                string nv5 = "NO";
+                string bar2niv = "NO";
                 if (check_2nivele.Checked)
-                    nv5 = "YES";
+                    bar2niv = "YES";
                 if (check_bar_zdet.Checked)
                     barzdet = "YES";
                 if (check_stocz.Checked)
                     barzstoc = "YES";
 
-                string hqjud = box_ffjud.Text;
-                string hqfrag = box_fforas.Text;
-                string hqsau = box_ffstrazi.Text;
+                string ffjud = box_ffjud.Text;
+                string ffloc = box_fforas.Text;
+                string ffstrada = box_ffstrazi.Text;
 
                 // decimal.Parse uses the current culture. Text that does not parse, or an empty
                 // box, is stored as 0 rather than stopping the save.
@@ -622,7 +622,7 @@ namespace ObneTra
                 string smslivr = box_smslivrare.Text;
 
                 // The IP texts are trimmed so surrounding spaces are not saved.
-                string psec = box_ipsec.Text.Trim();
+                string securityip = box_ipsec.Text.Trim();
                 string posip = box_posIp.Text.Trim();
 
                 // The old rows are deleted first and then inserted again, because VF_SETTINGS is
@@ -798,11 +798,11 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('AUTO_BF','" +
                         autobf + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HIDE_BR','" +
-                        bfhide + "'); " +
+                        hidebrut + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HIDE_INV','" +
                         invhide + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HEAD_SM','" +
-                        smshead + "'); " +
+                        headsm + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('DEF_PROFORMA','" +
                         SqlText(defproforma) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('DEF_FACTURA','" +
@@ -817,28 +817,28 @@ namespace ObneTra
                         idexchange + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NR_LENGTH','" +
-                        minhedpos + "'); " +
+                        nrlength + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ATT_STOC_NEG','" +
                         attstocneg + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ATT_PRETMIC','" +
                         attpretmic + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CASA_MAX_TVA','" +
-                        grupfact + "'); " +
+                        casamaxtva + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CASA_MAX_PRODGRUP','" +
-                        grupself + "'); " +
+                        casamaxprodgrup + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CASA_DEPARTAMENT','" +
-                        depscan + "'); " +
+                        casadepartament + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CASA_TLPOS','" +
-                        tlposment + "'); " +
+                        casatlpos + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CF_ON_FACT','" +
-                        facturaincase + "'); " +
+                        chitpefact + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('LIKE_MODE','" +
-                        tldukad + "'); " +
+                        likemode + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NO_STOC','" +
-                        fstocon + "'); " +
+                        nostoc + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('JUST_EN','" +
-                        ffast + "'); " +
+                        justen + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_EX_1','" +
                         num_ex1.Value + "'); " +
@@ -870,15 +870,15 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HOTEL_TVA','" +
                         idtvahq + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CLOSE_PROD_ON_SAVE','" +
-                        fwindow + "'); " +
+                        closeprodonsave + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('GR_AMBALAJ','" +
-                        idamd + "'); " +
+                        idambalaj + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('GR_TRANSP','" +
-                        idtnsp + "'); " +
+                        idtransport + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('GR_HOTEL','" +
-                        idsrvhq + "'); " +
+                        idservhotel + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('GR_HOTELPR','" +
-                        idsrvprg + "'); " +
+                        idservprog + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BONUSPOINT','" +
                         nrbonuspoint + "'); " +
@@ -887,25 +887,25 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HOTEL_GEST','" +
                         ghotel + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('SCAN_PATH','" +
-                        SqlText(scrpath) + "'); " +
+                        SqlText(scanpath) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('GEST_ENDET','" +
-                        rclose + "'); " +
+                        gestendet + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('STARTWINDOW','" +
-                        SqlText(zstartwindow) + "'); " +
+                        SqlText(startwindow) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('MEMBRIIADM','" +
-                        rdushemana + "'); " +
+                        membriiadm + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BECPORT','" +
-                        SqlText(portbecvf) + "'); " +
+                        SqlText(becport) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BILPROD_1','" +
-                        SqlText(kt1) + "'); " +
+                        SqlText(bilprod1) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BILPROD_2','" +
-                        SqlText(kt2) + "'); " +
+                        SqlText(bilprod2) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BILPROD_3','" +
-                        SqlText(kt3) + "'); " +
+                        SqlText(bilprod3) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('GO_BNR','" +
-                        rxbnrlink + "'); " +
+                        gobnr + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('DISC_ADM','" +
-                        rr_desc + "'); " +
+                        discadm + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ZONA_1','" +
                         SqlText(zona1) + "'); " +
@@ -927,32 +927,32 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('MODFACT_ADM','" +
                         rr_modfact + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ACC_MULT_PRET_PE_PROD','" +
-                        rr_nopret + "'); " +
+                        accmultpret + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRODUCTIE_BF','" +
-                        comeback + "'); " +
+                        productie + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('LOTURI','" +
                         rr_lot + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('StornoBF','" +
-                        rr_srvb + "'); " +
+                        stornobf + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('EUROBF','" +
                         rr_euro + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NIRBARCODE','" +
                         rr_nir + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CODCANTAR','" +
-                        ecode + "'); " +
+                        codcantar + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CODINTERN','" +
-                        icode + "'); " +
+                        codintern + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CODINCHIRIABIL','" +
-                        vcode + "'); " +
+                        codinchiriabil + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ADUNA_PRODCOM','" +
-                        feedhq + "'); " +
+                        adunaprodcom + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('AUTOBREAK','" +
                         autobreak + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('DEF_GEST','" +
                         gidlocal + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('STOC_ADM','" +
-                        sendhotel + "'); " +
+                        stocadm + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('MULTIKELNER','" +
                         multikelner + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CCOMANDA','" +
@@ -966,7 +966,7 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('CASA_FOCUS','" +
                         tlfocus + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('POSRESTCL','" +
-                        ckecain + "'); " +
+                        posrestcl + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('TOUCH_GEST','" +
                         gidtouch + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NP_GEST','" +
@@ -974,9 +974,9 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('MP_GEST','" +
                         gidmp + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NPCLOSE','" +
-                        printprog + "'); " +
+                        npdirect + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PROTOCOL','" +
-                        prhqframe + "'); " +
+                        protocol + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('VIRAMENTBF','" +
                         viramentbf + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PUNCTEBF','" +
@@ -984,7 +984,7 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('TOUCHGESTEX','" +
                         touchgestex + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BAR2NIV','" +
-                        nv5 + "'); " +
+                        bar2niv + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BARZDET','" +
                         barzdet + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BARZSTOC','" +
@@ -996,31 +996,31 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('VINVMED','" +
                         vinvmed + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('FF_JUD','" +
-                        SqlText(hqjud) + "'); " +
+                        SqlText(ffjud) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('FF_LOC','" +
-                        SqlText(hqfrag) + "'); " +
+                        SqlText(ffloc) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('FF_STRADA','" +
-                        SqlText(hqsau) + "'); " +
+                        SqlText(ffstrada) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HIDECARD','" +
-                        prhqzile + "'); " +
+                        hidecard + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('VIRAMENT2EX','" +
                         virament2ex + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('RET.ADM','" +
                         retadm + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('MOVE.ADM','" +
-                        rr_msg + "'); " +
+                        moveadm + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PROT.ADM','" +
-                        rr_srvm + "'); " +
+                        protadm + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('FDUBLUC1','" +
                         fdubluc + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HIDEPLATAF','" +
                         hideplata + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('RESTBON','" +
-                        rr_srvu + "'); " +
+                        restbon + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('RAPADMIN','" +
                         rapadmin + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NP_57COMPACT','" +
-                        rrsrvp + "'); " +
+                        np57compact + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('IMPOZIT1','" +
                         impsut + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('FONDMEDIU','" +
@@ -1043,17 +1043,17 @@ namespace ObneTra
                         num_zilepefoaie.Value + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('MODSOSIRE','" +
-                        rr_fds + "'); " +
+                        modsosire + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRETPECOMANDA','" +
-                        rr_mpc + "'); " +
+                        pretpecomanda + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('LEDTEXT_1','" +
-                        ledh + "'); " +
+                        ledtext1 + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('LEDTEXT_2','" +
-                        ledc + "'); " +
+                        ledtext2 + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('TIMPCOMANDA','" +
-                        rr_tgm + "'); " +
+                        timpcomanda + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BECPORTTYPE','" +
-                        SqlText(becporttp) + "'); " +
+                        SqlText(becporttype) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BIL_IP','" +
                         SqlText(wrip) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BIL_U','" +
@@ -1061,7 +1061,7 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BIL_P','" +
                         SqlText(wrpass) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NrComandaPeBf','" +
-                        rr_bfe + "'); " +
+                        nrcomandapebf + "'); " +
 
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('HOTPROGSTART','" +
@@ -1074,7 +1074,7 @@ namespace ObneTra
                         SqlText(txt_cina) + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('AVZERO','" +
-                        avnul + "'); " +
+                        avzero + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('TVAINC','" +
                         tvainc + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NRBON','" +
@@ -1087,23 +1087,23 @@ namespace ObneTra
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BACSISPC','" +
                         SqlText(bacsiscod) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_CAT','" +
-                        ggestcat + "'); " +
+                        printercat + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ZTIP','" +
                         ztip + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('SEP_PRODCOM','" +
-                        zbfakey + "'); " +
+                        sepprodcom + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ZCLOSE','" +
-                        zbfaloco + "'); " +
+                        zclose + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('Z24','" +
-                        zbfalocco + "'); " +
+                        z24 + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('NR_CMD_GEST','" +
                         cmdgest + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('POSLANG','" +
-                        zcashlang + "'); " +
+                        poslang + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('RAPGESTZ','" +
-                        zzts + "'); " +
+                        rapgestz + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('MapOnNote','" +
                         mapnote + "'); " +
 
@@ -1115,13 +1115,13 @@ namespace ObneTra
                         backupcounter + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('Tva9Delivery','" +
-                        rtp_srvr + "'); " +
+                        tva9delivery + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ConfirmaSelfCard','" +
-                        rtp_srve + "'); " +
+                        confirmaselfcard + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ConfirmaSelfCash','" +
-                        rtp_srvt + "'); " +
+                        confirmaselfcash + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('SelfActiv','" +
-                        rtp_srvn + "'); " +
+                        selfactiv + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('ResetNrComanda','" +
                         resetcomanda + "'); " +
@@ -1129,24 +1129,24 @@ namespace ObneTra
                         langdoc + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('SecurityIp" + vfu.posnr + "','" +
-                        SqlText(psec) + "'); " +
+                        SqlText(securityip) + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PosIp" + vfu.posnr + "','" +
                         SqlText(posip) + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BfMinPuncte','" +
-                        mincoins + "'); " +
+                        minpuncte + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BfMaxPuncte','" +
-                        maxcoins + "'); " +
+                        maxpuncte + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PunctePartial','" +
-                        rp_srvb + "'); " +
+                        punctepartial + "'); " +
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PuncteMinus','" +
-                        rtp_srvb + "'); " +
+                        puncteminus + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('StocFastFood','" +
-                        rzstf + "'); " +
+                        stocfastfood + "'); " +
 
                     " INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('STORNODOC','" +
-                        dblun + "'); " +
+                        stornodoc + "'); " +
 
                     "END";
                 // sql is switched to the insert block so that, if it fails, the catch below logs
@@ -1190,12 +1190,12 @@ namespace ObneTra
 
                 // The local default stock location is stored both in the database under DEF_GEST
                 // and in this per-machine file, as both its id and its name.
-                string gestgion = vfu.root_path + "/config/gestiune.conf";
-                if (File.Exists(gestgion))
+                string gestiuneconfig = vfu.root_path + "/config/gestiune.conf";
+                if (File.Exists(gestiuneconfig))
                 {
-                    File.Delete(gestgion);
+                    File.Delete(gestiuneconfig);
                 }
-                StreamWriter swg = File.AppendText(gestgion);
+                StreamWriter swg = File.AppendText(gestiuneconfig);
                 swg.WriteLine("#ELNOTIX::POS >> GESTIUNEA IMPLICITA(atasat la acest calculator)");
                 swg.WriteLine("#!!! DO NOT DELETE THIS FILE !!!");
                 swg.WriteLine("GID=" + gidlocal);
