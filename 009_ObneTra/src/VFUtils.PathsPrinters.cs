@@ -35,7 +35,7 @@ namespace ObneTra
 
         public string SET_FF_StraziFileName()
         {
-            string loc = "";
+            string strazi = "";
             try
             {
                 FbCommand fb = vfdbcon.CreateCommand();
@@ -43,7 +43,7 @@ namespace ObneTra
                 IDataReader f = fb.ExecuteReader();
                 if (f.Read() && !f.IsDBNull(0))
                 {
-                    loc = f.GetString(0);
+                    strazi = f.GetString(0);
                 }
                 f.Close();
                 f.Dispose();
@@ -53,7 +53,7 @@ namespace ObneTra
             {
                 mylog.LogMessage("VFUTIL::SET_FF_Strada" + ex.ToString());
             }
-            return loc;
+            return strazi;
         }
 
         public string SET_NumeZona(int znr)
@@ -301,7 +301,7 @@ namespace ObneTra
 
         public string GetStornoDoctype()
         {
-            string lang = "aviz";
+            string doctype = "aviz";
             try
             {
                 FbCommand fb = vfdbcon.CreateCommand();
@@ -309,7 +309,7 @@ namespace ObneTra
                 IDataReader f = fb.ExecuteReader();
                 if (f.Read())
                 {
-                    lang = f.GetString(0);
+                    doctype = f.GetString(0);
                 }
                 f.Close();
                 f.Dispose();
@@ -319,24 +319,24 @@ namespace ObneTra
             {
                 mylog.LogMessage("VFUTIL::GetStornoDoctype" + ex.ToString());
             }
-            return lang;
+            return doctype;
         }
 
         //return translated text for the given culture
         public string Translate(string text2s, System.Resources.ResourceManager rm, System.Globalization.CultureInfo ci)
         {
-            string telefonnyelv = "N/A";
+            string translated = "N/A";
             try
             {
                 // A key missing from the resources returns null here, not "N/A". "N/A" comes back
                 // only when the lookup throws.
-                telefonnyelv = rm.GetString(text2s, ci);
+                translated = rm.GetString(text2s, ci);
             }
             catch (Exception ex)
             {
                 mylog.LogMessage("VFUTIL::Translate("+text2s+")" + ex.ToString());
             }
-            return telefonnyelv;
+            return translated;
         }
 
         public string SET_BecPortType()
