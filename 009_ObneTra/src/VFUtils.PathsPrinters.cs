@@ -557,7 +557,7 @@ namespace ObneTra
                     IDataReader f3 = fbc.ExecuteReader();
                     if (f3.Read())
                     {
-                        lId = (int)f3.GetInt32(0);
+                        lId = f3.GetInt32(0);
                         loggedusername = f3.GetString(1);
                         loggeduserrights = f3.GetString(2);
                     }
