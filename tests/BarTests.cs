@@ -883,7 +883,7 @@ namespace Enterprise.Tests
             Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('BACSISPC',@p0) MATCHING(VFKEY)", "BAC" + sfx);
             Q("UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('PRINTER_1','PDF') MATCHING(VFKEY)");
             vfu.codprodus_bacsis = vfuvf.SET_BACSIS_PRODCODE(); // as the bar's start reads it
-            // a tip as the bar books it (MainFormBar.2.cs; the demo licence keeps the tip key off)
+            // a tip as the bar books it (MainFormBar.LoginAndZones.cs; the demo licence keeps the tip key off)
             int bon = Convert.ToInt32(Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,MASA,STATUS,CAMERA,CASH,CARD,CEC,TICHET,PROTOCOL,POSNR,NOTASUBS,PUNCTE,REST) VALUES('',@p0,CURRENT_TIMESTAMP,7.5,0,7.5,-1,'OPEN',-1,7.5,0,0,0,0,1,'-TIPS-',0,0) RETURNING ID", w3));
             Q("INSERT INTO BON_FISCAL_PROD(BON_ID,PRODID,PRODUS,CANT,TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,VALOARE_FARA_DISCOUNT) VALUES(@p0,@p1,'Bacsis',1,@p2,0,0,7.5,7.5)", bon, "BAC" + sfx, tva);
             DateTime t0 = DateTime.Now.AddSeconds(-2);
