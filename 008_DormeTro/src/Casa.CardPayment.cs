@@ -20,7 +20,7 @@ namespace DormeTro
                 this.SetTotalLabels();
 
                 // Declared here but only assigned in the TERMINAL_2 branch.
-                ObneTra.SmartPayment sp1;
+                ObneTra.SmartPayment smart_payment;
                 // The whole total is put in the card box and the other payment boxes are zeroed,
                 // so the receipt records a single card payment.
                 frmTabPlata.box_card.Text = this.total_plata.ToString();
@@ -116,10 +116,10 @@ namespace DormeTro
                     // Lets the "card in progress" panel paint before the blocking payment call
                     // starts.
                     Application.DoEvents();
-                    sp1 = new ObneTra.SmartPayment(vfu);
+                    smart_payment = new ObneTra.SmartPayment(vfu);
                     string spresult = "";
                     string extracom = "";
-                    bool thispayed = sp1.PosVanzare(this.total_plata, out spresult, out extracom);
+                    bool thispayed = smart_payment.PosVanzare(this.total_plata, out spresult, out extracom);
                     if (thispayed)
                     {
                         lbl_prodcur_name.Text = "Plata CARD acceptata!";

@@ -204,8 +204,8 @@ namespace DormeTro
 
                             byte stx = 2;
 
-                            byte[] b = new byte[] {stx};
-                            comport.Write(b, 0, b.Length);
+                            byte[] stx_frame = new byte[] {stx};
+                            comport.Write(stx_frame, 0, stx_frame.Length);
                             System.Threading.Thread.Sleep(200);
                             String answ = comport.ReadExisting();
                             if (vfu.log_all) mylog.LogPortEvent("R(006): " + answ);
@@ -216,38 +216,37 @@ namespace DormeTro
 
                             byte[] data = System.Text.Encoding.ASCII.GetBytes(myr);
                             byte[] cr = new byte[2] { 13, 10 };
-                            byte[] t = new byte[data.Length + cr.Length];
-                            Buffer.BlockCopy(data, 0, t, 0, data.Length);
-                            Buffer.BlockCopy(cr, 0, t, data.Length, cr.Length);
-                            comport.Write(t, 0, t.Length);
+                            byte[] price_frame = new byte[data.Length + cr.Length];
+                            Buffer.BlockCopy(data, 0, price_frame, 0, data.Length);
+                            Buffer.BlockCopy(cr, 0, price_frame, data.Length, cr.Length);
+                            comport.Write(price_frame, 0, price_frame.Length);
 
 
                             // The second STX goes straight after the price frame with no wait. Any
                             // reply to the price frame is read together with the reply to this
                             // STX.
-                            comport.Write(b, 0, b.Length);
+                            comport.Write(stx_frame, 0, stx_frame.Length);
                             System.Threading.Thread.Sleep(200);
                             answ = comport.ReadExisting();
                             if (vfu.log_all) mylog.LogPortEvent("R(006): " + answ);
                             
 
-                            byte[] b1 = System.Text.Encoding.ASCII.GetBytes("10");
-                            byte[] t1 = new byte[b1.Length + cr.Length];
+                            byte[] ten_bytes = System.Text.Encoding.ASCII.GetBytes("10");
+                            byte[] ten_frame = new byte[ten_bytes.Length + cr.Length];
 
-                            Buffer.BlockCopy(b1, 0, t1, 0, b1.Length);
-                            Buffer.BlockCopy(cr, 0, t1, b1.Length, cr.Length);
-                            comport.Write(t1, 0, t1.Length);
+                            Buffer.BlockCopy(ten_bytes, 0, ten_frame, 0, ten_bytes.Length);
+                            Buffer.BlockCopy(cr, 0, ten_frame, ten_bytes.Length, cr.Length);
+                            comport.Write(ten_frame, 0, ten_frame.Length);
 
 
                             System.Threading.Thread.Sleep(200);
                             answ = comport.ReadExisting();
                             if (vfu.log_all) mylog.LogPortEvent("R(002): " + answ);
 
-                            // The byte sent is 6, the ASCII ACK code, even though the variable is
-                            // named enq.
-                            byte enq = 6;
-                            byte[] b2 = new byte[] { enq };
-                            comport.Write(b2, 0, b2.Length);
+                            // The byte sent is 6, the ASCII ACK code.
+                            byte ack = 6;
+                            byte[] ack_frame = new byte[] { ack };
+                            comport.Write(ack_frame, 0, ack_frame.Length);
 
                             System.Threading.Thread.Sleep(200);
                             answ = comport.ReadExisting();
@@ -265,8 +264,8 @@ namespace DormeTro
 
                             byte stx = 2;
 
-                            byte[] b = new byte[] { stx };
-                            comport.Write(b, 0, b.Length);
+                            byte[] stx_frame = new byte[] { stx };
+                            comport.Write(stx_frame, 0, stx_frame.Length);
                             System.Threading.Thread.Sleep(200);
                             String answ = comport.ReadExisting();
                             if (vfu.log_all) mylog.LogPortEvent("R(006): " + answ);
@@ -275,33 +274,33 @@ namespace DormeTro
 
                             byte[] data = System.Text.Encoding.ASCII.GetBytes(myr);
                             byte[] cr = new byte[2] { 13, 10 };
-                            byte[] t = new byte[data.Length + cr.Length];
-                            Buffer.BlockCopy(data, 0, t, 0, data.Length);
-                            Buffer.BlockCopy(cr, 0, t, data.Length, cr.Length);
-                            comport.Write(t, 0, t.Length);
+                            byte[] price_frame = new byte[data.Length + cr.Length];
+                            Buffer.BlockCopy(data, 0, price_frame, 0, data.Length);
+                            Buffer.BlockCopy(cr, 0, price_frame, data.Length, cr.Length);
+                            comport.Write(price_frame, 0, price_frame.Length);
 
 
-                            comport.Write(b, 0, b.Length);
+                            comport.Write(stx_frame, 0, stx_frame.Length);
                             System.Threading.Thread.Sleep(200);
                             answ = comport.ReadExisting();
                             if (vfu.log_all) mylog.LogPortEvent("R(006): " + answ);
 
 
-                            byte[] b1 = System.Text.Encoding.ASCII.GetBytes("10");
-                            byte[] t1 = new byte[b1.Length + cr.Length];
+                            byte[] ten_bytes = System.Text.Encoding.ASCII.GetBytes("10");
+                            byte[] ten_frame = new byte[ten_bytes.Length + cr.Length];
 
-                            Buffer.BlockCopy(b1, 0, t1, 0, b1.Length);
-                            Buffer.BlockCopy(cr, 0, t1, b1.Length, cr.Length);
-                            comport.Write(t1, 0, t1.Length);
+                            Buffer.BlockCopy(ten_bytes, 0, ten_frame, 0, ten_bytes.Length);
+                            Buffer.BlockCopy(cr, 0, ten_frame, ten_bytes.Length, cr.Length);
+                            comport.Write(ten_frame, 0, ten_frame.Length);
 
 
                             System.Threading.Thread.Sleep(200);
                             answ = comport.ReadExisting();
                             if (vfu.log_all) mylog.LogPortEvent("R(002): " + answ);
 
-                            byte enq = 6;
-                            byte[] b2 = new byte[] { enq };
-                            comport.Write(b2, 0, b2.Length);
+                            byte ack = 6;
+                            byte[] ack_frame = new byte[] { ack };
+                            comport.Write(ack_frame, 0, ack_frame.Length);
 
                             System.Threading.Thread.Sleep(200);
                             answ = comport.ReadExisting();
@@ -954,11 +953,11 @@ namespace DormeTro
                         // sets 2.5 instead of searching.
                         if (tagx == "x" || tagx == "*")
                         {
-                            String num = caut.Substring(0, caut.Length - 1);
-                            if (vfu.isNumeric(num, System.Globalization.NumberStyles.Float))
-                                box_cant2add.Text = num;
+                            String cantitate = caut.Substring(0, caut.Length - 1);
+                            if (vfu.isNumeric(cantitate, System.Globalization.NumberStyles.Float))
+                                box_cant2add.Text = cantitate;
                             else
-                                System.Windows.Forms.MessageBox.Show("Cantitate invalida! " + num, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                System.Windows.Forms.MessageBox.Show("Cantitate invalida! " + cantitate, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else
                         {

@@ -83,13 +83,13 @@ namespace DormeTro
                     // outer catch only logs, so later entries are skipped.
                     for (int i = 0; i < frm.WooProducts.Count; i++)
                     {
-                        string[] a = frm.WooProducts[i].ToString().Split(',');
+                        string[] woo_fields = frm.WooProducts[i].ToString().Split(',');
                         decimal cant = 0;
                         decimal bruttva = 0;
-                        decimal.TryParse(a[1], out cant);
-                        decimal.TryParse(a[2], out bruttva);
+                        decimal.TryParse(woo_fields[1], out cant);
+                        decimal.TryParse(woo_fields[2], out bruttva);
 
-                        frmTabBon.AddToCart(a[0], cant, bruttva, true);
+                        frmTabBon.AddToCart(woo_fields[0], cant, bruttva, true);
 
                     }
 
@@ -201,14 +201,14 @@ namespace DormeTro
                     IDbCommand dbcmdmq = vfdbcon.CreateCommand();
                     dbcmdmq.CommandText = "SELECT max(IDM) FROM PRODUSE";
                     IDataReader dbrdmq = dbcmdmq.ExecuteReader(CommandBehavior.SingleRow);
-                    int product_id = 0;
+                    int max_idm = 0;
                     if (dbrdmq.Read() && !dbrdmq.IsDBNull(0))
-                        product_id = dbrdmq.GetInt32(0);
+                        max_idm = dbrdmq.GetInt32(0);
 
                     // The new internal id is one above the current maximum, or 1 on an empty
                     // table. The read and the insert are separate statements, so two registers
                     // creating products at once can pick the same value.
-                    int idm = product_id + 1;
+                    int idm = max_idm + 1;
 
 
 
@@ -297,11 +297,11 @@ namespace DormeTro
                         IDbCommand dbcmdmq = vfdbcon.CreateCommand();
                         dbcmdmq.CommandText = "SELECT max(IDM) FROM PRODUSE";
                         IDataReader dbrdmq = dbcmdmq.ExecuteReader(CommandBehavior.SingleRow);
-                        int product_id = 0;
+                        int max_idm = 0;
                         if (dbrdmq.Read() && !dbrdmq.IsDBNull(0))
-                            product_id = dbrdmq.GetInt32(0);
+                            max_idm = dbrdmq.GetInt32(0);
 
-                        int idm = product_id + 1;
+                        int idm = max_idm + 1;
 
 
 

@@ -425,12 +425,12 @@ namespace DormeTro
         private void CautaBarcode(string cecaut)
         {
             //verifcam daca e in tabela cod_lemn
-            string cecaut2 = vfu.GetBarcodeEchivalent(cecaut);
+            string cecaut_echivalent = vfu.GetBarcodeEchivalent(cecaut);
             // An equivalent code replaces the scanned one and is shown in the box, so every check
             // below uses the equivalent.
-            if (cecaut != cecaut2)
+            if (cecaut != cecaut_echivalent)
             {
-                cecaut = cecaut2;
+                cecaut = cecaut_echivalent;
                 box_cecaut.Text = cecaut;
             }
 
@@ -449,9 +449,9 @@ namespace DormeTro
                 {
                     // The first two characters choose the mode: a rental prefix, the scale prefix
                     // "99", or the configured scale prefix.
-                    string cod1 = cecaut.Substring(0, 2);
+                    string cod_prefix = cecaut.Substring(0, 2);
                     //mod inchiriat
-                    if (cod1 == vfu.codinchiriabil && vfu.codinchiriabil != "0")
+                    if (cod_prefix == vfu.codinchiriabil && vfu.codinchiriabil != "0")
                     {
                         //gasim produsul id
                         string product_id = vfu.GetProductByBarcode(cecaut, false);
@@ -493,14 +493,14 @@ namespace DormeTro
                     }
                         
                     //verificriam daca e de CANTAR
-                    if (cod1 == "99" && vfu.codcantar!="0")
+                    if (cod_prefix == "99" && vfu.codcantar!="0")
                     {
                         //generam codul de bare corect
                         cecaut = vfu.codcantar+vfu.AddZeros(cecaut.Substring(2), 5) + vfu.AddZeros(vfu.ZeroFormatNumber(box_cant2add.Text,3).Replace(".", ""), 5) + "0";
-                        cod1 = vfu.codcantar;
+                        cod_prefix = vfu.codcantar;
                     }
                     //verificam daca e de CANTAR
-                    if (cod1 == vfu.codcantar && vfu.codcantar!="0")
+                    if (cod_prefix == vfu.codcantar && vfu.codcantar!="0")
                     {
                         CheckCantarCode(cecaut);
                     }
@@ -785,11 +785,11 @@ namespace DormeTro
 			
 			pictureBox_autogreut.Visible=!pictureBox_autogreut.Visible;
 
-            long numTicks = DateTime.Now.Ticks;
-            long numTicks2 = ActivityStart.Ticks;
+            long now_ticks = DateTime.Now.Ticks;
+            long activity_ticks = ActivityStart.Ticks;
             // The tick difference is divided as whole numbers before conversion, so dur is in
             // whole seconds and dur % 2 switches every second.
-            double dur = System.Convert.ToDouble((numTicks - numTicks2) / TimeSpan.TicksPerSecond);
+            double dur = System.Convert.ToDouble((now_ticks - activity_ticks) / TimeSpan.TicksPerSecond);
 
             //mereu verificam daca ultima actitivate mai mare de x sec.		
             if (this.ledtext1.Trim().Length > 0 || this.ledtext2.Trim().Length > 0)

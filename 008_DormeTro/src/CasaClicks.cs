@@ -70,19 +70,19 @@ namespace DormeTro
         {
             IDbCommand dbcommand = this.vfdbcon.CreateCommand();
             dbcommand.CommandText = "SELECT ID, DENUMIRE FROM GRUP_PRODUSE WHERE PARENT != 0 AND (POS LIKE '%" + vfu.posnr + "%' OR POS='') ORDER BY DENUMIRE";
-            IDataReader reader1 = dbcommand.ExecuteReader();
+            IDataReader reader = dbcommand.ExecuteReader();
 
             int cnt = 0;
-            while (reader1.Read())
+            while (reader.Read())
             {
                 cnt++;
                 // Pages are counted from 1, so page 1 covers rows 1 to 10.
                 if (cnt == (rapidbtn_cnt - 1) * 10 + nr)
                 {
                     int id = -1;
-                    if (!(reader1.IsDBNull(0))) id = reader1.GetInt32(0);
+                    if (!(reader.IsDBNull(0))) id = reader.GetInt32(0);
                     string numeg = "";
-                    if (!(reader1.IsDBNull(1))) numeg = reader1.GetString(1);
+                    if (!(reader.IsDBNull(1))) numeg = reader.GetString(1);
 
                     frmTabArticole.ShowHidePanelProduse(true);
                     if (vk != null) vk.Close();
@@ -93,8 +93,8 @@ namespace DormeTro
                     Application.DoEvents();
                 }
             }
-            reader1.Close();
-            reader1.Dispose();
+            reader.Close();
+            reader.Dispose();
             dbcommand.Dispose();
 
             // Resets the inactivity clock.
@@ -427,37 +427,37 @@ namespace DormeTro
 
                     if (terminal_model == vfu.TERMINAL_2)
                     {
-                        ObneTra.SmartPayment sp2 = new ObneTra.SmartPayment(vfu);
+                        ObneTra.SmartPayment smart_payment = new ObneTra.SmartPayment(vfu);
                         string msg = "";
-                        if (!sp2.PrintSettlement(out msg))
+                        if (!smart_payment.PrintSettlement(out msg))
                             MessageBox.Show("Eroare tiparire settlement! " + msg, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    IDbCommand dbcommand23 = this.vfdbcon.CreateCommand();
-                    dbcommand23.CommandText = "SELECT CANT,BRUT,PROD_NAME,PROD_ID FROM BF_WAIT WHERE POSNR=" + vfu.posnr + " ORDER BY ID";
-                    IDataReader reader23 = dbcommand23.ExecuteReader();
-                    while (reader23.Read())
+                    IDbCommand dbcommand = this.vfdbcon.CreateCommand();
+                    dbcommand.CommandText = "SELECT CANT,BRUT,PROD_NAME,PROD_ID FROM BF_WAIT WHERE POSNR=" + vfu.posnr + " ORDER BY ID";
+                    IDataReader reader = dbcommand.ExecuteReader();
+                    while (reader.Read())
                     {
                         decimal cantitate = 1;
-                        if (!(reader23.IsDBNull(0))) cantitate = reader23.GetDecimal(0);
+                        if (!(reader.IsDBNull(0))) cantitate = reader.GetDecimal(0);
                         decimal suma = 0;
-                        if (!(reader23.IsDBNull(1))) suma = reader23.GetDecimal(1);
+                        if (!(reader.IsDBNull(1))) suma = reader.GetDecimal(1);
                         string produs = "";
-                        if (!(reader23.IsDBNull(2))) produs = reader23.GetString(2);
+                        if (!(reader.IsDBNull(2))) produs = reader.GetString(2);
                         string codul = "";
-                        if (!(reader23.IsDBNull(3))) codul = reader23.GetString(3);
+                        if (!(reader.IsDBNull(3))) codul = reader.GetString(3);
                         // Each held line is logged before the bulk delete below, so the
                         // deleted-items log keeps a record of them.
                         this.Add2DeletedList(codul, produs, cantitate, suma, "Anulare bon in Asteptare (Z)");
                     }
-                    reader23.Close();
-                    reader23.Dispose();
-                    dbcommand23.Dispose();
+                    reader.Close();
+                    reader.Dispose();
+                    dbcommand.Dispose();
 
-                    dbcommand23 = this.vfdbcon.CreateCommand();
-                    dbcommand23.CommandText = "DELETE FROM BF_WAIT WHERE POSNR=" + vfu.posnr;
-                    dbcommand23.ExecuteNonQuery();
-                    dbcommand23.Dispose();
+                    dbcommand = this.vfdbcon.CreateCommand();
+                    dbcommand.CommandText = "DELETE FROM BF_WAIT WHERE POSNR=" + vfu.posnr;
+                    dbcommand.ExecuteNonQuery();
+                    dbcommand.Dispose();
                 }
                 else
                 {
@@ -576,8 +576,8 @@ namespace DormeTro
                 // shutdown.
                 if (this.email_send_every_min > 0)
                 {
-                    ObneTra.EmailSender sms12 = new ObneTra.EmailSender(this.vfdbcon, vfu);
-                    sms12.SendSellData();
+                    ObneTra.EmailSender email_sender = new ObneTra.EmailSender(this.vfdbcon, vfu);
+                    email_sender.SendSellData();
                 }
 
                 bb.Dispose();
