@@ -414,7 +414,7 @@ namespace DormeTro
                         // Deducts the client-held quantity from the ordered one; e.g. CANT 5.00
                         // and CLIENT_CANT 2.00 put 3.00 on the receipt. A row whose client
                         // quantity exceeds its quantity yields a negative line.
-                        decimal cantfinala = (decimal)cant - (decimal)dif;
+                        decimal cantfinala = cant - dif;
 
 
 
@@ -426,8 +426,8 @@ namespace DormeTro
                         tvaid = vfu.GetTvaId4Produs(cod_mat);
                         valoare_tva = vfu.GetValueTva(tvaid);
 
-                        net_man = (decimal)0;
-                        brut_man = (decimal)0;
+                        net_man = 0;
+                        brut_man = 0;
 
 
                         if (vfu.TvaInclusPeManoperaDeviz() == true)
@@ -672,7 +672,7 @@ namespace DormeTro
 
 
                     // Same rule as LoadDeviz: CANT 5 minus CLIENT_CANT 2 puts 3 on the receipt.
-                    decimal cantfinala = (decimal)cant - (decimal)dif;
+                    decimal cantfinala = cant - dif;
 
 
 

@@ -202,7 +202,7 @@ namespace DormeTro
             par.ParameterName = name;
             // A null value is sent as an empty string, never as DB NULL, so a NOT NULL text column
             // accepts it.
-            par.Value = value ?? (object)string.Empty;
+            par.Value = value ?? string.Empty;
             cmd.Parameters.Add(par);
         }
 
