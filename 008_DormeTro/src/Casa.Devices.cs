@@ -942,11 +942,6 @@ namespace DormeTro
                     // Input of zero or one character is ignored.
                     if (caut.Length > 1)
                     {
-                        if (caut.Length > 3)
-                            if (caut.Substring(caut.Length - 4, 1) == "#")
-                            {
-                                String temp23 = caut.Substring(caut.Length - 3, 3);
-                            }
                             //caz cantitate
                         String tagx = caut.Substring(caut.Length - 1).ToLower();
                         // Text ending in x or * sets the quantity for the next product, so "2.5x"

@@ -74,8 +74,7 @@ namespace DormeTro
             if (monogestiune) gest_id = -1; else { gest_id = vfu.SET_DEFAUL_GEST(); gest_cont = vfu.GetGestCont(gest_id); }
             vfu.ExchangeId = vfu.GetExchangeText(vfu.exchange_local_id);
             lbl_moneda.Text = vfu.ExchangeId;
-            string lm = vfu.SET_LIKE_MODE();
-            if (lm == "FILTER_ANY_PROD") any_like = true;
+            if (vfu.SET_LIKE_MODE() == "FILTER_ANY_PROD") any_like = true;
             ATT_STOC_NEGATIV = vfu.SET_Att_Stoc_negativ();
             ATT_PRETMIC = vfu.SET_Att_PretPreaMic();
 
