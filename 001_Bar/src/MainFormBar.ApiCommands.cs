@@ -48,11 +48,11 @@ namespace Bar
                         }
                         if (linie.Substring(0, 4) == "EMP=")
                         {
-                            EncDec enc2 = new EncDec();
-                            string sirep = linie.Substring(4);
+                            EncDec enc = new EncDec();
+                            string pass_enc = linie.Substring(4);
                             // The password is stored encrypted and is decrypted with the settings
                             // key.
-                            vfu.smtp_pass = enc2.Decrypt(sirep, vfuvf.SettingsSecurityKey);
+                            vfu.smtp_pass = enc.Decrypt(pass_enc, vfuvf.SettingsSecurityKey);
                         }
                         if (linie.Substring(0, 4) == "EM1=")
                         {
@@ -65,9 +65,9 @@ namespace Bar
                         }
                         if (linie.Substring(0, 4) == "SMP=")
                         {
-                            EncDec enc2 = new EncDec();
-                            string sirep = linie.Substring(4);
-                            vfu.sms_gw_pwd = enc2.Decrypt(sirep, vfuvf.SettingsSecurityKey);
+                            EncDec enc = new EncDec();
+                            string pass_enc = linie.Substring(4);
+                            vfu.sms_gw_pwd = enc.Decrypt(pass_enc, vfuvf.SettingsSecurityKey);
                         }
                     }
                 }
@@ -226,17 +226,17 @@ namespace Bar
                         string[] butoanele = butoane.GetButoane();
                         for (int i = 0; i < butoanele.Length; i++)
                         {
-                            string b = vfuvf.RemoveSpecialCharacters(butoanele[i], false);
+                            string cod_buton = vfuvf.RemoveSpecialCharacters(butoanele[i], false);
                             // Codes are cut to six characters and shorter codes are ignored, e.g.
                             // "AB12CD9" becomes "AB12CD", while "AB12" is dropped.
-                            if (b.Length > 6)
+                            if (cod_buton.Length > 6)
                             {
-                                b = b.Substring(0, 6);
+                                cod_buton = cod_buton.Substring(0, 6);
                             }
 
-                            if (b.Length == 6)
+                            if (cod_buton.Length == 6)
                             {
-                                calls.Add(vfu.GetIdMasaByButton(b));
+                                calls.Add(vfu.GetIdMasaByButton(cod_buton));
                                 LedStatus("btn", true);
 
                                 // Plays masa.wav from the root path if present, otherwise falls

@@ -18,16 +18,16 @@ namespace Bar
             if (vfu.loggeduserid == -1)
             {
                 string code = box_command.Text;
-                int ssgudte = 0;
-                // ssgudte comes back from CheckKelner; more than 5 gives a per-waiter sign-out
+                int sign_out_sec = 0;
+                // sign_out_sec comes back from CheckKelner; more than 5 gives a per-waiter sign-out
                 // delay in seconds, anything else falls back to the general value.
-                vfu.CheckKelner(code, out ssgudte);
+                vfu.CheckKelner(code, out sign_out_sec);
                 // Both helper objects keep their own user id and must stay in step; LogOut sets
                 // both back to -1.
                 vfuvf.loggeduserid = vfu.loggeduserid;
-                if (ssgudte > 5)
+                if (sign_out_sec > 5)
                 {
-                    sign_out_after_sec = ssgudte;
+                    sign_out_after_sec = sign_out_sec;
                 }
                 else
                 {
@@ -209,30 +209,30 @@ namespace Bar
                         {
                             if (OK_bacsis)
                             {
-                                FbCommand ccmd_2 = vfdbcon.CreateCommand();
-                                ccmd_2.CommandText = sql_create_fiscal;
-                                ccmd_2.Parameters.AddWithValue("@valoare_fara_tva", valoare);
-                                ccmd_2.Parameters.AddWithValue("@valoare_cu_tva", valoare);
-                                ccmd_2.Parameters.AddWithValue("@cash", value_casa);
-                                ccmd_2.Parameters.AddWithValue("@card", lei_rest);
+                                FbCommand cmd_bon = vfdbcon.CreateCommand();
+                                cmd_bon.CommandText = sql_create_fiscal;
+                                cmd_bon.Parameters.AddWithValue("@valoare_fara_tva", valoare);
+                                cmd_bon.Parameters.AddWithValue("@valoare_cu_tva", valoare);
+                                cmd_bon.Parameters.AddWithValue("@cash", value_casa);
+                                cmd_bon.Parameters.AddWithValue("@card", lei_rest);
                                 // RETURNING ID gives the new receipt id, and the product line
                                 // below is tied to it.
-                                int BON_ID_NEW = (int)ccmd_2.ExecuteScalar();
-                                ccmd_2.Dispose();
+                                int BON_ID_NEW = (int)cmd_bon.ExecuteScalar();
+                                cmd_bon.Dispose();
 
                                 // A single line, quantity 1, for the tip product, using the tip
                                 // VAT id.
                                 sql_create_fiscal = "INSERT INTO BON_FISCAL_PROD(BON_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,VALOARE_FARA_DISCOUNT) VALUES ("
                                             + BON_ID_NEW + ",@prodid,@produs,1," + vfu.tvaid_bacsis + ",0,0,@valoare_cu_tva,@valoare_fara_discount)";
 
-                                FbCommand ccmd_3 = vfdbcon.CreateCommand();
-                                ccmd_3.CommandText = sql_create_fiscal;
-                                ccmd_3.Parameters.AddWithValue("@prodid", vfu.codprodus_bacsis);
-                                ccmd_3.Parameters.AddWithValue("@produs", vfu.numeprodus_bacsis);
-                                ccmd_3.Parameters.AddWithValue("@valoare_cu_tva", valoare);
-                                ccmd_3.Parameters.AddWithValue("@valoare_fara_discount", valoare);
-                                ccmd_3.ExecuteNonQuery();
-                                ccmd_3.Dispose();
+                                FbCommand cmd_bon_prod = vfdbcon.CreateCommand();
+                                cmd_bon_prod.CommandText = sql_create_fiscal;
+                                cmd_bon_prod.Parameters.AddWithValue("@prodid", vfu.codprodus_bacsis);
+                                cmd_bon_prod.Parameters.AddWithValue("@produs", vfu.numeprodus_bacsis);
+                                cmd_bon_prod.Parameters.AddWithValue("@valoare_cu_tva", valoare);
+                                cmd_bon_prod.Parameters.AddWithValue("@valoare_fara_discount", valoare);
+                                cmd_bon_prod.ExecuteNonQuery();
+                                cmd_bon_prod.Dispose();
 
                                 // Printing happens only in a licensed build that can sell, or when
                                 // the register serial is all zeros.
@@ -454,8 +454,8 @@ namespace Bar
         {
             string nume = "";
             bool boolbiliard = false;
-            int isr = 1;
-            int ext = 0;
+            int img_id = 1;
+            int img_r = 0;
             int blockedby = -1;
             System.Data.IDbCommand icmd = vfdbcon.CreateCommand();
             icmd.CommandText = "SELECT NUME,BILIARD,TIPMASA,BLOCKBY FROM BAR_MESE WHERE ID=" + id;
@@ -475,22 +475,22 @@ namespace Bar
                 {
                     boolbiliard = true;
                 }
-                string def = "1,1";
+                string tipmasa = "1,1";
                 if (!ird.IsDBNull(2))
                 {
-                    def = ird.GetString(2);
+                    tipmasa = ird.GetString(2);
                 }
-                string[] sss = def.Split(new char[] { ',' });
-                // If TIPMASA has no comma, the defaults isr=1, ext=0 are kept.
-                if (sss.Length > 1)
+                string[] tipmasa_parts = tipmasa.Split(new char[] { ',' });
+                // If TIPMASA has no comma, the defaults img_id=1, img_r=0 are kept.
+                if (tipmasa_parts.Length > 1)
                 {
-                    isr = Int32.Parse(sss[0]);
-                    ext = Int32.Parse(sss[1]);
+                    img_id = Int32.Parse(tipmasa_parts[0]);
+                    img_r = Int32.Parse(tipmasa_parts[1]);
                 }
                 // Billiard tables always use image variant 0.
                 if (boolbiliard)
                 {
-                    isr = 0;
+                    img_id = 0;
                 }
                 if (!ird.IsDBNull(3))
                 {
@@ -526,14 +526,14 @@ namespace Bar
             }
             else
             {
-                Control[] res = Controls.Find("panel_masa_" + id, true);
-                Control[] res2 = Controls.Find("lbl_masa_" + id, true);
-                Control[] res3 = Controls.Find("lbl_p_" + id, true);
-                if (res.Length != 0)
+                Control[] masa_panels = Controls.Find("panel_masa_" + id, true);
+                Control[] masa_details = Controls.Find("lbl_masa_" + id, true);
+                Control[] masa_names = Controls.Find("lbl_p_" + id, true);
+                if (masa_panels.Length != 0)
                 {
                     if (masa_open_data != -1)
                     {
-                        res[0].BackgroundImage = vfu.GetMasaImg(isr, true, ext, skin);
+                        masa_panels[0].BackgroundImage = vfu.GetMasaImg(img_id, true, img_r, skin);
                         string nametorub = "";
                         // Always true inside this branch, so the "PDA" label is never set.
                         if (masa_open_data != -1)
@@ -548,20 +548,20 @@ namespace Bar
                         if (nametorub.Length > 2)
                             nametorub = nametorub.Substring(0, 3);
 
-                        // res3[0] is used without a length check; a missing label throws.
-                        SetText(res3[0], nume + "\n" + nametorub);
+                        // masa_names[0] is used without a length check; a missing label throws.
+                        SetText(masa_names[0], nume + "\n" + nametorub);
                         if (masa_open_data == vfu.loggeduserid || vfu.loggedusername == "admin" || vfu.multikelnermode)
                         {
-                            res[0].Enabled = true;
+                            masa_panels[0].Enabled = true;
                         }
                         else
                         {
-                            res[0].Enabled = false;
+                            masa_panels[0].Enabled = false;
                         }
 
                         if (vfu.afiseaza_detalii_pe_masa)
                         {
-                            if (res2.Length != 0)
+                            if (masa_details.Length != 0)
                             {
                                 // Elapsed seconds since vfu.masaopen_date, which is not read here:
                                 // it holds whatever the last ReloadMeseProp pass left, so the time
@@ -575,11 +575,11 @@ namespace Bar
                                 {
                                     det += "\n" + vfu.masaopen_adresa_livrare;
                                 }
-                                res2[0].Text = det;
+                                masa_details[0].Text = det;
 
-                                if (res[0].Visible == true)
+                                if (masa_panels[0].Visible == true)
                                 {
-                                    res2[0].Visible = true;
+                                    masa_details[0].Visible = true;
                                 }
 
                             }
@@ -587,15 +587,15 @@ namespace Bar
                     }
                     else
                     {
-                        res[0].BackgroundImage = vfu.GetMasaImg(isr, false, ext, skin);
-                        SetText(res3[0], nume);
-                        res3[0].Enabled = true;
-                        if (res2.Length != 0)
+                        masa_panels[0].BackgroundImage = vfu.GetMasaImg(img_id, false, img_r, skin);
+                        SetText(masa_names[0], nume);
+                        masa_names[0].Enabled = true;
+                        if (masa_details.Length != 0)
                         {
-                            res2[0].Text = "";
-                            res2[0].Visible = false;
+                            masa_details[0].Text = "";
+                            masa_details[0].Visible = false;
                         }
-                        res[0].Enabled = true;
+                        masa_panels[0].Enabled = true;
                     }
                     CheckTrashStatus();
                 }
@@ -661,16 +661,16 @@ namespace Bar
                         {
                             nume = ird.GetString(4);
                         }
-                        string def = "1,1";
+                        string tipmasa = "1,1";
                         if (!ird.IsDBNull(5))
                         {
-                            def = ird.GetString(5);
+                            tipmasa = ird.GetString(5);
                         }
-                        string[] sss = def.Split(new char[] { ',' });
+                        string[] tipmasa_parts = tipmasa.Split(new char[] { ',' });
                         // Unlike SetMasaProperties, there is no length check: a TIPMASA without a
                         // comma throws here and the catch ends the whole pass for the zone.
-                        int isr = Int32.Parse(sss[0]);
-                        int ext = Int32.Parse(sss[1]);
+                        int img_id = Int32.Parse(tipmasa_parts[0]);
+                        int img_r = Int32.Parse(tipmasa_parts[1]);
 
                         int isbiliard = 0;
                         if (!ird.IsDBNull(6))
@@ -679,10 +679,10 @@ namespace Bar
                         }
                         if (isbiliard > 0)
                         {
-                            isr = 0;
+                            img_id = 0;
                         }
-                        Control[] res = Controls.Find("panel_masa_" + id, true);
-                        Control[] res2 = Controls.Find("lbl_masa_" + id, true);
+                        Control[] masa_panels = Controls.Find("panel_masa_" + id, true);
+                        Control[] masa_details = Controls.Find("lbl_masa_" + id, true);
                         // A BLOCKBY value other than -1 marks the table busy; the number is used
                         // as an employee id for the name and the enable rule.
                         if (blocked_by != -1)
@@ -694,29 +694,29 @@ namespace Bar
                             // tables get "name/waiter" and the busy image.
                             if (zona < 99)
                             {
-                                res[0].Text = nume + "/" + nametorub;
-                                res[0].BackgroundImage = vfu.GetMasaImg(isr, true, ext, skin);
+                                masa_panels[0].Text = nume + "/" + nametorub;
+                                masa_panels[0].BackgroundImage = vfu.GetMasaImg(img_id, true, img_r, skin);
                             }
                             // A busy table can be opened only by the waiter holding it, by admin,
                             // in multi-waiter mode, or when it is a delivery row.
                             if (blocked_by == vfu.loggeduserid || vfu.loggedusername == "admin" || vfu.multikelnermode || zona == 99)
                             {
-                                res[0].Enabled = true;
+                                masa_panels[0].Enabled = true;
                             }
                             else
                             {
-                                res[0].Enabled = false;
+                                masa_panels[0].Enabled = false;
                             }
-                            if ((vfu.afiseaza_detalii_pe_masa && res2.Length != 0) || zona == 99)
+                            if ((vfu.afiseaza_detalii_pe_masa && masa_details.Length != 0) || zona == 99)
                             {
                                 //get masa open time and client
-                                FbCommand cmd1 = vfdbcon.CreateCommand();
+                                FbCommand cmd_comanda = vfdbcon.CreateCommand();
                                 // FIRST 1 ... ORDER BY DATA_ADD takes the oldest open order, so
                                 // the time shown counts from when the table was first opened.
-                                string sql1 = "SELECT FIRST 1 DATA_ADD,CLIENT_ID,ADRESA_LIVRARE FROM COMENZI WHERE MASA="
+                                string sql_comanda = "SELECT FIRST 1 DATA_ADD,CLIENT_ID,ADRESA_LIVRARE FROM COMENZI WHERE MASA="
                                     + id + " AND STATUS='OPEN' ORDER BY DATA_ADD";
-                                cmd1.CommandText = sql1;
-                                System.Data.IDataReader drd = cmd1.ExecuteReader();
+                                cmd_comanda.CommandText = sql_comanda;
+                                System.Data.IDataReader drd = cmd_comanda.ExecuteReader();
                                 if (drd.Read())
                                 {
                                     if (!drd.IsDBNull(0))
@@ -734,7 +734,7 @@ namespace Bar
                                 }
                                 drd.Close();
                                 drd.Dispose();
-                                cmd1.Dispose();
+                                cmd_comanda.Dispose();
                                 // '#' in the stored delivery address marks a line break on the
                                 // label.
                                 vfu.masaopen_adresa_livrare = vfu.masaopen_adresa_livrare.Replace('#', '\n');
@@ -742,9 +742,9 @@ namespace Bar
                                 // vfu.masaopen_date is kept from the previous table when this one
                                 // has no OPEN order, so the age can be stale. Example: 125 s shows
                                 // "2m"; under a minute, e.g. 45 s, shows "45s".
-                                int ticks = Convert.ToInt32(((DateTime.Now.Ticks - vfu.masaopen_date.Ticks) / 10000000)); //10,000,000 ticks per second
-                                int minute = ticks / 60;
-                                int secunde = ticks % 60;
+                                int secunde_total = Convert.ToInt32(((DateTime.Now.Ticks - vfu.masaopen_date.Ticks) / 10000000)); //10,000,000 ticks per second
+                                int minute = secunde_total / 60;
+                                int secunde = secunde_total % 60;
                                 string det = minute + "m";
                                 if (minute == 0)
                                 {
@@ -756,31 +756,31 @@ namespace Bar
                                     {
                                         det += "\n"+vfu.masaopen_adresa_livrare;
                                     }
-                                    res2[0].Text = det;
-                                    res2[0].Visible = true;
-                                    res2[0].BringToFront();
+                                    masa_details[0].Text = det;
+                                    masa_details[0].Visible = true;
+                                    masa_details[0].BringToFront();
                                 }
                                 if (zona == 99 && vfuvf.ThisVersionCan_Comenzi)
                                 {
                                     //Denumire Adresa
-                                    Control[] cres1 = panel_livrari.Controls.Find("lbl_p_" + id, true);
-                                    if (cres1.Length != 0)
+                                    Control[] livrare_labels = panel_livrari.Controls.Find("lbl_p_" + id, true);
+                                    if (livrare_labels.Length != 0)
                                     {
-                                        cres1[0].Text = vfu.masaopen_adresa_livrare;
+                                        livrare_labels[0].Text = vfu.masaopen_adresa_livrare;
                                     }
                                     //Telefon
-                                    cres1 = panel_livrari.Controls.Find("lbl_zz_phone_" + id, true);
+                                    livrare_labels = panel_livrari.Controls.Find("lbl_zz_phone_" + id, true);
                                     // These lookups index [0] without a length check, so a missing
                                     // delivery label throws and stops the pass.
-                                    cres1[0].Text = vfuvf.GetDistribuitorTel(vfu.masaopen_client);
+                                    livrare_labels[0].Text = vfuvf.GetDistribuitorTel(vfu.masaopen_client);
 
                                     //Distribuitor
-                                    cres1 = panel_livrari.Controls.Find("lbl_zz_client_" + id, true);
-                                    cres1[0].Text = vfuvf.GetNumeDistribuitor(vfu.masaopen_client);
+                                    livrare_labels = panel_livrari.Controls.Find("lbl_zz_client_" + id, true);
+                                    livrare_labels[0].Text = vfuvf.GetNumeDistribuitor(vfu.masaopen_client);
 
                                     //Ospatar
-                                    cres1 = panel_livrari.Controls.Find("lbl_zz_osp_" + id, true);
-                                    cres1[0].Text = nume + " " + nametorub;
+                                    livrare_labels = panel_livrari.Controls.Find("lbl_zz_osp_" + id, true);
+                                    livrare_labels[0].Text = nume + " " + nametorub;
                                 }
 
                             }
@@ -791,11 +791,11 @@ namespace Bar
                         }
                         else
                         {
-                            res[0].BackgroundImage = vfu.GetMasaImg(isr, false, ext, skin);
-                            if (res2.Length != 0)
+                            masa_panels[0].BackgroundImage = vfu.GetMasaImg(img_id, false, img_r, skin);
+                            if (masa_details.Length != 0)
                             {
-                                res2[0].Text = "";
-                                res2[0].Visible = false;
+                                masa_details[0].Text = "";
+                                masa_details[0].Visible = false;
                             }
                         }
                     }
@@ -835,40 +835,40 @@ namespace Bar
                     {
                         zon = ird.GetInt32(1);
                     }
-                    Control[] res = Controls.Find("panel_masa_" + id, true);
-                    Control[] res2 = Controls.Find("lbl_masa_" + id, true);
-                    Control[] res3 = Controls.Find("lbl_p_" + id, true);
+                    Control[] masa_panels = Controls.Find("panel_masa_" + id, true);
+                    Control[] masa_details = Controls.Find("lbl_masa_" + id, true);
+                    Control[] masa_names = Controls.Find("lbl_p_" + id, true);
                     // Tables of every zone are visited: only the selected zone is shown, all
                     // others hidden.
                     if (zona == zon)
                     {
-                        if (res.Length != 0)
+                        if (masa_panels.Length != 0)
                         {
-                            res[0].Visible = true;
+                            masa_panels[0].Visible = true;
                         }
-                        if (res3.Length != 0)
+                        if (masa_names.Length != 0)
                         {
-                            res3[0].Visible = true;
+                            masa_names[0].Visible = true;
                         }
                         // A detail label is shown only when it already holds text.
-                        if (res2.Length != 0 && vfu.afiseaza_detalii_pe_masa && res2[0].Text != "")
+                        if (masa_details.Length != 0 && vfu.afiseaza_detalii_pe_masa && masa_details[0].Text != "")
                         {
-                            res2[0].Visible = true;
+                            masa_details[0].Visible = true;
                         }
                     }
                     else
                     {
-                        if (res.Length != 0)
+                        if (masa_panels.Length != 0)
                         {
-                            res[0].Visible = false;
+                            masa_panels[0].Visible = false;
                         }
-                        if (res2.Length != 0 && vfu.afiseaza_detalii_pe_masa)
+                        if (masa_details.Length != 0 && vfu.afiseaza_detalii_pe_masa)
                         {
-                            res2[0].Visible = false;
+                            masa_details[0].Visible = false;
                         }
-                        if (res3.Length != 0)
+                        if (masa_names.Length != 0)
                         {
-                            res3[0].Visible = false;
+                            masa_names[0].Visible = false;
                         }
                     }
                 }

@@ -86,21 +86,21 @@ namespace Bar
                 
 
                 //Scadem stocu produselor
-                IDbCommand qq = vfdbcon.CreateCommand();
+                IDbCommand cmd_prod = vfdbcon.CreateCommand();
                 // comanda_id is an int, so concatenating it cannot inject text into the query.
-                qq.CommandText = "SELECT PRODID,CANT,VALOARE_CU_TVA,PRODUS FROM COMENZI_PROD WHERE COMANDA_ID =" + comanda_id +" ORDER BY ID";
-                IDataReader rr = qq.ExecuteReader();
-                while (rr.Read())
+                cmd_prod.CommandText = "SELECT PRODID,CANT,VALOARE_CU_TVA,PRODUS FROM COMENZI_PROD WHERE COMANDA_ID =" + comanda_id +" ORDER BY ID";
+                IDataReader dr_prod = cmd_prod.ExecuteReader();
+                while (dr_prod.Read())
                 {
                     string prodid = "";
                     decimal cant = 0;
                     decimal price = 0;
 
-                    if (!rr.IsDBNull(0)) { prodid = rr.GetString(0); }
+                    if (!dr_prod.IsDBNull(0)) { prodid = dr_prod.GetString(0); }
                     // Quantities are kept to 3 decimals and prices to 2 before they reach the
                     // stock movement.
-                    if (!rr.IsDBNull(1)) { cant = rr.GetDecimal(1); cant = Math.Round(cant, 3); }
-                    if (!rr.IsDBNull(2)) { price = rr.GetDecimal(2); price = Math.Round(price, 2); }                    
+                    if (!dr_prod.IsDBNull(1)) { cant = dr_prod.GetDecimal(1); cant = Math.Round(cant, 3); }
+                    if (!dr_prod.IsDBNull(2)) { price = dr_prod.GetDecimal(2); price = Math.Round(price, 2); }                    
 
                     // A null product id stays "" and is still looked up and deducted.
                     int gestiune = vfu.GetGestCatGrup(vfu.GetCatProdus(prodid));
@@ -115,16 +115,16 @@ namespace Bar
 
                     if (scadeingredientele)
                     {
-                        IDbCommand aa = vfdbcon.CreateCommand();
-                        aa.CommandText = "SELECT INGRID,CANT,UM FROM RETETE WHERE PRODID=@prodid";
-                        IDbDataParameter pprod = aa.CreateParameter();
+                        IDbCommand cmd_reteta = vfdbcon.CreateCommand();
+                        cmd_reteta.CommandText = "SELECT INGRID,CANT,UM FROM RETETE WHERE PRODID=@prodid";
+                        IDbDataParameter pprod = cmd_reteta.CreateParameter();
                         pprod.ParameterName = "@prodid";
                         pprod.Value = prodid;
-                        aa.Parameters.Add(pprod);
-                        IDataReader bb = aa.ExecuteReader();
+                        cmd_reteta.Parameters.Add(pprod);
+                        IDataReader dr_reteta = cmd_reteta.ExecuteReader();
                         // Each recipe line has its own try, so one bad ingredient is logged and
                         // the rest of the recipe is still deducted.
-                        while (bb.Read())
+                        while (dr_reteta.Read())
                         {
                             try
                             {
@@ -132,9 +132,9 @@ namespace Bar
                                 string ingrid = "";
                                 decimal ingcant = 0;
                                 
-                                if (!bb.IsDBNull(0)) { ingrid = bb.GetString(0); }
-                                if (!bb.IsDBNull(1)) { ingcant = bb.GetDecimal(1); }
-                                if (!bb.IsDBNull(2)) { bb.GetInt32(2); }
+                                if (!dr_reteta.IsDBNull(0)) { ingrid = dr_reteta.GetString(0); }
+                                if (!dr_reteta.IsDBNull(1)) { ingcant = dr_reteta.GetDecimal(1); }
+                                if (!dr_reteta.IsDBNull(2)) { dr_reteta.GetInt32(2); }
 
                                 // The recipe quantity is per unit of product. For example, 2 units
                                 // × 0.125 = 0.250 of the ingredient; 3 × 0.0335 = 0.1005, which
@@ -153,9 +153,9 @@ namespace Bar
 
                         }
 
-                        bb.Close();
-                        bb.Dispose();
-                        aa.Dispose();
+                        dr_reteta.Close();
+                        dr_reteta.Dispose();
+                        cmd_reteta.Dispose();
 
                     }
 
@@ -163,9 +163,9 @@ namespace Bar
 
                 }
 
-                rr.Close();
-                rr.Dispose();
-                qq.Dispose();
+                dr_prod.Close();
+                dr_prod.Dispose();
+                cmd_prod.Dispose();
             }
             catch (Exception eProb) { mylog.LogMessage("BAR-PrintComandaExterna:" + eProb.ToString()); }
 		}
@@ -240,20 +240,20 @@ namespace Bar
                 //Acum ne trebuie si reincarcarea ecranului DACA SUNT MESE DE BILIARD
                 if (vfu.total_mese_biliard > 0)
                 {
-                    IDbCommand cmd2 = vfdbcon.CreateCommand();
-                    cmd2.CommandText = "SELECT STARTTIME,MASA,ENDTIME FROM BILIARD WHERE STATUS='AUTOOFF'";
-                    IDataReader dr = cmd2.ExecuteReader();
+                    IDbCommand cmd_biliard = vfdbcon.CreateCommand();
+                    cmd_biliard.CommandText = "SELECT STARTTIME,MASA,ENDTIME FROM BILIARD WHERE STATUS='AUTOOFF'";
+                    IDataReader dr = cmd_biliard.ExecuteReader();
                     while (dr.Read())
                     {
                         if (!dr.IsDBNull(0)) { dr.GetDateTime(0); }
                         int masa = -1;
                         if (!dr.IsDBNull(1)) { masa = dr.GetInt32(1); }
-                        DateTime d2 = DateTime.Now;
-                        if (!dr.IsDBNull(2)) { d2 = dr.GetDateTime(2); }
+                        DateTime end_time = DateTime.Now;
+                        if (!dr.IsDBNull(2)) { end_time = dr.GetDateTime(2); }
                         // A billiard table set to switch off automatically is stopped once its end
                         // time has passed. A null end time counts as now, so it is not stopped on
                         // this tick.
-                        if (d2 < DateTime.Now)
+                        if (end_time < DateTime.Now)
                         {
                             MasaDetail stop = new MasaDetail(vfdbcon, vfu, vfuvf, Screen.GetWorkingArea(this).Width, Screen.GetWorkingArea(this).Height, displ,rm,ci);
                             stop.StopMasa(masa);
@@ -266,7 +266,7 @@ namespace Bar
                     }
                     dr.Close();
                     dr.Dispose();
-                    cmd2.Dispose();
+                    cmd_biliard.Dispose();
                 }
 
                 timer_reload.Start();
@@ -418,8 +418,8 @@ namespace Bar
                     if (MessageBox.Show("Deschidere zi...\nData corecta este:" + data + "?\nDeschiderea zilei curente cu data gresita poate distruge memoria fiscala!", "Deschidere zi", MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==  DialogResult.Yes)
                     {
 
-                        ObneTra.BFPrinterN np2=new ObneTra.BFPrinterN(vfdbcon,vfuvf);
-                        string Ops = np2.PrintDeschidereZi();
+                        ObneTra.BFPrinterN np=new ObneTra.BFPrinterN(vfdbcon,vfuvf);
+                        string Ops = np.PrintDeschidereZi();
                         // An empty result string is treated as success, the same as "OK".
                         if (Ops != "OK" && Ops != "") { MessageBox.Show("Eroare deschidere zi! " + Ops, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 
@@ -460,9 +460,9 @@ namespace Bar
                 // Verificam daca nu sunt luate mese de biliard:
                 if (vfu.total_mese_biliard > 0)
                 {
-                    IDbCommand cmd2 = vfdbcon.CreateCommand();
-                    cmd2.CommandText = "SELECT STARTTIME,MASA,ENDTIME FROM BILIARD WHERE STATUS='AUTOOFF'";
-                    IDataReader dr = cmd2.ExecuteReader();
+                    IDbCommand cmd_biliard = vfdbcon.CreateCommand();
+                    cmd_biliard.CommandText = "SELECT STARTTIME,MASA,ENDTIME FROM BILIARD WHERE STATUS='AUTOOFF'";
+                    IDataReader dr = cmd_biliard.ExecuteReader();
                     while (dr.Read())
                     {
                         if (!dr.IsDBNull(0)) { dr.GetDateTime(0); }
@@ -476,7 +476,7 @@ namespace Bar
                     }
                     dr.Close();
                     dr.Dispose();
-                    cmd2.Dispose();
+                    cmd_biliard.Dispose();
                 }
 
 
@@ -683,13 +683,13 @@ namespace Bar
                 cmd_ok.ExecuteNonQuery();
                 cmd_ok.Dispose();
 
-                // If the table control is not found, pm[0] throws, and the error is caught and
-                // logged after the database has already been updated.
-                Control[] pm = this.Controls.Find("panel_masa_" + curent_masa_id, true);
+                // If the table control is not found, masa_panels[0] throws, and the error is caught
+                // and logged after the database has already been updated.
+                Control[] masa_panels = this.Controls.Find("panel_masa_" + curent_masa_id, true);
                 if (biliard == 1) { masa_nr = 0; }
-                pm[0].BackgroundImage = vfu.GetMasaImg(masa_nr, true, rot, skin);
-                Control[] lbl = this.Controls.Find("lbl_p_" + curent_masa_id, true);
-                if (lbl.Length > 0) { lbl[0].Text = nume; }
+                masa_panels[0].BackgroundImage = vfu.GetMasaImg(masa_nr, true, rot, skin);
+                Control[] masa_names = this.Controls.Find("lbl_p_" + curent_masa_id, true);
+                if (masa_names.Length > 0) { masa_names[0].Text = nume; }
 
             }
             catch (Exception er) { mylog.LogMessage("BAR - button_ok_masa_Click:" + er.ToString()); }
@@ -702,8 +702,8 @@ namespace Bar
         {
             try
             {
-                string p = box_masa_name.Text;
-                if (MessageBox.Show("Masa " + p + " va fi stearsa! Continuati?", "Confirmare", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                string nume_masa = box_masa_name.Text;
+                if (MessageBox.Show("Masa " + nume_masa + " va fi stearsa! Continuati?", "Confirmare", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     panel_masa.Visible = false;
                     FbCommand cmd_del_masa = vfdbcon.CreateCommand();
@@ -711,10 +711,10 @@ namespace Bar
                     cmd_del_masa.ExecuteNonQuery();
                     cmd_del_masa.Dispose();
 
-                    Control[] pm = panel_mese.Controls.Find("panel_masa_" + curent_masa_id, true);
+                    Control[] masa_panels = panel_mese.Controls.Find("panel_masa_" + curent_masa_id, true);
                     // The row is deleted first; a missing control then throws here, and the error
                     // is logged.
-                    panel_mese.Controls.Remove(pm[0]);
+                    panel_mese.Controls.Remove(masa_panels[0]);
                     Application.DoEvents();
                 }
             }
@@ -822,23 +822,23 @@ namespace Bar
         {
             try
             {
-                int im_name = combo_masa_img.SelectedIndex+1;
+                int img_id = combo_masa_img.SelectedIndex+1;
 
                 int biliard = 0;
                 if (check_biliard.Checked) 
                 { 
                     biliard = 1;
-                    im_name = 0;
+                    img_id = 0;
                 }
-                if (biliard == 1) { im_name = 0; } //Biliard nu are oricum!
+                if (biliard == 1) { img_id = 0; } //Biliard nu are oricum!
                 int rot = 0;
                 int.TryParse(lbl_r.Text, out rot);
                 // Rotation cycles 0→1→2→3→0, in quarter turns.
                 rot++; if (rot > 3) { rot = 0; }
                 lbl_r.Text = rot.ToString();
-                Control[] pm = this.Controls.Find("panel_masa_" + curent_masa_id, true);
+                Control[] masa_panels = this.Controls.Find("panel_masa_" + curent_masa_id, true);
                 
-                pm[0].BackgroundImage = vfu.GetMasaImg(im_name, true, rot, skin);
+                masa_panels[0].BackgroundImage = vfu.GetMasaImg(img_id, true, rot, skin);
 
             }
             catch (Exception er) { mylog.LogMessage("BAR - button_rotate_masa_Click:" + er.ToString()); }
@@ -922,10 +922,10 @@ namespace Bar
                 pb_online.BackgroundImage = Resources.panda_64_y;
                 Application.DoEvents();
                 woo.GetLastShopOrders();
-                int oc = woo.orderCnt;
+                int order_count = woo.orderCnt;
                 pb_online.BackgroundImage = Resources.panda_64_w;
 
-                if (oc > 0)
+                if (order_count > 0)
                 {
                     BuildMeseLivrari(false);
                     Application.DoEvents();
@@ -960,11 +960,11 @@ namespace Bar
                 {
                     OnUiThread(delegate { pb_online.BackgroundImage = Resources.panda_64_y; Application.DoEvents(); });
 
-                    int oc = vfu.webmenu.GetLastWebShopOrders();
+                    int order_count = vfu.webmenu.GetLastWebShopOrders();
 
                     OnUiThread(delegate { pb_online.BackgroundImage = Resources.panda_64_w; });
 
-                    if (oc > 0)
+                    if (order_count > 0)
                     {
                         OnUiThread(delegate { BuildMeseLivrari(false); Application.DoEvents(); });
                     }
@@ -985,22 +985,22 @@ namespace Bar
 
             try
             {
-                BackgroundWorker woker = new BackgroundWorker();
-                woker.WorkerReportsProgress = false;
-                woker.DoWork += new DoWorkEventHandler(
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.WorkerReportsProgress = false;
+                worker.DoWork += new DoWorkEventHandler(
                 (object o, DoWorkEventArgs args) =>
                 {
                     CheckOnlineCommands();
 
                 });
-                woker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
+                worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
                 (object o, RunWorkerCompletedEventArgs args) =>
                 {
                     // The timer is restarted only when the work completes, so checks never
                     // overlap. An exception before RunWorkerAsync leaves the timer stopped.
                     timer_online.Start();
                 });
-                woker.RunWorkerAsync();
+                worker.RunWorkerAsync();
             }
             catch (Exception er) {
                 mylog.LogMessage("BAR - CheckOnlineCommandsAsync:" + er.ToString());

@@ -127,10 +127,10 @@ namespace Bar
                             // Elapsed whole seconds since vfu.masaopen_date, for example 125
                             // seconds shows as "2m 5s".
                             // The time and address are read for this table: its oldest open order.
-                            FbCommand cmd1 = vfdbcon.CreateCommand();
-                            cmd1.CommandText = "SELECT FIRST 1 DATA_ADD,ADRESA_LIVRARE FROM COMENZI WHERE MASA=@masa AND STATUS='OPEN' ORDER BY DATA_ADD";
-                            cmd1.Parameters.AddWithValue("@masa", cm_id);
-                            IDataReader drd = cmd1.ExecuteReader();
+                            FbCommand cmd_comanda = vfdbcon.CreateCommand();
+                            cmd_comanda.CommandText = "SELECT FIRST 1 DATA_ADD,ADRESA_LIVRARE FROM COMENZI WHERE MASA=@masa AND STATUS='OPEN' ORDER BY DATA_ADD";
+                            cmd_comanda.Parameters.AddWithValue("@masa", cm_id);
+                            IDataReader drd = cmd_comanda.ExecuteReader();
                             vfu.masaopen_date = DateTime.Now;
                             vfu.masaopen_adresa_livrare = "";
                             if (drd.Read())
@@ -139,7 +139,7 @@ namespace Bar
                                 if (!drd.IsDBNull(1)) vfu.masaopen_adresa_livrare = drd.GetString(1).Replace('#', '\n');
                             }
                             drd.Close(); drd.Dispose();
-                            cmd1.Dispose();
+                            cmd_comanda.Dispose();
                             Int32 seconds = Convert.ToInt32((DateTime.Now.Ticks - vfu.masaopen_date.Ticks) / TimeSpan.TicksPerSecond);
                             int minutes=seconds / 60;
                             int rs = seconds % 60;
@@ -244,24 +244,24 @@ namespace Bar
                         cmd_upd.ExecuteNonQuery();
                         cmd_upd.Dispose();
                     }
-                    FbCommand cmd2 = vfdbcon.CreateCommand();
+                    FbCommand cmd_client = vfdbcon.CreateCommand();
                     // Only the first row is read, so with several open orders the one with the
                     // highest CLIENT_ID supplies the customer.
-                    string q2 = "SELECT CMD.CLIENT_ID,CL.EXTRAOPT,CL.NUMEFIRMA,CL.CARDID FROM COMENZI CMD JOIN DISTRIBUITORI CL ON (CMD.CLIENT_ID = CL.ID) WHERE CMD.MASA = " + cm_id + " AND CMD.STATUS = 'OPEN' ORDER BY CMD.CLIENT_ID DESC";
-                    cmd2.CommandText = q2;
-                    IDataReader dr2 = cmd2.ExecuteReader();
+                    string sql_client = "SELECT CMD.CLIENT_ID,CL.EXTRAOPT,CL.NUMEFIRMA,CL.CARDID FROM COMENZI CMD JOIN DISTRIBUITORI CL ON (CMD.CLIENT_ID = CL.ID) WHERE CMD.MASA = " + cm_id + " AND CMD.STATUS = 'OPEN' ORDER BY CMD.CLIENT_ID DESC";
+                    cmd_client.CommandText = sql_client;
+                    IDataReader dr_client = cmd_client.ExecuteReader();
                     String extraopt = "";
                     String name = "";
                     String phone = "";
-                    if (dr2.Read())
+                    if (dr_client.Read())
                     {
-                        if (!dr2.IsDBNull(0)) { int x = dr2.GetInt32(0); };
-                        if (!dr2.IsDBNull(1)) extraopt = dr2.GetString(1);
-                        if (!dr2.IsDBNull(2)) name = dr2.GetString(2);
-                        if (!dr2.IsDBNull(3)) phone = dr2.GetString(3);
+                        if (!dr_client.IsDBNull(0)) { int x = dr_client.GetInt32(0); };
+                        if (!dr_client.IsDBNull(1)) extraopt = dr_client.GetString(1);
+                        if (!dr_client.IsDBNull(2)) name = dr_client.GetString(2);
+                        if (!dr_client.IsDBNull(3)) phone = dr_client.GetString(3);
                     }
-                    dr2.Close();
-                    dr2.Dispose(); cmd2.Dispose();
+                    dr_client.Close();
+                    dr_client.Dispose(); cmd_client.Dispose();
                     bool urgent = false;
                     bool tosediu = false;
                     int plata_type = 1; 

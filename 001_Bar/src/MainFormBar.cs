@@ -635,9 +635,9 @@ namespace Bar
                 this.lbl_delivery_dw.Text = this.vfuvf.Translate("inactiv", this.rm, this.ci);
                 Application.DoEvents();
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                this.mylog.LogMessage("bar::TranslateAll" + exception1.ToString());
+                this.mylog.LogMessage("bar::TranslateAll" + ex.ToString());
             }
         }
         /// <summary>
@@ -703,9 +703,9 @@ namespace Bar
                     this.panel_zliv.Location = new Point(x, y);
                 }
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                this.mylog.LogMessage("SetSkin: " + step + " " + exception1.ToString());
+                this.mylog.LogMessage("SetSkin: " + step + " " + ex.ToString());
             }
         }
     }
