@@ -182,8 +182,8 @@ namespace Bar
                     double prc = 0;
                     // Percentage is rounded to a whole number, for example 3 of 8 gives 37.5,
                     // which rounds to 38. The mcount check avoids dividing by zero.
-                    if (mcount > 0) prc = Math.Round((double)(((double)cm * (double)100) / (double)mcount));
-                    lbl_wait_text.Text = "Incarcare masa " + cm + " din " + mcount + "(" + (double)prc + "%)";
+                    if (mcount > 0) prc = Math.Round((double)cm * 100 / mcount);
+                    lbl_wait_text.Text = "Incarcare masa " + cm + " din " + mcount + "(" + prc + "%)";
                     // DoEvents lets the progress bar and text repaint between rows.
                     Application.DoEvents();
                 }
@@ -457,8 +457,8 @@ namespace Bar
                     panel_livrari.Controls.Add(p_curenta);
                     pb_wait.Value = cm;
                     double prc = 0;
-                    if (mcount > 0) prc = Math.Round((double)(((double)cm * (double)100) / (double)mcount));
-                    lbl_wait_text.Text = "Incarcare masa " + cm + " din " + mcount + "(" + (double)prc + "%)";
+                    if (mcount > 0) prc = Math.Round((double)cm * 100 / mcount);
+                    lbl_wait_text.Text = "Incarcare masa " + cm + " din " + mcount + "(" + prc + "%)";
                     // Only the label is refreshed here. Unlike BuildMese, there is no DoEvents
                     // inside the loop.
                     lbl_wait_text.Refresh();
