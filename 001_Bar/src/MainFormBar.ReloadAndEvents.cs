@@ -485,7 +485,7 @@ namespace Bar
                     if (vfuvf.BF_casa_model == vfuvf.CASA_N1 || vfuvf.BF_casa_model == vfuvf.CASA_N1FP)
                     {
                         BFPrinterN np=new BFPrinterN(vfdbcon,vfuvf);
-                        string o1 = np.PrintInchidereZi();
+                        np.PrintInchidereZi();
                     }
 
                     if (vfuvf.BF_casa_model == vfuvf.CASA_N10 ||vfuvf.BF_casa_model==vfuvf.CASA_N10FP)
