@@ -125,8 +125,8 @@ namespace Bar
 
 
                  ret = Math.Round((pret1 + pret2 + pret3), 2);
-             }catch (Exception notimerstarted){
-                 mylog.LogMessage("MasaDetail: CalculPretBiliard" + notimerstarted.ToString());
+             }catch (Exception ex){
+                 mylog.LogMessage("MasaDetail: CalculPretBiliard" + ex.ToString());
              }
 
             return ret;
@@ -251,20 +251,20 @@ namespace Bar
                 // so a code that matches both is taken as a card.
                 if (cecaut.Length > 2)
                 {
-                    FbCommand c1 = vfdbcon.CreateCommand();
-                    c1.CommandText = "SELECT ID FROM DISTRIBUITORI WHERE CARDID=@cardid";
-                    c1.Parameters.AddWithValue("@cardid", cecaut);
-                    IDataReader dr2 = c1.ExecuteReader();
+                    FbCommand cmd_card = vfdbcon.CreateCommand();
+                    cmd_card.CommandText = "SELECT ID FROM DISTRIBUITORI WHERE CARDID=@cardid";
+                    cmd_card.Parameters.AddWithValue("@cardid", cecaut);
+                    IDataReader dr_card = cmd_card.ExecuteReader();
                     // The client is cleared before every lookup. It stays -1 unless the scanned
                     // code matches a customer card.
                     client_id = -1;
-                    if (dr2.Read() && !dr2.IsDBNull(0))
+                    if (dr_card.Read() && !dr_card.IsDBNull(0))
                     {
-                        client_id = dr2.GetInt32(0);
+                        client_id = dr_card.GetInt32(0);
                     }
-                    dr2.Close();
-                    dr2.Dispose();
-                    c1.Dispose();
+                    dr_card.Close();
+                    dr_card.Dispose();
+                    cmd_card.Dispose();
 
                     if (client_id > 0)
                     {
@@ -384,9 +384,9 @@ namespace Bar
                     ClosePort();
                 }
             }
-            catch (Exception greutate)
+            catch (Exception ex)
             {
-                mylog.LogMessage("BAR::Cant.Click::" + greutate);
+                mylog.LogMessage("BAR::Cant.Click::" + ex);
             }
         }
 
@@ -509,9 +509,9 @@ namespace Bar
                     comport.Dispose();
                 }
             }
-            catch (Exception close)
+            catch (Exception ex)
             {
-                mylog.LogPortEvent("CASA.PortWriter::ClosePort" + close.ToString());
+                mylog.LogPortEvent("CASA.PortWriter::ClosePort" + ex.ToString());
             }
         }
 
@@ -590,9 +590,9 @@ namespace Bar
                     MessageBox.Show("Eroare comunicare cantar!");
                 }
             }
-            catch (Exception reteta)
+            catch (Exception ex)
             {
-                mylog.LogPortEvent("CASA.PortWriter::AskWeightPort()" + reteta.ToString());
+                mylog.LogPortEvent("CASA.PortWriter::AskWeightPort()" + ex.ToString());
             }
             return streamreturn;
         }
@@ -837,11 +837,11 @@ namespace Bar
             try {
                 if (e.ColumnIndex == this.List_CantColumn.Index)
                 {
-                    int rowil = e.RowIndex;
-                    if (rowil > -1)
+                    int row_idx = e.RowIndex;
+                    if (row_idx > -1)
                     {
                         Decimal cantmax = new Decimal();
-                        Decimal.TryParse(dataGridView_comandate.Rows[rowil].Cells["List_CantColumn"].Value.ToString(), out cantmax);
+                        Decimal.TryParse(dataGridView_comandate.Rows[row_idx].Cells["List_CantColumn"].Value.ToString(), out cantmax);
                         if (cantmax > 0)
                         {
                             VirtualKeyboard vk = new VirtualKeyboard(false, "Cantitatea");
@@ -852,7 +852,7 @@ namespace Bar
                             if (vk.nr2ret > 0 && vk.nr2ret <= cantmax)
                             {
                                 cantmax = vk.nr2ret;
-                                this.dataGridView_comandate.Rows[rowil].Cells["List_CantColumn"].Value = cantmax;
+                                this.dataGridView_comandate.Rows[row_idx].Cells["List_CantColumn"].Value = cantmax;
                             }
                             vk.Dispose();
                         }

@@ -485,25 +485,25 @@ namespace Bar
                     DateTime dataadd = DateTime.Now;
                     if (!reader.IsDBNull(1)) dataadd = reader.GetDateTime(1);
 
-                    IDbCommand fbcom2 = vfdbcon.CreateCommand();
+                    IDbCommand fbcom_prod = vfdbcon.CreateCommand();
 
                     sql = "SELECT CANT FROM COMENZI_PROD WHERE COMANDA_ID='" + id_com + "' AND PRODID=@prodid";
-                    fbcom2.CommandText = sql;
-                    IDbDataParameter prodParam = fbcom2.CreateParameter();
+                    fbcom_prod.CommandText = sql;
+                    IDbDataParameter prodParam = fbcom_prod.CreateParameter();
                     prodParam.ParameterName = "@prodid";
                     prodParam.Value = (object)prod_id ?? DBNull.Value;
-                    fbcom2.Parameters.Add(prodParam);
-                    IDataReader reader2 = fbcom2.ExecuteReader();
-                    while (reader2.Read())
+                    fbcom_prod.Parameters.Add(prodParam);
+                    IDataReader reader_prod = fbcom_prod.ExecuteReader();
+                    while (reader_prod.Read())
                     {
                         decimal cant = 0;
-                        if (!reader2.IsDBNull(0)) cant = reader2.GetDecimal(0);
+                        if (!reader_prod.IsDBNull(0)) cant = reader_prod.GetDecimal(0);
                         cant = Math.Round(cant, 3);
                         nrprod_masa += cant;
                     }
-                    reader2.Close();
-                    reader2.Dispose();
-                    fbcom2.Dispose();
+                    reader_prod.Close();
+                    reader_prod.Dispose();
+                    fbcom_prod.Dispose();
                 }
                 reader.Close();
                 reader.Dispose();
@@ -574,7 +574,7 @@ namespace Bar
                 {
                     if (vfuvf.ThisVersionCan_Retete || vfuvf.ThisVersionCan_Legume)
                     {
-                        bool anul = false;
+                        bool anulat = false;
                         ExtraOptiuni ex_opt = new ExtraOptiuni(vfdbcon, vfuvf);
                         ex_opt.prod_id = prod_id;
                         ex_opt.ShowDialog();
@@ -585,9 +585,9 @@ namespace Bar
                         varianta3 = ex_opt.varianta3;
                         // If the options dialog is closed without every choice set, nothing at all
                         // is added.
-                        anul = (ex_opt.allSet != true);
+                        anulat = (ex_opt.allSet != true);
                         ex_opt.Dispose();
-                        if (anul) { extra = ""; obs = ""; varianta1 = ""; varianta2 = ""; varianta3 = ""; return; }
+                        if (anulat) { extra = ""; obs = ""; varianta1 = ""; varianta2 = ""; varianta3 = ""; return; }
                     }
                 }
                 string numeprod = vfu.GetNumeProdus(prod_id);
@@ -792,26 +792,26 @@ namespace Bar
                     DateTime dataend = DateTime.Now;
                     FirebirdSql.Data.FirebirdClient.FbCommand cmdb = vfdbcon.CreateCommand();
                     cmdb.CommandText = "SELECT ENDTIME FROM BILIARD WHERE STATUS='AUTOOFF' AND MASA=" + masa_id;
-                    IDataReader xrd = cmdb.ExecuteReader(CommandBehavior.SingleRow);
+                    IDataReader reader_end = cmdb.ExecuteReader(CommandBehavior.SingleRow);
                     // An existing AUTOOFF row means time is already running. The new seconds are
                     // then added to its stored end time, not to the current time.
-                    if (xrd.Read())
+                    if (reader_end.Read())
                     {
                         prelungire = true;
-                        if (!xrd.IsDBNull(0))
-                            dataend = xrd.GetDateTime(0);
+                        if (!reader_end.IsDBNull(0))
+                            dataend = reader_end.GetDateTime(0);
                     }
-                    xrd.Close();
-                    xrd.Dispose();
+                    reader_end.Close();
+                    reader_end.Dispose();
                     cmdb.Dispose();
 
                     if (prelungire == true)
                     {
                         EndTime = dataend.AddSeconds(timpsec);
-                        IDbCommand cmx = vfdbcon.CreateCommand();
-                        cmx.CommandText = "UPDATE BILIARD SET ENDTIME='" + EndTime.ToString(vfu.dbextradateformat) + "' WHERE STATUS='AUTOOFF' AND MASA=" + masa_id;
-                        cmx.ExecuteNonQuery();
-                        cmx.Dispose();
+                        IDbCommand cmd_end = vfdbcon.CreateCommand();
+                        cmd_end.CommandText = "UPDATE BILIARD SET ENDTIME='" + EndTime.ToString(vfu.dbextradateformat) + "' WHERE STATUS='AUTOOFF' AND MASA=" + masa_id;
+                        cmd_end.ExecuteNonQuery();
+                        cmd_end.Dispose();
                         TrimiteComandaClick();
                         MessageBox.Show("Timpul a fost prelungit cu " + timpsec + " sec.", "Prelungire", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

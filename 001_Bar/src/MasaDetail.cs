@@ -168,24 +168,24 @@ namespace Bar
                             {
                                 decimal costprodus;
                                 costprodus=0;
-                                var dbcmd2 = vfdbcon.CreateCommand();
-                                dbcmd2.CommandText = "SELECT R.INGRID,R.CANT,R.UM,P.NUME,P.BRUT,P.PRODTYPE " +
+                                var dbcmd_reteta = vfdbcon.CreateCommand();
+                                dbcmd_reteta.CommandText = "SELECT R.INGRID,R.CANT,R.UM,P.NUME,P.BRUT,P.PRODTYPE " +
                                                             "FROM RETETE R " +
                                                             "JOIN PRODUSE P ON R.INGRID=P.ID " +
                                                             "WHERE R.PRODID=@prodid";
-                                dbcmd2.Parameters.AddWithValue("@prodid", pcode);
-                                FbDataReader RetReader = dbcmd2.ExecuteReader();
+                                dbcmd_reteta.Parameters.AddWithValue("@prodid", pcode);
+                                FbDataReader RetReader = dbcmd_reteta.ExecuteReader();
                                 while (RetReader.Read())
                                 {
                                     try
                                     {
                                         string ingrid = "";
-                                        decimal cant2 = 0;
+                                        decimal ingcant = 0;
                                         string pname = "";
                                         decimal pbrut = 0;
                                         string ingrtype = "";
                                         if (!RetReader.IsDBNull(0)) ingrid = RetReader.GetString(0);
-                                        if (!RetReader.IsDBNull(1)) cant2 = RetReader.GetDecimal(1);
+                                        if (!RetReader.IsDBNull(1)) ingcant = RetReader.GetDecimal(1);
                                         // The unit-of-measure column is read but its value is not
                                         // used.
                                         if (!RetReader.IsDBNull(2)) RetReader.GetInt32(2);
@@ -196,48 +196,48 @@ namespace Bar
                                         // Ingredient use equals the quantity sold times the recipe
                                         // quantity, rounded to 3 decimals away from zero. For
                                         // example, 3 × 0.0335 = 0.1005, which becomes 0.101.
-                                        cant2 = cant * cant2;
-                                        cant2 = Math.Round(cant2, 3, MidpointRounding.AwayFromZero);
+                                        ingcant = cant * ingcant;
+                                        ingcant = Math.Round(ingcant, 3, MidpointRounding.AwayFromZero);
                                         curstoc = vfuvf.GetStocProdus(ingrid,targetgest);
-                                        targetstoc = curstoc - cant2;
+                                        targetstoc = curstoc - ingcant;
                                         vfuvf.SetStocProdus(ingrid, targetstoc, targetgest, "Comanda " + comanda_id + "(Reteta la preparat " + prodname + ")", "BAR", 0, DateTime.Now, vfu.loggeduserid);
                                         // Cost is the sum of each ingredient's list price times
                                         // the quantity used, with each term rounded to 2 decimals.
-                                        costprodus = costprodus + Math.Round(pbrut * cant2, 2, MidpointRounding.AwayFromZero);
+                                        costprodus = costprodus + Math.Round(pbrut * ingcant, 2, MidpointRounding.AwayFromZero);
                                         // A semi-prepared ingredient is broken down one more
-                                        // level, using the amount already scaled in cant2. Deeper
+                                        // level, using the amount already scaled in ingcant. Deeper
                                         // recipes are not expanded.
                                         if (ingrtype == "SPRE")
                                         {
-                                            var dbcmd3 = vfdbcon.CreateCommand();
-                                            dbcmd3.CommandText = "SELECT INGRID,CANT,UM " +
+                                            var dbcmd_subreteta = vfdbcon.CreateCommand();
+                                            dbcmd_subreteta.CommandText = "SELECT INGRID,CANT,UM " +
                                                                         "FROM RETETE " +
                                                                         "WHERE PRODID=@ingrid";
-                                            dbcmd3.Parameters.AddWithValue("@ingrid", ingrid);
-                                            FbDataReader RetReader2 = dbcmd3.ExecuteReader();
-                                            while (RetReader2.Read())
+                                            dbcmd_subreteta.Parameters.AddWithValue("@ingrid", ingrid);
+                                            FbDataReader SubRetReader = dbcmd_subreteta.ExecuteReader();
+                                            while (SubRetReader.Read())
                                             {
                                                 try
                                                 {
-                                                    string ingrid2 = "";
-                                                    decimal cant3 = 0;
-                                                    if (!RetReader2.IsDBNull(0)) ingrid2 = RetReader2.GetString(0);
-                                                    if (!RetReader2.IsDBNull(1)) cant3 = RetReader2.GetDecimal(1);
-                                                    if (!RetReader2.IsDBNull(2)) RetReader2.GetInt32(2);
-                                                    cant3 = cant2 * cant3;
-                                                    cant3 = Math.Round(cant3, 3, MidpointRounding.AwayFromZero);
-                                                    curstoc = vfuvf.GetStocProdus(ingrid2, targetgest);
-                                                    targetstoc = curstoc - cant3;
-                                                    vfuvf.SetStocProdus(ingrid2, targetstoc, targetgest, "Comanda " + comanda_id + "(Reteta la semipreparat " + pname + ")", "BAR", 0, DateTime.Now, vfu.loggeduserid);
+                                                    string subingrid = "";
+                                                    decimal subingcant = 0;
+                                                    if (!SubRetReader.IsDBNull(0)) subingrid = SubRetReader.GetString(0);
+                                                    if (!SubRetReader.IsDBNull(1)) subingcant = SubRetReader.GetDecimal(1);
+                                                    if (!SubRetReader.IsDBNull(2)) SubRetReader.GetInt32(2);
+                                                    subingcant = ingcant * subingcant;
+                                                    subingcant = Math.Round(subingcant, 3, MidpointRounding.AwayFromZero);
+                                                    curstoc = vfuvf.GetStocProdus(subingrid, targetgest);
+                                                    targetstoc = curstoc - subingcant;
+                                                    vfuvf.SetStocProdus(subingrid, targetstoc, targetgest, "Comanda " + comanda_id + "(Reteta la semipreparat " + pname + ")", "BAR", 0, DateTime.Now, vfu.loggeduserid);
                                                 }
                                                 catch (Exception ex)
                                                 {
                                                     mylog.LogMessage("MASADET.ExtrageConfRetete::ERROR LOADING SMPREP! " + ex.ToString());
                                                 }
                                             }
-                                            RetReader2.Close();
-                                            RetReader2.Dispose();
-                                            dbcmd3.Dispose();
+                                            SubRetReader.Close();
+                                            SubRetReader.Dispose();
+                                            dbcmd_subreteta.Dispose();
                                         }
                                     }
                                     catch (Exception ex)
@@ -247,7 +247,7 @@ namespace Bar
                                 }
                                 RetReader.Close();
                                 RetReader.Dispose();
-                                dbcmd2.Dispose();
+                                dbcmd_reteta.Dispose();
                                 // A price change is logged only for composite products, and only
                                 // when the rounded difference between the accumulated cost and
                                 // brut is not zero.
@@ -258,15 +258,15 @@ namespace Bar
                                     // insert. Another terminal inserting at the same moment could
                                     // get the same id.
                                     dbcmd.CommandText = "SELECT max(ID) FROM MODIFICARI_PRET";
-                                    FbDataReader DataR3 = dbcmd.ExecuteReader(CommandBehavior.SingleRow);
-                                    int maxy2;
-                                    maxy2 = 0;
-                                    if (DataR3.Read())
-                                        if (!DataR3.IsDBNull(0))
-                                            maxy2 = DataR3.GetInt32(0);
-                                    int newidm = maxy2 + 1;
-                                    DataR3.Close();
-                                    DataR3.Dispose();
+                                    FbDataReader DataR = dbcmd.ExecuteReader(CommandBehavior.SingleRow);
+                                    int max_id;
+                                    max_id = 0;
+                                    if (DataR.Read())
+                                        if (!DataR.IsDBNull(0))
+                                            max_id = DataR.GetInt32(0);
+                                    int newidm = max_id + 1;
+                                    DataR.Close();
+                                    DataR.Dispose();
 
                                     dbcmd = vfdbcon.CreateCommand();
                                     dbcmd.CommandText =
@@ -362,29 +362,29 @@ namespace Bar
 
                 vfuvf.setTodayInCommand(comanda_id);
 
-                string salida = lbl_clock.Text;
+                string nume_linie = lbl_clock.Text;
                 string biliard_nume = vfu.GetNumeProdus(prodbiliard);
                 // The line name is the clock label text followed by the product name, so the saved
                 // line records the time played.
-                salida = salida + " " + biliard_nume;
+                nume_linie = nume_linie + " " + biliard_nume;
 
                 // The billiard order always has exactly one line with quantity 1, and no stock is
                 // deducted for it.
                 sqlstring = "INSERT INTO COMENZI_PROD(COMANDA_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,CANT_ACHITAT,PRODUCTIE) VALUES ("
                 + comanda_id + ",@prodid,@produs,1," + tvaid
                 + ",0,0," + total_cu_tva + ",0,0)";
-                var dbcmd2 = vfdbcon.CreateCommand();
-                dbcmd2.CommandText = sqlstring;
-                dbcmd2.Parameters.AddWithValue("@prodid", prodbiliard);
-                dbcmd2.Parameters.AddWithValue("@produs", salida);
-                dbcmd2.ExecuteNonQuery();
-                dbcmd2.Dispose();
+                var dbcmd_prod = vfdbcon.CreateCommand();
+                dbcmd_prod.CommandText = sqlstring;
+                dbcmd_prod.Parameters.AddWithValue("@prodid", prodbiliard);
+                dbcmd_prod.Parameters.AddWithValue("@produs", nume_linie);
+                dbcmd_prod.ExecuteNonQuery();
+                dbcmd_prod.Dispose();
 
-                var dbcmd3 = vfdbcon.CreateCommand();
+                var dbcmd_status = vfdbcon.CreateCommand();
                 string RUNCOM = "UPDATE COMENZI SET STATUS='OPEN' WHERE ID=" + comanda_id;
-                dbcmd3.CommandText = RUNCOM;
-                dbcmd3.ExecuteNonQuery();
-                dbcmd3.Dispose();
+                dbcmd_status.CommandText = RUNCOM;
+                dbcmd_status.ExecuteNonQuery();
+                dbcmd_status.Dispose();
 
                 // Callers check for the strings CMD_OK, BF_ERR and CMD_EXC; no order id is
                 // returned.
@@ -439,7 +439,7 @@ namespace Bar
                     int gest_id = -1;
                     if (!MyReaderProd.IsDBNull(0)) gest_id = MyReaderProd.GetInt32(0);
                     if (curent_gest_prod_id == -1) curent_gest_prod_id = gest_id;
-                    string ime2 = "N/A"; if (!MyReaderProd.IsDBNull(1)) ime2 = MyReaderProd.GetString(1);
+                    string nume = "N/A"; if (!MyReaderProd.IsDBNull(1)) nume = MyReaderProd.GetString(1);
                     Panel up = new Panel();
                     Label lblup = new Label();
                     up.BackColor = Color.FromArgb(48, 55, 74);
@@ -456,7 +456,7 @@ namespace Bar
                     lblup.Name = "label_gest_" + gest_id;
                     lblup.Size = new Size(up.Width, up.Height);
                     lblup.TabIndex = 9;
-                    lblup.Text = vfuvf.ConvertToBeautyString(ime2);
+                    lblup.Text = vfuvf.ConvertToBeautyString(nume);
                     lblup.TextAlign = ContentAlignment.MiddleCenter;
                     lblup.MouseClick += lbl_nume_gest_MouseClick;
                     up.Controls.Add(lblup);
@@ -492,17 +492,17 @@ namespace Bar
                 // one is found by an exact name match.
                 for (i = 0; i < panel_gestiuni.Controls.Count; i++)
                 {
-                    string ccn = panel_gestiuni.Controls[i].Name;
-                    if (ccn.Contains("panel_gest_"))
+                    string ctrl_name = panel_gestiuni.Controls[i].Name;
+                    if (ctrl_name.Contains("panel_gest_"))
                     {
-                        Panel ccnname = (System.Windows.Forms.Panel)panel_gestiuni.Controls[i];
-                        if (ccn == "panel_gest_" + gestid)
+                        Panel ctrl_panel = (System.Windows.Forms.Panel)panel_gestiuni.Controls[i];
+                        if (ctrl_name == "panel_gest_" + gestid)
                         {
-                            ccnname.BackColor = vfu.color_header_selected;
+                            ctrl_panel.BackColor = vfu.color_header_selected;
                         }
                         else
                         {
-                            ccnname.BackColor = vfu.color_header_normal;
+                            ctrl_panel.BackColor = vfu.color_header_normal;
                         }
                     }
                 }
@@ -617,22 +617,22 @@ namespace Bar
                 int grupprod_height = (int)Math.Floor((double)yh / (double)height);
                 int grup_width = 0;
                 int grup_height = 0;
-                int frtest = 0;
+                int poz = 0;
                 // On page 1, items with positions 0 through 27 are shown.
-                int mintr = (this.page - 1) * maxitems;
-                int maxit = this.page * maxitems;
+                int poz_start = (this.page - 1) * maxitems;
+                int poz_end = this.page * maxitems;
 
-                if (maxit > count)
-                    maxit = count;
+                if (poz_end > count)
+                    poz_end = count;
                 
                 while (MyReaderProd.Read())
                 {
-                    if ((frtest >= mintr) && (frtest < maxit))
+                    if ((poz >= poz_start) && (poz < poz_end))
                     {
                         int grupp_id = -1;
                         if (!MyReaderProd.IsDBNull(0)) grupp_id = MyReaderProd.GetInt32(0);
                         if (curent_grup_prod_id == -1) curent_grup_prod_id = grupp_id;
-                        string ime2 = "N/A"; if (!MyReaderProd.IsDBNull(1)) ime2 = MyReaderProd.GetString(1);
+                        string nume = "N/A"; if (!MyReaderProd.IsDBNull(1)) nume = MyReaderProd.GetString(1);
                         Panel up = new Panel();
                         Label lblup = new Label();
                         up.BackColor = Color.FromArgb(48, 55, 74);
@@ -649,12 +649,12 @@ namespace Bar
                         lblup.Name = "label_cat_" + grupp_id;
                         lblup.Size = new Size(up.Width, up.Height);
                         lblup.TabIndex = 9;
-                        lblup.Text = vfuvf.ConvertToBeautyString(ime2);
+                        lblup.Text = vfuvf.ConvertToBeautyString(nume);
                         lblup.TextAlign = ContentAlignment.MiddleCenter;
                         lblup.MouseClick += lbl_nume_cat_MouseClick;
                         up.Controls.Add(lblup);
                         this.panel_categorii.Controls.Add(up);
-                        GrupProd[frtest] = up;
+                        GrupProd[poz] = up;
                         x++;
                         grup_width = grup_width + grupprod_width;
                         // After the fourth column, layout moves down one row and returns to the
@@ -667,7 +667,7 @@ namespace Bar
                             grup_height = grup_height+grupprod_height;
                         }
                     }
-                    frtest++;
+                    poz++;
                 }
                 
                 MyReaderProd.Close();
