@@ -593,7 +593,7 @@ namespace Bar
                 string numeprod = vfu.GetNumeProdus(prod_id);
                 numeprod = vfuvf.ConvertToBeautyString(numeprod);
 
-                decimal brutprod = (decimal)vfu.GetPretBrutProdus(prod_id);
+                decimal brutprod = vfu.GetPretBrutProdus(prod_id);
                 // The catalogue price is kept so that both discounts are measured from it, even
                 // when useBrut or happy hour changes brutprod.
                 decimal brutInitial = brutprod;
