@@ -109,23 +109,23 @@ namespace Bar
                 while (reader.Read())
                 {
                     string produs_id = ""; string produs_nume = ""; double brut = 0;
-                    int myspecialprodtip = -1;
+                    int prod_grup = -1;
 
                     if (!reader.IsDBNull(0)) { produs_id = reader.GetString(0); }
                     if (!reader.IsDBNull(1)) { produs_nume = reader.GetString(1); }
                     if (!reader.IsDBNull(2)) { brut = reader.GetDouble(2); }
-                    if (!reader.IsDBNull(3)) { myspecialprodtip = reader.GetInt32(3); }
+                    if (!reader.IsDBNull(3)) { prod_grup = reader.GetInt32(3); }
 
 
-                    IDbCommand cmd2 = vfdbcon.CreateCommand();
-                    String myqry2 = "SELECT CP.CANT,CP.COMANDA_ID,C.MASA,CP.VALOARE_CU_TVA,CP.PRODUS FROM COMENZI_PROD CP JOIN COMENZI C ON CP.COMANDA_ID=C.ID WHERE CP.PRODID=@prodid";
-                    IDbDataParameter prodParam = cmd2.CreateParameter();
+                    IDbCommand cmd_linii = vfdbcon.CreateCommand();
+                    String myqry_linii = "SELECT CP.CANT,CP.COMANDA_ID,C.MASA,CP.VALOARE_CU_TVA,CP.PRODUS FROM COMENZI_PROD CP JOIN COMENZI C ON CP.COMANDA_ID=C.ID WHERE CP.PRODID=@prodid";
+                    IDbDataParameter prodParam = cmd_linii.CreateParameter();
                     prodParam.ParameterName = "@prodid";
                     prodParam.Value = produs_id;
-                    cmd2.Parameters.Add(prodParam);
+                    cmd_linii.Parameters.Add(prodParam);
 
                     // Table 999 is always left out of this report, whatever the table filter says.
-                    myqry2 += " AND C.MASA!=999";
+                    myqry_linii += " AND C.MASA!=999";
                     
                     if (check_masa.Checked)
                     {
@@ -136,11 +136,11 @@ namespace Bar
                             {
                                 // With the exclude box checked, the report shows every table
                                 // outside the zone or table chosen.
-                                myqry2 += " AND C.MASA NOT IN(" + vfu.GetMeseByZone(zone_nr) + ")";
+                                myqry_linii += " AND C.MASA NOT IN(" + vfu.GetMeseByZone(zone_nr) + ")";
                             }
                             else
                             {
-                                myqry2 += " AND C.MASA IN(" + vfu.GetMeseByZone(zone_nr) + ")";
+                                myqry_linii += " AND C.MASA IN(" + vfu.GetMeseByZone(zone_nr) + ")";
                             }
                         }
                         else
@@ -148,11 +148,11 @@ namespace Bar
                             // Se selecteaza numai o masa specifica
                             if (check_exclus_masa.Checked)
                             {
-                                myqry2 += " AND C.MASA!=" + masa_id;
+                                myqry_linii += " AND C.MASA!=" + masa_id;
                             }
                             else
                             {
-                                myqry2 += " AND C.MASA=" + masa_id;
+                                myqry_linii += " AND C.MASA=" + masa_id;
                             }
                         }
                     }
@@ -160,23 +160,23 @@ namespace Bar
 
                     if (check_perioada_masa.Checked)
                     {
-                        myqry2 += " AND C.DATA_ADD >= '" + from.ToString(vfu.dblongdateformat) + "' AND C.DATA_ADD <= '" + to.ToString(vfu.dblongdateformat) + "'";
+                        myqry_linii += " AND C.DATA_ADD >= '" + from.ToString(vfu.dblongdateformat) + "' AND C.DATA_ADD <= '" + to.ToString(vfu.dblongdateformat) + "'";
                     }
                     if (check_ospatar_pv.Checked)
                     {
-                        myqry2 += " AND C.ANGAJAT_ID=" + angajat_id;
+                        myqry_linii += " AND C.ANGAJAT_ID=" + angajat_id;
                     }
-                    cmd2.CommandText = myqry2;
-                    IDataReader reader2 = cmd2.ExecuteReader();
-                    while (reader2.Read())
+                    cmd_linii.CommandText = myqry_linii;
+                    IDataReader reader_linii = cmd_linii.ExecuteReader();
+                    while (reader_linii.Read())
                     {
                         double cantitate = 0;
-                        if (!reader2.IsDBNull(0)) { cantitate = reader2.GetDouble(0); }
+                        if (!reader_linii.IsDBNull(0)) { cantitate = reader_linii.GetDouble(0); }
                         // Each order line replaces the product's price and name with its own
                         // stored value. The catalogue BRUT and name are only used when that column
                         // is null.
-                        if (!reader2.IsDBNull(3)) { brut = reader2.GetDouble(3); }
-                        if (!reader2.IsDBNull(4)) { produs_nume = reader2.GetString(4); }
+                        if (!reader_linii.IsDBNull(3)) { brut = reader_linii.GetDouble(3); }
+                        if (!reader_linii.IsDBNull(4)) { produs_nume = reader_linii.GetString(4); }
                         // ONLY POSITIVES?
                         bool addit = true;
                         // This checkbox drops only zero quantities. Negative quantities still pass
@@ -191,7 +191,7 @@ namespace Bar
                             AddToCartVandute(produs_id, cantitate, brut, produs_nume);
                         }
                     }
-                    reader2.Close(); reader2.Dispose(); cmd2.Dispose();
+                    reader_linii.Close(); reader_linii.Dispose(); cmd_linii.Dispose();
                 }
                 reader.Close(); reader.Dispose(); cmd.Dispose();
                 Stop();
@@ -455,8 +455,8 @@ namespace Bar
 
         private void btn_printthis_Click(object sender, EventArgs e)
         {
-            VanzariOspatarPrinter o = new VanzariOspatarPrinter(vfdbcon, vfu);
-            o.PrintDocument(dataGridView_list, angajat_id, from, to, false);
+            VanzariOspatarPrinter printer = new VanzariOspatarPrinter(vfdbcon, vfu);
+            printer.PrintDocument(dataGridView_list, angajat_id, from, to, false);
         }
         private void btn_inchide_ziua_Click(object sender, EventArgs e)
         {
@@ -572,21 +572,21 @@ namespace Bar
                         // read.
                         if (angajat_id == -1 || angajat_id == ospatar_id)
                         {
-                            IDbCommand cmd2 = CreateZCommand(trz);
-                            cmd2.CommandText = "SELECT COMENZI_PROD.BRUT_ORIG * COMENZI_PROD.CANT AS OspBrut,"
+                            IDbCommand cmd_ospatar = CreateZCommand(trz);
+                            cmd_ospatar.CommandText = "SELECT COMENZI_PROD.BRUT_ORIG * COMENZI_PROD.CANT AS OspBrut,"
                                 + "COMENZI_PROD.DISC_VAL * COMENZI_PROD.CANT AS OspDisc,"
                                 + "COMENZI.MASA FROM COMENZI_PROD JOIN COMENZI ON (COMENZI_PROD.COMANDA_ID = COMENZI.ID) "
                                 + "WHERE COMENZI.ZET=0 "
                                 + "AND COMENZI.ANGAJAT_ID=" + ospatar_id + " ORDER BY COMENZI.DATA_ADD";
-                            IDataReader reader3 = cmd2.ExecuteReader();
-                            while (reader3.Read())
+                            IDataReader reader_ospatar = cmd_ospatar.ExecuteReader();
+                            while (reader_ospatar.Read())
                             {
                                 double produs_brut = 0;
                                 int produs_masa = 0;
                                 double produs_disc = 0;
-                                if (!reader3.IsDBNull(0)) { produs_brut = reader3.GetDouble(0); }
-                                if (!reader3.IsDBNull(1)) { produs_disc = reader3.GetDouble(1); }
-                                if (!reader3.IsDBNull(2)) { produs_masa = reader3.GetInt32(2); }
+                                if (!reader_ospatar.IsDBNull(0)) { produs_brut = reader_ospatar.GetDouble(0); }
+                                if (!reader_ospatar.IsDBNull(1)) { produs_disc = reader_ospatar.GetDouble(1); }
+                                if (!reader_ospatar.IsDBNull(2)) { produs_masa = reader_ospatar.GetInt32(2); }
                                 // The amount is gross before discount times quantity; the discount
                                 // is collected separately below. Rounding after each line keeps
                                 // the running sum at 2 decimals. For example, 10.005 + 3.333 is
@@ -615,31 +615,31 @@ namespace Bar
                             valoare_cu_tva_tot += valoare_cu_tva;
                             valoare_cu_tva_tot = Math.Round(valoare_cu_tva_tot,2);
 
-                            reader3.Close();
-                            reader3.Dispose();
-                            cmd2.Dispose();
+                            reader_ospatar.Close();
+                            reader_ospatar.Dispose();
+                            cmd_ospatar.Dispose();
 
                             // INSERT PRECHECK PER OSPATAR
                             // ID GENERATOR
-                            cmd2 = CreateZCommand(trz);
-                            cmd2.CommandText = "SELECT max(ID) FROM RAP_Z_PROD";
-                            reader3 = cmd2.ExecuteReader(CommandBehavior.SingleRow);
+                            cmd_ospatar = CreateZCommand(trz);
+                            cmd_ospatar.CommandText = "SELECT max(ID) FROM RAP_Z_PROD";
+                            reader_ospatar = cmd_ospatar.ExecuteReader(CommandBehavior.SingleRow);
                             max_id = 0;
-                            if (reader3.Read() && !reader3.IsDBNull(0))
+                            if (reader_ospatar.Read() && !reader_ospatar.IsDBNull(0))
                             {
-                                max_id = reader3.GetInt32(0);
+                                max_id = reader_ospatar.GetInt32(0);
                             }
                             // Each RAP_Z_PROD id is re-read from max(ID) right before its insert,
                             // because the previous insert has just raised the maximum.
                             int prec_id = max_id + 1;
-                            reader3.Close();
-                            reader3.Dispose();
+                            reader_ospatar.Close();
+                            reader_ospatar.Dispose();
 
-                            cmd2 = CreateZCommand(trz);
-                            cmd2.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
+                            cmd_ospatar = CreateZCommand(trz);
+                            cmd_ospatar.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
                                 + prec_id + "," + id_z + "," + ospatar_id + "," + valoare_cu_tva + ")";
-                            cmd2.ExecuteNonQuery();
-                            cmd2.Dispose();
+                            cmd_ospatar.ExecuteNonQuery();
+                            cmd_ospatar.Dispose();
                         }
                     }
                     reader.Close();
@@ -658,13 +658,13 @@ namespace Bar
                     // This marking closes the orders into Z id_z. With a waiter id given, only
                     // that waiter's open orders move, and the others stay at ZET = 0 for a later
                     // closing.
-                    String myq = " UPDATE COMENZI SET ZET=" + id_z;
-                    myq += " WHERE ZET=0";
+                    String myq_comenzi = " UPDATE COMENZI SET ZET=" + id_z;
+                    myq_comenzi += " WHERE ZET=0";
                     if (angajat_id > 0)
                     {
-                        myq += " AND ANGAJAT_ID=" + angajat_id;
+                        myq_comenzi += " AND ANGAJAT_ID=" + angajat_id;
                     }
-                    cmd.CommandText = myq;
+                    cmd.CommandText = myq_comenzi;
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
@@ -672,13 +672,13 @@ namespace Bar
                     cmd = CreateZCommand(trz);
                     // Fiscal receipts are tied to the same Z number with the same waiter filter,
                     // so that receipts and orders stay in step.
-                    String myq2 = " UPDATE BON_FISCAL SET ZBAR=" + id_z;
-                    myq2 += " WHERE ZBAR=0";
+                    String myq_bonuri = " UPDATE BON_FISCAL SET ZBAR=" + id_z;
+                    myq_bonuri += " WHERE ZBAR=0";
                     if (angajat_id > 0)
                     {
-                        myq2 += " AND ANGAJAT_ID=" + angajat_id;
+                        myq_bonuri += " AND ANGAJAT_ID=" + angajat_id;
                     }
-                    cmd.CommandText = myq2;
+                    cmd.CommandText = myq_bonuri;
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
@@ -691,7 +691,7 @@ namespace Bar
                     {
                         max_id = reader.GetInt32(0);
                     }
-                    int prec_id2 = max_id + 1;
+                    int prec_id_bilete = max_id + 1;
                     reader.Close();
                     reader.Dispose();
 
@@ -700,7 +700,7 @@ namespace Bar
                     // always inserted, even when their sums are 0 or a single waiter is being
                     // closed.
                     cmd.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
-                        + prec_id2 + "," + id_z + ",999," + valoare_cu_tva_bilete + ")";
+                        + prec_id_bilete + "," + id_z + ",999," + valoare_cu_tva_bilete + ")";
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
@@ -713,13 +713,13 @@ namespace Bar
                     {
                         max_id = reader.GetInt32(0);
                     }
-                    int prec_id4 = max_id + 1;
+                    int prec_id_sterse = max_id + 1;
                     reader.Close();
                     reader.Dispose();
 
                     cmd = CreateZCommand(trz);
                     cmd.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
-                        + prec_id4 + "," + id_z + ",1000," + valoare_cu_tva_sterase + ")";
+                        + prec_id_sterse + "," + id_z + ",1000," + valoare_cu_tva_sterase + ")";
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
@@ -732,12 +732,12 @@ namespace Bar
                     {
                         max_id = reader.GetInt32(0);
                     }
-                    int prec_id3 = max_id + 1;
+                    int prec_id_discount = max_id + 1;
                     reader.Close();
                     reader.Dispose();
                     cmd = CreateZCommand(trz);
                     cmd.CommandText = "INSERT INTO RAP_Z_PROD(ID,Z_ID,OSPATAR,VALOARE_CU_TVA) VALUES("
-                        + prec_id3 + "," + id_z + ",969," + valoare_cu_tva_total_orice + ")";
+                        + prec_id_discount + "," + id_z + ",969," + valoare_cu_tva_total_orice + ")";
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 
@@ -901,9 +901,9 @@ namespace Bar
                     myqry += " AND PARENT=" + gID;
                 }
                 myqry += " ORDER BY DENUMIRE";
-                IDbCommand cmdmasa = vfdbcon.CreateCommand();
-                cmdmasa.CommandText = myqry;
-                IDataReader reader = cmdmasa.ExecuteReader();
+                IDbCommand cmd = vfdbcon.CreateCommand();
+                cmd.CommandText = myqry;
+                IDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
                     int grup_id = -1;
@@ -915,7 +915,7 @@ namespace Bar
                 }
                 reader.Close();
                 reader.Dispose();
-                cmdmasa.Dispose();
+                cmd.Dispose();
                 
                 // This throws when no FOOD category matches. The error is logged and the combo is
                 // left empty.
@@ -938,9 +938,9 @@ namespace Bar
                 // different things in the two combos.
                 combo_gest.Items.Add("ORICARE");
                 
-                IDbCommand cmdmasa = vfdbcon.CreateCommand();
-                cmdmasa.CommandText = "SELECT ID, DENUMIRE FROM GRUP_PRODUSE WHERE PARENT=0 ORDER BY DENUMIRE";
-                IDataReader reader = cmdmasa.ExecuteReader();
+                IDbCommand cmd = vfdbcon.CreateCommand();
+                cmd.CommandText = "SELECT ID, DENUMIRE FROM GRUP_PRODUSE WHERE PARENT=0 ORDER BY DENUMIRE";
+                IDataReader reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -953,7 +953,7 @@ namespace Bar
                 }
                 reader.Close();
                 reader.Dispose();
-                cmdmasa.Dispose();
+                cmd.Dispose();
                 combo_gest.SelectedIndex = 0;
                 combo_gest_stoc.SelectedIndex = 0;
             }
