@@ -239,7 +239,7 @@ namespace Bar
                             double total_plata = double.Parse(dataGridView_clienti.Rows[i].Cells["CL_TotalColumn"].Value.ToString());
                             //ADD SUMA
                             dataGridView_clienti.Rows[i].Cells["CL_ComenziColumn"].Value = comenzi_cnt + 1;
-                            dataGridView_clienti.Rows[i].Cells["CL_TotalColumn"].Value = (double)Math.Round((total_plata + valoare),2);
+                            dataGridView_clienti.Rows[i].Cells["CL_TotalColumn"].Value = Math.Round((total_plata + valoare),2);
                         }
                     }
                     if (!dejainlista)
@@ -250,7 +250,7 @@ namespace Bar
                         dataGridView_clienti.Rows[row].Cells["CL_NumeColumn"].Value = vfu.GetNumeDistribuitor(id);
                         dataGridView_clienti.Rows[row].Cells["CL_AdresaColumn"].Value = vfuvf.GetAdresaFurnizor(id);
                         dataGridView_clienti.Rows[row].Cells["CL_ComenziColumn"].Value = 1d;
-                        dataGridView_clienti.Rows[row].Cells["CL_TotalColumn"].Value = (double)Math.Round((valoare), 2);                        
+                        dataGridView_clienti.Rows[row].Cells["CL_TotalColumn"].Value = Math.Round((valoare), 2);                        
                         dataGridView_clienti.Rows[row].Cells["DetClColumn"].Value = "Detalii";
                     }
                 }
