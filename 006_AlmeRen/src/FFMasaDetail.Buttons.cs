@@ -119,12 +119,12 @@ namespace AlmeRen
 
                     //trimitere catre imprimanta - eticheta
 
-                    IDbCommand cmd1 = vfdbcon.CreateCommand();
+                    IDbCommand cmd_linii = vfdbcon.CreateCommand();
                     // Rows are read in ID order, so labels come out in the order the lines were
                     // saved to the order.
-                    cmd1.CommandText = "SELECT PRODID,CANT,VALOARE_CU_TVA,PRODUS,OBS FROM COMENZI_PROD WHERE COMANDA_ID =" + comanda_id + " ORDER BY ID";
-                    IDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    cmd_linii.CommandText = "SELECT PRODID,CANT,VALOARE_CU_TVA,PRODUS,OBS FROM COMENZI_PROD WHERE COMANDA_ID =" + comanda_id + " ORDER BY ID";
+                    IDataReader dr_linii = cmd_linii.ExecuteReader();
+                    while (dr_linii.Read())
                     {
                         string produs_id = "";
                         decimal cantitate = 0;
@@ -132,29 +132,29 @@ namespace AlmeRen
                         string nume_produs = "";
                         string obs = "";
 
-                        if (!dr1.IsDBNull(0))
+                        if (!dr_linii.IsDBNull(0))
                         {
-                            produs_id = dr1.GetString(0);
+                            produs_id = dr_linii.GetString(0);
                         }
-                        if (!dr1.IsDBNull(1))
+                        if (!dr_linii.IsDBNull(1))
                         {
-                            cantitate = dr1.GetDecimal(1);
+                            cantitate = dr_linii.GetDecimal(1);
                             // Quantity is rounded to three decimals before it drives the label
                             // loop and is copied to each label.
                             cantitate = Math.Round(cantitate, 3);
                         }
-                        if (!dr1.IsDBNull(2))
+                        if (!dr_linii.IsDBNull(2))
                         {
-                            pret_brut = dr1.GetDecimal(2);
+                            pret_brut = dr_linii.GetDecimal(2);
                             pret_brut = Math.Round(pret_brut, 2);
                         }
-                        if (!dr1.IsDBNull(3))
+                        if (!dr_linii.IsDBNull(3))
                         {
-                            nume_produs = dr1.GetString(3);
+                            nume_produs = dr_linii.GetString(3);
                         }
-                        if (!dr1.IsDBNull(4))
+                        if (!dr_linii.IsDBNull(4))
                         {
-                            obs = dr1.GetString(4);
+                            obs = dr_linii.GetString(4);
                         }
 
                         // Prints one label per whole unit of quantity: a quantity of 3 gives three
@@ -170,9 +170,9 @@ namespace AlmeRen
                             ctp.PrintLabel4Product(produs_id);
                         }
                     }
-                    dr1.Close();
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    dr_linii.Close();
+                    dr_linii.Dispose();
+                    cmd_linii.Dispose();
 
                 }
                 else
@@ -406,11 +406,11 @@ namespace AlmeRen
                 if (manual_cintar)
                 {
                     OpenPort();
-                    string whatIsPort1 = AskWeightPort();
+                    string streamreturn = AskWeightPort();
                     // The scale gets time to answer the weight request before the port is read;
                     // manual reads always wait 400 ms.
                     Thread.Sleep(400);
-                    ReadPort(whatIsPort1, false);
+                    ReadPort(streamreturn, false);
                     ClosePort();
                 }
             }
@@ -550,7 +550,7 @@ namespace AlmeRen
             timer_confirmare_cantitate.Stop();
 
             OpenPort();
-            string whatIsPort1 = AskWeightPort();
+            string streamreturn = AskWeightPort();
             // These scale models answer faster, so they get a 100 ms wait; every other model gets
             // 400 ms.
             if (model_cantar == vfuvf.CANTAR_8 || model_cantar == vfuvf.CANTAR_11
@@ -562,7 +562,7 @@ namespace AlmeRen
             {
                 Thread.Sleep(400);
             }
-            ReadPort(whatIsPort1, true);
+            ReadPort(streamreturn, true);
             ClosePort();
 
             timer_confirmare_cantitate.Start();

@@ -374,18 +374,18 @@ namespace AlmeRen {
 
     private void CautaBarcode(string cecaut) {
       try {
-        string replace_barcode2 = vfuvf.GetBarcodeEchivalent(cecaut);
-        if (replace_barcode2 != cecaut) {
-          cecaut = replace_barcode2;
+        string cecaut_echivalent = vfuvf.GetBarcodeEchivalent(cecaut);
+        if (cecaut_echivalent != cecaut) {
+          cecaut = cecaut_echivalent;
           box_filter.Text = cecaut;
         }
         if (cecaut.Length > 2) {
-          string init2 = cecaut.Substring(0, 2);
-          if (init2 == "99" && vfu.codcantar != "0") {
+          string cod_prefix = cecaut.Substring(0, 2);
+          if (cod_prefix == "99" && vfu.codcantar != "0") {
             cecaut = vfu.codcantar + vfu.AddZeros(cecaut.Substring(2), 5) + vfu.AddZeros(vfu.ZeroFormatNumber(box_cant2add.Text, 3).Replace(".", ""), 5) + "0";
-            init2 = vfu.codcantar;
+            cod_prefix = vfu.codcantar;
           }
-          if (init2 == vfu.codcantar && vfu.codcantar != "0") {
+          if (cod_prefix == vfu.codcantar && vfu.codcantar != "0") {
             CheckCantarCode(cecaut);
           }
           else {
@@ -398,32 +398,32 @@ namespace AlmeRen {
               }
             }
             decimal discount = 0;
-            FbCommand selcmd1 = vfdbcon.CreateCommand();
-            selcmd1.CommandText = "SELECT ID,CARDEXPIRE,NUMEFIRMA,DISCOUNT FROM DISTRIBUITORI WHERE CARDID=@cardid";
-            selcmd1.Parameters.AddWithValue("@cardid", cecaut);
-            FbDataReader selReader1 = selcmd1.ExecuteReader();
+            FbCommand selcmd = vfdbcon.CreateCommand();
+            selcmd.CommandText = "SELECT ID,CARDEXPIRE,NUMEFIRMA,DISCOUNT FROM DISTRIBUITORI WHERE CARDID=@cardid";
+            selcmd.Parameters.AddWithValue("@cardid", cecaut);
+            FbDataReader selReader = selcmd.ExecuteReader();
 
             client_id = -1;
             selected_client_card_expire = DateTime.Now;
             selected_client_name = "";
             selected_client_card = "";
 
-            if (selReader1.Read()) {
+            if (selReader.Read()) {
               selected_client_card = cecaut;
-              if (!selReader1.IsDBNull(0))
-                client_id = selReader1.GetInt32(0);
-              if (!selReader1.IsDBNull(1))
-                selected_client_card_expire = selReader1.GetDateTime(1);
-              if (!selReader1.IsDBNull(2))
-                selected_client_name = selReader1.GetString(2);
-              if (!selReader1.IsDBNull(3))
-                discount = selReader1.GetDecimal(3);
+              if (!selReader.IsDBNull(0))
+                client_id = selReader.GetInt32(0);
+              if (!selReader.IsDBNull(1))
+                selected_client_card_expire = selReader.GetDateTime(1);
+              if (!selReader.IsDBNull(2))
+                selected_client_name = selReader.GetString(2);
+              if (!selReader.IsDBNull(3))
+                discount = selReader.GetDecimal(3);
 
             }
 
-            selReader1.Close();
-            selReader1.Dispose();
-            selcmd1.Dispose();
+            selReader.Close();
+            selReader.Dispose();
+            selcmd.Dispose();
 
             if (client_id > 0) {
               if (selected_client_card_expire < DateTime.Now) {
@@ -444,8 +444,8 @@ namespace AlmeRen {
                   string disp_line2 = vfu.AddSpaces(" DISC:" + discount + "%", 20);
                   if (disp_line2.Length > 20) { disp_line2 = disp_line2.Substring(0, 20); }
                   if (vfuvf.BF_casa_model == vfuvf.CASA_N1FP || vfuvf.BF_casa_model == vfuvf.CASA_N14 || vfuvf.BF_casa_model == vfuvf.CASA_N10FP || vfuvf.BF_casa_model == vfuvf.CASA_N16FP) {
-                    ObneTra.BFPrinterN bfp1 = new ObneTra.BFPrinterN(vfdbcon, vfuvf);
-                    bfp1.ShowTextOnDisplay(disp_line1, disp_line2);
+                    ObneTra.BFPrinterN bfp = new ObneTra.BFPrinterN(vfdbcon, vfuvf);
+                    bfp.ShowTextOnDisplay(disp_line1, disp_line2);
                   }
                   if (model_display != "") {
                     SendToAuxDisplay(disp_line1, disp_line2, "");
@@ -517,8 +517,8 @@ namespace AlmeRen {
       decimal answer = 0;
       try {
         answer = pret_original;
-        decimal dasc = System.Math.Round((pret_original * selected_client_discount) / 100, 2, MidpointRounding.AwayFromZero);
-        answer = pret_original + dasc;
+        decimal val_discount = System.Math.Round((pret_original * selected_client_discount) / 100, 2, MidpointRounding.AwayFromZero);
+        answer = pret_original + val_discount;
         answer = System.Math.Round(answer, 2, MidpointRounding.AwayFromZero);
       }
       catch (Exception ex) {
@@ -604,14 +604,14 @@ namespace AlmeRen {
           mylog.LogMessage("CASA::CheckCantarCode::Error parse LENGTH for CODE: " + cod_cintar);
           return;
         }
-        string cant1 = cod_cintar.Substring(7, 2);
-        string cant2 = cod_cintar.Substring(9, 3);
+        string cant_int_str = cod_cintar.Substring(7, 2);
+        string cant_zec_str = cod_cintar.Substring(9, 3);
         string init5 = cod_cintar.Substring(12, 1);
-        decimal cantde = 0;
-        decimal cantesti = 0;
-        decimal cantzecz = 0;
+        decimal cant_int = 0;
+        decimal cant_zec = 0;
+        decimal cant = 0;
         try {
-          cantde = decimal.Parse(cant1);
+          cant_int = decimal.Parse(cant_int_str);
         }
         catch (Exception ex) {
           MessageBox.Show("Eroare citire cantitate produs!", "Eroare cod cintar", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -619,7 +619,7 @@ namespace AlmeRen {
           return;
         }
         try {
-          cantesti = decimal.Parse("0." + cant2, System.Globalization.CultureInfo.InvariantCulture);
+          cant_zec = decimal.Parse("0." + cant_zec_str, System.Globalization.CultureInfo.InvariantCulture);
         }
         catch (Exception ex) {
           MessageBox.Show("Eroare citire cantitate produs!", "Eroare cod cintar", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -627,7 +627,7 @@ namespace AlmeRen {
           return;
         }
 
-        cantzecz = cantde + cantesti;
+        cant = cant_int + cant_zec;
         string newcod = cod_cintar.Substring(0, 7) + "000000";
         string prod_id = vfu.GetProductByBarcode(newcod, true);
         if (prod_id == "") {
@@ -635,17 +635,17 @@ namespace AlmeRen {
           mylog.LogMessage("CASA::CheckCantarCode::Error LOAD BARCODE for CODE: " + cod_cintar);
           return;
         }
-        if (vfuvf.GetStocProdus(prod_id, def_grtouch) < cantzecz && this.ATT_STOC_NEGATIV && vfuvf.GetProdusType(prod_id) == vfuvf.PROD_MARFA) {
+        if (vfuvf.GetStocProdus(prod_id, def_grtouch) < cant && this.ATT_STOC_NEGATIV && vfuvf.GetProdusType(prod_id) == vfuvf.PROD_MARFA) {
           if (MessageBox.Show("Stoc insuficient!\nDoriti vanzarea in avans al acestui produs?", "Stoc lipsa", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
             box_cant2add.Focus();
-            AddToCart(prod_id, cantzecz);
+            AddToCart(prod_id, cant);
           }
           else {
             box_cant2add.Focus();
           }
         }
         else {
-          AddToCart(prod_id, cantzecz);
+          AddToCart(prod_id, cant);
         }
       }
       catch (Exception ex) {

@@ -42,17 +42,17 @@ namespace AlmeRen
 
             // These are whole seconds since ActivityStart, because the tick difference is divided
             // as integers before the conversion. For example, 2.9 s of inactivity gives 2.
-            double actv = Convert.ToDouble((DateTime.Now.Ticks - ActivityStart.Ticks) / TimeSpan.TicksPerSecond);
+            double idle_sec = Convert.ToDouble((DateTime.Now.Ticks - ActivityStart.Ticks) / TimeSpan.TicksPerSecond);
 
             if (AutoSignOut)
             {
                 #region AUTO-SIGN-OUT
                 // This is the number of seconds left before sign-out. For example,
-                // sign_out_after_sec = 300 and actv = 120 gives 180 on the label.
-                double actv_out = Convert.ToDouble(sign_out_after_sec) - actv;
-                if (actv_out > 0)
+                // sign_out_after_sec = 300 and idle_sec = 120 gives 180 on the label.
+                double sec_left = Convert.ToDouble(sign_out_after_sec) - idle_sec;
+                if (sec_left > 0)
                 {
-                    lbl_auto_out.Text = actv_out.ToString();
+                    lbl_auto_out.Text = sec_left.ToString();
                 }
                 else
                 {
@@ -67,7 +67,7 @@ namespace AlmeRen
                 // Sign-out only fires when a positive limit has been reached. The timer is
                 // restarted before LogOut because the normal restart at the end of the tick is
                 // skipped only if LogOut leaves the method early.
-                if (actv_out <= 0 && sign_out_after_sec > 0)
+                if (sec_left <= 0 && sign_out_after_sec > 0)
                 {
                     timer_ora_curenta.Start();
                     LogOut();                    
@@ -83,7 +83,7 @@ namespace AlmeRen
                 {
                     // The idle text only starts scrolling after more than 20 seconds without
                     // activity.
-                    if (actv > 20)
+                    if (idle_sec > 20)
                     {
                         if (ledtext1.Length > 2)
                         {
@@ -94,7 +94,7 @@ namespace AlmeRen
                         }
                         // The second line rotates only on odd seconds, so it moves at about half
                         // the speed of the first line.
-                        if (ledtext2.Length > 2 && (actv % 2) != 0 )
+                        if (ledtext2.Length > 2 && (idle_sec % 2) != 0 )
                         {
                             ledtext2 = ledtext2.Substring(1, ledtext2.Length - 1) + ledtext2.Substring(0, 1);
                         }
@@ -112,13 +112,13 @@ namespace AlmeRen
                     vfuvf.BF_casa_model == vfuvf.CASA_N10FP ||
                     vfuvf.BF_casa_model == vfuvf.CASA_N16FP)
                 {
-                    if (actv > 20)
+                    if (idle_sec > 20)
                     {
                         if (ledtext1.Length > 2)
                         {
                             ledtext1 = ledtext1.Substring(1, ledtext1.Length - 1) + ledtext1.Substring(0, 1);
                         }
-                        if (ledtext2.Length > 2 && (actv % 2) != 0)
+                        if (ledtext2.Length > 2 && (idle_sec % 2) != 0)
                         {
                             ledtext2 = ledtext2.Substring(1, ledtext2.Length - 1) + ledtext2.Substring(0, 1);
                         }                        

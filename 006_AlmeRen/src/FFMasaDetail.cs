@@ -69,23 +69,23 @@ namespace AlmeRen
                 // One pixel per column is taken off before dividing, and each tile is drawn 1 px
                 // smaller than its slot. This leaves a thin gap between tiles.
                 int panel_width = panel_produse.Width - nrproddinlinie + 1;
-                int panel_heght = panel_produse.Height - inaltime + 1;
+                int panel_height = panel_produse.Height - inaltime + 1;
                 int panel_prod_w = (int)Math.Ceiling((double)panel_width / (double)nrproddinlinie);
-                int panel_prod_h = (int)Math.Floor((double)panel_heght / (double)inaltime);
+                int panel_prod_h = (int)Math.Floor((double)panel_height / (double)inaltime);
                 int panel_x_index = 0;
                 int panel_y_index = 0;
                 int panel_x = 0, panel_y = 0;
-                // Despite the names, max is the first row index shown and min is the exclusive
-                // end. For page 2 with 12 per page, rows 12..23 are shown.
-                int max = (pageprod - 1) * (colCount);
-                int min = (pageprod) * (colCount);
-                if (min > nrProduse) min = nrProduse;
+                // row_start is the first row index shown and row_end the exclusive end. For page
+                // 2 with 12 per page, rows 12..23 are shown.
+                int row_start = (pageprod - 1) * (colCount);
+                int row_end = (pageprod) * (colCount);
+                if (row_end > nrProduse) row_end = nrProduse;
                 IDataReader fbread = fbcom.ExecuteReader();
                 while (fbread.Read())
                 {
                     // Every row is read so that i counts the absolute position in NUME order. Only
                     // rows inside the page window get a tile.
-                    if (i >= max && i < min)
+                    if (i >= row_start && i < row_end)
                     {
                         string pid = "";
                         string pnume = "";
@@ -408,10 +408,10 @@ namespace AlmeRen
             try
             {
                 // cauta intr-o masa dupa produse
-                IDbCommand comcom = vfdbcon.CreateCommand();
+                IDbCommand cmd_comenzi = vfdbcon.CreateCommand();
                 string cmdtex = "SELECT ID, DATA_ADD FROM COMENZI WHERE MASA='" + masa_id + "' AND STATUS='OPEN' ORDER BY DATA_ADD";
-                comcom.CommandText = cmdtex;
-                IDataReader fbread = comcom.ExecuteReader();
+                cmd_comenzi.CommandText = cmdtex;
+                IDataReader fbread = cmd_comenzi.ExecuteReader();
                 while (fbread.Read())
                 {
                     int co_id = -1;
@@ -419,30 +419,30 @@ namespace AlmeRen
                     DateTime dateadd = System.DateTime.Now;
                     if (!fbread.IsDBNull(1)) dateadd = fbread.GetDateTime(1);
                     // caut produsul in comenzi_prod
-                    IDbCommand comcom2 = vfdbcon.CreateCommand();
+                    IDbCommand cmd_prod = vfdbcon.CreateCommand();
                     cmdtex = "SELECT CANT FROM COMENZI_PROD WHERE COMANDA_ID='" + co_id + "' AND PRODID=@PRODID";
-                    comcom2.CommandText = cmdtex;
-                    IDbDataParameter pprod = comcom2.CreateParameter();
+                    cmd_prod.CommandText = cmdtex;
+                    IDbDataParameter pprod = cmd_prod.CreateParameter();
                     pprod.ParameterName = "@PRODID";
                     pprod.Value = prod_id ?? "";
-                    comcom2.Parameters.Add(pprod);
-                    IDataReader fbread2 = comcom2.ExecuteReader();
-                    while (fbread2.Read())
+                    cmd_prod.Parameters.Add(pprod);
+                    IDataReader fbread_prod = cmd_prod.ExecuteReader();
+                    while (fbread_prod.Read())
                     {
-                        decimal _cant = 0;
-                        if (!fbread2.IsDBNull(0)) _cant = fbread2.GetDecimal(0);
+                        decimal cant_linie = 0;
+                        if (!fbread_prod.IsDBNull(0)) cant_linie = fbread_prod.GetDecimal(0);
                         // Each line is rounded to 3 decimals before summing, and the sum is
                         // rounded again on return.
-                        _cant = Math.Round((decimal)_cant, 3, MidpointRounding.AwayFromZero);
-                        cant += _cant;
+                        cant_linie = Math.Round((decimal)cant_linie, 3, MidpointRounding.AwayFromZero);
+                        cant += cant_linie;
                     }
-                    fbread2.Close();
-                    fbread2.Dispose();
-                    comcom2.Dispose();
+                    fbread_prod.Close();
+                    fbread_prod.Dispose();
+                    cmd_prod.Dispose();
                 }
                 fbread.Close();
                 fbread.Dispose();
-                comcom.Dispose();
+                cmd_comenzi.Dispose();
             }
             catch (Exception ex)
             { mylog.LogMessage("MasaDetail:LoadProduspeMasa(" + masa_id + "," + prod_id + ")" + ex.ToString()); }
@@ -609,11 +609,11 @@ namespace AlmeRen
                     }
                     pline_numedisp += nume.Trim();
                     if(pline_numedisp.Length > 20) pline_numedisp = pline_numedisp.Substring(0, 20);
-                    string tmp1 = vfuvf.DoubleToString(brutprod, false);
-                    string tmp2 = "T:" + vfuvf.DoubleToString(total_plata, false);
+                    string pret_text = vfuvf.DoubleToString(brutprod, false);
+                    string total_text = "T:" + vfuvf.DoubleToString(total_plata, false);
                     // The price is placed on the left and the total is padded so the line reaches
                     // 20 characters (19 on display type 2, which cuts its second line there).
-                    pline_numedisp2 = tmp1 + vfu.AddSpaces(tmp2, (model_display == vfuvf.DISPLAY_2 ? 19 : 20) - tmp1.Length);
+                    pline_numedisp2 = pret_text + vfu.AddSpaces(total_text, (model_display == vfuvf.DISPLAY_2 ? 19 : 20) - pret_text.Length);
                     if (vfuvf.BF_casa_model == vfuvf.CASA_N1FP || vfuvf.BF_casa_model == vfuvf.CASA_N14 || vfuvf.BF_casa_model == vfuvf.CASA_N10FP || vfuvf.BF_casa_model == vfuvf.CASA_N16FP)
                     {
                         ObneTra.BFPrinterN bf = new ObneTra.BFPrinterN(vfdbcon, vfuvf);
@@ -718,13 +718,13 @@ namespace AlmeRen
                 decimal tva_value = vfuvf.GetValueTvaByCasaGroup(index);
                 // VAT is taken out of the gross group sum, and net is gross minus that VAT. For
                 // example, a gross of 119 at 19% gives 19 VAT and 100 net.
-                decimal _tva_mixer = vfuvf.CALC_GetTvaValueFromBrut(casa_tva_val[index], tva_value);
+                decimal tva_grup = vfuvf.CALC_GetTvaValueFromBrut(casa_tva_val[index], tva_value);
                 decimal fara_tva;
-                fara_tva = casa_tva_val[index] - _tva_mixer;
+                fara_tva = casa_tva_val[index] - tva_grup;
                 casa_fara_tva[index] = fara_tva;
-                casa_doar_tva[index] = _tva_mixer;
+                casa_doar_tva[index] = tva_grup;
                 total_plata += casa_tva_val[index];
-                tva_val += _tva_mixer;
+                tva_val += tva_grup;
                 total_fara_tva += fara_tva;
             }
             lbl_total_fara_tva.Text = Math.Round((decimal)total_fara_tva, 2, MidpointRounding.AwayFromZero).ToString();
