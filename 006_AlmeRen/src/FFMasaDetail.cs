@@ -433,7 +433,7 @@ namespace AlmeRen
                         if (!fbread_prod.IsDBNull(0)) cant_linie = fbread_prod.GetDecimal(0);
                         // Each line is rounded to 3 decimals before summing, and the sum is
                         // rounded again on return.
-                        cant_linie = Math.Round((decimal)cant_linie, 3, MidpointRounding.AwayFromZero);
+                        cant_linie = Math.Round(cant_linie, 3, MidpointRounding.AwayFromZero);
                         cant += cant_linie;
                     }
                     fbread_prod.Close();
@@ -446,7 +446,7 @@ namespace AlmeRen
             }
             catch (Exception ex)
             { mylog.LogMessage("MasaDetail:LoadProduspeMasa(" + masa_id + "," + prod_id + ")" + ex.ToString()); }
-            cant = Math.Round((decimal)cant, 3, MidpointRounding.AwayFromZero);
+            cant = Math.Round(cant, 3, MidpointRounding.AwayFromZero);
             return cant;
         }
         private void AddToCart(string prod_id, decimal cant)
@@ -526,7 +526,7 @@ namespace AlmeRen
                 // impachetez comanda
                 bool produsided = false;
                 string nume = vfu.GetNumeProdus(prod_id);
-                decimal brutprod = (decimal)vfu.GetPretBrutProdus(prod_id);
+                decimal brutprod = vfu.GetPretBrutProdus(prod_id);
                 if(useBrut) brutprod = brut;
                 // Any product whose name contains "avans", in any case, takes its price from the
                 // keypad instead of the catalogue.
@@ -559,7 +559,7 @@ namespace AlmeRen
                                 dataGridView_facturate.Rows[i].Cells["F_CantOrigColumn"].Value = cantadd;
                                 // The line total is recomputed from the new quantity and rounded
                                 // to 2 decimals.
-                                dataGridView_facturate.Rows[i].Cells["F_BrutTotColumn"].Value = Math.Round((decimal)(pretitem * (cantexist + cant)), 2, MidpointRounding.AwayFromZero);
+                                dataGridView_facturate.Rows[i].Cells["F_BrutTotColumn"].Value = Math.Round(pretitem * (cantexist + cant), 2, MidpointRounding.AwayFromZero);
                             }
                         }
                     }
@@ -710,7 +710,7 @@ namespace AlmeRen
                     casa_tva_val[index] += pret_total;
                     // The group sum is rounded to 2 decimals after every line, not only at the
                     // end.
-                    casa_tva_val[index] = Math.Round((decimal)casa_tva_val[index], 2, MidpointRounding.AwayFromZero);
+                    casa_tva_val[index] = Math.Round(casa_tva_val[index], 2, MidpointRounding.AwayFromZero);
                 }
             }
             for (int index = 0; index <= tax_index; index++)
@@ -727,9 +727,9 @@ namespace AlmeRen
                 tva_val += tva_grup;
                 total_fara_tva += fara_tva;
             }
-            lbl_total_fara_tva.Text = Math.Round((decimal)total_fara_tva, 2, MidpointRounding.AwayFromZero).ToString();
-            lbl_tva_val.Text = Math.Round((decimal)tva_val, 2, MidpointRounding.AwayFromZero).ToString();
-            total_plata = Math.Round((decimal)total_plata, 2, MidpointRounding.AwayFromZero);
+            lbl_total_fara_tva.Text = Math.Round(total_fara_tva, 2, MidpointRounding.AwayFromZero).ToString();
+            lbl_tva_val.Text = Math.Round(tva_val, 2, MidpointRounding.AwayFromZero).ToString();
+            total_plata = Math.Round(total_plata, 2, MidpointRounding.AwayFromZero);
             lbl_total_cu_tva.Text = total_plata.ToString();
         }
         #endregion
