@@ -606,7 +606,6 @@ namespace AlmeRen {
         }
         string cant_int_str = cod_cintar.Substring(7, 2);
         string cant_zec_str = cod_cintar.Substring(9, 3);
-        string init5 = cod_cintar.Substring(12, 1);
         decimal cant_int = 0;
         decimal cant_zec = 0;
         decimal cant = 0;
