@@ -225,11 +225,11 @@ namespace Bar
                             // Zero-pads to 4 digits, for example 42 becomes "0042". The Substring
                             // calls below assume exactly 4 characters, so a number with more
                             // digits shows only its first four.
-                            string num = vfuvf.AddZeros(orderNr.ToString(),4);
+                            string paddedNr = vfuvf.AddZeros(orderNr.ToString(),4);
                             
                             // Each digit d is sent as hex "3d", the ASCII code of that digit, so
                             // "0042" gives 30 30 34 32. The whole frame is 53 30 30 34 32 03.
-                            string sethex = "533" + num.Substring(0,1) + "3" + num.Substring(1,1) + "3" + num.Substring(2,1) + "3" + num.Substring(3,1) + "03";
+                            string sethex = "533" + paddedNr.Substring(0,1) + "3" + paddedNr.Substring(1,1) + "3" + paddedNr.Substring(2,1) + "3" + paddedNr.Substring(3,1) + "03";
                             byte[] msg = vfuvf.HexToByte(sethex);
 
                             comport_buton.Write(msg, 0, msg.Length);
@@ -272,11 +272,11 @@ namespace Bar
                     {
                         for (int i = 0; i < 2; i++)
                         {
-                            string num = vfuvf.AddZeros(orderNr.ToString(), 4);
+                            string paddedNr = vfuvf.AddZeros(orderNr.ToString(), 4);
 
                             // Builds 01 3d 3d 3d 3d 03, with one ASCII digit per position, taken
                             // from the 4-digit padded number.
-                            string sethex = "013" + num.Substring(0, 1) + "3" + num.Substring(1, 1) + "3" + num.Substring(2, 1) + "3" + num.Substring(3, 1) + "03";
+                            string sethex = "013" + paddedNr.Substring(0, 1) + "3" + paddedNr.Substring(1, 1) + "3" + paddedNr.Substring(2, 1) + "3" + paddedNr.Substring(3, 1) + "03";
                             byte[] msg = vfuvf.HexToByte(sethex);
 
                             comport_buton.Write(msg, 0, msg.Length);

@@ -63,11 +63,11 @@ namespace Bar
 
         private void LoadValues()
         {
-            string text = this.box_search.Text;
+            string search_text = this.box_search.Text;
             // Apostrophes are dropped, so "O'Neil" is searched as "oneil".
-            text = text.Replace("'", "");
+            search_text = search_text.Replace("'", "");
             // Lowercased to match the lower(...) comparisons in the WHERE clause.
-            text = text.ToLower();
+            search_text = search_text.ToLower();
 
             try
             {
@@ -78,7 +78,7 @@ namespace Bar
                 string cli_query = "SELECT ID,NUMEFIRMA,LOCALITATE,CUI,STRADA FROM DISTRIBUITORI";
 
                 // With an empty box every customer is listed.
-                if (text.Length > 0)
+                if (search_text.Length > 0)
                 {
                     cli_query = cli_query + " WHERE lower(NUMEFIRMA) LIKE @numefirma"
                         + " OR lower(CUI) LIKE @cui"
@@ -90,7 +90,7 @@ namespace Bar
                     {
                         IDbDataParameter param = cmd.CreateParameter();
                         param.ParameterName = paramName;
-                        param.Value = "%" + text + "%";
+                        param.Value = "%" + search_text + "%";
                         cmd.Parameters.Add(param);
                     }
                 }
@@ -99,53 +99,53 @@ namespace Bar
                 cmd.CommandText = cli_query;
 
                 IDataReader reader = cmd.ExecuteReader();
-                // num is the index of the row just added; this holds because the grid is cleared
+                // row_index is the row just added; this holds because the grid is cleared
                 // first and has no new-row placeholder.
-                int num = 0;
+                int row_index = 0;
 
                 while (reader.Read())
                 {
-                    string text2 = "";
-                    string text3 = "";
-                    string text4 = "";
-                    string text5 = "";
+                    string numefirma = "";
+                    string localitate = "";
+                    string cui = "";
+                    string strada = "";
                     // A NULL id stays -1, the same value as "nothing chosen".
-                    int num2 = -1;
+                    int id = -1;
 
                     if (!reader.IsDBNull(0))
                     {
-                        num2 = reader.GetInt32(0);
+                        id = reader.GetInt32(0);
                     }
 
                     if (!reader.IsDBNull(1))
                     {
-                        text2 = reader.GetString(1);
+                        numefirma = reader.GetString(1);
                     }
 
                     if (!reader.IsDBNull(2))
                     {
-                        text3 = reader.GetString(2);
+                        localitate = reader.GetString(2);
                     }
 
                     if (!reader.IsDBNull(3))
                     {
-                        text4 = reader.GetString(3);
+                        cui = reader.GetString(3);
                     }
 
                     if (!reader.IsDBNull(4))
                     {
-                        text5 = reader.GetString(4);
+                        strada = reader.GetString(4);
                     }
 
                     this.dataGridView_list.Rows.Add();
-                    this.dataGridView_list.Rows[num].Cells["IdColumn"].Value = num2;
-                    this.dataGridView_list.Rows[num].Cells["FirmaColumn"].Value = text2;
+                    this.dataGridView_list.Rows[row_index].Cells["IdColumn"].Value = id;
+                    this.dataGridView_list.Rows[row_index].Cells["FirmaColumn"].Value = numefirma;
                     // Reader indexes follow the SELECT order (2 is LOCALITATE, 3 is CUI), not the
                     // grid column order.
-                    this.dataGridView_list.Rows[num].Cells["CuiColumn"].Value = text4;
-                    this.dataGridView_list.Rows[num].Cells["LocColumn"].Value = text3;
-                    this.dataGridView_list.Rows[num].Cells["StradaColumn"].Value = text5;
-                    num++;
+                    this.dataGridView_list.Rows[row_index].Cells["CuiColumn"].Value = cui;
+                    this.dataGridView_list.Rows[row_index].Cells["LocColumn"].Value = localitate;
+                    this.dataGridView_list.Rows[row_index].Cells["StradaColumn"].Value = strada;
+                    row_index++;
                 }
                 reader.Close();
                 reader.Dispose();

@@ -187,7 +187,7 @@ namespace Bar
             try
             {
                 // Adaugare antet
-                string s1 = "";
+                string head_text = "";
 
                 if (System.IO.File.Exists(vfu.root_path + @"/bg/logo.jpg"))
                 {
@@ -202,10 +202,10 @@ namespace Bar
 
 
 
-                s1 = vfu.SET_ComandaText(1);
-                if (s1.Length > 0)
+                head_text = vfu.SET_ComandaText(1);
+                if (head_text.Length > 0)
                 {
-                    mypage.DrawString(s1, HeaderFont, brush, ((page_right - page_left) / 2) - mypage.MeasureString(s1, HeaderFont).Width / 2, py);
+                    mypage.DrawString(head_text, HeaderFont, brush, ((page_right - page_left) / 2) - mypage.MeasureString(head_text, HeaderFont).Width / 2, py);
                     GoNextLine(20);
 
 

@@ -56,23 +56,23 @@ namespace Hotel
 		/// </summary>
 		private string SplitString(string str2split, int strlength)
 		{
-			string text = "";
-			bool flag = false;
-			while (!flag)
+			string result = "";
+			bool done = false;
+			while (!done)
 			{
 				if (str2split.Length < strlength)
 				{
-					text += str2split;
-					flag = true;
+					result += str2split;
+					done = true;
 				}
 				else
 				{
-					text = text + str2split.Substring(0, strlength) + "\n";
+					result = result + str2split.Substring(0, strlength) + "\n";
 					str2split = str2split.Substring(strlength);
-					flag = false;
+					done = false;
 				}
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -172,9 +172,9 @@ namespace Hotel
 				cell.Border = 10;
 				cell.HorizontalAlignment = 0;
 				table.AddCell(cell);
-				decimal num = 0m;
-				decimal num2 = 0m;
-				decimal num3 = 0m;
+				decimal total_cazare = 0m;
+				decimal total_taxa = 0m;
+				decimal total_factura = 0m;
 				for (int i = 0; i < dgv.Rows.Count; i++)
 				{
 					// Rows without an Id are skipped, such as the grid's empty new-row
@@ -200,46 +200,46 @@ namespace Hotel
 						// An amount that is missing or does not parse in the current culture is
 						// printed as 0 and counted as 0 in the totals, instead of stopping the
 						// report.
-						decimal num4 = 0m;
+						decimal cazare = 0m;
 						try
 						{
-							num4 = decimal.Parse(dgv.Rows[i].Cells["CazareColumn"].Value.ToString());
+							cazare = decimal.Parse(dgv.Rows[i].Cells["CazareColumn"].Value.ToString());
 						}
 						catch (Exception)
 						{
 						}
-						decimal num5 = 0m;
+						decimal taxa = 0m;
 						try
 						{
-							num5 = decimal.Parse(dgv.Rows[i].Cells["TaxaColumn"].Value.ToString());
+							taxa = decimal.Parse(dgv.Rows[i].Cells["TaxaColumn"].Value.ToString());
 						}
 						catch (Exception)
 						{
 						}
-						decimal num6 = 0m;
+						decimal total = 0m;
 						try
 						{
-							num6 = decimal.Parse(dgv.Rows[i].Cells["TotalColumn"].Value.ToString());
+							total = decimal.Parse(dgv.Rows[i].Cells["TotalColumn"].Value.ToString());
 						}
 						catch (Exception)
 						{
 						}
-						num += num4;
-						num2 += num5;
-						num3 += num6;
-						cell = new Cell(new Phrase(10f, num4.ToString(), FontFactory.GetFont("Courier", 10f)));
+						total_cazare += cazare;
+						total_taxa += taxa;
+						total_factura += total;
+						cell = new Cell(new Phrase(10f, cazare.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
 						// Alignment 2 is right-aligned, so amounts line up by their last digit.
 						// The totals row below uses 0, which is left-aligned.
 						cell.HorizontalAlignment = 2;
 						table.AddCell(cell);
-						cell = new Cell(new Phrase(10f, num5.ToString(), FontFactory.GetFont("Courier", 10f)));
+						cell = new Cell(new Phrase(10f, taxa.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
 						cell.HorizontalAlignment = 2;
 						table.AddCell(cell);
-						cell = new Cell(new Phrase(10f, num6.ToString(), FontFactory.GetFont("Courier", 10f)));
+						cell = new Cell(new Phrase(10f, total.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
 						cell.HorizontalAlignment = 2;
@@ -259,17 +259,17 @@ namespace Hotel
 				cell.Border = 14;
 				cell.HorizontalAlignment = 0;
 				table.AddCell(cell);
-				cell = new Cell(new Phrase(10f, num.ToString(), FontFactory.GetFont("Courier", 10f)));
+				cell = new Cell(new Phrase(10f, total_cazare.ToString(), FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 1;
 				cell.Border = 10;
 				cell.HorizontalAlignment = 0;
 				table.AddCell(cell);
-				cell = new Cell(new Phrase(10f, num2.ToString(), FontFactory.GetFont("Courier", 10f)));
+				cell = new Cell(new Phrase(10f, total_taxa.ToString(), FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 1;
 				cell.Border = 10;
 				cell.HorizontalAlignment = 0;
 				table.AddCell(cell);
-				cell = new Cell(new Phrase(10f, num3.ToString(), FontFactory.GetFont("Courier", 10f)));
+				cell = new Cell(new Phrase(10f, total_factura.ToString(), FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 1;
 				cell.Border = 10;
 				cell.HorizontalAlignment = 0;
@@ -284,13 +284,13 @@ namespace Hotel
 
 
             }
-			catch (DocumentException ex2)
+			catch (DocumentException ex)
 			{
-				Console.Error.WriteLine(ex2.Message);
+				Console.Error.WriteLine(ex.Message);
 			}
-			catch (IOException ex3)
+			catch (IOException ex)
 			{
-				Console.Error.WriteLine(ex3.Message);
+				Console.Error.WriteLine(ex.Message);
 			}
 			// Close runs after either caught exception, so an opened document is still finished
 			// with whatever content was already added.
@@ -385,11 +385,11 @@ namespace Hotel
                         // DataColumn and ScadentColumn must hold DateTime values. The casts throw
                         // for any other type, including null, and that exception is not caught
                         // here.
-                        DateTime dtval = (DateTime)dgv.Rows[i].Cells["DataColumn"].Value;
-                        DateTime dtval2 = (DateTime)dgv.Rows[i].Cells["ScadentColumn"].Value;
+                        DateTime data_factura = (DateTime)dgv.Rows[i].Cells["DataColumn"].Value;
+                        DateTime data_scadent = (DateTime)dgv.Rows[i].Cells["ScadentColumn"].Value;
                         // The issue date and the due date share one cell on two lines, matching
                         // the two-line "Data Fact.\nScadent" header.
-                        cell = new Cell(new Phrase(10f, dtval.ToString(vfu.clientdateformat) + "\n" + dtval2.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 10f)));
+                        cell = new Cell(new Phrase(10f, data_factura.ToString(vfu.clientdateformat) + "\n" + data_scadent.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 10f)));
                         cell.Colspan = 1;
                         cell.Border = 10;
                         cell.HorizontalAlignment = 0;
@@ -413,13 +413,13 @@ namespace Hotel
                 }
                 document.Add(table);
             }
-            catch (DocumentException ex2)
+            catch (DocumentException ex)
             {
-                Console.Error.WriteLine(ex2.Message);
+                Console.Error.WriteLine(ex.Message);
             }
-            catch (IOException ex3)
+            catch (IOException ex)
             {
-                Console.Error.WriteLine(ex3.Message);
+                Console.Error.WriteLine(ex.Message);
             }
             document.Close();
             return file;

@@ -39,20 +39,20 @@ namespace Hotel
             // two to four form the first name, so for "POP ION MARIA ANA ELENA" the surname is
             // "POP" and the first name is "ION MARIA ANA", with "ELENA" dropped. A double space
             // yields an empty token, which still takes one of the three first-name slots.
-            string[] x1 = vfu.GetNumeDistribuitor(turist_id).Split(' ');
-            string nume = x1[0];
+            string[] nume_parts = vfu.GetNumeDistribuitor(turist_id).Split(' ');
+            string nume = nume_parts[0];
             string prenume = "";
-            if (x1.Length > 1)
+            if (nume_parts.Length > 1)
             {
-                prenume = x1[1];
+                prenume = nume_parts[1];
             }
-            if (x1.Length > 2)
+            if (nume_parts.Length > 2)
             {
-                prenume += " " + x1[2];
+                prenume += " " + nume_parts[2];
             }
-            if (x1.Length > 3)
+            if (nume_parts.Length > 3)
             {
-                prenume += " " + x1[3];
+                prenume += " " + nume_parts[3];
             }
 
             DateTime naschere = vfu.GetDataNasteriiDistribuitor(turist_id);
@@ -66,12 +66,12 @@ namespace Hotel
             // The registry field is read as "series number". The first token fills the SERIA cell
             // and the second fills the Nr. cell. Any further tokens are ignored, and with no space
             // the number stays empty.
-            string[] x5 = vfuvf.GetRegComDistribuitor(turist_id).Split(' ');
-            string nrhotincrom = x5[0];
+            string[] regcom_parts = vfuvf.GetRegComDistribuitor(turist_id).Split(' ');
+            string nrhotincrom = regcom_parts[0];
             string nrhotincrom_comp = "";
-            if (x5.Length>1)
+            if (regcom_parts.Length>1)
             {
-                nrhotincrom_comp = x5[1];
+                nrhotincrom_comp = regcom_parts[1];
             }
 
 

@@ -38,24 +38,24 @@ namespace Hotel {
         /// </summary>
         private string SplitString(string str2split, int strlength)
         {
-            string str = "";
-            bool flag = false;
+            string result = "";
+            bool done = false;
 
-            while (!flag)
+            while (!done)
             {
                 if (str2split.Length < strlength)
                 {
-                    str = str + str2split;
-                    flag = true;
+                    result = result + str2split;
+                    done = true;
                 }
                 else
                 {
-                    str = str + str2split.Substring(0, strlength) + "\n";
+                    result = result + str2split.Substring(0, strlength) + "\n";
                     str2split = str2split.Substring(strlength);
-                    flag = false;
+                    done = false;
                 }
             }
-            return str;
+            return result;
         }
 
         private iTextSharp.text.Table PrintFoot(){

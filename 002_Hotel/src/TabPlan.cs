@@ -428,8 +428,8 @@ namespace Hotel
                 // current page, nothing is drawn.
                 for (int j = 0; j < dv_rez.RowCount; j++)
                 {
-                    int tmepval = int.Parse(dv_rez.Rows[j].Cells["CamIdColumn"].Value.ToString());
-                    if (tmepval == camera_id)
+                    int row_camera_id = int.Parse(dv_rez.Rows[j].Cells["CamIdColumn"].Value.ToString());
+                    if (row_camera_id == camera_id)
                     {
                         foundidx = j;
                         cameragasita = true;

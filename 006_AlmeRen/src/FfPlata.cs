@@ -127,9 +127,9 @@ namespace AlmeRen
 			this.lbl_total.Text = this.total_plata.ToString();
 			try
 			{
-				bool flag = false;
-				bool flag2 = false;
-				bool flag3 = false;
+				bool tichetEndsWithDot = false;
+				bool cardEndsWithDot = false;
+				bool cecEndsWithDot = false;
 				// With a total of zero or less, the boxes are not re-read and paid is summed from
 				// the stored amounts.
 				if (this.total_plata > 0m)
@@ -141,7 +141,7 @@ namespace AlmeRen
 						// the dot be put back after parsing.
 						if (this.box_cec.Text.Length > 0 && this.box_cec.Text.Substring(this.box_cec.Text.Length - 1, 1) == ".")
 						{
-							flag3 = true;
+							cecEndsWithDot = true;
 						}
 						this.plata_cec = decimal.Parse(this.box_cec.Text);
 						this.plata_cec = Math.Round(this.plata_cec, 2, MidpointRounding.AwayFromZero);
@@ -156,7 +156,7 @@ namespace AlmeRen
 					{
 						if (this.box_card.Text.Length > 0 && this.box_card.Text.Substring(this.box_card.Text.Length - 1, 1) == ".")
 						{
-							flag2 = true;
+							cardEndsWithDot = true;
 						}
 						this.plata_card = decimal.Parse(this.box_card.Text);
 						this.plata_card = Math.Round(this.plata_card, 2, MidpointRounding.AwayFromZero);
@@ -170,7 +170,7 @@ namespace AlmeRen
 					{
 						if (this.box_tichet.Text.Length > 0 && this.box_tichet.Text.Substring(this.box_tichet.Text.Length - 1, 1) == ".")
 						{
-							flag = true;
+							tichetEndsWithDot = true;
 						}
 						this.plata_tichet = decimal.Parse(this.box_tichet.Text);
 						this.plata_tichet = Math.Round(this.plata_tichet, 2, MidpointRounding.AwayFromZero);
@@ -220,17 +220,17 @@ namespace AlmeRen
 					// directly.
 					if (this.plata_cec + this.plata_card + this.plata_tichet < this.total_plata && !this.box_numerar.Focused)
 					{
-						decimal d = this.total_plata - (this.plata_cec + this.plata_card + this.plata_tichet);
-						d = Math.Round(d, 2, MidpointRounding.AwayFromZero);
-						if (this.plata_numerar < d)
+						decimal remainder = this.total_plata - (this.plata_cec + this.plata_card + this.plata_tichet);
+						remainder = Math.Round(remainder, 2, MidpointRounding.AwayFromZero);
+						if (this.plata_numerar < remainder)
 						{
-							this.plata_numerar = d;
+							this.plata_numerar = remainder;
 						}
 						// Without change printed on the receipt, cash is also clamped down to the
 						// remainder, so no change is ever shown.
-						if (!this.afisarerestpebon && this.plata_numerar > d)
+						if (!this.afisarerestpebon && this.plata_numerar > remainder)
 						{
-							this.plata_numerar = d;
+							this.plata_numerar = remainder;
 						}
 					}
 					// Non-cash methods covering the total exactly leave no room for cash.
@@ -258,30 +258,30 @@ namespace AlmeRen
 				}
 				if (!this.box_cec.Focused)
 				{
-					string text = this.plata_cec.ToString();
-					if (flag3)
+					string cecText = this.plata_cec.ToString();
+					if (cecEndsWithDot)
 					{
-						text += ".";
+						cecText += ".";
 					}
-					this.box_cec.Text = text;
+					this.box_cec.Text = cecText;
 				}
 				if (!this.box_card.Focused)
 				{
-					string text2 = this.plata_card.ToString();
-					if (flag2)
+					string cardText = this.plata_card.ToString();
+					if (cardEndsWithDot)
 					{
-						text2 += ".";
+						cardText += ".";
 					}
-					this.box_card.Text = text2;
+					this.box_card.Text = cardText;
 				}
 				if (!this.box_tichet.Focused)
 				{
-					string text3 = this.plata_tichet.ToString();
-					if (flag)
+					string tichetText = this.plata_tichet.ToString();
+					if (tichetEndsWithDot)
 					{
-						text3 += ".";
+						tichetText += ".";
 					}
-					this.box_tichet.Text = text3;
+					this.box_tichet.Text = tichetText;
 				}
 				this.lbl_achitat.Text = this.achitat.ToString();
 				this.lbl_rest.Text = this.rest.ToString();
@@ -337,16 +337,16 @@ namespace AlmeRen
 							{
 								fbDataReader.GetInt32(0);
 							}
-							string text = "N/A";
+							string denumire = "N/A";
 							if (!fbDataReader.IsDBNull(1))
 							{
-								text = fbDataReader.GetString(1);
+								denumire = fbDataReader.GetString(1);
 							}
 							if (!fbDataReader.IsDBNull(2))
 							{
 								fbDataReader.GetDecimal(2);
 							}
-							this.combo_tichet.Items.Add(text);
+							this.combo_tichet.Items.Add(denumire);
 						}
 						if (this.combo_tichet.Items.Count > 0)
 						{
@@ -377,15 +377,15 @@ namespace AlmeRen
 			{
 				if (this.combo_tichet.SelectedIndex >= 0)
 				{
-					decimal d = 0m;
+					decimal valoareTichet = 0m;
 					if (this.combo_tichet.SelectedItem != null)
 					{
-						string text = this.combo_tichet.SelectedItem.ToString();
-						d = this.vfu.GetValoareTichet(text);
+						string denumireTichet = this.combo_tichet.SelectedItem.ToString();
+						valoareTichet = this.vfu.GetValoareTichet(denumireTichet);
 					}
 					// A zero voucher value throws here; the exception is logged and the spinner
 					// keeps its old limits.
-					this.maxTichets = Math.Truncate(this.total_plata / d);
+					this.maxTichets = Math.Truncate(this.total_plata / valoareTichet);
 					this.num_tichetnr.Minimum = 1m;
 					this.num_tichetnr.Maximum = this.maxTichets;
 					this.num_tichetnr.Value = 1m;
@@ -415,14 +415,14 @@ namespace AlmeRen
 		{
 			try
 			{
-				int num = (int)this.num_tichetnr.Value;
-				decimal d = 0m;
+				int tichetCount = (int)this.num_tichetnr.Value;
+				decimal valoareTichet = 0m;
 				if (this.combo_tichet.SelectedItem != null)
 				{
-					string text = this.combo_tichet.SelectedItem.ToString();
-					d = this.vfu.GetValoareTichet(text);
+					string denumireTichet = this.combo_tichet.SelectedItem.ToString();
+					valoareTichet = this.vfu.GetValoareTichet(denumireTichet);
 				}
-				decimal d2 = (decimal)num * d;
+				decimal d2 = (decimal)tichetCount * valoareTichet;
 				this.plata_tichet += d2;
 				this.plata_tichet = Math.Round(this.plata_tichet, 2, MidpointRounding.AwayFromZero);
 				this.plata_card = 0m;

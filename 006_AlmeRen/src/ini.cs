@@ -30,9 +30,9 @@ namespace AlmeRen
 		{
 			// Values of 255 or more characters come back truncated, because the buffer also holds
 			// the terminator; a missing key returns the empty default.
-			StringBuilder stringBuilder = new StringBuilder(255);
-			ini.GetPrivateProfileString(Section, Key, "", stringBuilder, 255, this.path);
-			return stringBuilder.ToString();
+			StringBuilder buffer = new StringBuilder(255);
+			ini.GetPrivateProfileString(Section, Key, "", buffer, 255, this.path);
+			return buffer.ToString();
 		}
 	}
 }
