@@ -532,7 +532,7 @@ namespace Bar
 
                 // The unit gross price comes from the local catalogue, not from the platform, so
                 // local and platform prices can differ.
-                decimal pret_brut = (decimal)vfu.GetPretBrutProdus(prod_id);
+                decimal pret_brut = vfu.GetPretBrutProdus(prod_id);
 
                 String SQLi = "";
 

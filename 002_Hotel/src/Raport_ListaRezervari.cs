@@ -235,7 +235,7 @@ namespace Hotel {
                     // -1 stands for "no billed partner" when the column is NULL. Only a positive
                     // id is looked up, so 0 or NULL leaves the last cell empty.
                     int facturat_pe=-1;
-                    if(!reader.IsDBNull(4)){int _fp=reader.GetInt32(4);facturat_pe=_fp;}
+                    if(!reader.IsDBNull(4)){facturat_pe=reader.GetInt32(4);}
                     if(!reader.IsDBNull(5)){string scop_cal=reader.GetString(5);}
                     string stare="";
                     if (facturat_pe>0){

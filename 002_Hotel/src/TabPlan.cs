@@ -526,15 +526,13 @@ namespace Hotel
             // precede the current page.
             MF.pack20show--;
             BuildCamereAllRez();
-            int pacr_tmp = MF.pack20show;
-            box_pag.Text = pacr_tmp.ToString();
+            box_pag.Text = MF.pack20show.ToString();
         }
         private void btn_pagright_Click(object sender, EventArgs e)
         {
             MF.pack20show++;
             BuildCamereAllRez();
-            int pacr_tmp = MF.pack20show;
-            box_pag.Text = pacr_tmp.ToString();
+            box_pag.Text = MF.pack20show.ToString();
         }
         private void dv_rez_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
@@ -562,16 +560,14 @@ namespace Hotel
         }
         private void btn_dt_back_Click(object sender, EventArgs e)
         {
-            DateTime tmp = MF.DayZeroOnChart;
             // Setting dt_start.Value raises ValueChanged, which stores the date again and rebuilds
             // the grid.
-            MF.DayZeroOnChart = tmp.AddDays(-MF.zile_pe_pagina);
+            MF.DayZeroOnChart = MF.DayZeroOnChart.AddDays(-MF.zile_pe_pagina);
             dt_start.Value = MF.DayZeroOnChart;
         }
         private void btn_dt_fwd_Click(object sender, EventArgs e)
         {
-            DateTime tmp = MF.DayZeroOnChart;
-            MF.DayZeroOnChart = tmp.AddDays(MF.zile_pe_pagina);
+            MF.DayZeroOnChart = MF.DayZeroOnChart.AddDays(MF.zile_pe_pagina);
             dt_start.Value = MF.DayZeroOnChart;
         }
         private void combo_tip_camera_rez_SelectedIndexChanged(object sender, EventArgs e)

@@ -247,8 +247,7 @@ namespace MellaLix
 
                 try
                 {
-                    Microsoft.Office.Interop.Word.Document doc = aDoc;
-                    Microsoft.Office.Interop.Word.Range rng = doc.Content;
+                    Microsoft.Office.Interop.Word.Range rng = aDoc.Content;
                     Microsoft.Office.Interop.Word.Find fnd = rng.Find;
                     while (fnd.Execute(ref findObj, ref matchCaseObj, ref matchWholeWord, ref matchWildCards, ref matchSoundsLike, ref matchMatchAllWordForms, ref forward, ref wrap, ref format, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing))
                     {

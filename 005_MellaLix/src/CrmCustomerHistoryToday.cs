@@ -833,7 +833,7 @@ namespace MellaLix
                     if (reader1.Read())
                     {
                         if (!reader1.IsDBNull(0)) calltime = (int)Math.Round((double)reader1.GetInt32(0) / 60);
-                        if (!reader1.IsDBNull(1)) clc = (int)reader1.GetInt32(1);
+                        if (!reader1.IsDBNull(1)) clc = reader1.GetInt32(1);
 
                     }
                     reader1.Close();

@@ -422,8 +422,7 @@ namespace AlmeRen
 					string denumireTichet = this.combo_tichet.SelectedItem.ToString();
 					valoareTichet = this.vfu.GetValoareTichet(denumireTichet);
 				}
-				decimal d2 = (decimal)tichetCount * valoareTichet;
-				this.plata_tichet += d2;
+				this.plata_tichet += tichetCount * valoareTichet;
 				this.plata_tichet = Math.Round(this.plata_tichet, 2, MidpointRounding.AwayFromZero);
 				this.plata_card = 0m;
 				this.plata_cec = 0m;
@@ -449,8 +448,7 @@ namespace AlmeRen
 				// are still recalculated.
 				if (virtualKeyboard.nr2ret > 0m)
 				{
-					decimal nr2ret = virtualKeyboard.nr2ret;
-					this.box_numerar.Text = nr2ret.ToString();
+					this.box_numerar.Text = virtualKeyboard.nr2ret.ToString();
 				}
 			}
 			this.ReLoadPlata();
@@ -463,8 +461,7 @@ namespace AlmeRen
 				virtualKeyboard.ShowDialog();
 				if (virtualKeyboard.nr2ret > 0m)
 				{
-					decimal nr2ret = virtualKeyboard.nr2ret;
-					this.box_card.Text = nr2ret.ToString();
+					this.box_card.Text = virtualKeyboard.nr2ret.ToString();
 				}
 			}
 			this.ReLoadPlata();
@@ -477,8 +474,7 @@ namespace AlmeRen
 				virtualKeyboard.ShowDialog();
 				if (virtualKeyboard.nr2ret > 0m)
 				{
-					decimal nr2ret = virtualKeyboard.nr2ret;
-					this.box_tichet.Text = nr2ret.ToString();
+					this.box_tichet.Text = virtualKeyboard.nr2ret.ToString();
 				}
 			}
 			this.ReLoadPlata();
@@ -491,8 +487,7 @@ namespace AlmeRen
 				virtualKeyboard.ShowDialog();
 				if (virtualKeyboard.nr2ret > 0m)
 				{
-					decimal nr2ret = virtualKeyboard.nr2ret;
-					this.box_cec.Text = nr2ret.ToString();
+					this.box_cec.Text = virtualKeyboard.nr2ret.ToString();
 				}
 			}
 			this.ReLoadPlata();
