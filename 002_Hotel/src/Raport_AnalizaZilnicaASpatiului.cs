@@ -276,43 +276,43 @@ namespace Hotel
 
             cell = new Cell(new Phrase(10, "Turist", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Tara", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "SC", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Sosire", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Plecare", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Pret / noapte", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Facturat", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -399,7 +399,7 @@ namespace Hotel
 
                     cell = new Cell(new Phrase(7, dbstringnumeclient, FontFactory.GetFont(FontFactory.COURIER, 8)));
                     cell.Colspan = 1;
-                    cell.Border = cell.Border = Table.RIGHT_BORDER;
+                    cell.Border = Table.RIGHT_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
@@ -407,25 +407,25 @@ namespace Hotel
                     // lookup. The fourth column, labelled "SC", is filled from SCOP_CAL.
                     cell = new Cell(new Phrase(7, hut.GetTaraDistribuitor(dblongclientid), FontFactory.GetFont(FontFactory.COURIER, 8)));
                     cell.Colspan = 1;
-                    cell.Border = cell.Border = Table.RIGHT_BORDER;
+                    cell.Border = Table.RIGHT_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
                     cell = new Cell(new Phrase(7, dbstringtaraclient, FontFactory.GetFont(FontFactory.COURIER, 8)));
                     cell.Colspan = 1;
-                    cell.Border = cell.Border = Table.RIGHT_BORDER;
+                    cell.Border = Table.RIGHT_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
                     cell = new Cell(new Phrase(7, dbdatetimedatain.ToString(vfuvf.clientdateformat), FontFactory.GetFont(FontFactory.COURIER, 8)));
                     cell.Colspan = 1;
-                    cell.Border = cell.Border = Table.RIGHT_BORDER;
+                    cell.Border = Table.RIGHT_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
                     cell = new Cell(new Phrase(7, dbdatetimedataoutest.ToString(vfuvf.clientdateformat), FontFactory.GetFont(FontFactory.COURIER, 8)));
                     cell.Colspan = 1;
-                    cell.Border = cell.Border = Table.RIGHT_BORDER;
+                    cell.Border = Table.RIGHT_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
@@ -433,7 +433,7 @@ namespace Hotel
 
                     cell = new Cell(new Phrase(7, brut_text, FontFactory.GetFont(FontFactory.COURIER, 8)));
                     cell.Colspan = 1;
-                    cell.Border = cell.Border = Table.RIGHT_BORDER;
+                    cell.Border = Table.RIGHT_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
@@ -441,7 +441,7 @@ namespace Hotel
 
                     cell = new Cell(new Phrase(7, seria_numar_text, FontFactory.GetFont(FontFactory.COURIER, 8)));
                     cell.Colspan = 1;
-                    cell.Border = cell.Border = Table.RIGHT_BORDER;
+                    cell.Border = Table.RIGHT_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
                 }
@@ -464,13 +464,13 @@ namespace Hotel
             string final_total_text = total_brut + " " + vfuvf.ExchangeId;
             cell = new Cell(new Phrase(10, final_total_text, FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
+            cell.Border = Table.TOP_BORDER + Table.BOTTOM_BORDER + Table.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 

@@ -161,49 +161,49 @@ namespace Hotel
 
             defectCell = new Cell(new Phrase(10, "Tip", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "Ad", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "Cop", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "INTRARE", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "PROSOP", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "LENJERIE", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "IESIRE", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "OBS", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell); 
             // Running totals for the last row. The arrival-related totals are never incremented
@@ -323,19 +323,19 @@ namespace Hotel
 
                 defectCell = new Cell(new Phrase(7, camtipname, FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
 
                 defectCell = new Cell(new Phrase(7, tourists, FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
 
                 defectCell = new Cell(new Phrase(7, childrens, FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
 
@@ -343,32 +343,32 @@ namespace Hotel
                 // following columns always print "_".
                 defectCell = new Cell(new Phrase(7, occupied, FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
 
                 defectCell = new Cell(new Phrase(7, intreyes, FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
 
                 defectCell = new Cell(new Phrase(7, intreproy, FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
 
                 defectCell = new Cell(new Phrase(7, diselibereaza, FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
 
                 // The observations column is left blank for a handwritten note.
                 defectCell = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 defectCell.Colspan = 1;
-                defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                defectCell.Border = Rectangle.RIGHT_BORDER;
                 defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(defectCell);
             }
@@ -387,13 +387,13 @@ namespace Hotel
 
             defectCell = new Cell(new Phrase(7, totalpers.ToString(), FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(7, totalcopii.ToString(), FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
@@ -401,31 +401,31 @@ namespace Hotel
             // same count as the "X" marks above it.
             defectCell = new Cell(new Phrase(7, numoccupied.ToString(), FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(7, totalintrari.ToString(), FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(7, totalintrariproy.ToString(), FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(7, totalelibereaza.ToString(), FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(7, " ", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 

@@ -135,31 +135,31 @@ namespace Hotel {
 
             cs = new Cell(new Phrase(10, "Stare actuala",FontFactory.GetFont("Courier", 8)));
             cs.Colspan = 1;
-            cs.Border = cs.Border = 11;
+            cs.Border = 11;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs);
 
             cs = new Cell(new Phrase(10, "Turist",FontFactory.GetFont("Courier", 8)));
             cs.Colspan = 1;
-            cs.Border = cs.Border = 11;
+            cs.Border = 11;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs);
 
             cs = new Cell(new Phrase(10, "Sosire",FontFactory.GetFont("Courier", 8)));
             cs.Colspan = 1;
-            cs.Border = cs.Border = 11;
+            cs.Border = 11;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs);
 
             cs = new Cell(new Phrase(10, "Plecare",FontFactory.GetFont("Courier", 8)));
             cs.Colspan = 1;
-            cs.Border = cs.Border = 11;
+            cs.Border = 11;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs);
 
             cs = new Cell(new Phrase(10, "Facturat",FontFactory.GetFont("Courier", 8)));
             cs.Colspan = 1;
-            cs.Border = cs.Border = 11;
+            cs.Border = 11;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs); 
 
@@ -184,31 +184,31 @@ namespace Hotel {
                 
                 cs = new Cell(new Phrase(7, camstare, FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = cs.Border = 8;
+                cs.Border = 8;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs); 
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = cs.Border = 8;
+                cs.Border = 8;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs); 
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = cs.Border = 8;
+                cs.Border = 8;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs);
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = cs.Border = 8;
+                cs.Border = 8;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs); 
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = cs.Border = 8;
+                cs.Border = 8;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs);
                 
@@ -248,27 +248,27 @@ namespace Hotel {
                     turisti.AddCell(cs);
                     cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = cs.Border = 8;
+                    cs.Border = 8;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs);
                     cs = new Cell(new Phrase(7, vfuvf.GetNumeDistribuitor(client_id), FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = cs.Border = 8;
+                    cs.Border = 8;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs);
                     cs = new Cell(new Phrase(7, data_in.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = cs.Border = 8;
+                    cs.Border = 8;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs); 
                     cs = new Cell(new Phrase(7, data_out.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = cs.Border = 8;
+                    cs.Border = 8;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs); 
                     cs = new Cell(new Phrase(7, stare, FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = cs.Border = 8;
+                    cs.Border = 8;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs);
                 }

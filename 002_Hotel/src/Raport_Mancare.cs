@@ -164,33 +164,33 @@ namespace Hotel
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Tip", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 11;
+            hc.Border = 11;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Adulti", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 11;
+            hc.Border = 11;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Copii", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 11;
+            hc.Border = 11;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Brut", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 11;
+            hc.Border = 11;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Client", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 11;
+            hc.Border = 11;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
@@ -307,33 +307,33 @@ namespace Hotel
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, hut.GetTipCameraPrescurtare(tipcam), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, adulti.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, copii.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, micdejun_tax.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, nume_client, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
@@ -367,33 +367,33 @@ namespace Hotel
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, hut.GetTipCameraPrescurtare(tipcam), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, adulti.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, copii.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, pranz_tax.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, nume_client, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
@@ -423,33 +423,33 @@ namespace Hotel
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, hut.GetTipCameraPrescurtare(tipcam), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, adulti.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, copii.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, cina_tax.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, nume_client, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = hc.Border = 11;
+                                hc.Border = 11;
                                 hc.HorizontalAlignment = 0;
                                 TableRepMancare.AddCell(hc);
 
@@ -493,25 +493,25 @@ namespace Hotel
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, adultitotal.ToString(), FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 9;
+            hc.Border = 9;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, copiitotal.ToString(), FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 9;
+            hc.Border = 9;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, camtotal.ToString(), FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 9;
+            hc.Border = 9;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, "", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
-            hc.Border = hc.Border = 9;
+            hc.Border = 9;
             hc.HorizontalAlignment = 0;
             TableRepMancare.AddCell(hc);
 

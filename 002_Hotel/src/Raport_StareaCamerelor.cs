@@ -131,31 +131,31 @@ namespace Hotel
 
             c2 = new Cell(new Phrase(10, "Stare actuala", FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 1;
-            c2.Border = c2.Border = 11;
+            c2.Border = 11;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             
             c2 = new Cell(new Phrase(10, "Turist", FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 1;
-            c2.Border = c2.Border = 11;
+            c2.Border = 11;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             
             c2 = new Cell(new Phrase(10, "Sosire", FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 1;
-            c2.Border = c2.Border = 11;
+            c2.Border = 11;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             
             c2 = new Cell(new Phrase(10, "Plecare", FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 1;
-            c2.Border = c2.Border = 11;
+            c2.Border = 11;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             
             c2 = new Cell(new Phrase(10, "Facturat", FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 1;
-            c2.Border = c2.Border = 11;
+            c2.Border = 11;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             
@@ -177,27 +177,27 @@ namespace Hotel
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, camstare, FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = c2.Border = 8;
+                c2.Border = 8;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = c2.Border = 8;
+                c2.Border = 8;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = c2.Border = 8;
+                c2.Border = 8;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = c2.Border = 8;
+                c2.Border = 8;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = c2.Border = 8;
+                c2.Border = 8;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 //===========================
@@ -266,27 +266,27 @@ namespace Hotel
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = c2.Border = 8;
+                    c2.Border = 8;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mynumeclient, FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = c2.Border = 8;
+                    c2.Border = 8;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mydatain.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = c2.Border = 8;
+                    c2.Border = 8;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mydataout.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = c2.Border = 8;
+                    c2.Border = 8;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mynumedistrfact + myobservatii, FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = c2.Border = 8;
+                    c2.Border = 8;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
 

@@ -149,13 +149,13 @@ namespace Hotel
 
             defectCell = new Cell(new Phrase(10, "Zile nefolosite", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
             defectCell = new Cell(new Phrase(10, "Obs.", FontFactory.GetFont("Courier", 8)));
             defectCell.Colspan = 1;
-            defectCell.Border = defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
+            defectCell.Border = Rectangle.BOTTOM_BORDER | Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER;
             defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(defectCell);
 
@@ -199,13 +199,13 @@ namespace Hotel
 
                     defectCell = new Cell(new Phrase(7, days.ToString() + " zile", FontFactory.GetFont("Courier", 8)));
                     defectCell.Colspan = 1;
-                    defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                    defectCell.Border = Rectangle.RIGHT_BORDER;
                     defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                     datatable.AddCell(defectCell);
 
                     defectCell = new Cell(new Phrase(7, " ", FontFactory.GetFont("Courier", 8)));
                     defectCell.Colspan = 1;
-                    defectCell.Border = defectCell.Border = Rectangle.RIGHT_BORDER;
+                    defectCell.Border = Rectangle.RIGHT_BORDER;
                     defectCell.HorizontalAlignment = Element.ALIGN_LEFT;
                     datatable.AddCell(defectCell);
                 }
