@@ -76,7 +76,7 @@ namespace Enterprise.Tests
                 vfu.SET_PosNetTid(tid);
                 Assert.That(new VFUtils(con).GET_PosNetTid(), Is.EqualTo(tid));
                 Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM VF_SETTINGS WHERE VFKEY='POSNET_TID'"), Is.EqualTo(1), "one row per key");
-                // the first commit's reader of a value that GeneralSettings writes as text
+                // SET_BackupCount reads as a number a value that GeneralSettings writes as text
                 vfu.SetSettingsForItem("BackupCounter", "5");
                 Assert.That(vfu.SET_BackupCount(), Is.EqualTo(5));
             }

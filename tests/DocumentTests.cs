@@ -11,7 +11,7 @@ using ObneTra;
 
 namespace Enterprise.Tests
 {
-    /// <summary>The back office's document forms (issue 7): invoice, invoice from a till receipt and its
+    /// <summary>The back office's document forms: invoice, invoice from a till receipt and its
     /// reversal, retail reception, sales analysis, labels. Save paths show success boxes that take
     /// their default answer (TestDb.MessageBoxAnswer).</summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]

@@ -559,7 +559,7 @@ namespace MellaLix
             // 
             // imageListNode
             // 
-            this.imageListNode.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) }); // no .resx in the first commit: blank placeholders
+            this.imageListNode.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) }); // the project ships no .resx: blank placeholders
             this.imageListNode.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListNode.Images.SetKeyName(0, "ico_call_in_16w.png");
             this.imageListNode.Images.SetKeyName(1, "ico_call_out_16w.png");

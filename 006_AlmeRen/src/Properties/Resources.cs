@@ -1,4 +1,4 @@
-// Stands in for the designer-generated Resources class: the first commit holds no .resx and no image,
+// Stands in for the designer-generated Resources class: the project ships no .resx and no image,
 // so every image is a blank placeholder bitmap of the size its control shows it at.
 using System.Drawing;
 

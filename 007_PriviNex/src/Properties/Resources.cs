@@ -1,5 +1,5 @@
 // Stands in for the designer-generated Resources class (Resources.Designer.cs, left out of the build):
-// the first commit holds no .resx and no image, so every image is a blank placeholder bitmap.
+// the project ships no .resx and no image, so every image is a blank placeholder bitmap.
 using System.Drawing;
 
 namespace PriviNex.Properties
