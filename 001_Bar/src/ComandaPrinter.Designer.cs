@@ -738,7 +738,7 @@ namespace Bar
 						else
 						{
 							mypage.DrawString(produs.ToUpper(),
-								Font_10N,brush,(float)page_left, (float)py);
+								Font_10N,brush,page_left, py);
 							GoNextLine(17);
 						}
 				
@@ -894,7 +894,7 @@ namespace Bar
 							else
 							{
 								mypage.DrawString(produs.ToUpper(),
-									Font_10N,brush,(float)page_left, (float)py);
+									Font_10N,brush,page_left, py);
 								GoNextLine(17);
 							}
 						}

@@ -12,19 +12,19 @@ namespace Bar
     public class StocCurentTermicPrinter
     {
         Graphics mypage;
-        Font Font_6N = new Font("Arial", (float)6, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
-        Font Font_8I = new Font("Arial", (float)8, FontStyle.Italic, GraphicsUnit.Point, ((byte)0));
-        Font Font_8B = new Font("Arial", (float)8, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
-        Font Font_8N = new Font("Arial", (float)8, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
-        Font Font_9B = new Font("Arial", (float)9, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
-        Font Font_9N = new Font("Arial", (float)9, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
-        Font Font_9I = new Font("Arial", (float)9, FontStyle.Italic, GraphicsUnit.Point, ((byte)0));
-        Font Font_11N = new Font("Arial", (float)11, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
-        Font Font_11B = new Font("Arial", (float)11, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
-        Font Font_12N = new Font("Arial", (float)12, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
-        Font Font_12B = new Font("Arial", (float)12, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
-        Font Font_14N = new Font("Arial", (float)14, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
-        Font Font_14B = new Font("Arial", (float)14, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
+        Font Font_6N = new Font("Arial", 6, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
+        Font Font_8I = new Font("Arial", 8, FontStyle.Italic, GraphicsUnit.Point, ((byte)0));
+        Font Font_8B = new Font("Arial", 8, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
+        Font Font_8N = new Font("Arial", 8, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
+        Font Font_9B = new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
+        Font Font_9N = new Font("Arial", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
+        Font Font_9I = new Font("Arial", 9, FontStyle.Italic, GraphicsUnit.Point, ((byte)0));
+        Font Font_11N = new Font("Arial", 11, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
+        Font Font_11B = new Font("Arial", 11, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
+        Font Font_12N = new Font("Arial", 12, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
+        Font Font_12B = new Font("Arial", 12, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
+        Font Font_14N = new Font("Arial", 14, FontStyle.Regular, GraphicsUnit.Point, ((byte)0));
+        Font Font_14B = new Font("Arial", 14, FontStyle.Bold, GraphicsUnit.Point, ((byte)0));
 
         Font HeaderFont;
         Font TextFont;
