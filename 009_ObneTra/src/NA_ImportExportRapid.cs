@@ -58,8 +58,7 @@ namespace ObneTra
             // logs to the same file.
             this.logname = this.vfu.root_path + "/log/import_export_log/" + DateTime.Now.ToString(this.vfu.filenameformat) + ".log";
             this.FillGest();
-            string str = this.vfu.SET_SYNC_DIRNAME();
-            this.box_filename.Text = str;
+            this.box_filename.Text = this.vfu.SET_SYNC_DIRNAME();
         }
 
         private void btn_browse_Click(object sender, EventArgs e)
