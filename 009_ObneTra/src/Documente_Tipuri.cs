@@ -53,8 +53,7 @@ namespace ObneTra
 			this.vfu.SetTableStyle(this.dataGridView_list, "Tbl_Gri");
             this.vfu.SetTableStyle(this.dataGridView_words, "Tbl_Gri");
 			// The folder is created up front so the Browse copy always has a target directory.
-			bool flag = !System.IO.Directory.Exists(vfu.root_path + "/DocumentTemplates");
-			if (flag)
+			if (!System.IO.Directory.Exists(vfu.root_path + "/DocumentTemplates"))
 			{
 				System.IO.Directory.CreateDirectory(vfu.root_path + "/DocumentTemplates");
 			}
@@ -91,20 +90,17 @@ namespace ObneTra
 				while (dataReader.Read())
                 {
 					int num2 = -1;
-					bool flag = !dataReader.IsDBNull(0);
-					if (flag)
+					if (!dataReader.IsDBNull(0))
 					{
 						num2 = dataReader.GetInt32(0);
 					}
 					string value = "N/A";
-					bool flag2 = !dataReader.IsDBNull(1);
-					if (flag2)
+					if (!dataReader.IsDBNull(1))
 					{
 						value = dataReader.GetString(1);
 					}
 					string value2 = "N/A";
-					bool flag3 = !dataReader.IsDBNull(2);
-					if (flag3)
+					if (!dataReader.IsDBNull(2))
 					{
 						value2 = dataReader.GetString(2);
 					}
@@ -141,20 +137,17 @@ namespace ObneTra
 				while (dataReader.Read())
 				{
 					int num2 = -1;
-					bool flag = !dataReader.IsDBNull(0);
-					if (flag)
+					if (!dataReader.IsDBNull(0))
 					{
 						num2 = dataReader.GetInt32(0);
 					}
 					string value = "N/A";
-					bool flag2 = !dataReader.IsDBNull(1);
-					if (flag2)
+					if (!dataReader.IsDBNull(1))
 					{
 						value = dataReader.GetString(1);
 					}
 					string value2 = "N/A";
-					bool flag3 = !dataReader.IsDBNull(2);
-					if (flag3)
+					if (!dataReader.IsDBNull(2))
 					{
 						value2 = dataReader.GetString(2);
 					}
@@ -188,51 +181,43 @@ namespace ObneTra
 				for (int i = 0; i < this.dataGridView_list.Rows.Count; i++)
 				{
 					int num = -1;
-					bool flag = this.dataGridView_list.Rows[i].Cells["IdColumn"].Value != null;
-					if (flag)
+					if (this.dataGridView_list.Rows[i].Cells["IdColumn"].Value != null)
 					{
 						num = int.Parse(this.dataGridView_list.Rows[i].Cells["IdColumn"].Value.ToString());
 					}
 					string text = "";
-					bool flag2 = this.dataGridView_list.Rows[i].Cells["NumeColumn"].Value != null;
-					if (flag2)
+					if (this.dataGridView_list.Rows[i].Cells["NumeColumn"].Value != null)
 					{
 						text = this.dataGridView_list.Rows[i].Cells["NumeColumn"].Value.ToString();
 					}
 					// Names and file names are cut to 240 characters, so a 300-character name is
 					// stored as its first 240.
-					bool flag3 = text.Length > 240;
-					if (flag3)
+					if (text.Length > 240)
 					{
 						text = text.Substring(0, 240);
 					}
 					string text2 = "";
-					bool flag4 = this.dataGridView_list.Rows[i].Cells["TemplateColumn"].Value != null;
-					if (flag4)
+					if (this.dataGridView_list.Rows[i].Cells["TemplateColumn"].Value != null)
 					{
 						text2 = this.dataGridView_list.Rows[i].Cells["TemplateColumn"].Value.ToString();
 					}
-					bool flag5 = text2.Length > 240;
-					if (flag5)
+					if (text2.Length > 240)
 					{
 						text2 = text2.Substring(0, 240);
 					}
 					// SRC is always written as an empty string.
 					string text3 = "";
-					bool flag6 = num == -1;
-					if (flag6)
+					if (num == -1)
 					{
 						// A new row with a blank name is skipped. This also skips the grid's empty
 						// new-row placeholder.
-						bool flag7 = text.Trim().Length > 0;
-						if (flag7)
+						if (text.Trim().Length > 0)
 						{
 							IDbCommand dbCommand = this.vfdbcon.CreateCommand();
 							dbCommand.CommandText = "SELECT max(ID) FROM DOCS_TIP";
 							IDataReader dataReader = dbCommand.ExecuteReader(CommandBehavior.SingleRow);
 							int num2 = 0;
-							bool flag8 = dataReader.Read() && !dataReader.IsDBNull(0);
-							if (flag8)
+							if (dataReader.Read() && !dataReader.IsDBNull(0))
 							{
 								num2 = dataReader.GetInt32(0);
 							}
@@ -255,8 +240,7 @@ namespace ObneTra
 					}
 					else
 					{
-						bool flag9 = text.Trim().Length > 0;
-						if (flag9)
+						if (text.Trim().Length > 0)
 						{
 							IDbCommand dbCommand = this.vfdbcon.CreateCommand();
 							dbCommand.CommandText = "UPDATE DOCS_TIP SET NUME=@NUME,TEMPLATE=@TEMPLATE,SRC=@SRC WHERE ID=@ID";
@@ -338,16 +322,15 @@ namespace ObneTra
             // Reloading drops any unsaved edits in the list.
             if (e.ColumnIndex == this.DelColumn.Index && e.RowIndex > -1)
 			{
-				bool flag2 = System.Windows.Forms.MessageBox.Show("Sterg template-ul " + this.dataGridView_list["TemplateColumn", e.RowIndex].Value + " ?", "Confirmare", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes;
-				if (flag2)
+				if (System.Windows.Forms.MessageBox.Show("Sterg template-ul " + this.dataGridView_list["TemplateColumn", e.RowIndex].Value + " ?", "Confirmare", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
 				{
 					// A row not yet saved has no ID and is only dropped from the list by the reload.
 					if (this.dataGridView_list.Rows[e.RowIndex].Cells["IdColumn"].Value != null)
 					{
 					FbCommand fbCommand = this.vfdbcon.CreateCommand();
-                    ((IDbCommand)fbCommand).CommandText = "DELETE FROM DOCS_TIP WHERE ID=" + this.dataGridView_list.Rows[e.RowIndex].Cells["IdColumn"].Value;
-					((IDbCommand)fbCommand).ExecuteNonQuery();
-					((System.IDisposable)fbCommand).Dispose();
+                    fbCommand.CommandText = "DELETE FROM DOCS_TIP WHERE ID=" + this.dataGridView_list.Rows[e.RowIndex].Cells["IdColumn"].Value;
+					fbCommand.ExecuteNonQuery();
+					fbCommand.Dispose();
 					}
 					this.LoadValues();
 				}
@@ -357,8 +340,7 @@ namespace ObneTra
             if (e.ColumnIndex == this.ShowColumn.Index && e.RowIndex > -1 && Convert.ToString(this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value).Length > 2)
 			{
 				string text = this.vfu.root_path + "/DocumentTemplates/" + this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value;
-				bool flag3 = System.IO.File.Exists(text);
-				if (flag3)
+				if (System.IO.File.Exists(text))
 				{
 					System.Diagnostics.Process.Start(text);
 				}
@@ -395,26 +377,22 @@ namespace ObneTra
                 for (int i = 0; i < this.dataGridView_words.Rows.Count; i++)
                 {
                     int num = -1;
-                    bool flag = this.dataGridView_words.Rows[i].Cells["WIdColumn"].Value != null;
-                    if (flag)
+                    if (this.dataGridView_words.Rows[i].Cells["WIdColumn"].Value != null)
                     {
                         num = int.Parse(this.dataGridView_words.Rows[i].Cells["WIdColumn"].Value.ToString());
                     }
                     string text = "";
-                    bool flag2 = this.dataGridView_words.Rows[i].Cells["WCuvantColumn"].Value != null;
-                    if (flag2)
+                    if (this.dataGridView_words.Rows[i].Cells["WCuvantColumn"].Value != null)
                     {
                         text = this.dataGridView_words.Rows[i].Cells["WCuvantColumn"].Value.ToString();
                     }
                     string text2 = "";
-                    bool flag3 = this.dataGridView_words.Rows[i].Cells["WDescriereColumn"].Value != null;
-                    if (flag3)
+                    if (this.dataGridView_words.Rows[i].Cells["WDescriereColumn"].Value != null)
                     {
                         text2 = this.dataGridView_words.Rows[i].Cells["WDescriereColumn"].Value.ToString();
                     }
                     
-                    bool flag6 = num == -1;
-                    if (flag6)
+                    if (num == -1)
                     {
                         if (text2.Trim().Length > 0 && selectedDocId > 0)
                         {
@@ -422,8 +400,7 @@ namespace ObneTra
                             dbCommand.CommandText = "SELECT max(ID) FROM DOCS_DETAIL";
                             IDataReader dataReader = dbCommand.ExecuteReader(CommandBehavior.SingleRow);
                             int num2 = 0;
-                            bool flag8 = dataReader.Read() && !dataReader.IsDBNull(0);
-                            if (flag8)
+                            if (dataReader.Read() && !dataReader.IsDBNull(0))
                             {
                                 num2 = dataReader.GetInt32(0);
                             }
@@ -476,8 +453,7 @@ namespace ObneTra
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
