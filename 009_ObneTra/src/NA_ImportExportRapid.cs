@@ -169,47 +169,47 @@ namespace ObneTra
                 FbCommand command = this.vfdbcon.CreateCommand();
                 command.CommandText = "SELECT ID FROM RECEPTIE WHERE EXPORTED!='YES' ORDER BY ID";
                 FbDataReader reader = command.ExecuteReader();
-                int num2 = 0;
+                int exportedCount = 0;
                 int failedCount = 0;
                 while (reader.Read())
                 {
                     try
                     {
-                        int num7 = reader.GetInt32(0);
+                        int recId = reader.GetInt32(0);
                         TextWriter recWriter = new StringWriter();
                         FbCommand command2 = this.vfdbcon.CreateCommand();
-                        command2.CommandText = "SELECT PROD_ID, CANTITATEA, VALOARE_BUC, TVA_ID FROM RECEPTIE_PROD WHERE REC_ID=" + num7;
+                        command2.CommandText = "SELECT PROD_ID, CANTITATEA, VALOARE_BUC, TVA_ID FROM RECEPTIE_PROD WHERE REC_ID=" + recId;
                         FbDataReader reader2 = command2.ExecuteReader();
                         while (reader2.Read())
                         {
                             string productId = reader2.GetString(0);
-                            decimal num9 = reader2.GetDecimal(1);
+                            decimal cantitate = reader2.GetDecimal(1);
                             // Quantity is rounded to 3 places, away from zero on a tie: 2.0005
                             // becomes 2.001.
-                            num9 = Math.Round(num9, 3, MidpointRounding.AwayFromZero);
-                            decimal num10 = reader2.GetDecimal(2);
+                            cantitate = Math.Round(cantitate, 3, MidpointRounding.AwayFromZero);
+                            decimal valoareBuc = reader2.GetDecimal(2);
                             // Unit value is rounded to 4 places, away from zero on a tie: 1.23455
                             // becomes 1.2346.
-                            num10 = Math.Round(num10, 4, MidpointRounding.AwayFromZero);
+                            valoareBuc = Math.Round(valoareBuc, 4, MidpointRounding.AwayFromZero);
                             string numeProdus = this.vfu.GetNumeProdus(productId);
                             decimal pretBrutProdus = this.vfu.GetPretBrutProdus(productId);
                             // The VAT value comes from the product's own VAT id, looked up at
                             // export time.
-                            decimal num13 = this.vfu.GetValueTva(this.vfu.GetTvaId4Produs(productId));
+                            decimal valoareTva = this.vfu.GetValueTva(this.vfu.GetTvaId4Produs(productId));
                             string barcodeProdus = this.vfu.GetBarcodeProdus(productId);
                             string numeCategorie = this.vfu.GetNumeCategorie(this.vfu.GetCatProdus(productId));
                             // Each line holds eight quoted fields in this order: id, name, unit
                             // value, gross price, VAT value, barcode, category name, quantity. The
                             // imports read the fields by these positions, so this order and theirs
                             // must change together.
-                            recWriter.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", num10, "\",\"", pretBrutProdus, "\",\"", num13, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", num9, "\"" }));
-                            this.WriteLog(">>EXPNIR>>[" + productId + "]" + numeProdus + ":" + num9);
+                            recWriter.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", valoareBuc, "\",\"", pretBrutProdus, "\",\"", valoareTva, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", cantitate, "\"" }));
+                            this.WriteLog(">>EXPNIR>>[" + productId + "]" + numeProdus + ":" + cantitate);
                         }
                         reader2.Close();
                         reader2.Dispose();
                         command2.Dispose();
-                        num2++;
-                        this.progressBar_status.Value = num2;
+                        exportedCount++;
+                        this.progressBar_status.Value = exportedCount;
                         writer.Write(recWriter.ToString());
                     }
                     catch (Exception exception)
@@ -258,7 +258,7 @@ namespace ObneTra
                 FbCommand command = this.vfdbcon.CreateCommand();
                 command.CommandText = "SELECT ID FROM BON_FISCAL WHERE EXPORTED!='YES' ORDER BY ID";
                 FbDataReader reader = command.ExecuteReader();
-                int num = 0;
+                int exportedCount = 0;
                 int failedCount = 0;
                 while (reader.Read())
                 {
@@ -271,25 +271,25 @@ namespace ObneTra
                         while (reader2.Read())
                         {
                             string productId = reader2.GetString(0);
-                            decimal num3 = reader2.GetDecimal(1);
-                            num3 = Math.Round(num3, 3, MidpointRounding.AwayFromZero);
-                            decimal num4 = this.vfu.GetValoareProdus(productId);
+                            decimal cantitate = reader2.GetDecimal(1);
+                            cantitate = Math.Round(cantitate, 3, MidpointRounding.AwayFromZero);
+                            decimal valoareProdus = this.vfu.GetValoareProdus(productId);
                             string numeProdus = this.vfu.GetNumeProdus(productId);
-                            decimal num6 = reader2.GetDecimal(2);
-                            decimal num7 = this.vfu.GetValueTva(reader2.GetInt32(3));
+                            decimal valoareCuTva = reader2.GetDecimal(2);
+                            decimal valoareTva = this.vfu.GetValueTva(reader2.GetInt32(3));
                             string barcodeProdus = this.vfu.GetBarcodeProdus(productId);
                             string numeCategorie = this.vfu.GetNumeCategorie(this.vfu.GetCatProdus(productId));
                             // Same eight-field layout as the receipt export. Field 2 is the value
                             // from GetValoareProdus, and field 3 is the line's VALOARE_CU_TVA,
                             // which ImportVanzari reads as the sale price.
-                            recWriter.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", num4, "\",\"", num6, "\",\"", num7, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", num3, "\"" }));
-                            this.WriteLog(">>EXPBON>>[" + productId + "]" + numeProdus + ":" + num3);
+                            recWriter.WriteLine(string.Concat(new object[] { "\"", productId, "\",\"", numeProdus, "\",\"", valoareProdus, "\",\"", valoareCuTva, "\",\"", valoareTva, "\",\"", barcodeProdus, "\",\"", numeCategorie, "\",\"", cantitate, "\"" }));
+                            this.WriteLog(">>EXPBON>>[" + productId + "]" + numeProdus + ":" + cantitate);
                         }
                         reader2.Close();
                         reader2.Dispose();
                         command2.Dispose();
-                        num++;
-                        this.progressBar_status.Value = num;
+                        exportedCount++;
+                        this.progressBar_status.Value = exportedCount;
                         writer.Write(recWriter.ToString());
                     }
                     catch (Exception exception)
@@ -357,33 +357,33 @@ namespace ObneTra
             {
                 // Id of the gestiune chosen in combo_gest. GetStocProdus reads the current stock
                 // for this gestiune.
-                int num = this.vfu.GetIdCategorie(this.combo_gest.SelectedItem.ToString(), true);
+                int gestId = this.vfu.GetIdCategorie(this.combo_gest.SelectedItem.ToString(), true);
                 string path = path4files + "/vf_export_intrari.dat";
                 string destFileName = path4files + "/vf_export_intrari.bak";
                 // Maximum is the file's line count, and Value rises by one per CSV line read.
-                int num2 = (int)this.vfu.LineCount(path, true);
+                int lineCount = (int)this.vfu.LineCount(path, true);
                 using (CSVReader reader = new CSVReader(path))
                 {
                     this.progressBar_status.Minimum = 0;
-                    this.progressBar_status.Maximum = num2;
-                    int num3 = 0;
-                    string[] strArray;
-                    while ((strArray = reader.GetCSVLine()) != null)
+                    this.progressBar_status.Maximum = lineCount;
+                    int lineNo = 0;
+                    string[] fields;
+                    while ((fields = reader.GetCSVLine()) != null)
                     {
-                        num3++;
-                        this.progressBar_status.Value = num3;
+                        lineNo++;
+                        this.progressBar_status.Value = lineNo;
                         try
                         {
                             IDataReader reader2;
                             FbCommand command;
                             FbCommand command3;
                             IDataReader reader3;
-                            int num7;
+                            int maxIdm;
                             // A line with fewer than eight fields throws here. The catch below
                             // skips it and logs its line number.
-                            string str = strArray[0];
-                            string str2 = strArray[1];
-                            decimal num5 = 0M;
+                            string productId = fields[0];
+                            string numeProdus = fields[1];
+                            decimal valoareInventar = 0M;
                             try
                             {
                                 // decimal.Parse uses the current culture, and so does
@@ -391,50 +391,50 @@ namespace ObneTra
                                 // computers therefore need the same decimal separator. A field
                                 // that fails to parse is logged and left at 0, and the line is
                                 // still imported.
-                                num5 = decimal.Parse(strArray[2]);
+                                valoareInventar = decimal.Parse(fields[2]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire valoare inventar:" + str);
+                                this.WriteLog("Eroare citire valoare inventar:" + productId);
                             }
-                            decimal num6 = 0M;
+                            decimal pretVanzare = 0M;
                             try
                             {
-                                num6 = decimal.Parse(strArray[3]);
+                                pretVanzare = decimal.Parse(fields[3]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire pret vanzare:" + str);
+                                this.WriteLog("Eroare citire pret vanzare:" + productId);
                             }
-                            decimal num6Tva = 0M;
+                            decimal valoareTva = 0M;
                             try
                             {
-                                num6Tva = decimal.Parse(strArray[4]);
+                                valoareTva = decimal.Parse(fields[4]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire valoare tva:" + str);
+                                this.WriteLog("Eroare citire valoare tva:" + productId);
                             }
-                            string imgCodeBase = strArray[5];
-                            string str5 = strArray[6];
+                            string imgCodeBase = fields[5];
+                            string numeCategorie = fields[6];
                             decimal prodStoc = 0M;
                             try
                             {
-                                prodStoc = decimal.Parse(strArray[7]);
+                                prodStoc = decimal.Parse(fields[7]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire cantitate produs:" + str);
+                                this.WriteLog("Eroare citire cantitate produs:" + productId);
                             }
-                            this.vfu.GetCatTva(num6Tva);
-                            int catProd = this.vfu.GetIdCategorie(str5, false);
+                            this.vfu.GetCatTva(valoareTva);
+                            int catProd = this.vfu.GetIdCategorie(numeCategorie, false);
                             int um4Prod = 4;
                             int umProd = 1;
-                            decimal pretNetProd = this.vfu.CALC_GetNetValueFromBrut(num6, num6Tva);
+                            decimal pretNetProd = this.vfu.CALC_GetNetValueFromBrut(pretVanzare, valoareTva);
                             bool prodExisted = false;
                             command = this.vfdbcon.CreateCommand();
                             command.CommandText = "SELECT NUME FROM PRODUSE WHERE ID=@id";
-                            command.Parameters.AddWithValue("@id", str);
+                            command.Parameters.AddWithValue("@id", productId);
                             reader2 = command.ExecuteReader(CommandBehavior.SingleRow);
                             // A product whose NUME is NULL counts as absent and takes the insert
                             // branch.
@@ -447,52 +447,52 @@ namespace ObneTra
                             command.Dispose();
                             if (prodExisted)
                             {
-                                decimal num10 = this.vfu.GetStocProdus(str, num);
+                                decimal stocCurent = this.vfu.GetStocProdus(productId, gestId);
                                 // A receipt adds to the stock read for the selected gestiune: 10
                                 // in stock plus 4 received gives 14. Name, group, prices, unit,
                                 // image and value are overwritten from the file.
-                                decimal num13 = num10 + prodStoc;
+                                decimal stocNou = stocCurent + prodStoc;
                                 command3 = this.vfdbcon.CreateCommand();
-                                command3.CommandText = string.Concat(new object[] { "UPDATE PRODUSE SET NUME=@nume,GRUP_PRODUS=", catProd, ",PRET=", pretNetProd, ",BRUT=", num6, ",UM=", umProd, ",STOC=", num13, ",STATUS='OK',PRODIMG=@img,VALOARE=", num5, " WHERE ID=@id" });
-                                command3.Parameters.AddWithValue("@nume", str2);
+                                command3.CommandText = string.Concat(new object[] { "UPDATE PRODUSE SET NUME=@nume,GRUP_PRODUS=", catProd, ",PRET=", pretNetProd, ",BRUT=", pretVanzare, ",UM=", umProd, ",STOC=", stocNou, ",STATUS='OK',PRODIMG=@img,VALOARE=", valoareInventar, " WHERE ID=@id" });
+                                command3.Parameters.AddWithValue("@nume", numeProdus);
                                 command3.Parameters.AddWithValue("@img", imgCodeBase);
-                                command3.Parameters.AddWithValue("@id", str);
+                                command3.Parameters.AddWithValue("@id", productId);
                                 command3.ExecuteNonQuery();
-                                this.vfu.SetStocProdus(str, num13, num, "Import rapid NIR", "Sincronizare birou-magazin", num6, DateTime.Now, this.vfu.loggeduserid);
-                                this.WriteLog(">>IMPNIR>>[" + str + "] " + str2 + " UPD:" + num10 + ">>" + num13);
+                                this.vfu.SetStocProdus(productId, stocNou, gestId, "Import rapid NIR", "Sincronizare birou-magazin", pretVanzare, DateTime.Now, this.vfu.loggeduserid);
+                                this.WriteLog(">>IMPNIR>>[" + productId + "] " + numeProdus + " UPD:" + stocCurent + ">>" + stocNou);
                                 command3.Dispose();
                             }
                             else
                             {
                                 command3 = this.vfdbcon.CreateCommand();
                                 command3.CommandText = "SELECT max(IDM) FROM PRODUSE";
-                                num7 = 0;
+                                maxIdm = 0;
                                 reader3 = command3.ExecuteReader(CommandBehavior.SingleRow);
                                 if (reader3.Read() && !reader3.IsDBNull(0))
                                 {
-                                    num7 = reader3.GetInt32(0);
+                                    maxIdm = reader3.GetInt32(0);
                                 }
                                 // IDM is max(IDM)+1, or 1 when the table is empty. AMBALAJ 4 and
                                 // UM 1 are the same for every product imported here.
-                                int num8 = num7 + 1;
+                                int newIdm = maxIdm + 1;
                                 reader3.Close();
                                 reader3.Dispose();
                                 command3.Dispose();
-                                string str6 = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,PRODIMG,BRUT,VALOARE) VALUES ('" + num8 + "',@id,@nume," + catProd + "," + um4Prod + "," + pretNetProd + "," + umProd + "," + prodStoc + ",'OK',@img," + num6 + "," + num5 + ")";
+                                string insertSql = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,PRODIMG,BRUT,VALOARE) VALUES ('" + newIdm + "',@id,@nume," + catProd + "," + um4Prod + "," + pretNetProd + "," + umProd + "," + prodStoc + ",'OK',@img," + pretVanzare + "," + valoareInventar + ")";
                                 command3 = this.vfdbcon.CreateCommand();
-                                command3.CommandText = str6;
-                                command3.Parameters.AddWithValue("@id", str);
-                                command3.Parameters.AddWithValue("@nume", str2);
+                                command3.CommandText = insertSql;
+                                command3.Parameters.AddWithValue("@id", productId);
+                                command3.Parameters.AddWithValue("@nume", numeProdus);
                                 command3.Parameters.AddWithValue("@img", imgCodeBase);
                                 command3.ExecuteNonQuery();
-                                this.vfu.SetStocProdus(str, prodStoc, num, "Import rapid NIR", "Sincronizare birou-magazin", num6, DateTime.Now, this.vfu.loggeduserid);
-                                this.WriteLog(">>IMPNIR>>[" + str + "] " + str2 + " NOU:" + prodStoc);
+                                this.vfu.SetStocProdus(productId, prodStoc, gestId, "Import rapid NIR", "Sincronizare birou-magazin", pretVanzare, DateTime.Now, this.vfu.loggeduserid);
+                                this.WriteLog(">>IMPNIR>>[" + productId + "] " + numeProdus + " NOU:" + prodStoc);
                                 command3.Dispose();
                             }
                         }
                         catch (Exception exception)
                         {
-                            this.WriteLog("ERROR READING LINE: " + num3 + " :: " + exception.ToString());
+                            this.WriteLog("ERROR READING LINE: " + lineNo + " :: " + exception.ToString());
                         }
                     }
                 }
@@ -518,20 +518,20 @@ namespace ObneTra
         {
             try
             {
-                int num5;
-                int num = this.vfu.GetIdCategorie(this.combo_gest.SelectedItem.ToString(), true);
+                int maxIdm;
+                int gestId = this.vfu.GetIdCategorie(this.combo_gest.SelectedItem.ToString(), true);
                 string path = path4files + "/vf_export_iesiri.dat";
                 string destFileName = path4files + "/vf_export_iesiri.bak";
-                int num2 = (int)this.vfu.LineCount(path, true);
+                int lineCount = (int)this.vfu.LineCount(path, true);
                 FbCommand command = this.vfdbcon.CreateCommand();
                 command.CommandText = "SELECT max(ID) FROM BON_FISCAL";
                 IDataReader reader = command.ExecuteReader(CommandBehavior.SingleRow);
-                int num3 = 0;
+                int maxBonId = 0;
                 if (reader.Read() && !reader.IsDBNull(0))
                 {
-                    num3 = reader.GetInt32(0);
+                    maxBonId = reader.GetInt32(0);
                 }
-                int num4 = num3 + 1;
+                int bonId = maxBonId + 1;
                 reader.Close();
                 reader.Dispose();
                 command.Dispose();
@@ -539,76 +539,76 @@ namespace ObneTra
                 // One BON_FISCAL header is written per import. Its ID is max(ID)+1, or 1 on an
                 // empty table, with empty NR, zero totals and status CLOSED. It is inserted before
                 // the file is opened, so it exists even when the file yields no lines.
-                command.CommandText = string.Concat(new object[] { "INSERT INTO BON_FISCAL(ID,NR, ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS) VALUES (", num4, ",'',", this.vfu.loggeduserid, ",'", DateTime.Now.ToString(this.vfu.dblongdateformat), "',0,0,0,'CLOSED')" });
+                command.CommandText = string.Concat(new object[] { "INSERT INTO BON_FISCAL(ID,NR, ANGAJAT_ID,DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS) VALUES (", bonId, ",'',", this.vfu.loggeduserid, ",'", DateTime.Now.ToString(this.vfu.dblongdateformat), "',0,0,0,'CLOSED')" });
                 command.ExecuteNonQuery();
                 command.Dispose();
                 using (CSVReader reader2 = new CSVReader(path))
                 {
                     this.progressBar_status.Minimum = 0;
-                    this.progressBar_status.Maximum = num2;
-                    int num6 = 0;
-                    string[] strArray;
-                    while ((strArray = reader2.GetCSVLine()) != null)
+                    this.progressBar_status.Maximum = lineCount;
+                    int lineNo = 0;
+                    string[] fields;
+                    while ((fields = reader2.GetCSVLine()) != null)
                     {
-                        num6++;
-                        this.progressBar_status.Value = num6;
+                        lineNo++;
+                        this.progressBar_status.Value = lineNo;
                         try
                         {
                             IDataReader reader3;
                             FbCommand command2;
                             IDataReader reader4;
                             string stringProduct;
-                            string str6 = strArray[0];
-                            string str7 = strArray[1];
-                            decimal num8 = 0M;
+                            string productId = fields[0];
+                            string numeProdus = fields[1];
+                            decimal valoareInventar = 0M;
                             try
                             {
-                                num8 = decimal.Parse(strArray[2]);
+                                valoareInventar = decimal.Parse(fields[2]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire valoare inventar:" + str6);
+                                this.WriteLog("Eroare citire valoare inventar:" + productId);
                             }
-                            decimal num9 = 0M;
+                            decimal pretVanzare = 0M;
                             try
                             {
-                                num9 = decimal.Parse(strArray[3]);
+                                pretVanzare = decimal.Parse(fields[3]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire pret vanzare:" + str6);
+                                this.WriteLog("Eroare citire pret vanzare:" + productId);
                             }
-                            decimal num10 = 0M;
+                            decimal valoareTva = 0M;
                             try
                             {
-                                num10 = decimal.Parse(strArray[4]);
+                                valoareTva = decimal.Parse(fields[4]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire valoare tva:" + str6);
+                                this.WriteLog("Eroare citire valoare tva:" + productId);
                             }
-                            string imgCodeBase = strArray[5];
-                            string str12 = strArray[6];
-                            decimal num16 = 0M;
+                            string imgCodeBase = fields[5];
+                            string numeCategorie = fields[6];
+                            decimal cantitate = 0M;
                             try
                             {
-                                num16 = decimal.Parse(strArray[7]);
+                                cantitate = decimal.Parse(fields[7]);
                             }
                             catch (Exception)
                             {
-                                this.WriteLog("Eroare citire cantitate produs:" + str6);
+                                this.WriteLog("Eroare citire cantitate produs:" + productId);
                             }
                             // This VAT category id is written as TVA_ID of each receipt line
                             // below.
-                            int num17 = this.vfu.GetCatTva(num10);
-                            int catProd = this.vfu.GetIdCategorie(str12, false);
+                            int catTva = this.vfu.GetCatTva(valoareTva);
+                            int catProd = this.vfu.GetIdCategorie(numeCategorie, false);
                             int um4Prod = 4;
                             int umProd = 1;
-                            decimal pretNetProd = this.vfu.CALC_GetNetValueFromBrut(num9, num10);
+                            decimal pretNetProd = this.vfu.CALC_GetNetValueFromBrut(pretVanzare, valoareTva);
                             bool prodExisted = false;
                             command2 = this.vfdbcon.CreateCommand();
                             command2.CommandText = "SELECT NUME FROM PRODUSE WHERE ID=@id";
-                            command2.Parameters.AddWithValue("@id", str6);
+                            command2.Parameters.AddWithValue("@id", productId);
                             reader3 = command2.ExecuteReader(CommandBehavior.SingleRow);
                             if (reader3.Read() && !reader3.IsDBNull(0))
                             {
@@ -619,16 +619,16 @@ namespace ObneTra
                             command2.Dispose();
                             if (prodExisted)
                             {
-                                decimal prodStoc = this.vfu.GetStocProdus(str6, num);
+                                decimal prodStoc = this.vfu.GetStocProdus(productId, gestId);
                                 // A sale lowers the stock: 10 in stock with 2.5 sold gives 7.5.
                                 // The result can go below zero.
-                                decimal num22 = prodStoc - num16;
+                                decimal stocNou = prodStoc - cantitate;
                                 command = this.vfdbcon.CreateCommand();
-                                command.CommandText = string.Concat(new object[] { "UPDATE PRODUSE SET STOC=", num22, ",STATUS='OK' WHERE ID=@id" });
-                                command.Parameters.AddWithValue("@id", str6);
+                                command.CommandText = string.Concat(new object[] { "UPDATE PRODUSE SET STOC=", stocNou, ",STATUS='OK' WHERE ID=@id" });
+                                command.Parameters.AddWithValue("@id", productId);
                                 command.ExecuteNonQuery();
-                                this.vfu.SetStocProdus(str6, num22, num, "Import rapid BF " + num4, "Sincronizare birou-magazin", num9, DateTime.Now, this.vfu.loggeduserid);
-                                this.WriteLog(">>IMPBON>>[" + str6 + "] " + str7 + " UPD:" + prodStoc + ">>" + num22);
+                                this.vfu.SetStocProdus(productId, stocNou, gestId, "Import rapid BF " + bonId, "Sincronizare birou-magazin", pretVanzare, DateTime.Now, this.vfu.loggeduserid);
+                                this.WriteLog(">>IMPBON>>[" + productId + "] " + numeProdus + " UPD:" + prodStoc + ">>" + stocNou);
                                 command.Dispose();
                             }
                             else
@@ -636,57 +636,57 @@ namespace ObneTra
                                 command = this.vfdbcon.CreateCommand();
                                 command.CommandText = "SELECT max(IDM) FROM PRODUSE";
                                 reader4 = command.ExecuteReader(CommandBehavior.SingleRow);
-                                num5 = 0;
+                                maxIdm = 0;
                                 if (reader4.Read() && !reader4.IsDBNull(0))
                                 {
-                                    num5 = reader4.GetInt32(0);
+                                    maxIdm = reader4.GetInt32(0);
                                 }
                                 // IDM is max(IDM)+1, or 1 when the table is empty, as in
                                 // ImportReceptii.
-                                int num24 = num5 + 1;
+                                int newIdm = maxIdm + 1;
                                 reader4.Close();
                                 reader4.Dispose();
                                 command.Dispose();
                                 // A product first seen in a sale starts at minus the quantity
                                 // sold: 3 sold gives STOC -3.
-                                decimal num25 = 0M - num16;
-                                string str13 = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,PRODIMG,BRUT,VALOARE) VALUES ('" + num24 + "',@id,@nume," + catProd + "," + um4Prod + "," + pretNetProd + "," + umProd + "," + num25 + ",'OK',@img," + num9 + "," + num8 + ")";
+                                decimal stocInitial = 0M - cantitate;
+                                string insertSql = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,PRODIMG,BRUT,VALOARE) VALUES ('" + newIdm + "',@id,@nume," + catProd + "," + um4Prod + "," + pretNetProd + "," + umProd + "," + stocInitial + ",'OK',@img," + pretVanzare + "," + valoareInventar + ")";
                                 command = this.vfdbcon.CreateCommand();
-                                command.CommandText = str13;
-                                command.Parameters.AddWithValue("@id", str6);
-                                command.Parameters.AddWithValue("@nume", str7);
+                                command.CommandText = insertSql;
+                                command.Parameters.AddWithValue("@id", productId);
+                                command.Parameters.AddWithValue("@nume", numeProdus);
                                 command.Parameters.AddWithValue("@img", imgCodeBase);
                                 command.ExecuteNonQuery();
-                                this.vfu.SetStocProdus(str6, num25, num, "Import rapid BF " + num4, "Sincronizare birou-magazin", num9, DateTime.Now, this.vfu.loggeduserid);
-                                this.WriteLog(">>IMPBON>>[" + str6 + "] " + str7 + " NOU:" + num16);
+                                this.vfu.SetStocProdus(productId, stocInitial, gestId, "Import rapid BF " + bonId, "Sincronizare birou-magazin", pretVanzare, DateTime.Now, this.vfu.loggeduserid);
+                                this.WriteLog(">>IMPBON>>[" + productId + "] " + numeProdus + " NOU:" + cantitate);
                                 command.Dispose();
                             }
                             command = this.vfdbcon.CreateCommand();
                             command.CommandText = "SELECT max(ID) FROM BON_FISCAL_PROD";
                             reader4 = command.ExecuteReader(CommandBehavior.SingleRow);
-                            int num26 = 0;
+                            int maxBonProdId = 0;
                             if (reader4.Read() && !reader4.IsDBNull(0))
                             {
-                                num26 = reader4.GetInt32(0);
+                                maxBonProdId = reader4.GetInt32(0);
                             }
                             reader4.Close();
                             reader4.Dispose();
                             command.Dispose();
-                            int num27 = num26 + 1;
-                            // Each line gets ID max(ID)+1 and points through num4 to the header
+                            int bonProdId = maxBonProdId + 1;
+                            // Each line gets ID max(ID)+1 and points through bonId to the header
                             // created at the start of this import. VALOARE_TVA is written as 0 and
                             // VALOARE_FARA_TVA as the net price.
-                            stringProduct = "INSERT INTO BON_FISCAL_PROD(ID,BON_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES (" + num27 + "," + num4 + ",@id,@nume," + num16 + "," + num17 + "," + pretNetProd + ",0," + num9 + ")";
+                            stringProduct = "INSERT INTO BON_FISCAL_PROD(ID,BON_ID, PRODID,PRODUS,CANT, TVA_ID,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA) VALUES (" + bonProdId + "," + bonId + ",@id,@nume," + cantitate + "," + catTva + "," + pretNetProd + ",0," + pretVanzare + ")";
                             command = this.vfdbcon.CreateCommand();
                             command.CommandText = stringProduct;
-                            command.Parameters.AddWithValue("@id", str6);
-                            command.Parameters.AddWithValue("@nume", str7);
+                            command.Parameters.AddWithValue("@id", productId);
+                            command.Parameters.AddWithValue("@nume", numeProdus);
                             command.ExecuteNonQuery();
                             command.Dispose();
                         }
                         catch (Exception exception)
                         {
-                            this.WriteLog("ERROR READING LINE: " + num6 + " :: " + exception.ToString());
+                            this.WriteLog("ERROR READING LINE: " + lineNo + " :: " + exception.ToString());
                         }
                     }
                 }
