@@ -80,38 +80,38 @@ namespace ObneTra
 		{
             try
 			{
-				// Clearing first keeps the row index num in step with the row just added by
+				// Clearing first keeps rowIndex in step with the row just added by
 				// Rows.Add().
 				this.dataGridView_list.Rows.Clear();
 				IDbCommand dbCommand = this.vfdbcon.CreateCommand();
 				dbCommand.CommandText = "SELECT ID,NUME,TEMPLATE FROM DOCS_TIP ORDER BY NUME";
 				IDataReader dataReader = dbCommand.ExecuteReader();
-				int num = 0;
+				int rowIndex = 0;
 				while (dataReader.Read())
                 {
-					int num2 = -1;
+					int id = -1;
 					if (!dataReader.IsDBNull(0))
 					{
-						num2 = dataReader.GetInt32(0);
+						id = dataReader.GetInt32(0);
 					}
-					string value = "N/A";
+					string nume = "N/A";
 					if (!dataReader.IsDBNull(1))
 					{
-						value = dataReader.GetString(1);
+						nume = dataReader.GetString(1);
 					}
-					string value2 = "N/A";
+					string template = "N/A";
 					if (!dataReader.IsDBNull(2))
 					{
-						value2 = dataReader.GetString(2);
+						template = dataReader.GetString(2);
 					}
 					this.dataGridView_list.Rows.Add();
-					this.dataGridView_list.Rows[num].Cells["IdColumn"].Value = num2;
-					this.dataGridView_list.Rows[num].Cells["NumeColumn"].Value = value;
-					this.dataGridView_list.Rows[num].Cells["TemplateColumn"].Value = value2;
-					this.dataGridView_list.Rows[num].Cells["ShowColumn"].Value = "Vezi";
-					this.dataGridView_list.Rows[num].Cells["BrowseColumn"].Value = "Alege";
-					this.dataGridView_list.Rows[num].Cells["DelColumn"].Value = "Sterge";
-					num++;
+					this.dataGridView_list.Rows[rowIndex].Cells["IdColumn"].Value = id;
+					this.dataGridView_list.Rows[rowIndex].Cells["NumeColumn"].Value = nume;
+					this.dataGridView_list.Rows[rowIndex].Cells["TemplateColumn"].Value = template;
+					this.dataGridView_list.Rows[rowIndex].Cells["ShowColumn"].Value = "Vezi";
+					this.dataGridView_list.Rows[rowIndex].Cells["BrowseColumn"].Value = "Alege";
+					this.dataGridView_list.Rows[rowIndex].Cells["DelColumn"].Value = "Sterge";
+					rowIndex++;
 				}
 				dataReader.Close();
 				dataReader.Dispose();
@@ -133,31 +133,31 @@ namespace ObneTra
 				// above zero here.
 				dbCommand.CommandText = "SELECT ID,NAME,TVALUE FROM DOCS_DETAIL WHERE DOC_ID=" + this.selectedDocId + " ORDER BY NAME";
 				IDataReader dataReader = dbCommand.ExecuteReader();
-				int num = 0;
+				int rowIndex = 0;
 				while (dataReader.Read())
 				{
-					int num2 = -1;
+					int id = -1;
 					if (!dataReader.IsDBNull(0))
 					{
-						num2 = dataReader.GetInt32(0);
+						id = dataReader.GetInt32(0);
 					}
-					string value = "N/A";
+					string descriere = "N/A";
 					if (!dataReader.IsDBNull(1))
 					{
-						value = dataReader.GetString(1);
+						descriere = dataReader.GetString(1);
 					}
-					string value2 = "N/A";
+					string cuvant = "N/A";
 					if (!dataReader.IsDBNull(2))
 					{
-						value2 = dataReader.GetString(2);
+						cuvant = dataReader.GetString(2);
 					}
 					this.dataGridView_words.Rows.Add();
-					this.dataGridView_words.Rows[num].Cells["WIdColumn"].Value = num2;
+					this.dataGridView_words.Rows[rowIndex].Cells["WIdColumn"].Value = id;
 					// TVALUE holds the keyword and NAME the description; btn_save_words_Click
 					// writes them back the same way round, so both places must change together.
-					this.dataGridView_words.Rows[num].Cells["WCuvantColumn"].Value = value2;
-					this.dataGridView_words.Rows[num].Cells["WDescriereColumn"].Value = value;
-					num++;
+					this.dataGridView_words.Rows[rowIndex].Cells["WCuvantColumn"].Value = cuvant;
+					this.dataGridView_words.Rows[rowIndex].Cells["WDescriereColumn"].Value = descriere;
+					rowIndex++;
 				}
 				dataReader.Close();
 				dataReader.Dispose();
@@ -180,81 +180,81 @@ namespace ObneTra
 			{
 				for (int i = 0; i < this.dataGridView_list.Rows.Count; i++)
 				{
-					int num = -1;
+					int id = -1;
 					if (this.dataGridView_list.Rows[i].Cells["IdColumn"].Value != null)
 					{
-						num = int.Parse(this.dataGridView_list.Rows[i].Cells["IdColumn"].Value.ToString());
+						id = int.Parse(this.dataGridView_list.Rows[i].Cells["IdColumn"].Value.ToString());
 					}
-					string text = "";
+					string nume = "";
 					if (this.dataGridView_list.Rows[i].Cells["NumeColumn"].Value != null)
 					{
-						text = this.dataGridView_list.Rows[i].Cells["NumeColumn"].Value.ToString();
+						nume = this.dataGridView_list.Rows[i].Cells["NumeColumn"].Value.ToString();
 					}
 					// Names and file names are cut to 240 characters, so a 300-character name is
 					// stored as its first 240.
-					if (text.Length > 240)
+					if (nume.Length > 240)
 					{
-						text = text.Substring(0, 240);
+						nume = nume.Substring(0, 240);
 					}
-					string text2 = "";
+					string template = "";
 					if (this.dataGridView_list.Rows[i].Cells["TemplateColumn"].Value != null)
 					{
-						text2 = this.dataGridView_list.Rows[i].Cells["TemplateColumn"].Value.ToString();
+						template = this.dataGridView_list.Rows[i].Cells["TemplateColumn"].Value.ToString();
 					}
-					if (text2.Length > 240)
+					if (template.Length > 240)
 					{
-						text2 = text2.Substring(0, 240);
+						template = template.Substring(0, 240);
 					}
 					// SRC is always written as an empty string.
-					string text3 = "";
-					if (num == -1)
+					string src = "";
+					if (id == -1)
 					{
 						// A new row with a blank name is skipped. This also skips the grid's empty
 						// new-row placeholder.
-						if (text.Trim().Length > 0)
+						if (nume.Trim().Length > 0)
 						{
 							IDbCommand dbCommand = this.vfdbcon.CreateCommand();
 							dbCommand.CommandText = "SELECT max(ID) FROM DOCS_TIP";
 							IDataReader dataReader = dbCommand.ExecuteReader(CommandBehavior.SingleRow);
-							int num2 = 0;
+							int maxId = 0;
 							if (dataReader.Read() && !dataReader.IsDBNull(0))
 							{
-								num2 = dataReader.GetInt32(0);
+								maxId = dataReader.GetInt32(0);
 							}
 							// The next ID is max+1, so a largest ID of 7 gives 8, and an empty
 							// table gives 1.
-							int num3 = num2 + 1;
+							int newId = maxId + 1;
 							dataReader.Close();
 							dataReader.Dispose();
 							dbCommand.Dispose();
 							dbCommand = this.vfdbcon.CreateCommand();
 							dbCommand.CommandText = "INSERT INTO DOCS_TIP(ID,NUME,TEMPLATE,SRC) VALUES(@ID,@NUME,@TEMPLATE,@SRC)";
-							AddParameter(dbCommand, "@ID", num3);
-							AddParameter(dbCommand, "@NUME", text);
-							AddParameter(dbCommand, "@TEMPLATE", text2);
-							AddParameter(dbCommand, "@SRC", text3);
+							AddParameter(dbCommand, "@ID", newId);
+							AddParameter(dbCommand, "@NUME", nume);
+							AddParameter(dbCommand, "@TEMPLATE", template);
+							AddParameter(dbCommand, "@SRC", src);
 							dbCommand.ExecuteNonQuery();
 							dbCommand.Dispose();
-							this.dataGridView_list.Rows[i].Cells["IdColumn"].Value = num3;
+							this.dataGridView_list.Rows[i].Cells["IdColumn"].Value = newId;
 						}
 					}
 					else
 					{
-						if (text.Trim().Length > 0)
+						if (nume.Trim().Length > 0)
 						{
 							IDbCommand dbCommand = this.vfdbcon.CreateCommand();
 							dbCommand.CommandText = "UPDATE DOCS_TIP SET NUME=@NUME,TEMPLATE=@TEMPLATE,SRC=@SRC WHERE ID=@ID";
-							AddParameter(dbCommand, "@NUME", text);
-							AddParameter(dbCommand, "@TEMPLATE", text2);
-							AddParameter(dbCommand, "@SRC", text3);
-							AddParameter(dbCommand, "@ID", num);
+							AddParameter(dbCommand, "@NUME", nume);
+							AddParameter(dbCommand, "@TEMPLATE", template);
+							AddParameter(dbCommand, "@SRC", src);
+							AddParameter(dbCommand, "@ID", id);
 							dbCommand.ExecuteNonQuery();
 							dbCommand.Dispose();
 						}
 						else
 						{
 							FbCommand fbCommand = this.vfdbcon.CreateCommand();
-							fbCommand.CommandText = "DELETE FROM DOCS_TIP WHERE ID=" + num;
+							fbCommand.CommandText = "DELETE FROM DOCS_TIP WHERE ID=" + id;
 							fbCommand.ExecuteNonQuery();
 							fbCommand.Dispose();
 						}
@@ -295,21 +295,21 @@ namespace ObneTra
 				// Spaces are replaced only in the stored file name, after the display name was
 				// taken. "Aviz marfa.docx" is stored as "Aviz_marfa.docx" but named "Aviz marfa".
 				filePath = filePath.Replace(" ", "_");
-				bool flag = true; //suprascrie
+				bool copyTemplate = true; //suprascrie
 
 				// File.Copy does not overwrite, so an existing file is deleted first. This only
 				// happens if the user confirms; declining leaves the row and the file unchanged.
 				if (System.IO.File.Exists(this.vfu.root_path + "/DocumentTemplates/" + filePath))
 				{
-					flag = false;
+					copyTemplate = false;
 					if (System.Windows.Forms.MessageBox.Show("Aveti deja acest template! Doriti sa inlocuiti cel existent?", "Confirmare", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
 					{
 						System.IO.File.Delete(this.vfu.root_path + "/DocumentTemplates/" + filePath);
-						flag = true;
+						copyTemplate = true;
 					}
 				}
 				
-				if (flag)
+				if (copyTemplate)
 				{
 					System.IO.File.Copy(this.openFileDialog_my.FileName, this.vfu.root_path + "/DocumentTemplates/" + filePath);
 					this.dataGridView_list["TemplateColumn", e.RowIndex].Value = filePath;
@@ -339,14 +339,14 @@ namespace ObneTra
             // Process.Start opens the file with the program Windows associates with it.
             if (e.ColumnIndex == this.ShowColumn.Index && e.RowIndex > -1 && Convert.ToString(this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value).Length > 2)
 			{
-				string text = this.vfu.root_path + "/DocumentTemplates/" + this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value;
-				if (System.IO.File.Exists(text))
+				string templatePath = this.vfu.root_path + "/DocumentTemplates/" + this.dataGridView_list.Rows[e.RowIndex].Cells["TemplateColumn"].Value;
+				if (System.IO.File.Exists(templatePath))
 				{
-					System.Diagnostics.Process.Start(text);
+					System.Diagnostics.Process.Start(templatePath);
 				}
 				else
 				{
-					System.Windows.Forms.MessageBox.Show("Nu am gasit template-ul " + text, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					System.Windows.Forms.MessageBox.Show("Nu am gasit template-ul " + templatePath, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 			}
 
@@ -376,66 +376,66 @@ namespace ObneTra
             {
                 for (int i = 0; i < this.dataGridView_words.Rows.Count; i++)
                 {
-                    int num = -1;
+                    int id = -1;
                     if (this.dataGridView_words.Rows[i].Cells["WIdColumn"].Value != null)
                     {
-                        num = int.Parse(this.dataGridView_words.Rows[i].Cells["WIdColumn"].Value.ToString());
+                        id = int.Parse(this.dataGridView_words.Rows[i].Cells["WIdColumn"].Value.ToString());
                     }
-                    string text = "";
+                    string cuvant = "";
                     if (this.dataGridView_words.Rows[i].Cells["WCuvantColumn"].Value != null)
                     {
-                        text = this.dataGridView_words.Rows[i].Cells["WCuvantColumn"].Value.ToString();
+                        cuvant = this.dataGridView_words.Rows[i].Cells["WCuvantColumn"].Value.ToString();
                     }
-                    string text2 = "";
+                    string descriere = "";
                     if (this.dataGridView_words.Rows[i].Cells["WDescriereColumn"].Value != null)
                     {
-                        text2 = this.dataGridView_words.Rows[i].Cells["WDescriereColumn"].Value.ToString();
+                        descriere = this.dataGridView_words.Rows[i].Cells["WDescriereColumn"].Value.ToString();
                     }
                     
-                    if (num == -1)
+                    if (id == -1)
                     {
-                        if (text2.Trim().Length > 0 && selectedDocId > 0)
+                        if (descriere.Trim().Length > 0 && selectedDocId > 0)
                         {
                             IDbCommand dbCommand = this.vfdbcon.CreateCommand();
                             dbCommand.CommandText = "SELECT max(ID) FROM DOCS_DETAIL";
                             IDataReader dataReader = dbCommand.ExecuteReader(CommandBehavior.SingleRow);
-                            int num2 = 0;
+                            int maxId = 0;
                             if (dataReader.Read() && !dataReader.IsDBNull(0))
                             {
-                                num2 = dataReader.GetInt32(0);
+                                maxId = dataReader.GetInt32(0);
                             }
-                            int num3 = num2 + 1;
+                            int newId = maxId + 1;
                             dataReader.Close();
                             dataReader.Dispose();
                             dbCommand.Dispose();
                             dbCommand = this.vfdbcon.CreateCommand();
                             dbCommand.CommandText = "INSERT INTO DOCS_DETAIL(ID,DOC_ID,NAME,TVALUE) VALUES(@ID,@DOC_ID,@NAME,@TVALUE)";
-                            AddParameter(dbCommand, "@ID", num3);
+                            AddParameter(dbCommand, "@ID", newId);
                             // New keywords are attached to the document last selected in the upper
                             // grid.
                             AddParameter(dbCommand, "@DOC_ID", selectedDocId);
-                            AddParameter(dbCommand, "@NAME", text2);
-                            AddParameter(dbCommand, "@TVALUE", text);
+                            AddParameter(dbCommand, "@NAME", descriere);
+                            AddParameter(dbCommand, "@TVALUE", cuvant);
                             dbCommand.ExecuteNonQuery();
                             dbCommand.Dispose();
                         }
                     }
                     else
                     {
-                        if (text2.Trim().Length > 0)
+                        if (descriere.Trim().Length > 0)
                         {
                             IDbCommand dbCommand = this.vfdbcon.CreateCommand();
                             dbCommand.CommandText = "UPDATE DOCS_DETAIL SET NAME=@NAME,TVALUE=@TVALUE WHERE ID=@ID";
-                            AddParameter(dbCommand, "@NAME", text2);
-                            AddParameter(dbCommand, "@TVALUE", text);
-                            AddParameter(dbCommand, "@ID", num);
+                            AddParameter(dbCommand, "@NAME", descriere);
+                            AddParameter(dbCommand, "@TVALUE", cuvant);
+                            AddParameter(dbCommand, "@ID", id);
                             dbCommand.ExecuteNonQuery();
                             dbCommand.Dispose();
                         }
                         else
                         {
                             FbCommand fbCommand = this.vfdbcon.CreateCommand();
-                            fbCommand.CommandText = "DELETE FROM DOCS_DETAIL WHERE ID=" + num;
+                            fbCommand.CommandText = "DELETE FROM DOCS_DETAIL WHERE ID=" + id;
                             fbCommand.ExecuteNonQuery();
                             fbCommand.Dispose();
                         }
