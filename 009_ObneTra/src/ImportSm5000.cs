@@ -165,7 +165,7 @@ namespace ObneTra
         {
             try
             {
-                IDbCommand command = (IDbCommand)this.vfdbcon.CreateCommand();
+                IDbCommand command = this.vfdbcon.CreateCommand();
                 // Only groups with a non-zero PARENT are offered as targets. A NULL name is listed
                 // as "N/A".
                 command.CommandText = "SELECT DENUMIRE FROM GRUP_PRODUSE WHERE PARENT != 0 ORDER BY DENUMIRE";
@@ -175,7 +175,7 @@ namespace ObneTra
                     string str = "N/A";
                     if (!dataReader.IsDBNull(0))
                         str = dataReader.GetString(0);
-                    this.combo_cat.Items.Add((object)str);
+                    this.combo_cat.Items.Add(str);
                 }
                 dataReader.Close();
                 dataReader.Dispose();
@@ -195,7 +195,7 @@ namespace ObneTra
             msg += "\n";
             // Invoke runs the append on the thread that owns the text box, so Log can be called
             // from any thread once the form's handle exists.
-            this.rtfTerminal.Invoke((Delegate)new EventHandler((sender, e) =>
+            this.rtfTerminal.Invoke(new EventHandler((sender, e) =>
             {
                 this.rtfTerminal.SelectedText = string.Empty;
                 this.rtfTerminal.SelectionFont = new Font(this.rtfTerminal.SelectionFont, FontStyle.Regular);
@@ -211,7 +211,7 @@ namespace ObneTra
                 Directory.CreateDirectory(this.vfu.root_path + "/log");
             // One file per day, named by year, month and day without zero padding. Each line is
             // prefixed with the time, and the message also goes to the on-screen log.
-            StreamWriter streamWriter = File.AppendText(this.vfu.root_path + "/log/sm5000_import_log_" + (object)DateTime.Now.Year + "_" + (object)DateTime.Now.Month + "_" + (object)DateTime.Now.Day + ".log");
+            StreamWriter streamWriter = File.AppendText(this.vfu.root_path + "/log/sm5000_import_log_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + ".log");
             streamWriter.WriteLine(DateTime.Now.ToLongTimeString() + "_" + logline);
             this.Log(logline);
             streamWriter.Close();
@@ -221,7 +221,7 @@ namespace ObneTra
         {
             if (!Directory.Exists(this.vfu.root_path + "/log"))
                 Directory.CreateDirectory(this.vfu.root_path + "/log");
-            StreamWriter streamWriter = File.AppendText(this.vfu.root_path + "/log/sm5000_export_log_" + (object)DateTime.Now.Year + "_" + (object)DateTime.Now.Month + "_" + (object)DateTime.Now.Day + ".log");
+            StreamWriter streamWriter = File.AppendText(this.vfu.root_path + "/log/sm5000_export_log_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + ".log");
             streamWriter.WriteLine(DateTime.Now.ToLongTimeString() + "_" + logline);
             this.Log(logline);
             streamWriter.Close();
@@ -235,12 +235,12 @@ namespace ObneTra
                 int num1 = 0;
                 FbCommand fbCommand1 = this.smdbcon.CreateCommand();
                 fbCommand1.CommandText = "SELECT COUNT(ID002)FROM PLU_DATA";
-                IDataReader dataReader = (IDataReader)fbCommand1.ExecuteReader();
+                IDataReader dataReader = fbCommand1.ExecuteReader();
                 if (dataReader.Read())
                     num1 = dataReader.GetInt32(0);
                 dataReader.Close();
                 dataReader.Dispose();
-                ((IDisposable)fbCommand1).Dispose();
+                fbCommand1.Dispose();
                 this.progressBar_status.Minimum = 0;
                 // The bar's maximum is the row count taken before the rows are read. The loop then
                 // steps Value by one per row read.
@@ -258,14 +258,14 @@ namespace ObneTra
                 if (this.check_golire_prod.Checked)
                 {
                     FbCommand fbCommand2 = this.vfdbcon.CreateCommand();
-                    fbCommand2.CommandText = "DELETE FROM PRODUSE WHERE GRUP_PRODUS=" + (object)num3;
+                    fbCommand2.CommandText = "DELETE FROM PRODUSE WHERE GRUP_PRODUS=" + num3;
                     fbCommand2.ExecuteNonQuery();
                     this.WriteImportLog("GOLIRE CATEGORIE");
-                    ((IDisposable)fbCommand2).Dispose();
+                    fbCommand2.Dispose();
                 }
-                IDbCommand idbCommand = (IDbCommand)this.smdbcon.CreateCommand();
+                IDbCommand idbCommand = this.smdbcon.CreateCommand();
                 idbCommand.CommandText = "SELECT ID002,ID006,ID010 FROM PLU_DATA ORDER BY ID002";
-                dataReader = (IDataReader)idbCommand.ExecuteReader();
+                dataReader = idbCommand.ExecuteReader();
                 while (dataReader.Read())
                 {
                     ++num2;
@@ -287,7 +287,7 @@ namespace ObneTra
                         // The barcode is codcantar, then the PLU number through AddZeros with
                         // width 5, then six zeros. The same string is used to find an existing
                         // product and is stored in PRODIMG.
-                        string str2 = this.vfu.codcantar + this.vfu.AddZeros(str1.ToString(), 5) + "000000";
+                        string str2 = this.vfu.codcantar + this.vfu.AddZeros(str1, 5) + "000000";
                         decimal num4 = default(decimal);
                         try
                         {
@@ -327,7 +327,7 @@ namespace ObneTra
                             string str4 = this.vfu.CheckCodProdus(str2, -1);
                             FbCommand fbCommand2 = this.vfdbcon.CreateCommand();
                             fbCommand2.CommandText = "SELECT max(IDM) FROM PRODUSE";
-                            IDataReader dr = (IDataReader)fbCommand2.ExecuteReader(CommandBehavior.SingleRow);
+                            IDataReader dr = fbCommand2.ExecuteReader(CommandBehavior.SingleRow);
                             int index = 0;
                             if (dr.Read() && !dr.IsDBNull(0))
                                 index = dr.GetInt32(0);
@@ -356,7 +356,7 @@ namespace ObneTra
                     }
                     catch (Exception ex)
                     {
-                        this.WriteImportLog("ERROR READING LINE: " + (object)num2 + " :: " + ex.ToString());
+                        this.WriteImportLog("ERROR READING LINE: " + num2 + " :: " + ex.ToString());
                     }
                 }
                 this.DisconnectCantar();
