@@ -172,10 +172,10 @@ namespace ObneTra
                 IDataReader dataReader = command.ExecuteReader();
                 while (dataReader.Read())
                 {
-                    string str = "N/A";
+                    string denumire = "N/A";
                     if (!dataReader.IsDBNull(0))
-                        str = dataReader.GetString(0);
-                    this.combo_cat.Items.Add(str);
+                        denumire = dataReader.GetString(0);
+                    this.combo_cat.Items.Add(denumire);
                 }
                 dataReader.Close();
                 dataReader.Dispose();
@@ -232,33 +232,33 @@ namespace ObneTra
             try
             {
                 this.ConnectCantar();
-                int num1 = 0;
+                int pluCount = 0;
                 FbCommand fbCommand1 = this.smdbcon.CreateCommand();
                 fbCommand1.CommandText = "SELECT COUNT(ID002)FROM PLU_DATA";
                 IDataReader dataReader = fbCommand1.ExecuteReader();
                 if (dataReader.Read())
-                    num1 = dataReader.GetInt32(0);
+                    pluCount = dataReader.GetInt32(0);
                 dataReader.Close();
                 dataReader.Dispose();
                 fbCommand1.Dispose();
                 this.progressBar_status.Minimum = 0;
                 // The bar's maximum is the row count taken before the rows are read. The loop then
                 // steps Value by one per row read.
-                this.progressBar_status.Maximum = num1;
-                int num2 = 0;
+                this.progressBar_status.Maximum = pluCount;
+                int rowNo = 0;
                 // One default VAT rate is used for every row. The net price of both updated and
                 // new products is derived from gross with it.
-                int SET_DEFAUL_TVA = this.vfu.SET_DEFAUL_TVA();
-                decimal valueTva = this.vfu.GetValueTva(SET_DEFAUL_TVA);
+                int defaultTvaId = this.vfu.SET_DEFAUL_TVA();
+                decimal valueTva = this.vfu.GetValueTva(defaultTvaId);
                 // If the category list is empty, SelectedItem is null. The resulting exception
                 // goes to the outer catch and nothing is imported.
-                int num3 = this.vfu.GetIdCategorie(this.combo_cat.SelectedItem.ToString(), false);
+                int categoryId = this.vfu.GetIdCategorie(this.combo_cat.SelectedItem.ToString(), false);
                 // The delete runs before any row is read and is not undone if later rows fail. The
                 // category can be left emptied after a failed import.
                 if (this.check_golire_prod.Checked)
                 {
                     FbCommand fbCommand2 = this.vfdbcon.CreateCommand();
-                    fbCommand2.CommandText = "DELETE FROM PRODUSE WHERE GRUP_PRODUS=" + num3;
+                    fbCommand2.CommandText = "DELETE FROM PRODUSE WHERE GRUP_PRODUS=" + categoryId;
                     fbCommand2.ExecuteNonQuery();
                     this.WriteImportLog("GOLIRE CATEGORIE");
                     fbCommand2.Dispose();
@@ -268,95 +268,95 @@ namespace ObneTra
                 dataReader = idbCommand.ExecuteReader();
                 while (dataReader.Read())
                 {
-                    ++num2;
-                    this.progressBar_status.Value = num2;
+                    ++rowNo;
+                    this.progressBar_status.Value = rowNo;
                     // Each row has its own try, so a failing row is logged with its ordinal and
                     // the loop goes on to the next.
                     try
                     {
-                        string str1 = "";
-                        string s = "0";
-                        string Text = "";
+                        string pluNo = "";
+                        string priceText = "0";
+                        string rawName = "";
                         if (!dataReader.IsDBNull(0))
-                            str1 = dataReader.GetInt32(0).ToString();
+                            pluNo = dataReader.GetInt32(0).ToString();
                         if (!dataReader.IsDBNull(1))
-                            s = dataReader.GetInt32(1).ToString();
+                            priceText = dataReader.GetInt32(1).ToString();
                         if (!dataReader.IsDBNull(2))
-                            Text = dataReader.GetString(2);
-                        string ClearString = this.vfu.ClearString(Text, 250);
+                            rawName = dataReader.GetString(2);
+                        string name = this.vfu.ClearString(rawName, 250);
                         // The barcode is codcantar, then the PLU number through AddZeros with
                         // width 5, then six zeros. The same string is used to find an existing
                         // product and is stored in PRODIMG.
-                        string str2 = this.vfu.codcantar + this.vfu.AddZeros(str1, 5) + "000000";
-                        decimal num4 = default(decimal);
+                        string barcode = this.vfu.codcantar + this.vfu.AddZeros(pluNo, 5) + "000000";
+                        decimal grossPrice = default(decimal);
                         try
                         {
                             // Puts a decimal point before the last two digits of the scale price,
                             // so 1250 becomes 12.50. A value shorter than two characters makes
                             // Substring throw. A missing price gives "0", so that row is logged as
                             // an error and gross stays zero.
-                            num4 = decimal.Parse(s.Substring(0, s.Length - 2) + "." + s.Substring(s.Length - 2));
+                            grossPrice = decimal.Parse(priceText.Substring(0, priceText.Length - 2) + "." + priceText.Substring(priceText.Length - 2));
                         }
                         catch (Exception)
                         {
-                            this.WriteImportLog("Error loading BRUT for product:" + str2);
+                            this.WriteImportLog("Error loading BRUT for product:" + barcode);
                         }
-                        decimal NetValueFromBrut = this.vfu.CALC_GetNetValueFromBrut(num4, valueTva);
-                        int num5 = 1;
+                        decimal netPrice = this.vfu.CALC_GetNetValueFromBrut(grossPrice, valueTva);
+                        int unitId = 1;
                         // A non-empty result is the existing product's ID, which the UPDATE below
                         // matches on. An empty result means the row is inserted as new.
-                        string str3 = this.vfu.GetProductByBarcode(str2, false);
-                        if (str3 != "")
+                        string existingId = this.vfu.GetProductByBarcode(barcode, false);
+                        if (existingId != "")
                         {
                             FbCommand fbCommand2 = this.vfdbcon.CreateCommand();
                             fbCommand2.CommandText = "UPDATE PRODUSE SET NUME=@nume,GRUP_PRODUS=@grup,PRET=@pret,BRUT=@brut,PRODIMG=@prodimg WHERE ID=@id";
-                            fbCommand2.Parameters.AddWithValue("@nume", ClearString);
-                            fbCommand2.Parameters.AddWithValue("@grup", num3);
-                            fbCommand2.Parameters.AddWithValue("@pret", NetValueFromBrut);
-                            fbCommand2.Parameters.AddWithValue("@brut", num4);
-                            fbCommand2.Parameters.AddWithValue("@prodimg", str2);
-                            fbCommand2.Parameters.AddWithValue("@id", str3);
+                            fbCommand2.Parameters.AddWithValue("@nume", name);
+                            fbCommand2.Parameters.AddWithValue("@grup", categoryId);
+                            fbCommand2.Parameters.AddWithValue("@pret", netPrice);
+                            fbCommand2.Parameters.AddWithValue("@brut", grossPrice);
+                            fbCommand2.Parameters.AddWithValue("@prodimg", barcode);
+                            fbCommand2.Parameters.AddWithValue("@id", existingId);
                             fbCommand2.ExecuteNonQuery();
-                            this.WriteImportLog("PRODUCT=>" + str3 + "=>EXIST=>UPDATED VALUES");
+                            this.WriteImportLog("PRODUCT=>" + existingId + "=>EXIST=>UPDATED VALUES");
                             fbCommand2.Dispose();
                         }
                         else
                         {
                             // The new row's ID comes from CheckCodProdus, while PRODIMG still gets
                             // the raw barcode, so later imports match it by barcode again.
-                            string str4 = this.vfu.CheckCodProdus(str2, -1);
+                            string newId = this.vfu.CheckCodProdus(barcode, -1);
                             FbCommand fbCommand2 = this.vfdbcon.CreateCommand();
                             fbCommand2.CommandText = "SELECT max(IDM) FROM PRODUSE";
                             IDataReader dr = fbCommand2.ExecuteReader(CommandBehavior.SingleRow);
-                            int index = 0;
+                            int maxIdm = 0;
                             if (dr.Read() && !dr.IsDBNull(0))
-                                index = dr.GetInt32(0);
+                                maxIdm = dr.GetInt32(0);
                             // IDM is the current maximum plus one. On an empty PRODUSE table the
                             // maximum is NULL, so the first IDM is 1.
-                            int num6 = index + 1;
+                            int idm = maxIdm + 1;
                             dr.Close();
                             dr.Dispose();
                             fbCommand2.Dispose();
                             FbCommand fbCommand3 = this.vfdbcon.CreateCommand();
                             // Packaging 4, stock 0 and status 'OK' are fixed for every inserted
-                            // product. The unit is always the value of num5.
+                            // product. The unit is always the value of unitId.
                             fbCommand3.CommandText = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET,BRUT, UM, STOC, STATUS,PRODIMG) VALUES (@idm,@id,@nume,@grup,4,@pret,@brut,@um,0,'OK',@prodimg)";
-                            fbCommand3.Parameters.AddWithValue("@idm", num6);
-                            fbCommand3.Parameters.AddWithValue("@id", str4);
-                            fbCommand3.Parameters.AddWithValue("@nume", ClearString);
-                            fbCommand3.Parameters.AddWithValue("@grup", num3);
-                            fbCommand3.Parameters.AddWithValue("@pret", NetValueFromBrut);
-                            fbCommand3.Parameters.AddWithValue("@brut", num4);
-                            fbCommand3.Parameters.AddWithValue("@um", num5);
-                            fbCommand3.Parameters.AddWithValue("@prodimg", str2);
+                            fbCommand3.Parameters.AddWithValue("@idm", idm);
+                            fbCommand3.Parameters.AddWithValue("@id", newId);
+                            fbCommand3.Parameters.AddWithValue("@nume", name);
+                            fbCommand3.Parameters.AddWithValue("@grup", categoryId);
+                            fbCommand3.Parameters.AddWithValue("@pret", netPrice);
+                            fbCommand3.Parameters.AddWithValue("@brut", grossPrice);
+                            fbCommand3.Parameters.AddWithValue("@um", unitId);
+                            fbCommand3.Parameters.AddWithValue("@prodimg", barcode);
                             fbCommand3.ExecuteNonQuery();
-                            this.WriteImportLog("PRODUCT=>" + str4 + "=>INSERT AS NEW");
+                            this.WriteImportLog("PRODUCT=>" + newId + "=>INSERT AS NEW");
                             fbCommand3.Dispose();
                         }
                     }
                     catch (Exception ex)
                     {
-                        this.WriteImportLog("ERROR READING LINE: " + num2 + " :: " + ex.ToString());
+                        this.WriteImportLog("ERROR READING LINE: " + rowNo + " :: " + ex.ToString());
                     }
                 }
                 this.DisconnectCantar();
@@ -370,29 +370,29 @@ namespace ObneTra
 
         private void ConnectCantar()
         {
-            string str1 = "";
-            string str2 = "";
-            string str3 = "";
-            string Text = "";
+            string database = "";
+            string user = "";
+            string password = "";
+            string server = "";
             if (File.Exists(this.vfu.root_path + "/config/sm5000.conf"))
             {
                 StreamReader streamReader = File.OpenText(this.vfu.root_path + "/config/sm5000.conf");
-                string str4;
-                while ((str4 = streamReader.ReadLine()) != null)
+                string line;
+                while ((line = streamReader.ReadLine()) != null)
                 {
                     // Lines of three characters or fewer are skipped so Substring(0, 4) cannot
                     // throw. Unknown prefixes are ignored, and a repeated key keeps its last
                     // value.
-                    if (str4.Length > 3)
+                    if (line.Length > 3)
                     {
-                        if (str4.Substring(0, 4) == "FBS=")
-                            Text = str4.Substring(4);
-                        if (str4.Substring(0, 4) == "FBD=")
-                            str1 = str4.Substring(4);
-                        if (str4.Substring(0, 4) == "FBU=")
-                            str2 = str4.Substring(4);
-                        if (str4.Substring(0, 4) == "FBP=")
-                            str3 = str4.Substring(4);
+                        if (line.Substring(0, 4) == "FBS=")
+                            server = line.Substring(4);
+                        if (line.Substring(0, 4) == "FBD=")
+                            database = line.Substring(4);
+                        if (line.Substring(0, 4) == "FBU=")
+                            user = line.Substring(4);
+                        if (line.Substring(0, 4) == "FBP=")
+                            password = line.Substring(4);
                     }
                 }
                 streamReader.Close();
@@ -404,7 +404,7 @@ namespace ObneTra
             {
                 // FBS fills Server, FBD Database, FBU User and FBP Password. The scale database is
                 // opened with SQL dialect 1.
-                string connectionString = "Database=" + str1 + ";User=" + str2 + ";Password=" + str3 + ";Dialect=1;Server=" + Text;
+                string connectionString = "Database=" + database + ";User=" + user + ";Password=" + password + ";Dialect=1;Server=" + server;
                 this.smdbcon = new FbConnection(connectionString);
                 this.smdbcon.Open();
             }
