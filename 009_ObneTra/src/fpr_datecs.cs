@@ -154,7 +154,7 @@ namespace ObneTra
 
         public string ClearDisplay(ref string ErrorCode)
         {
-            string text = "OK";
+            string result = "OK";
             ErrorCode = "-1";
 
             if (vfu.myDude != null)
@@ -163,22 +163,22 @@ namespace ObneTra
                 {
                     if (!vfu.myDude.connected_ToDevice)
                     {
-                        text = "Device not connected";
-                        return text;
+                        result = "Device not connected";
+                        return result;
                     }
 
                     if (!(vfu.myDude.execute_Command_ByName("033_display_Clear") == 0))
                     {
-                        text = "CLEAR command error";
-                        return text;
+                        result = "CLEAR command error";
+                        return result;
                     }
 
-                    return text;
+                    return result;
                 }
                 catch (Exception exception)
                 {
                     Log(exception.Message);
-                    text = exception.ToString();
+                    result = exception.ToString();
                 }
                 finally
                 {
@@ -187,10 +187,10 @@ namespace ObneTra
             }
             else
             {
-                text = "DUDE NOT STARTED";
+                result = "DUDE NOT STARTED";
             }
 
-            return text;
+            return result;
         }
 
         /// <summary>
@@ -206,11 +206,11 @@ namespace ObneTra
                 text2show = text2show.Substring(0, 20);
             }
 
-            string text = "OK";
-            string text3 = "047_display_UpperLine";
+            string result = "OK";
+            string commandName = "047_display_UpperLine";
             if (line == 2)
             {
-                text3 = "035_display_LowerLine";
+                commandName = "035_display_LowerLine";
             }
 
             ErrorCode = "-1";
@@ -221,40 +221,40 @@ namespace ObneTra
                 {
                     if (!vfu.myDude.connected_ToDevice)
                     {
-                        text = "Device not connected";
-                        return text;
+                        result = "Device not connected";
+                        return result;
                     }
 
-                    if (!(vfu.myDude.set_InputParam_ByName(text3, "Text", text2show) == 0))
+                    if (!(vfu.myDude.set_InputParam_ByName(commandName, "Text", text2show) == 0))
                     {
-                        text = "DisplayLine parameter error";
-                        return text;
+                        result = "DisplayLine parameter error";
+                        return result;
                     }
 
-                    if (!(vfu.myDude.execute_Command_ByName(text3) == 0))
+                    if (!(vfu.myDude.execute_Command_ByName(commandName) == 0))
                     {
-                        text = "DISPLAY command error";
-                        return text;
+                        result = "DISPLAY command error";
+                        return result;
                     }
 
-                    return text;
+                    return result;
                 }
                 catch (Exception exception)
                 {
                     Log(exception.Message);
-                    text = exception.ToString();
+                    result = exception.ToString();
                 }
                 finally
                 {
-                    vfu.myDude.get_OutputParam_ByName(text3, "ErrorCode", ref ErrorCode);
+                    vfu.myDude.get_OutputParam_ByName(commandName, "ErrorCode", ref ErrorCode);
                 }
             }
             else
             {
-                text = "DUDE NOT STARTED";
+                result = "DUDE NOT STARTED";
             }
 
-            return text;
+            return result;
         }
 
         /// <summary>
@@ -494,10 +494,10 @@ namespace ObneTra
 
             try
             {
-                string text = "0";
+                string operationType = "0";
                 if (negatives)
                 {
-                    text = "1";
+                    operationType = "1";
                 }
 
                 if (!vfu.myDude.connected_ToDevice)
@@ -506,7 +506,7 @@ namespace ObneTra
                     return result;
                 }
 
-                if (!(vfu.myDude.set_InputParam_ByName("070_receipt_CashIn_CashOut", "OperationType", text) == 0))
+                if (!(vfu.myDude.set_InputParam_ByName("070_receipt_CashIn_CashOut", "OperationType", operationType) == 0))
                 {
                     result = "FD OperationType command error";
                     return result;
@@ -549,7 +549,7 @@ namespace ObneTra
         public string BonFiscalOpen(string TillNumber, string ClientTAXN, ref string ErrorCode, ref string SlipNumber, ref string nZReport, ref string nFMnumber)
         {
             string result = "OK";
-            string text = "048_receipt_Fiscal_Open";
+            string commandName = "048_receipt_Fiscal_Open";
             ErrorCode = "-1";
 
             if (vfu.myDude == null)
@@ -562,7 +562,7 @@ namespace ObneTra
             // from the same command that was configured.
             if (ClientTAXN != "")
             {
-                text = "048_receipt_FiscalInvoice_Open";
+                commandName = "048_receipt_FiscalInvoice_Open";
             }
 
             try
@@ -575,19 +575,19 @@ namespace ObneTra
 
                 // Operator code and password come from the shared vfu settings, not from the
                 // caller.
-                if (!(vfu.myDude.set_InputParam_ByName(text, "OpCode", vfu.BF_casa_user.ToString()) == 0))
+                if (!(vfu.myDude.set_InputParam_ByName(commandName, "OpCode", vfu.BF_casa_user.ToString()) == 0))
                 {
                     result = "BFO1 OperationType command error";
                     return result;
                 }
 
-                if (!(vfu.myDude.set_InputParam_ByName(text, "OpPwd", vfu.BF_casa_pass) == 0))
+                if (!(vfu.myDude.set_InputParam_ByName(commandName, "OpPwd", vfu.BF_casa_pass) == 0))
                 {
                     result = "BFO1 OperationType command error";
                     return result;
                 }
 
-                if (!(vfu.myDude.set_InputParam_ByName(text, "TillNumber", TillNumber) == 0))
+                if (!(vfu.myDude.set_InputParam_ByName(commandName, "TillNumber", TillNumber) == 0))
                 {
                     result = "BFO2 OperationType command error";
                     return result;
@@ -595,29 +595,29 @@ namespace ObneTra
 
                 if (ClientTAXN != "")
                 {
-                    if (!(vfu.myDude.set_InputParam_ByName(text, "Invoice", "I") == 0))
+                    if (!(vfu.myDude.set_InputParam_ByName(commandName, "Invoice", "I") == 0))
                     {
                         result = "BFO3 OperationType command error";
                         return result;
                     }
 
-                    if (!(vfu.myDude.set_InputParam_ByName(text, "ClientTAXN", ClientTAXN) == 0))
+                    if (!(vfu.myDude.set_InputParam_ByName(commandName, "ClientTAXN", ClientTAXN) == 0))
                     {
                         result = "BFO4 OperationType command error";
                         return result;
                     }
                 }
 
-                int error_Code = vfu.myDude.execute_Command_ByName(text);
+                int error_Code = vfu.myDude.execute_Command_ByName(commandName);
                 if (error_Code != 0)
                 {
                     result = "BFO command error " + error_Code;
                     return result;
                 }
 
-                vfu.myDude.get_OutputParam_ByName(text, "SlipNumber", ref SlipNumber);
-                vfu.myDude.get_OutputParam_ByName(text, "nZReport", ref nZReport);
-                vfu.myDude.get_OutputParam_ByName(text, "nFMnumber", ref nFMnumber);
+                vfu.myDude.get_OutputParam_ByName(commandName, "SlipNumber", ref SlipNumber);
+                vfu.myDude.get_OutputParam_ByName(commandName, "nZReport", ref nZReport);
+                vfu.myDude.get_OutputParam_ByName(commandName, "nFMnumber", ref nFMnumber);
             }
             catch (Exception exception)
             {
@@ -626,7 +626,7 @@ namespace ObneTra
             }
             finally
             {
-                vfu.myDude.get_OutputParam_ByName(text, "ErrorCode", ref ErrorCode);
+                vfu.myDude.get_OutputParam_ByName(commandName, "ErrorCode", ref ErrorCode);
             }
 
             return result;
@@ -707,19 +707,19 @@ namespace ObneTra
                 Brut = -Brut;
             }
 
-            string text = "";
-            string text3 = "";
+            string discountType = "";
+            string discountValue = "";
 
             // A non-zero discount sends type "2" with its value. A zero discount sends empty
             // strings for both fields.
             if (Discount_Proc != 0m)
             {
-                text = "2";
-                text3 = vfu.ZeroFormatNumber(Discount_Proc.ToString(), 2);
+                discountType = "2";
+                discountValue = vfu.ZeroFormatNumber(Discount_Proc.ToString(), 2);
             }
             // The sign is stripped, so -10 and 10 send the same discount value; only the type
             // field is ever set here.
-            text3 = text3.Replace("-", "");
+            discountValue = discountValue.Replace("-", "");
 
             if (vfu.myDude == null)
             {
@@ -760,13 +760,13 @@ namespace ObneTra
                     return result;
                 }
 
-                if (!(vfu.myDude.set_InputParam_ByName("049_receipt_Fiscal_Sale", "Discount_Type", text) == 0))
+                if (!(vfu.myDude.set_InputParam_ByName("049_receipt_Fiscal_Sale", "Discount_Type", discountType) == 0))
                 {
                     result = "S-Disc.Type OperationType command error";
                     return result;
                 }
 
-                if (!(vfu.myDude.set_InputParam_ByName("049_receipt_Fiscal_Sale", "Discount_Value", text3) == 0))
+                if (!(vfu.myDude.set_InputParam_ByName("049_receipt_Fiscal_Sale", "Discount_Value", discountValue) == 0))
                 {
                     result = "S-Disc.Val OperationType command error";
                     return result;
@@ -1388,9 +1388,9 @@ namespace ObneTra
             {
                 for (byte j = 0; j <= 7; j++)
                 {
-                    string text = this.vfu.myDude.get_SBit_Description(i, j);
+                    string description = this.vfu.myDude.get_SBit_Description(i, j);
                     this.vfu.myDude.get_SBit_ErrorChecking(i, j);
-                    this.Log(string.Concat("StatusDescription[", i, ",", j, "] => ", text));
+                    this.Log(string.Concat("StatusDescription[", i, ",", j, "] => ", description));
                 }
             }
         }
@@ -1516,8 +1516,8 @@ namespace ObneTra
         /// </summary>
         void Serv_OnError(int error_Code, ref string error_Message)
         {
-            string text1 = error_Message != null ? error_Message : "";
-            Log("ERROR ErrCode[" + error_Code.ToString() + "]: " + text1);
+            string message = error_Message != null ? error_Message : "";
+            Log("ERROR ErrCode[" + error_Code.ToString() + "]: " + message);
         }
 
         void Serv_OnBeforeScriptExecute()
@@ -1529,10 +1529,10 @@ namespace ObneTra
         /// </summary>
         void Serv_OnScriptRowExecute(int row_Index, int error_Code, ref string input_Value, ref string output_Value)
         {
-            string text1 = output_Value != null ? output_Value : "";
+            string output = output_Value != null ? output_Value : "";
             if (error_Code != 0)
             {
-                Log("Line[" + row_Index.ToString() + "] ErrCode[" + error_Code.ToString() + "]: " + text1);
+                Log("Line[" + row_Index.ToString() + "] ErrCode[" + error_Code.ToString() + "]: " + output);
             }
         }
 
@@ -1565,17 +1565,17 @@ namespace ObneTra
         }
 
         /// <summary>
-        /// Logs device answers in debug mode. The variable named time holds the Command text.
+        /// Logs device answers in debug mode.
         /// </summary>
         void Serv_OnReceiveAnswer(ref string Command, ref string DateAndTime, ref string repeat_Value, ref string hex_Header, ref string hex_Data, ref string hex_Footer, ref string human_Data)
         {
-            string time = Command != null ? Command : "";
-            string text2 = repeat_Value != null ? repeat_Value : "";
-            string text6 = human_Data != null ? human_Data : "";
+            string command = Command != null ? Command : "";
+            string repeat = repeat_Value != null ? repeat_Value : "";
+            string humanData = human_Data != null ? human_Data : "";
             if (debugmode)
             {
                 Log("<== ANSWER <== ");
-                Log("[Repeat = " + text2 + "],[Command = " + time + "][Answer = " + text6 + "]");
+                Log("[Repeat = " + repeat + "],[Command = " + command + "][Answer = " + humanData + "]");
             }
         }
 
@@ -1585,20 +1585,20 @@ namespace ObneTra
         /// </summary>
         void Serv_OnSendCommand(ref string Command, ref string DateAndTime, ref string repeat_Value, ref string hex_Header, ref string hex_Data, ref string hex_Footer, ref string human_Data)
         {
-            string text1 = Command != null ? Command : "";
-            string text3 = repeat_Value != null ? repeat_Value : "";
-            string text4 = hex_Header != null ? hex_Header : "";
-            string text5 = hex_Data != null ? hex_Data : "";
-            string text6 = hex_Footer != null ? hex_Footer : "";
-            string text7 = human_Data != null ? human_Data : "";
+            string command = Command != null ? Command : "";
+            string repeat = repeat_Value != null ? repeat_Value : "";
+            string header = hex_Header != null ? hex_Header : "";
+            string data = hex_Data != null ? hex_Data : "";
+            string footer = hex_Footer != null ? hex_Footer : "";
+            string humanData = human_Data != null ? human_Data : "";
             if (debugmode)
             {
                 Log(" ");
                 Log("==> REQUEST ==> ");
-                Log("[Repeat = " + text3 + "][Command = " + text1 + "] [HumanData = " + text7 + "]");
-                Log("Header: " + text4);
-                Log("Data: " + text5);
-                Log("Footer: " + text6);
+                Log("[Repeat = " + repeat + "][Command = " + command + "] [HumanData = " + humanData + "]");
+                Log("Header: " + header);
+                Log("Data: " + data);
+                Log("Footer: " + footer);
             }
         }
 
