@@ -2178,7 +2178,7 @@ namespace ObneTra
         /// </summary>
         private bool BuildContent()
         {
-            bool flag = false;
+            bool morePages = false;
             // When this is false, every copy has been printed and nothing is drawn.
             if (current_printed_copie <= nr_ex)
             {// ijn asta nu intra doar in cazul chitantei pentru al doilea exemplar al chitantei             
@@ -2208,10 +2208,10 @@ namespace ObneTra
                 // same copy skip it and go straight to totals and notes.
                 if (all_products_printed == false)
                 {
-                    flag = BuildProducts();
-                    if (flag == true)
+                    morePages = BuildProducts();
+                    if (morePages == true)
                     {
-                        return flag;
+                        return morePages;
                     }
                     // Cleared here so the next copy starts its product list from the first row.
                     products_printed = 0;
@@ -2257,15 +2257,15 @@ namespace ObneTra
                 }
 
                 // The footnote resumes from nota_printed if an earlier page ran out of room.
-                if (!sign_pending) flag = BuildNota();
-                if (flag) return flag;// combine total and nota_sub on 2 pages
+                if (!sign_pending) morePages = BuildNota();
+                if (morePages) return morePages;// combine total and nota_sub on 2 pages
                 // Reset only after the note has finished, so the next copy prints it from the
                 // start.
                 nota_printed = 0;
 
 
-                flag = BuildSign();
-                if (flag) { sign_pending = true; return flag; } // combine total and nota_sub and signans on 3 pages
+                morePages = BuildSign();
+                if (morePages) { sign_pending = true; return morePages; } // combine total and nota_sub and signans on 3 pages
 
                 // Reaching this point means one complete copy is done. Page numbering restarts at
                 // 0 for the next copy.
@@ -2276,7 +2276,7 @@ namespace ObneTra
                 all_products_printed = false;                
                 if (current_printed_copie <= nr_ex)
                 {
-                    flag = true;
+                    morePages = true;
                 }
 
 
@@ -2287,7 +2287,7 @@ namespace ObneTra
                     current_printed_copie_chit++;
                 }
             }
-            return flag;
+            return morePages;
         }
   
         // The event handler for the PrintPage event in the printDocument1
