@@ -778,12 +778,12 @@ namespace ObneTra
         public override string ToString()
         {
             // Shows the short amount when present, otherwise the change.
-            string str = string.IsNullOrEmpty(ShortAmount) ? string.Format("Change Amount:{0}", ChangeAmount) : string.Format("Short Amount:{0}", ShortAmount);
+            string result = string.IsNullOrEmpty(ShortAmount) ? string.Format("Change Amount:{0}", ChangeAmount) : string.Format("Short Amount:{0}", ShortAmount);
             if (!string.IsNullOrEmpty(FiscalReceiptNo))
-                str += "\tFiscal Receipt No:" + FiscalReceiptNo;
+                result += "\tFiscal Receipt No:" + FiscalReceiptNo;
             if (!string.IsNullOrEmpty(AllReceiptNo))
-                str += "\tAll Receipt No:" + AllReceiptNo;
-            return str;
+                result += "\tAll Receipt No:" + AllReceiptNo;
+            return result;
         }
 
     }
@@ -865,15 +865,15 @@ namespace ObneTra
         }
         public override string ToString()
         {
-            string str = "";
+            string result = "";
 
             // Lists every public property through reflection, including ErrorCode from the base
             // class.
             foreach (PropertyInfo p in GetType().GetProperties())
             {
-                str += string.Format("\r\n{0}:{1}", p.Name, GetObjectText(p.GetValue(this, null)));
+                result += string.Format("\r\n{0}:{1}", p.Name, GetObjectText(p.GetValue(this, null)));
             }
-            return str;
+            return result;
         }
     }
     #endregion
