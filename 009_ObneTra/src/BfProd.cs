@@ -219,53 +219,53 @@ namespace ObneTra
         private void btn_save_Click(object sender, EventArgs e)
         {
             DateTime datetime = this.dt_data_bf.Value;
-            string str = this.box_nr_bf.Text;
-            decimal d = this.num_suma.Value;
+            string nrBon = this.box_nr_bf.Text;
+            decimal pret = this.num_suma.Value;
             // With no receipt number, nothing is saved and the dialog stays open.
-            if (str.Length > 0)
+            if (nrBon.Length > 0)
             {
                 if (this.combo_tvacat.SelectedItem == null)
                 {
                     MessageBox.Show("Selectati o categorie de TVA!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                string str2 = this.combo_tvacat.SelectedItem.ToString();
-                int tvaId = this.vfu.GetTvaId(str2);
+                string tvaCategorie = this.combo_tvacat.SelectedItem.ToString();
+                int tvaId = this.vfu.GetTvaId(tvaCategorie);
                 if (this.check_cu_tva.Checked)
                 {
                     decimal valueTva = this.vfu.GetValueTva(tvaId);
                     // Gross to net, with the rate as a percentage: 119.00 at rate 19 gives 119 /
                     // 119 * 100 = 100.00.
-                    d = (d / (100M + valueTva)) * 100M;
+                    pret = (pret / (100M + valueTva)) * 100M;
                 }
                 // Rounding comes after the VAT split, so the stored price has exactly two
                 // decimals.
-                d = Math.Round(d, 2, MidpointRounding.AwayFromZero);
+                pret = Math.Round(pret, 2, MidpointRounding.AwayFromZero);
                 this.dbcmd = this.vfdbcon.CreateCommand();
                 this.dbcmd.CommandText = "SELECT max(IDM) FROM PRODUSE";
                 this.reader = this.dbcmd.ExecuteReader(CommandBehavior.SingleRow);
-                int num3 = 0;
+                int maxIdm = 0;
                 if (this.reader.Read() && !this.reader.IsDBNull(0))
                 {
-                    num3 = this.reader.GetInt32(0);
+                    maxIdm = this.reader.GetInt32(0);
                 }
                 // An empty table yields a null max, so the first IDM is 1.
-                int num2 = num3 + 1;
+                int idm = maxIdm + 1;
                 this.reader.Close();
-                string newcode = this.vfu.CheckCodProdus("BF" + str, num2);
+                string newcode = this.vfu.CheckCodProdus("BF" + nrBon, idm);
                 newcode = newcode.Replace(' ', '_');
                 newcode = this.vfu.ClearString(newcode, 20);
-                string str4 = "Conform bon fiscal " + str + " din " + datetime.ToString(this.vfu.clientdateformat);
+                string nume = "Conform bon fiscal " + nrBon + " din " + datetime.ToString(this.vfu.clientdateformat);
                 this.dbcmd = this.vfdbcon.CreateCommand();
                 // Any product with this code is removed first, so the insert below replaces it.
                 this.dbcmd.CommandText = "DELETE FROM PRODUSE WHERE ID=@ID";
                 this.AddParameter("@ID", newcode);
                 this.dbcmd.ExecuteNonQuery();
-                this.query = string.Concat(new object[] { "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,DATALAST) VALUES (", num2, ",@ID,@NUME,0,0,", d, ",1,1,'OK','", DateTime.Now.ToString(this.vfu.dbdateformat), "')" });
+                this.query = string.Concat(new object[] { "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,DATALAST) VALUES (", idm, ",@ID,@NUME,0,0,", pret, ",1,1,'OK','", DateTime.Now.ToString(this.vfu.dbdateformat), "')" });
                 this.dbcmd = this.vfdbcon.CreateCommand();
                 this.dbcmd.CommandText = this.query;
                 this.AddParameter("@ID", newcode);
-                this.AddParameter("@NUME", str4);
+                this.AddParameter("@NUME", nume);
                 this.dbcmd.ExecuteNonQuery();
                 // Set only after both statements succeed; otherwise it stays empty for the caller.
                 this.lastcode = newcode;
