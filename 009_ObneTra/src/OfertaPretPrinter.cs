@@ -169,7 +169,7 @@ namespace ObneTra
                 if (dgv.Rows[i].Cells["F_IdColumn"].Value != null)
                 {
                     String cpfcod = dgv.Rows[i].Cells["F_IdColumn"].Value.ToString();
-                    String num = dgv.Rows[i].Cells["F_NumeColumn"].Value.ToString();
+                    String nume = dgv.Rows[i].Cells["F_NumeColumn"].Value.ToString();
                     String barcode = dgv.Rows[i].Cells["F_BarcodeColumn"].Value.ToString();
                     // decimal.Parse uses the current culture and throws on a null or non-numeric
                     // cell. Such an exception is neither a DocumentException nor an IOException,
@@ -191,7 +191,7 @@ namespace ObneTra
                         table.AddCell(cell);
                     }
 
-                    cell = new Cell(new Phrase(7, num, FontFactory.GetFont("Courier", 8)));
+                    cell = new Cell(new Phrase(7, nume, FontFactory.GetFont("Courier", 8)));
                     cell.Colspan = 1;
                     cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER;
                     cell.HorizontalAlignment = Table.ALIGN_LEFT;
@@ -327,7 +327,7 @@ namespace ObneTra
                     if (dgv.Rows[i].Cells["F_IdColumn"].Value != null)
                     {
                         String cpfcod = dgv.Rows[i].Cells["F_IdColumn"].Value.ToString();
-                        String num = dgv.Rows[i].Cells["F_NumeColumn"].Value.ToString();
+                        String nume = dgv.Rows[i].Cells["F_NumeColumn"].Value.ToString();
                         String barcode = dgv.Rows[i].Cells["F_BarcodeColumn"].Value.ToString();
                         decimal cant = decimal.Parse(dgv.Rows[i].Cells["F_CantColumn"].Value.ToString());
                         decimal brut = decimal.Parse(dgv.Rows[i].Cells["F_BrutColumn"].Value.ToString());
@@ -337,7 +337,7 @@ namespace ObneTra
                         {
                             text2w += cpfcod + ";";
                         }
-                        text2w += num + ";";
+                        text2w += nume + ";";
                         if (!modcompact)
                         {
                             text2w += barcode + ";";
