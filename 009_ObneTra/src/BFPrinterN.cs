@@ -487,7 +487,7 @@ namespace ObneTra
 
                 SerieChitanta += " Pos." + vfu.posnr;
 
-                IDbCommand cmdx1 = (IDbCommand)vfdbcon.CreateCommand();
+                IDbCommand cmdx1 = vfdbcon.CreateCommand();
                 cmdx1.CommandText = "SELECT max(ID) FROM INCASARI";
 
                 IDataReader rdx1 = cmdx1.ExecuteReader(CommandBehavior.SingleRow);

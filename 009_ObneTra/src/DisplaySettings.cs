@@ -211,7 +211,7 @@ namespace ObneTra
                 // The old row is deleted before the insert so that VF_SETTINGS keeps a single
                 // DISPLAY_TIMEOUT row. The connection is used as passed in and must already be
                 // open.
-                IDbCommand cmd = (IDbCommand)vfdbcon.CreateCommand();
+                IDbCommand cmd = vfdbcon.CreateCommand();
                 cmd.CommandText = "DELETE FROM VF_SETTINGS WHERE VFKEY='DISPLAY_TIMEOUT'";
                 cmd.ExecuteNonQuery();
 

@@ -1177,7 +1177,7 @@ namespace ObneTra
 						// so saving under an existing number replaces its products instead of
 						// adding to them.
 						if (!abortsave) {
-							IDbCommand dcmd = (IDbCommand) vfdbcon.CreateCommand();
+							IDbCommand dcmd = vfdbcon.CreateCommand();
 							dcmd.CommandText = "DELETE FROM DISPOZITIE WHERE ID='"+nrdisp+"'";
 							dcmd.ExecuteNonQuery();
 							// Stock added by the product rows about to be deleted is taken back first.
@@ -1199,7 +1199,7 @@ namespace ObneTra
 								decimal oldstoc = vfu.GetStocProdus(oldprod[k], gest_id_vanz) - oldcant[k];
 								vfu.SetStocProdus(oldprod[k], oldstoc, gest_id_vanz, "Rescriere dispozitie cu retinere la sursa Nr."+nrdisp , "Dispozitie de plata cu retinere impozit", 0,DateTime.Now,vfu.loggeduserid);
 							}
-							IDbCommand dcmd1 = (IDbCommand) vfdbcon.CreateCommand();
+							IDbCommand dcmd1 = vfdbcon.CreateCommand();
 							dcmd1.CommandText = "DELETE FROM DISPOZITIE_PROD WHERE DISP_ID='"+nrdisp+"'";
 							dcmd1.ExecuteNonQuery();
 							string details = "";

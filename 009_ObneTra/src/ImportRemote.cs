@@ -412,7 +412,7 @@ namespace ObneTra
                                         {
                                             // The new ID is max(ID)+1, and an empty table (NULL
                                             // max) gives 1.
-                                            IDbCommand idc = (IDbCommand)vfdbcon.CreateCommand();
+                                            IDbCommand idc = vfdbcon.CreateCommand();
                                             idc.CommandText = "SELECT max(ID) FROM DISTRIBUITORI";
                                             IDataReader nrReader = idc.ExecuteReader(CommandBehavior.SingleRow);
                                             int nr_rows = 0;
@@ -904,7 +904,7 @@ namespace ObneTra
                                     Log("Valoare ramburs eronat(recalculat): " + rambursValue);
                                 }
 
-                                IDbCommand idc = (IDbCommand)vfdbcon.CreateCommand();
+                                IDbCommand idc = vfdbcon.CreateCommand();
                                 idc.CommandText = "SELECT max(ID) FROM COMENZI_PIESE";
                                 IDataReader nrReader = idc.ExecuteReader(CommandBehavior.SingleRow);
                                 int nr_rows = 0;
@@ -1671,7 +1671,7 @@ namespace ObneTra
                             }
                             else
                             {
-                                IDbCommand idc = (IDbCommand)vfdbcon.CreateCommand();
+                                IDbCommand idc = vfdbcon.CreateCommand();
                                 idc.CommandText = "SELECT max(ID) FROM DISTRIBUITORI";
                                 IDataReader nrReader = idc.ExecuteReader(CommandBehavior.SingleRow);
                                 int nr_rows = 0;
@@ -1792,7 +1792,7 @@ namespace ObneTra
 
 
 
-                                IDbCommand idc3 = (IDbCommand)vfdbcon.CreateCommand();
+                                IDbCommand idc3 = vfdbcon.CreateCommand();
                                 idc3.CommandText = "SELECT max(ID) FROM COMENZI_PIESE_PROD";
                                 IDataReader nrReader3 = idc3.ExecuteReader(CommandBehavior.SingleRow);
                                 int nr_rows3 = 0;

@@ -422,7 +422,7 @@ namespace ObneTra
                             {
                             }
 
-                            IDbCommand dbcmd9 = (IDbCommand)vfdbcon.CreateCommand();
+                            IDbCommand dbcmd9 = vfdbcon.CreateCommand();
 
                             dbcmd9.CommandText = "SELECT SUMA,SERIA,CHITANTA,DATA_INC,EXT_MODE FROM PLATI WHERE ID=" + chitanta_id;
                             IDataReader dbres9 = dbcmd9.ExecuteReader();

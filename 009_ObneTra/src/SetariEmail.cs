@@ -235,7 +235,7 @@ vfu.SetSettingsForItem("EmailFwd1",vfu.email_fwCopy1);
                 myComm.CommandText = "DELETE FROM VF_SETTINGS WHERE VFKEY='MAILBFSEC'";
                 myComm.ExecuteNonQuery();
                 myComm.Dispose();
-                IDbCommand myComm2 = (IDbCommand)vfdbcon.CreateCommand();
+                IDbCommand myComm2 = vfdbcon.CreateCommand();
                 myComm2.CommandText = "INSERT INTO VF_SETTINGS (VFKEY,VFVALUE) VALUES('MAILBFSEC','" + temp_int16 + "')";
                 myComm2.ExecuteNonQuery();
                 string mypath = vfu.root_path + "/config/phoneautoload.txt";

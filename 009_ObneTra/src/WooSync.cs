@@ -955,12 +955,12 @@ namespace ObneTra
                             {
                                 // CIF keeps the text as entered, and CUI the value returned by
                                 // LeaveJustNumbersNumber.
-                                vCIFText = ((object)ws.meta_data[i].value).ToString();
+                                vCIFText = ws.meta_data[i].value.ToString();
                                 vCIF = vfu.LeaveJustNumbersNumber(vCIFText);
                             }
                             if (ws.meta_data[i].key == "_billing_reg")
                             {
-                                vRegCom = ((object)ws.meta_data[i].value).ToString();
+                                vRegCom = ws.meta_data[i].value.ToString();
                             }
                         }
 
