@@ -200,9 +200,7 @@ namespace ObneTra
                     }
                 }
 
-                string s = "Generat cu ELNOTIX::POS " + vfu.VersionNumber + " www.elnotix.example" + "\n\n ";
-
-                cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, s, iTextSharp.text.FontFactory.GetFont("Courier", 6)));
+                cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Generat cu ELNOTIX::POS " + vfu.VersionNumber + " www.elnotix.example" + "\n\n ", iTextSharp.text.FontFactory.GetFont("Courier", 6)));
                 cell.Colspan = 9;
                 cell.Border = 0;
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;

@@ -277,8 +277,7 @@ namespace ObneTra
 				{
 					// Items look like "12| Name". The selection handler and save both split on '|'
 					// and parse only the first piece as the ID, so the ID must stay first.
-					string s=reader.GetInt32(0)+"| "+reader.GetString(1);
-					combo_tip_factura.Items.Add(s);
+					combo_tip_factura.Items.Add(reader.GetInt32(0)+"| "+reader.GetString(1));
 				}
 				reader.Close();
 				// Setting the index raises SelectedIndexChanged, which loads the first layout by

@@ -62,8 +62,7 @@ namespace ObneTra
                 drcell.HorizontalAlignment = Element.ALIGN_LEFT;
                 drcnttbl.AddCell(drcell);
 
-                string s = today.ToString(vfu.clientdateformat);
-                drcell = new Cell(new Phrase(10, s, FontFactory.GetFont("Courier", 10)));
+                drcell = new Cell(new Phrase(10, today.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 10)));
                 drcell.Border = 0;
                 drcell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 drcell.Colspan = 2;
