@@ -61,27 +61,27 @@ namespace ObneTra
 		/// </summary>
 		string SplitString(string str2split, int strlength)
 		{
-			string str = "";
+			string result = "";
 
 			bool check = false;
 			while (!check)
 			{
 				if (str2split.Length < strlength)
 				{
-					str += str2split;
+					result += str2split;
 					check = true;
 				}
 				else
 				{
-					str += str2split.Substring(0, strlength);
-					str += "\n";
+					result += str2split.Substring(0, strlength);
+					result += "\n";
 
 					str2split = str2split.Substring(strlength);
 					check = false;
 				}
 			}
 
-			return str;
+			return result;
 		}
 
 		public string PrintListaReceptie(DataGridView dgv, int nir_id, DateTime recdate)
