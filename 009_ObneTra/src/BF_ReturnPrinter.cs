@@ -102,9 +102,9 @@ namespace ObneTra
             tabela.AddCell(cell);
 
 
-            string str = "Proces verbal de returnare articole";
+            string title = "Proces verbal de returnare articole";
 
-            cell = new Cell(new Phrase(10, str,
+            cell = new Cell(new Phrase(10, title,
                 FontFactory.GetFont(FontFactory.COURIER,
                 14)
             ));
@@ -148,9 +148,9 @@ namespace ObneTra
 
                 total_bf += valoare_ctva;
 
-                str = "Lista produse returnate";
+                title = "Lista produse returnate";
 
-                cell = new Cell(new Phrase(10, str,
+                cell = new Cell(new Phrase(10, title,
                     FontFactory.GetFont(FontFactory.COURIER,
                     8, Font.BOLD)
                 ));
@@ -276,9 +276,9 @@ namespace ObneTra
 
                 // PRODUSE NOI
 
-                str = "Lista produse achizitionate";
+                title = "Lista produse achizitionate";
 
-                cell = new Cell(new Phrase(10, str,
+                cell = new Cell(new Phrase(10, title,
                     FontFactory.GetFont(FontFactory.COURIER,
                     8, Font.BOLD)
                 ));
