@@ -136,37 +136,37 @@ namespace ObneTra
                 t.CellsFitPage = true;
                 t.SpaceInsideCell = 0f;
                 t.AutoFillEmptyCells = true;
-                string s = "";
-                string s1 = "";
+                string beneficiar = "";
+                string adresa = "";
                 // The sender block holds the name, registration numbers and contact details. Blank
                 // optional parts of the address below are omitted with their labels.
-                s = myName + "\nCod fiscal: " + myReg + " Reg.Com.: " + myJ + "\n";
-                s += "Tel:" + myTel + " email:" + myEmail.Trim();
-                s += " " + myWeb.Trim();
+                beneficiar = myName + "\nCod fiscal: " + myReg + " Reg.Com.: " + myJ + "\n";
+                beneficiar += "Tel:" + myTel + " email:" + myEmail.Trim();
+                beneficiar += " " + myWeb.Trim();
 
-                s1 = (myCodPostal + ", " + myLoc);
+                adresa = (myCodPostal + ", " + myLoc);
                 if (mySector != "")
                 {
-                    s1 += " Sector:" + mySector;
+                    adresa += " Sector:" + mySector;
                 }
-                s1+= ("\n" + myStrada + " " + myNumar);
+                adresa+= ("\n" + myStrada + " " + myNumar);
                 if (myBloc != "")
                 {
-                    s1 += " Bl:" + myBloc;
+                    adresa += " Bl:" + myBloc;
                 }
                 if (myScara != "")
                 {
-                    s1 += " Sc:" + myScara;
+                    adresa += " Sc:" + myScara;
                 }
                 if (myEtaj != "")
                 {
-                    s1 += " Et:" + myEtaj;
+                    adresa += " Et:" + myEtaj;
                 }
                 if (myAp != "")
                 {
-                    s1 += " Ap:" + myAp;
+                    adresa += " Ap:" + myAp;
                 }
-                Cell cell = new Cell(new Phrase(10, ("Beneficiar:\n" + s + "\nAdresa:" + s1), FontFactory.GetFont(FontFactory.COURIER, 8)));
+                Cell cell = new Cell(new Phrase(10, ("Beneficiar:\n" + beneficiar + "\nAdresa:" + adresa), FontFactory.GetFont(FontFactory.COURIER, 8)));
                 cell.Colspan = 3;
                 cell.Border = Table.NO_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
