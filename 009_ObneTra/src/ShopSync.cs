@@ -98,12 +98,12 @@ namespace ObneTra
 				FbDataReader fbDataReader = cmd.ExecuteReader();
 				while (fbDataReader.Read())
 				{
-					string text = "N/A";
+					string denumire = "N/A";
 					if (!fbDataReader.IsDBNull(0))
 					{
-						text = fbDataReader.GetString(0);
+						denumire = fbDataReader.GetString(0);
 					}
-					this.combo_gest.Items.Add(text);
+					this.combo_gest.Items.Add(denumire);
 				}
 				fbDataReader.Close();
 				fbDataReader.Dispose();
