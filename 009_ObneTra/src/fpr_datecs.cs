@@ -1354,7 +1354,7 @@ namespace ObneTra
         {
             byte b1;
             byte b2;
-            string s = "";
+            string label = "";
             if (this.debugmode)
             {
                 if (!this.comServer_Started)
@@ -1367,8 +1367,8 @@ namespace ObneTra
                     for (b2 = 0; b2 <= 7; b2++)
                     {
                         bool state = this.vfu.myDude.get_SBit_State(b1, b2);
-                        s = "STATE: " + b1.ToString() + "-" + b2.ToString();
-                        this.Log(s + " => " + state.ToString());
+                        label = "STATE: " + b1.ToString() + "-" + b2.ToString();
+                        this.Log(label + " => " + state.ToString());
                     }
                 }
             }
@@ -1429,19 +1429,19 @@ namespace ObneTra
         {
             if (this.vfu.dude_comServer_Started)
             {
-                string s = "?";
+                string protocol = "?";
                 switch (this.vfu.myDude.protocol_TransportType)
                 {
                     case dude.TTransportProtocol.ctc_RS232:
-                        s = "RS232";
+                        protocol = "RS232";
                         break;
                     case dude.TTransportProtocol.ctc_TCPIP:
-                        s = "TCPIP";
+                        protocol = "TCPIP";
                         break;
                 }
                 if (debugmode)
                 {
-                    Log("COMUNICATION PROTOCOL: " + s + " ComPort: " + this.vfu.myDude.rs232_ComPort.ToString() + " BaudRate:" + this.vfu.myDude.rs232_BaudRate.ToString() + " TcpIpPort:" + this.vfu.myDude.tcpip_Port.ToString() + " TcpIpAdress:" + this.vfu.myDude.tcpip_Address);
+                    Log("COMUNICATION PROTOCOL: " + protocol + " ComPort: " + this.vfu.myDude.rs232_ComPort.ToString() + " BaudRate:" + this.vfu.myDude.rs232_BaudRate.ToString() + " TcpIpPort:" + this.vfu.myDude.tcpip_Port.ToString() + " TcpIpAdress:" + this.vfu.myDude.tcpip_Address);
                 }
                 // The language read from the server is toggled by SetLanguage right after, so
                 // fLanguage ends as English only if the server reported the 0 value.

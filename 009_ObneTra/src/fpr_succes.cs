@@ -492,8 +492,8 @@ namespace ObneTra
                         e = false;
                         if (debugmode)
                         {
-                            double d = Math.Round((double)(((double)(i * 100)) / 1000), 6, MidpointRounding.AwayFromZero);
-                            Log("Answer file generated in: " + d.ToString() + " sec");
+                            double seconds = Math.Round((double)(((double)(i * 100)) / 1000), 6, MidpointRounding.AwayFromZero);
+                            Log("Answer file generated in: " + seconds.ToString() + " sec");
                         }
                     }
                     if (i == 200)

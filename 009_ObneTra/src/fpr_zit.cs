@@ -85,10 +85,10 @@ namespace ObneTra
                     string[] ar = response.Split('|');
                     // The serial is the digits of the first '|' field. Exactly 10 digits are
                     // accepted, and anything else becomes ten zeros.
-                    string str = vfu.LeaveJustNumbersNumber(ar[0]);
-                    if (str.Length == 10)
+                    string serial = vfu.LeaveJustNumbersNumber(ar[0]);
+                    if (serial.Length == 10)
                     {
-                        vfu.BF_casa_sn = str;
+                        vfu.BF_casa_sn = serial;
                     }
                     else
                     {
