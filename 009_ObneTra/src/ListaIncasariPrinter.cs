@@ -32,8 +32,7 @@ namespace ObneTra
             // The order matters. Runs of three spaces are replaced before runs of two and before
             // single spaces, so a removed character between spaces yields one underscore. Example:
             // "A (B)" becomes "A  B ", then "A_B ", then "A_B_".
-            string retval = orig.Replace(@"\", " ").Replace("(", " ").Replace(")", " ").Replace("/", " ").Replace("-", " ").Replace(",", " ").Replace(">", " ").Replace("<", " ").Replace("-", " ").Replace("&", " ").Replace("'", "").Replace("\"", "").Replace("’", "").Replace("   ", "_").Replace("  ", "_").Replace(" ", "_").Trim(' ');
-            return retval;
+            return orig.Replace(@"\", " ").Replace("(", " ").Replace(")", " ").Replace("/", " ").Replace("-", " ").Replace(",", " ").Replace(">", " ").Replace("<", " ").Replace("-", " ").Replace("&", " ").Replace("'", "").Replace("\"", "").Replace("’", "").Replace("   ", "_").Replace("  ", "_").Replace(" ", "_").Trim(' ');
         }
 
         /// <summary>

@@ -49,8 +49,7 @@ namespace ObneTra
         //..............................................................................................................
         public string ReadStatus()
         {
-            string sStatus = "NA";
-            return sStatus;
+            return "NA";
         }
         //Metoda citire serie: se executa la pornirea programului si citeste seria aparatului fiscal
         //sau "0000000000" in cazul in care aparatl nu este accesibil.

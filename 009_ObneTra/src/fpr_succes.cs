@@ -61,8 +61,7 @@ namespace ObneTra
 
         public string ReadStatus()
         {
-            string retval = "NA";
-            return retval;
+            return "NA";
         }
 
         public string ReadSerialNumber()
@@ -233,13 +232,11 @@ namespace ObneTra
 
         public decimal ReadTva(int tvaId)
         {
-            decimal retval = Convert.ToDecimal(-1);
-            return retval;
+            return Convert.ToDecimal(-1);
         }
         public string CloseConnection()
         {
-            string retval = "OK";
-            return retval;
+            return "OK";
         }
 
         public string SellProduct(string denumire, string prod_id, byte tvaId, decimal brut, decimal cantitate, decimal discountproc, string um_name, int cat_id)
@@ -669,8 +666,7 @@ namespace ObneTra
 
         public decimal SubTotal(bool showOnFp)
         {
-            decimal sbt = 0;
-            return sbt;
+            return 0;
         }
 
         #endregion

@@ -48,8 +48,7 @@ namespace ObneTra
 
         public string ReadStatus()
         {
-            string retval = "NA";
-            return retval;
+            return "NA";
         }
 
         public string ReadSerialNumber()
@@ -204,8 +203,7 @@ namespace ObneTra
  
         public decimal ReadTva(int tvaId)
         {
-            decimal retval = -1;
-            return retval;
+            return -1;
         }
 
         public string SellProduct(string denumire, string prod_id, byte tvaId, decimal brut, decimal cantitate, decimal discountproc, string um_name,int cat_id)
@@ -445,8 +443,7 @@ namespace ObneTra
 
         public decimal SubTotal(bool showOnFp)
         {
-            decimal sbt = 0;
-            return sbt;
+            return 0;
         }
 
         #endregion
