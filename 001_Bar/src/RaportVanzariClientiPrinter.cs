@@ -104,34 +104,34 @@ namespace Bar
             Cell cell = new Cell(new iTextSharp.text.Chunk(vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 4;
             cell.Border = Rectangle.BOX;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
 
             cell = new Cell(new iTextSharp.text.Chunk("Lista clientilor la data de " + System.DateTime.Now.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 4;
             cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER | Rectangle.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
 
             cell = new Cell(new iTextSharp.text.Chunk("Client", FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new iTextSharp.text.Chunk("Adresa", FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new iTextSharp.text.Chunk("Comenzi", FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new iTextSharp.text.Chunk("Vanzari", FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER| Rectangle.RIGHT_BORDER; ;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
 
             double totalvaloare = 0;
@@ -157,22 +157,22 @@ namespace Bar
                     cell = new Cell(new Phrase(7,denclient, FontFactory.GetFont("Courier", 8)));
                     cell.Colspan = 1;
                     cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(7,adresaclient, FontFactory.GetFont("Courier", 8)));
                     cell.Colspan = 1;
                     cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(7,ncomenzi.ToString(), FontFactory.GetFont("Courier", 8)));
                     cell.Colspan = 1;
                     cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(7,valorcomanda.ToString(), FontFactory.GetFont("Courier", 8)));
                     cell.Colspan = 1;
                     cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER| Rectangle.RIGHT_BORDER;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                 }
             }
@@ -186,7 +186,7 @@ namespace Bar
             cell = new Cell(new iTextSharp.text.Chunk("Total valoare vanzari(TVA inclus): " + totalvaloare + vfu.ExchangeId, FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 4;
             cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER | Rectangle.RIGHT_BORDER; ;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
           
             return table;

@@ -509,7 +509,7 @@ namespace Bar
             cc = new Cell(new Chunk("  Total comenzi: Include comenzile efectuate, indiferent daca sunt incasate sau nu.\n  Total Bf: produsele emise pe bon fiscal (doar BF care include numerar sau card care are si comanda)"+
                 "\n  Total Retur: Retur de produse (inclusiv cele care au fost comandata inainte de aceasta perioada)\n  Total Alte BF: Bonuri fiscale (numerar sau card) tiparite din alte aplicatii"+"\n  Total Nefiscal: Incasari prin virament sau protocol (posibil facturate ulterior clientilor)", FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
             cc.Colspan = 14;
-            cc.Border = 0;
+            cc.Border = Rectangle.NO_BORDER;
             cc.HorizontalAlignment = Element.ALIGN_LEFT;
             datatable.AddCell(cc);
             cc = new Cell(new Phrase(7, "Alte detalii", FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));

@@ -79,8 +79,8 @@ namespace Bar
 
             Cell cel = new Cell(new Phrase(7, vfu.GetNumeFirma(), FontFactory.GetFont("Courier", 8)));
             cel.Colspan = 4;
-            cel.Border = 15;
-            cel.HorizontalAlignment = 0;
+            cel.Border = Rectangle.BOX;
+            cel.HorizontalAlignment = Element.ALIGN_LEFT;
             t.AddCell(cel);
             string _actiune = "Raport Z (pe baza de comenzi) Nr. " + zet_id;
             // Zero stands for the orders not yet closed into a Z report, shown as the current
@@ -92,7 +92,7 @@ namespace Bar
             cel = new Cell(new Phrase(7, _actiune, FontFactory.GetFont("Courier", 8)));
             cel.Colspan = 4;
             cel.Border = 14;
-            cel.HorizontalAlignment = 0;
+            cel.HorizontalAlignment = Element.ALIGN_LEFT;
             t.AddCell(cel);
 
             IDbCommand cmd2 = vfdbcon.CreateCommand();
@@ -137,7 +137,7 @@ namespace Bar
                 cel = new Cell(new Phrase(7, str_comanda, FontFactory.GetFont("Courier", 8, Font.BOLD)));
                 cel.Colspan = 1;
                 cel.Border = 14;
-                cel.HorizontalAlignment = 0;
+                cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 t.AddCell(cel);
                 str_comanda = ("Ospatar: " + vfu.GetNumeAngajat(id_ang));
                 // Only positive IDs are shown; the -1 default for null hides the line.
@@ -148,19 +148,19 @@ namespace Bar
                 cel = new Cell(new Phrase(7, str_comanda, FontFactory.GetFont("Courier", 8, Font.BOLD)));
                 cel.Colspan = 1;
                 cel.Border = 10;
-                cel.HorizontalAlignment = 0;
+                cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 t.AddCell(cel);
                 str_comanda = ("Masa: " + vfu.GetNumeMasa(id_masa) + " #Pos: " + popos);
                 cel = new Cell(new Phrase(7, str_comanda, FontFactory.GetFont("Courier", 8, Font.BOLD)));
                 cel.Colspan = 1;
                 cel.Border = 10;
-                cel.HorizontalAlignment = 0;
+                cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 t.AddCell(cel);
                 str_comanda = ("Total: " + Math.Round(valoare, 2));
                 cel = new Cell(new Phrase(7, str_comanda, FontFactory.GetFont("Courier", 8, Font.BOLD)));
                 cel.Colspan = 1;
                 cel.Border = 10;
-                cel.HorizontalAlignment = 2;
+                cel.HorizontalAlignment = Element.ALIGN_RIGHT;
                 t.AddCell(cel);
                 // The report total adds up the stored order totals (VALOARE_CU_TVA), not the
                 // rounded line values. Line rounding differences therefore do not reach it.
@@ -196,20 +196,20 @@ namespace Bar
                     cel = new Cell(new Phrase(7, "     " + prunit, FontFactory.GetFont("Courier", 8)));
                     cel.Colspan = 1;
                     cel.Border = 14;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     str_comanda = (cant + " x " + pret);
                     cel = new Cell(new Phrase(7, str_comanda, FontFactory.GetFont("Courier", 8)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     str_comanda = val.ToString();
                     cel = new Cell(new Phrase(7, str_comanda, FontFactory.GetFont("Courier", 8)));
                     // The value cell spans two columns, so each line row adds up to four.
                     cel.Colspan = 2;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                 }
                 rd3.Close();
@@ -222,8 +222,8 @@ namespace Bar
             // ExchangeId is appended directly after the number with no separator.
             cel = new Cell(new Phrase(7, "Total vanzari: " + total_raport + vfu.ExchangeId, FontFactory.GetFont("Courier", 8)));
             cel.Colspan = 4;
-            cel.Border = 0;
-            cel.HorizontalAlignment = 0;
+            cel.Border = Rectangle.NO_BORDER;
+            cel.HorizontalAlignment = Element.ALIGN_LEFT;
             t.AddCell(cel);
 
             return t;

@@ -100,13 +100,13 @@ namespace Bar
                 // 15 draws all four sides, 14 drops the top and 10 keeps only bottom and right.
                 Cell cel = new Cell(new Phrase(10, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, Font.BOLD)));
                 cel.Colspan = 8;
-                cel.Border = 15;
-                cel.HorizontalAlignment = 0;
+                cel.Border = Rectangle.BOX;
+                cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 t.AddCell(cel);
                 cel = new Cell(new Phrase(10, "RAPORT VANZARI Z Nr." + z_id + " pe baza comenzilor", FontFactory.GetFont("Courier", 12, Font.BOLD)));
                 cel.Colspan = 8;
                 cel.Border = 14;
-                cel.HorizontalAlignment = 0;
+                cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 t.AddCell(cel);
                 // If the Z report row is missing or its dates are null, the period falls back to
                 // the current time. The receipts query then covers an empty or wrong range.
@@ -144,47 +144,47 @@ namespace Bar
                     cel = new Cell(new Phrase(10, "Gestiunea " + den_grup + " Perioada:" + data_min.ToString(vfu.fullclientdateformat) + " - " + data_max.ToString(vfu.fullclientdateformat), FontFactory.GetFont("Courier", 12, Font.BOLD)));
                     cel.Colspan = 8;
                     cel.Border = 14;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Nr.", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 14;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Produs", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Stoc\nInitial", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Intrari", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Cant.\nvanduta", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Pret unitar", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Valoare total", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(10, "Stoc ramas", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cel.Colspan = 1;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
 
 
@@ -267,44 +267,44 @@ namespace Bar
                             cel = new Cell(new Phrase(10, cnt_linie.ToString(), FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 14;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
                             // The subgroup name is prefixed to the product name, because subgroups
                             // get no header row of their own.
                             cel = new Cell(new Phrase(7, "[" + den_sub + "] " + _paden, FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 10;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
                             cel = new Cell(new Phrase(7, stoc_initial.ToString(), FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 10;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
                             cel = new Cell(new Phrase(7, stoc_intrari.ToString(), FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 10;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
                             cel = new Cell(new Phrase(7, consum.ToString(), FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 10;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
                             cel = new Cell(new Phrase(7, _paval.ToString(), FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 10;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
                             cel = new Cell(new Phrase(7, val_prod.ToString(), FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 10;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
                             cel = new Cell(new Phrase(7, stoc_final.ToString(), FontFactory.GetFont("Courier", 8)));
                             cel.Colspan = 1;
                             cel.Border = 10;
-                            cel.HorizontalAlignment = 0;
+                            cel.HorizontalAlignment = Element.ALIGN_LEFT;
                             t.AddCell(cel);
 
 
@@ -319,24 +319,24 @@ namespace Bar
                     cel = new Cell(new Phrase(10, ".", FontFactory.GetFont("Courier", 8)));
                     cel.Colspan = 1;
                     cel.Border = 14;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(7, "Total:", FontFactory.GetFont("Courier", 8)));
                     cel.Colspan = 5;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                     cel = new Cell(new Phrase(7, total_general.ToString(), FontFactory.GetFont("Courier", 8)));
                     cel.Colspan = 2;
                     cel.Border = 10;
-                    cel.HorizontalAlignment = 0;
+                    cel.HorizontalAlignment = Element.ALIGN_LEFT;
                     t.AddCell(cel);
                 }
                 // This spans only 6 of the 8 columns. AutoFillEmptyCells pads the rest of the row.
                 cel = new Cell(new Phrase(10, "ATENTIE! Raportul nu contine eventualele produse aflate in RETUR!", FontFactory.GetFont("Courier", 10)));
                 cel.Colspan = 6;
                 cel.Border = 14;
-                cel.HorizontalAlignment = 0;
+                cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 t.AddCell(cel);
                 // The top-level group reader stays open for the whole loop, because nested readers
                 // run on the same connection.
