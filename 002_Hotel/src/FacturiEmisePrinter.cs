@@ -129,48 +129,48 @@ namespace Hotel
 				// Border is an iTextSharp side mask: top 1, bottom 2, left 4, right 8. So 15 draws
 				// all sides, 14 leaves out the top, and 10 draws only bottom and right. This lets
 				// adjacent cells share a single line.
-				cell.Border = 15;
-				cell.HorizontalAlignment = 0;
+				cell.Border = Rectangle.BOX;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Lista facturi emise care contin TAXA hoteliera", FontFactory.GetFont("Courier", 12f, 1)));
 				cell.Colspan = 7;
 				cell.Border = 14;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, "Data factura", FontFactory.GetFont("Courier", 10f, 1)));
 				cell.Colspan = 1;
 				cell.Border = 14;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, "Seria", FontFactory.GetFont("Courier", 10f, 1)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, "Nr", FontFactory.GetFont("Courier", 10f, 1)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, "Cazare", FontFactory.GetFont("Courier", 10f, 1)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, "Taxa hoteliera", FontFactory.GetFont("Courier", 10f, 1)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, "Total factura", FontFactory.GetFont("Courier", 10f, 1)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, "Fel/Nr.Doc.Incasare", FontFactory.GetFont("Courier", 10f, 1)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				decimal total_cazare = 0m;
 				decimal total_taxa = 0m;
@@ -185,17 +185,17 @@ namespace Hotel
 						cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["DataColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 14;
-						cell.HorizontalAlignment = 0;
+						cell.HorizontalAlignment = Element.ALIGN_LEFT;
 						table.AddCell(cell);
 						cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["SeriaColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
-						cell.HorizontalAlignment = 0;
+						cell.HorizontalAlignment = Element.ALIGN_LEFT;
 						table.AddCell(cell);
 						cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["NrColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
-						cell.HorizontalAlignment = 0;
+						cell.HorizontalAlignment = Element.ALIGN_LEFT;
 						table.AddCell(cell);
 						// An amount that is missing or does not parse in the current culture is
 						// printed as 0 and counted as 0 in the totals, instead of stopping the
@@ -232,22 +232,22 @@ namespace Hotel
 						cell.Border = 10;
 						// Alignment 2 is right-aligned, so amounts line up by their last digit.
 						// The totals row below uses 0, which is left-aligned.
-						cell.HorizontalAlignment = 2;
+						cell.HorizontalAlignment = Element.ALIGN_RIGHT;
 						table.AddCell(cell);
 						cell = new Cell(new Phrase(10f, taxa.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
-						cell.HorizontalAlignment = 2;
+						cell.HorizontalAlignment = Element.ALIGN_RIGHT;
 						table.AddCell(cell);
 						cell = new Cell(new Phrase(10f, total.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
-						cell.HorizontalAlignment = 2;
+						cell.HorizontalAlignment = Element.ALIGN_RIGHT;
 						table.AddCell(cell);
 						cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["AchitatColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10f)));
 						cell.Colspan = 1;
 						cell.Border = 10;
-						cell.HorizontalAlignment = 0;
+						cell.HorizontalAlignment = Element.ALIGN_LEFT;
 						table.AddCell(cell);
 					}
 				}
@@ -257,27 +257,27 @@ namespace Hotel
 				cell = new Cell(new Phrase(10f, "Total:", FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 3;
 				cell.Border = 14;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, total_cazare.ToString(), FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, total_taxa.ToString(), FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, total_factura.ToString(), FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				cell = new Cell(new Phrase(10f, " ", FontFactory.GetFont("Courier", 10f)));
 				cell.Colspan = 1;
 				cell.Border = 10;
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 				table.AddCell(cell);
 				document.Add(table);
 
@@ -337,38 +337,38 @@ namespace Hotel
                 table.AutoFillEmptyCells = true;
                 Cell cell = new Cell(new Phrase(10f, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12f, 1)));
                 cell.Colspan = 5;
-                cell.Border = 15;
-                cell.HorizontalAlignment = 0;
+                cell.Border = Rectangle.BOX;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Lista facturi emise", FontFactory.GetFont("Courier", 12f, 1)));
                 cell.Colspan = 5;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Nr.", FontFactory.GetFont("Courier", 10f, 1)));
                 cell.Colspan = 1;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Data Fact.\nScadent", FontFactory.GetFont("Courier", 10f, 1)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Client", FontFactory.GetFont("Courier", 10f, 1)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Suma", FontFactory.GetFont("Courier", 10f, 1)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Achitat", FontFactory.GetFont("Courier", 10f, 1)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 // The invoice number is padded by AddZeros to this length and then appended to the
                 // series, so that numbers in the Nr. column have a uniform width.
@@ -380,7 +380,7 @@ namespace Hotel
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["SeriaColumn"].Value.ToString() + vfu.AddZeros(dgv.Rows[i].Cells["NrColumn"].Value.ToString(), nr_length), FontFactory.GetFont("Courier", 10f)));
                         cell.Colspan = 1;
                         cell.Border = 14;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
                         // DataColumn and ScadentColumn must hold DateTime values. The casts throw
                         // for any other type, including null, and that exception is not caught
@@ -392,22 +392,22 @@ namespace Hotel
                         cell = new Cell(new Phrase(10f, data_factura.ToString(vfu.clientdateformat) + "\n" + data_scadent.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 10f)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["ClientColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10f)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["SumaColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10f)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["AchitatColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10f)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
                     }
                 }

@@ -71,13 +71,13 @@ namespace Hotel
                 // above the grid.
                 Cell myc = new Cell(new Phrase(11.0f, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12.0f)));
                 myc.Colspan = 9;
-                myc.Border = 0;
+                myc.Border = Rectangle.NO_BORDER;
                 myc.HorizontalAlignment = Element.ALIGN_LEFT;
                 mytable.AddCell(myc);
 
                 myc = new Cell(new Phrase(15.0f, "Raport pentru terapeut", FontFactory.GetFont("Courier", 14.0f)));
                 myc.Colspan = 9;
-                myc.Border = 0;
+                myc.Border = Rectangle.NO_BORDER;
                 myc.HorizontalAlignment = Element.ALIGN_CENTER;
                 mytable.AddCell(myc);
                 myc = new Cell(new Phrase(10.0f, "Data", FontFactory.GetFont("Courier", 10.0f, iTextSharp.text.Font.BOLD)));

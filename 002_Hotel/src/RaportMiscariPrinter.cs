@@ -125,7 +125,7 @@ public class RaportMiscariPrinter
 		cel.Colspan = 12;
 		// Border is a bit mask; 15 draws all four sides, 14 leaves out the top and 10 draws only
 		// the left and right sides.
-		cel.Border = 15;
+		cel.Border = Rectangle.BOX;
 		cel.HorizontalAlignment = Element.ALIGN_LEFT;
 		taburi.AddCell(cel);
 
@@ -401,7 +401,7 @@ public class RaportMiscariPrinter
 			new Chunk("Total Nopti:", FontFactory.GetFont("Courier",8))
 		);
 		cel.Colspan = 6;
-		cel.Border = 0;
+		cel.Border = Rectangle.NO_BORDER;
 		cel.HorizontalAlignment = Element.ALIGN_LEFT;
 		taburi.AddCell(cel);
 		cel = new Cell(
@@ -409,7 +409,7 @@ public class RaportMiscariPrinter
 		);
 		// The label spans 6 columns and the value 6, which fills the 12-column row.
 		cel.Colspan = 6;
-		cel.Border = 0;
+		cel.Border = Rectangle.NO_BORDER;
 		cel.HorizontalAlignment = Element.ALIGN_LEFT;
 		taburi.AddCell(cel);
 
@@ -420,7 +420,7 @@ public class RaportMiscariPrinter
 			new Chunk(iso[jt], FontFactory.GetFont("Courier",8))
 		);
 		cel.Colspan = 1;
-		cel.Border = 0;
+		cel.Border = Rectangle.NO_BORDER;
 		cel.HorizontalAlignment = Element.ALIGN_LEFT;
 		taburi.AddCell(cel);
 		cel = new Cell(
@@ -429,14 +429,14 @@ public class RaportMiscariPrinter
 		// ISO code 1 + long name 4 + count 7 = 12 columns per country row; only countries with at
 		// least one guest are listed, in ISO order.
 		cel.Colspan = 4;
-		cel.Border = 0;
+		cel.Border = Rectangle.NO_BORDER;
 		cel.HorizontalAlignment = Element.ALIGN_LEFT;
 		taburi.AddCell(cel);
 		cel = new Cell(
 			new Chunk(nrclienti[jt].ToString(), FontFactory.GetFont("Courier",8))
 		);
 		cel.Colspan = 7;
-		cel.Border = 0;
+		cel.Border = Rectangle.NO_BORDER;
 		cel.HorizontalAlignment = Element.ALIGN_LEFT;
 		taburi.AddCell(cel);
 			} // END IF
@@ -447,7 +447,7 @@ public class RaportMiscariPrinter
 				new Chunk( "(c)" + DateTime.Now.Year + " Bluecrest Lodge", FontFactory.GetFont("Courier",6) )
 		);
 		cel.Colspan = 12;
-		cel.Border = 0;
+		cel.Border = Rectangle.NO_BORDER;
 		cel.HorizontalAlignment = Element.ALIGN_LEFT;
 		taburi.AddCell(cel);
 

@@ -56,14 +56,14 @@ namespace Hotel
             //Antetul
             cell = new Cell(new Phrase(20, vfuvf.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 4;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             //Titlul
             cell = new Cell(new Phrase(20, "ANALIZA ZILNICA A SPATIULUI", FontFactory.GetFont(FontFactory.COURIER, 10)));
             cell.Colspan = 4;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             table.AddCell(cell);
             //Data raport si zi raport
@@ -103,95 +103,95 @@ namespace Hotel
             //Linia 1
             cell = new Cell(new Phrase(7, "1. Camere ocupate ieri(" + cday.AddDays(-1).ToString(vfuvf.clientdateformat) + "):", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, dblongcakj.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "5. Total camere hotel:", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, dblongccamerehotel.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             //Linia 2
             cell = new Cell(new Phrase(7, "2. Plecari preliminare(" + cday.ToString(vfuvf.clientdateformat) + "):", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, dblongcplecari.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "6. Ocupare preliminara(" + cday.ToString(vfuvf.clientdateformat) + "):", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, dblongocupare.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             //Linia 3
             cell = new Cell(new Phrase(7, "3. Balanta:", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, dblongbalanta.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "7. Camere libere:", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, dblongccamereliberecurate.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             //Linia 4
             cell = new Cell(new Phrase(7, "4. Camere rezervate azi:", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, dblongsosiri.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "8. Camere lipsa(defect):", FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, camerilipsa.ToString(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             //Ocupare
             cell = new Cell(new Phrase(10, "Ocupare:"+Convert.ToString(dblongcdestocupate)+"%", FontFactory.GetFont(FontFactory.COURIER, 10)));
             cell.Colspan = 4;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -215,13 +215,13 @@ namespace Hotel
             // stamp is the moment of generation.
             cell = new Cell(new Phrase(20, "Intocmit:" + vfuvf.GetNumeAngajat(this.vfuvf.loggeduserid), FontFactory.GetFont(FontFactory.COURIER, 7)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(7, "Editat la:" + DateTime.Now.ToString(vfuvf.fullclientdateformat), FontFactory.GetFont(FontFactory.COURIER, 7)));
             cell.Colspan = 1;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -256,14 +256,14 @@ namespace Hotel
             //Antetul
             cell = new Cell(new Phrase(20, vfuvf.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 8)));
             cell.Colspan = 8;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             //Titlul
             cell = new Cell(new Phrase(20, "SITUATIE TURISTI EXISTENTI DUPA CAMERE", FontFactory.GetFont(FontFactory.COURIER, 10)));
             cell.Colspan = 8;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             table.AddCell(cell);
 

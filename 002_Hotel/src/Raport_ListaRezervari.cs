@@ -71,20 +71,20 @@ namespace Hotel {
 			
             cs = new Cell(new Phrase(20, "Intocmit:"+vfuvf.GetNumeAngajat(vfuvf.loggeduserid),FontFactory.GetFont("Courier", 7)));
             cs.Colspan = 1;
-            cs.Border = 0;
+            cs.Border = Rectangle.NO_BORDER;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             foot.AddCell(cs);
 
             cs = new Cell(new Phrase(7, "Editat la:"+DateTime.Now.ToString(vfuvf.fullclientdateformat),FontFactory.GetFont("Courier", 7)));
             cs.Colspan = 1;
-            cs.Border = 0;
+            cs.Border = Rectangle.NO_BORDER;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             foot.AddCell(cs);
 
             string copyright = "(c)"+DateTime.Now.Year+" Grand Stay ";
             cs = new Cell(new Phrase(7, copyright, FontFactory.GetFont("Courier", 6)));
             cs.Colspan = 1;
-            cs.Border = 1;
+            cs.Border = Rectangle.TOP_BORDER;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             foot.AddCell(cs);
 
@@ -108,7 +108,7 @@ namespace Hotel {
 
             cs = new Cell(new Phrase(20, vfuvf.GetHeadText(),FontFactory.GetFont("Courier", 8)));
             cs.Colspan = 6;
-            cs.Border = 0;
+            cs.Border = Rectangle.NO_BORDER;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs);
 
@@ -120,7 +120,7 @@ namespace Hotel {
             }
             cs = new Cell(new Phrase(20, ltit, FontFactory.GetFont("Courier", 10)));
             cs.Colspan = 6;
-            cs.Border = 0;
+            cs.Border = Rectangle.NO_BORDER;
             cs.HorizontalAlignment = Cell.ALIGN_CENTER;
             turisti.AddCell(cs);
 
@@ -129,7 +129,7 @@ namespace Hotel {
             // Border is an iTextSharp bit mask: TOP=1, BOTTOM=2, LEFT=4, RIGHT=8. So 15 draws all
             // four sides and 11 = 1+2+8 draws top, bottom and right. In the room and stay rows, 12
             // = 4+8 draws the left and right sides and 8 draws the right side only.
-            cs.Border = 15;
+            cs.Border = Rectangle.BOX;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs);
 
@@ -184,31 +184,31 @@ namespace Hotel {
                 
                 cs = new Cell(new Phrase(7, camstare, FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = 8;
+                cs.Border = Rectangle.RIGHT_BORDER;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs); 
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = 8;
+                cs.Border = Rectangle.RIGHT_BORDER;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs); 
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = 8;
+                cs.Border = Rectangle.RIGHT_BORDER;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs);
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = 8;
+                cs.Border = Rectangle.RIGHT_BORDER;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs); 
 
                 cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                 cs.Colspan = 1;
-                cs.Border = 8;
+                cs.Border = Rectangle.RIGHT_BORDER;
                 cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                 turisti.AddCell(cs);
                 
@@ -248,27 +248,27 @@ namespace Hotel {
                     turisti.AddCell(cs);
                     cs = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = 8;
+                    cs.Border = Rectangle.RIGHT_BORDER;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs);
                     cs = new Cell(new Phrase(7, vfuvf.GetNumeDistribuitor(client_id), FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = 8;
+                    cs.Border = Rectangle.RIGHT_BORDER;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs);
                     cs = new Cell(new Phrase(7, data_in.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = 8;
+                    cs.Border = Rectangle.RIGHT_BORDER;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs); 
                     cs = new Cell(new Phrase(7, data_out.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = 8;
+                    cs.Border = Rectangle.RIGHT_BORDER;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs); 
                     cs = new Cell(new Phrase(7, stare, FontFactory.GetFont("Courier", 8))); 
                     cs.Colspan = 1;
-                    cs.Border = 8;
+                    cs.Border = Rectangle.RIGHT_BORDER;
                     cs.HorizontalAlignment = Cell.ALIGN_LEFT;
                     turisti.AddCell(cs);
                 }
@@ -281,7 +281,7 @@ namespace Hotel {
             // A full-width cell with a top border (1) closes the table.
             cs = new Cell(new Phrase(10, " ",FontFactory.GetFont("Courier", 8)));
             cs.Colspan = 6;
-            cs.Border = 1;
+            cs.Border = Rectangle.TOP_BORDER;
             cs.HorizontalAlignment = Cell.ALIGN_LEFT;
             turisti.AddCell(cs);
 

@@ -100,23 +100,23 @@ namespace Hotel
             // The first footer line names the logged-in employee.
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(20, "Intocmit:" + vfuvf.GetNumeAngajat(vfuvf.loggeduserid), FontFactory.GetFont("Courier", 7)));
             hc.Colspan = 1;
-            hc.Border = 0;
-            hc.HorizontalAlignment = 0;
+            hc.Border = Rectangle.NO_BORDER;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             footer.AddCell(hc);
 
  
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, "Editat la:" + DateTime.Now.ToString(vfuvf.fullclientdateformat), FontFactory.GetFont("Courier", 7)));
             hc.Colspan = 1;
-            hc.Border = 0;
-            hc.HorizontalAlignment = 0;
+            hc.Border = Rectangle.NO_BORDER;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             footer.AddCell(hc);
 
 
             string strw = "Generat cu ELNOTIX::Imperial Rooms " + hut.VersionNumber + " ©" + DateTime.Now.Year + " www.suitesoft.example ";
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, strw, FontFactory.GetFont("Courier", 6)));
             hc.Colspan = 1;
-            hc.Border = 1;
-            hc.HorizontalAlignment = 0;
+            hc.Border = Rectangle.TOP_BORDER;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             footer.AddCell(hc);
 
 
@@ -144,54 +144,54 @@ namespace Hotel
             iTextSharp.text.Cell hc;
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(20, vfuvf.GetHeadText(), FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 6;
-            hc.Border = 0;
-            hc.HorizontalAlignment = 0;
+            hc.Border = Rectangle.NO_BORDER;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(20, "RAPORT "+tipraport+" PE CAMERA", FontFactory.GetFont("Courier", 10)));
             hc.Colspan = 6;
-            hc.Border = 0;
-            hc.HorizontalAlignment = 1;
+            hc.Border = Rectangle.NO_BORDER;
+            hc.HorizontalAlignment = Element.ALIGN_CENTER;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Cam.", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             // Border is a bit mask: top 1, bottom 2, left 4, right 8. 15 draws all four sides. 11
             // draws top, bottom and right, and relies on the cell to its left for the left edge.
-            hc.Border = 15;
-            hc.HorizontalAlignment = 0;
+            hc.Border = Rectangle.BOX;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Tip", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 11;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Adulti", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 11;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Copii", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 11;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Brut", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 11;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Client", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 11;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
 
@@ -297,8 +297,8 @@ namespace Hotel
                                 //aici scriere cam
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, numecam, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = 15;
-                                hc.HorizontalAlignment = 0;
+                                hc.Border = Rectangle.BOX;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                
@@ -308,33 +308,33 @@ namespace Hotel
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, hut.GetTipCameraPrescurtare(tipcam), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, adulti.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, copii.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, micdejun_tax.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, nume_client, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                             }
@@ -361,40 +361,40 @@ namespace Hotel
                                 //aici scriere cam
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, numecam, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = 15;
-                                hc.HorizontalAlignment = 0;
+                                hc.Border = Rectangle.BOX;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, hut.GetTipCameraPrescurtare(tipcam), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, adulti.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, copii.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, pranz_tax.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, nume_client, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                             }
@@ -417,40 +417,40 @@ namespace Hotel
                                 //aici scriere cam
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, numecam, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
-                                hc.Border = 15;
-                                hc.HorizontalAlignment = 0;
+                                hc.Border = Rectangle.BOX;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, hut.GetTipCameraPrescurtare(tipcam), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, adulti.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, copii.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, cina_tax.ToString(), FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
 
                                 hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, nume_client, FontFactory.GetFont("Courier", 8)));
                                 hc.Colspan = 1;
                                 hc.Border = 11;
-                                hc.HorizontalAlignment = 0;
+                                hc.HorizontalAlignment = Element.ALIGN_LEFT;
                                 TableRepMancare.AddCell(hc);
 
                             }
@@ -488,39 +488,39 @@ namespace Hotel
             hc.Colspan = 2;
             // 13 draws top, left and right; 9 draws top and right.
             hc.Border = 13;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, adultitotal.ToString(), FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 9;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, copiitotal.ToString(), FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 9;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, camtotal.ToString(), FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 9;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7, "", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 1;
             hc.Border = 9;
-            hc.HorizontalAlignment = 0;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
           
             // This full-width row draws only a top border and closes off the table.
             hc = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", FontFactory.GetFont("Courier", 8)));
             hc.Colspan = 6;
-            hc.Border = 1;
-            hc.HorizontalAlignment = 0;
+            hc.Border = Rectangle.TOP_BORDER;
+            hc.HorizontalAlignment = Element.ALIGN_LEFT;
             TableRepMancare.AddCell(hc);
 
 

@@ -78,20 +78,20 @@ namespace Hotel
             //------------
             Cell c2 = new Cell(new Phrase(20, "Intocmit:" + vfuvf.GetNumeAngajat(vfuvf.loggeduserid), FontFactory.GetFont("Courier", 7)));
             c2.Colspan = 1;
-            c2.Border = 0;
+            c2.Border = Rectangle.NO_BORDER;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             //---------
             c2 = new Cell(new Phrase(7, "Editat la:" + DateTime.Now.ToString(vfuvf.fullclientdateformat), FontFactory.GetFont("Courier", 7)));
             c2.Colspan = 1;
-            c2.Border = 0;
+            c2.Border = Rectangle.NO_BORDER;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             string signstr = "Generat cu Example::Imperial Rooms " + hut.VersionNumber + " /// www.imperialrooms.example ";
             c2 = new Cell(new Phrase(7, signstr, FontFactory.GetFont("Courier", 6)));
             c2.Colspan = 1;
             // Top border only, drawing a rule above the generator line.
-            c2.Border = 1;
+            c2.Border = Rectangle.TOP_BORDER;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             return t2;
@@ -112,20 +112,20 @@ namespace Hotel
             //------------
             Cell c2 = new Cell(new Phrase(20, vfuvf.GetHeadText(), FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 6;
-            c2.Border = 0;
+            c2.Border = Rectangle.NO_BORDER;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             
             c2 = new Cell(new Phrase(20, "SITUATIA CAMERELOR", FontFactory.GetFont("Courier", 10)));
             c2.Colspan = 6;
-            c2.Border = 0;
+            c2.Border = Rectangle.NO_BORDER;
             c2.HorizontalAlignment = Element.ALIGN_CENTER;
             t2.AddCell(c2);
             c2 = new Cell(new Phrase(10, "Cam.", FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 1;
             // Border is an iTextSharp side bitmask (top 1, bottom 2, left 4, right 8): 15 boxes
             // the cell, 11 is top, bottom and right, 12 is left and right, 8 is right only.
-            c2.Border = 15;
+            c2.Border = Rectangle.BOX;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
 
@@ -177,27 +177,27 @@ namespace Hotel
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, camstare, FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = 8;
+                c2.Border = Rectangle.RIGHT_BORDER;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = 8;
+                c2.Border = Rectangle.RIGHT_BORDER;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = 8;
+                c2.Border = Rectangle.RIGHT_BORDER;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = 8;
+                c2.Border = Rectangle.RIGHT_BORDER;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                 c2.Colspan = 1;
-                c2.Border = 8;
+                c2.Border = Rectangle.RIGHT_BORDER;
                 c2.HorizontalAlignment = Element.ALIGN_LEFT;
                 t2.AddCell(c2);
                 //===========================
@@ -266,27 +266,27 @@ namespace Hotel
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = 8;
+                    c2.Border = Rectangle.RIGHT_BORDER;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mynumeclient, FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = 8;
+                    c2.Border = Rectangle.RIGHT_BORDER;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mydatain.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = 8;
+                    c2.Border = Rectangle.RIGHT_BORDER;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mydataout.ToString(vfuvf.clientdateformat), FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = 8;
+                    c2.Border = Rectangle.RIGHT_BORDER;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
                     c2 = new Cell(new Phrase(7, mynumedistrfact + myobservatii, FontFactory.GetFont("Courier", 8)));
                     c2.Colspan = 1;
-                    c2.Border = 8;
+                    c2.Border = Rectangle.RIGHT_BORDER;
                     c2.HorizontalAlignment = Element.ALIGN_LEFT;
                     t2.AddCell(c2);
 
@@ -301,7 +301,7 @@ namespace Hotel
             //==========================================================
             c2 = new Cell(new Phrase(10, " ", FontFactory.GetFont("Courier", 8)));
             c2.Colspan = 6;
-            c2.Border = 1;
+            c2.Border = Rectangle.TOP_BORDER;
             c2.HorizontalAlignment = Element.ALIGN_LEFT;
             t2.AddCell(c2);
             return t2;
