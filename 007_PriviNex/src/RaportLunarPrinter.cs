@@ -84,7 +84,7 @@ namespace PriviNex
             cell.Colspan = 8;
             // Border 15 is the sum of the top, bottom, left and right flags, so it draws a full
             // box round the title.
-            cell.Border = 15;
+            cell.Border = Rectangle.BOX;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             dataTable.AddCell(cell);
 
@@ -147,7 +147,7 @@ namespace PriviNex
                 {
                     cell = new Cell(new Phrase(30, ".", FontFactory.GetFont("Courier", 12, Font.BOLD)));
                     cell.Colspan = 8;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     dataTable.AddCell(cell);
                 }
@@ -208,7 +208,7 @@ namespace PriviNex
             cell = new Cell(new Phrase(7, mtext, FontFactory.GetFont("Courier", 6)));
             cell.Colspan = 8;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
-            cell.Border = 1;
+            cell.Border = Rectangle.TOP_BORDER;
             dataTable.AddCell(cell);
 
             return dataTable;

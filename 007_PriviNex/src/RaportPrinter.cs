@@ -75,7 +75,7 @@ namespace PriviNex
 
             Cell cell = new Cell(new Chunk(vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, Font.BOLD)));
             cell.Colspan = 4;
-            cell.Border = 15;
+            cell.Border = Rectangle.BOX;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             dataTable.AddCell(cell);
 
@@ -162,7 +162,7 @@ namespace PriviNex
                 cell = new Cell(new Phrase(7, mtext, FontFactory.GetFont("Courier", 6)));
                 cell.Colspan = 4;
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
-                cell.Border = 1;
+                cell.Border = Rectangle.TOP_BORDER;
                 dataTable.AddCell(cell);
 
                 return dataTable;
