@@ -182,32 +182,32 @@ namespace ObneTra
 
             tmpcell = new Cell(new Phrase(12f, vfu.NumeFirma + " " + vfu.SET_ComandaText(1), Font_Head1));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_CENTER;
             adevdatatable.AddCell(tmpcell);
 
             tmpcell = new Cell(new Phrase(12f, vfu.SET_ComandaText(2), Font_Head1));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_CENTER;
             adevdatatable.AddCell(tmpcell);
 
             tmpcell = new Cell(new Phrase(12f, "BORDEROU", Font_Head1));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_CENTER;
             adevdatatable.AddCell(tmpcell);
 
             tmpcell = new Cell(new Phrase(12f, "de achizitie de deseuri metalice feroase si neferoase si a aliajelor acestora", Font_Head1));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_CENTER;
             adevdatatable.AddCell(tmpcell);
 
             // The document number is the same id used for the file name and for the item query.
             tmpcell = new Cell(new Phrase(12f, "Nr." + nrdisp + " din " + data_disp.ToString(vfu.clientdateformat), Font_Head2));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_CENTER;
             adevdatatable.AddCell(tmpcell);
 
@@ -217,7 +217,7 @@ namespace ObneTra
 
             tmpcell = new Cell(new Phrase(15f, Line1, Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 
@@ -406,19 +406,19 @@ namespace ObneTra
 
             tmpcell = new Cell(new Phrase(10f, LineX, Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 
             tmpcell = new Cell(new Phrase(10f, ". ", Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 
             tmpcell = new Cell(new Phrase(10f, "Gestionar primitor(Numele si prenumele, CNP, semnatura) ........................ ", Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 
@@ -426,13 +426,13 @@ namespace ObneTra
             // document.
             tmpcell = new Cell(new Phrase(10f, ang_nume+" "+ang_cnp, Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 
             tmpcell = new Cell(new Phrase(10f, ". ", Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 
@@ -445,13 +445,13 @@ namespace ObneTra
 
             tmpcell = new Cell(new Phrase(10f, selBodyX1, Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 
             tmpcell = new Cell(new Phrase(10f, ". ", Font_Text));
             tmpcell.Colspan = 5;
-            tmpcell.Border = 0;
+            tmpcell.Border = Rectangle.NO_BORDER;
             tmpcell.HorizontalAlignment = Element.ALIGN_LEFT;
             adevdatatable.AddCell(tmpcell);
 

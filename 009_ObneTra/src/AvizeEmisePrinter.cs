@@ -120,12 +120,12 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10f, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12F, Font.BOLD)));
                 cell.Colspan = 4;
                 cell.Border = Rectangle.BOX;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfPTable.AddCell(cell);
                 cell = new Cell(new Phrase(10f, "Lista Avize emise", FontFactory.GetFont("Courier", 12F, Font.BOLD)));
                 cell.Colspan = 4;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfPTable.AddCell(cell);
 
 
@@ -133,28 +133,28 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10f, "Nr.", FontFactory.GetFont("Courier", 10F, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfPTable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(10f, "Data", FontFactory.GetFont("Courier", 10F, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfPTable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(10f, "Client", FontFactory.GetFont("Courier", 10F, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfPTable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(10f, "Suma", FontFactory.GetFont("Courier", 10F, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfPTable.AddCell(cell);
 
                 int nr_lenght = vfu.SET_nr_length();
@@ -172,7 +172,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["SeriaColumn"].Value.ToString() + vfu.AddZeros(dgv.Rows[i].Cells["NrColumn"].Value.ToString(), nr_lenght), FontFactory.GetFont("Courier", 10F)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         pdfPTable.AddCell(cell);
 
 
@@ -180,14 +180,14 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["DataColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10F)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         pdfPTable.AddCell(cell);
 
 
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["ClientColumn"].Value.ToString(), FontFactory.GetFont("Courier", 10F)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         pdfPTable.AddCell(cell);
 
                         string nr_str = dgv.Rows[i].Cells["SumaColumn"].Value.ToString();
@@ -201,7 +201,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10f, nr_str, FontFactory.GetFont("Courier", 10F)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         pdfPTable.AddCell(cell);
 
 
@@ -210,7 +210,7 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10f, "Total:", FontFactory.GetFont("Courier", 10F)));
                 cell.Colspan = 3;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfPTable.AddCell(cell);
 
 
@@ -219,7 +219,7 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10f, vfu.DoubleToString(total, false, false), FontFactory.GetFont("Courier", 10F)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 2;
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 pdfPTable.AddCell(cell);
                 document.Add(pdfPTable);
 

@@ -235,7 +235,7 @@ namespace ObneTra
             // cells shift.
             iTextSharp.text.Cell cell = new iTextSharp.text.Cell(new Phrase(7, vfu.GetHeadText(), FontFactory.GetFont("Courier", 8, Font.NORMAL)));
             cell.Colspan = 5;
-            cell.Border = 15;
+            cell.Border = Rectangle.BOX;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -399,7 +399,7 @@ namespace ObneTra
 
             cell = new iTextSharp.text.Cell(new Phrase(7, "\nAlte informatii:", FontFactory.GetFont("Courier", 8, Font.BOLD)));
             cell.Colspan = 5;
-            cell.Border = 2;
+            cell.Border = Rectangle.BOTTOM_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -569,7 +569,7 @@ namespace ObneTra
 
             cell = new iTextSharp.text.Cell(new Phrase(7, "\nDetalii bf", FontFactory.GetFont("Courier", 8, Font.BOLD)));
             cell.Colspan = 5;
-            cell.Border = 2;
+            cell.Border = Rectangle.BOTTOM_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 

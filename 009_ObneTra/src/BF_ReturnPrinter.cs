@@ -97,7 +97,7 @@ namespace ObneTra
                         11)
             ));
             cell.Colspan = 5;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             tabela.AddCell(cell);
 
@@ -109,7 +109,7 @@ namespace ObneTra
                 14)
             ));
             cell.Colspan = 5;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             tabela.AddCell(cell);
 
@@ -439,7 +439,7 @@ namespace ObneTra
                 8, Font.BOLD)
             ));
             cell.Colspan = 5;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             tabela.AddCell(cell);
 

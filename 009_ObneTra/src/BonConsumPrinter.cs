@@ -169,31 +169,31 @@ namespace ObneTra
                 //titlul
                 Cell cell = new Cell(new Phrase(10, "BON DE CONSUM (COLECTIV)", FontFactory.GetFont(FontFactory.COURIER, 14, Font.BOLD)));
                 cell.Colspan = 7;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Gestiunea", FontFactory.GetFont(FontFactory.COURIER, 11)));
                 cell.Colspan = 2;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //headul
                 cell = new Cell(new Phrase(10, "Unitatea: " + vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
                 cell.Colspan = 7;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, vfu.GetNumeCategorie(gestiune), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
                 cell.Colspan = 2;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //subtitlul
                 String dtText = "Numar document: " + seria_bc + " " + nr_document + "  Data:" + data_emiterii.ToString(vfu.clientdateformat);
                 cell = new Cell(new Phrase(10, dtText, FontFactory.GetFont(FontFactory.COURIER, 12)));
                 cell.Colspan = 9;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 // A value of 0 means the voucher is not linked to a production report, so this
                 // line is left out.
@@ -204,7 +204,7 @@ namespace ObneTra
                     cell = new Cell(new Phrase(10, dtText, FontFactory.GetFont(FontFactory.COURIER, 12)));
                     cell.Colspan = 9;
                     cell.Border = Rectangle.BOTTOM_BORDER;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                 }
                 // The same rule as above: 0 means there is no linked estimate.
@@ -214,7 +214,7 @@ namespace ObneTra
                     cell = new Cell(new Phrase(10, dtText, FontFactory.GetFont(FontFactory.COURIER, 12)));
                     cell.Colspan = 9;
                     cell.Border = Rectangle.BOTTOM_BORDER;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                 }
                 // The reason line is printed only when a description was stored, since NULL leaves
@@ -225,49 +225,49 @@ namespace ObneTra
                     cell = new Cell(new Phrase(10, dtText, FontFactory.GetFont(FontFactory.COURIER, 12)));
                     cell.Colspan = 9;
                     cell.Border = Rectangle.BOTTOM_BORDER;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                 }
                 //headul tabelului
                 cell = new Cell(new Phrase(10, "Nr.\nCrt", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
-                cell.Border = 15; //left,right,top,bottom
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.BOX; //left,right,top,bottom
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Denumirea materialelor(inclusiv sort,marca,profil,dimensiune)", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Cant.necesara", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Cod", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "U.M.", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Cant. eliberata", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Pret unitar", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Valoare", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
 
@@ -301,44 +301,44 @@ namespace ObneTra
                     // The first cell of an item row draws left, right and bottom (14). The rest
                     // draw only right and bottom (10), so the shared edges are not drawn twice.
                     cell.Border = 14; //left,right,bottom
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(10, product, FontFactory.GetFont(FontFactory.COURIER, 9)));
                     cell.Colspan = 2;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     // The same rounded quantity fills both the required and the released column.
                     cell = new Cell(new Phrase(10, cantitatea + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(10, product_id, FontFactory.GetFont(FontFactory.COURIER, 9)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(10, um_name, FontFactory.GetFont(FontFactory.COURIER, 9)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     // The released column repeats the quantity shown under "Cant.necesara".
                     cell = new Cell(new Phrase(10, cantitatea + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(10, pret_orig + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(10, valoare + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                 }
 
@@ -351,55 +351,55 @@ namespace ObneTra
                 // 8 + 1 columns, so the total sits under the value column.
                 cell.Colspan = 8;
                 cell.Border =14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, total+"", FontFactory.GetFont(FontFactory.COURIER, 9)));
                 cell.Colspan = 1;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 //semnaturile
                 cell = new Cell(new Phrase(10, "Data si semnatura", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 12;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Sef compartiment", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Gestionar", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 3;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Primitor", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //isnerare numele
                 cell = new Cell(new Phrase(10, ".", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 3;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 // Only the recipient slot is filled, with the employee stored on the voucher.
                 cell = new Cell(new Phrase(10, vfu.GetNumeAngajat(angajat), FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
 
@@ -407,15 +407,15 @@ namespace ObneTra
                 string footer_text = "Generat cu OWS::POS " + vfu.VersionNumber + " www.orion-websoft.example\n\n ";
                 cell = new Cell(new Phrase(10, footer_text, FontFactory.GetFont(FontFactory.COURIER, 6)));
                 cell.Colspan = 9;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 //new end
                 cell = new Cell(new Phrase(12, ".", FontFactory.GetFont(FontFactory.COURIER, 6)));
                 cell.Colspan = 9;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 // The whole table is added nrex times, one after another, to make the copies.
                 for (int k = 0; k < nrex; k++)
@@ -483,61 +483,61 @@ namespace ObneTra
                 Cell cell = new Cell(new Phrase(10, "BON DE CONSUM (COLECTIV) PE BAZA PRODUCTIEI PE LUNA " + luna.ToString("MM yyyy") + " GESTIUNEA:" + vfu.GetNumeCategorie(gest), FontFactory.GetFont(FontFactory.COURIER, 14, Font.BOLD)));
                 cell.Colspan = 9;
                 cell.Border = Rectangle.BOX;
-                cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //headul
                 cell = new Cell(new Phrase(10, "Unitatea: " + vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
                 cell.Colspan = 9;
                 cell.Border = Rectangle.RIGHT_BORDER + Rectangle.LEFT_BORDER + Rectangle.BOTTOM_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //subtitlul
                 String dtText = "Data emiterii:" + data_emiterii.ToString(vfu.clientdateformat);
                 cell = new Cell(new Phrase(10, dtText, FontFactory.GetFont(FontFactory.COURIER, 12)));
                 cell.Colspan = 9;
                 cell.Border = Rectangle.RIGHT_BORDER + Rectangle.LEFT_BORDER + Rectangle.BOTTOM_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //headul tabelului
                 cell = new Cell(new Phrase(10, "Nr.\nCrt", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
-                cell.Border = 15; //left,right,top,bottom
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.BOX; //left,right,top,bottom
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Denumirea materialelor(inclusiv sort,marca,profil,dimensiune)", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Cant.necesara", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Cod", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "U.M.", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Cant. eliberata", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Pret unitar", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Valoare", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 11;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
     
@@ -574,42 +574,42 @@ namespace ObneTra
                             cell = new Cell(new Phrase(10, nr_crt + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 1;
                             cell.Border = 14; //left,right,bottom
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                             cell = new Cell(new Phrase(10, product, FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 2;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                             cell = new Cell(new Phrase(10, cantitatea + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                             cell = new Cell(new Phrase(10, product_id, FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                             cell = new Cell(new Phrase(10, um_name, FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                             cell = new Cell(new Phrase(10, cantitatea + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                             cell = new Cell(new Phrase(10, pret_orig + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                             cell = new Cell(new Phrase(10, valoare + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
                         }
                     }
@@ -618,56 +618,56 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10, "Total:", FontFactory.GetFont(FontFactory.COURIER, 9)));
                 cell.Colspan = 8;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, total + "", FontFactory.GetFont(FontFactory.COURIER, 9)));
                 cell.Colspan = 1;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //semnaturile
                 cell = new Cell(new Phrase(10, "Data si semnatura", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 12;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Sef compartiment", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Gestionar", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 3;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, "Primitor", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 //isnerare numele
                 cell = new Cell(new Phrase(10, ".", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 3;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 // No recipient is known for a voucher built from the grid, so the slot stays
                 // empty.
                 cell = new Cell(new Phrase(10, "", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
                 cell.Colspan = 2;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
 
@@ -675,8 +675,8 @@ namespace ObneTra
                 string footer_text = "Generat cu OWS :: FACTURA " + vfu.VersionNumber + " ©" + DateTime.Now.Year + " S.C. Orion WebSoft S.R.L. http://www.orion-websoft.example ";
                 cell = new Cell(new Phrase(10, footer_text, FontFactory.GetFont(FontFactory.COURIER, 6)));
                 cell.Colspan = 9;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
              
@@ -772,41 +772,41 @@ namespace ObneTra
             // title.
             cell = new Cell(new Phrase(7, vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
             cell.Colspan = 5;
-            cell.Border = 0;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.Border = Rectangle.NO_BORDER;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new Phrase(12, gestione_text, FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
             cell.Colspan = 5;
-            cell.Border = 0;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.Border = Rectangle.NO_BORDER;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "Nr.\ncrt.", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
             cell.Colspan = 1;
             // Border 7 draws top, bottom and left. The last header cell (15) also closes the right
             // edge.
             cell.Border = 7;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "Nr. BC", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 7;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
      
             cell = new Cell(new Phrase(7, "Data BC", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 7;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, " ", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 7;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "NET", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
             cell.Colspan = 1;
-            cell.Border = 15; //left,right,top,bottom
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.Border = Rectangle.BOX; //left,right,top,bottom
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
 
             decimal suma_bc_generat = 0;
@@ -881,28 +881,28 @@ namespace ObneTra
                 // Border 6 draws bottom and left. The value cell (14) also closes the right edge
                 // of the row.
                 cell.Border = 6;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(7, seria_bc + " " + seria, FontFactory.GetFont(FontFactory.COURIER, 8)));
                 cell.Colspan = 1;
                 cell.Border = 6;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
        
                 cell = new Cell(new Phrase(7, (data_emiterii.ToString(vfu.clientdateformat)), FontFactory.GetFont(FontFactory.COURIER, 8)));
                 cell.Colspan = 1;
                 cell.Border = 6;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(7, (" "), FontFactory.GetFont(FontFactory.COURIER, 8)));
                 cell.Colspan = 1;
                 cell.Border = 6;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 cell = new Cell(new Phrase(7, (vfu.DoubleToString(valoare_bc, false)), FontFactory.GetFont(FontFactory.COURIER, 8)));
                 cell.Colspan = 1;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
                 // Writes the row number, the number, the date, the text "x" and the net value to the CSV.
                 gestione = "\"" + nr_crt + "\",\"" + seria + "\",\"" + data_emiterii.ToString(vfu.clientdateformat) + "\",\"x\",\"" + vfu.DoubleToString(valoare_bc, false) + "\"";
@@ -924,31 +924,31 @@ namespace ObneTra
                         cell = new Cell(new Phrase(7, "", FontFactory.GetFont(FontFactory.COURIER, 7)));
                         cell.Colspan = 1;
                         cell.Border = 6;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
                         // The quantity is rounded to 3 decimals and shown with the product code
                         // and name as "qty X code name".
                         cell = new Cell(new Phrase(7, Math.Round(cantitatea, 3, MidpointRounding.AwayFromZero) + " X ", FontFactory.GetFont(FontFactory.COURIER, 7)));
                         cell.Colspan = 1;
                         cell.Border = 6;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
                         cell = new Cell(new Phrase(7, product_id, FontFactory.GetFont(FontFactory.COURIER, 7)));
                         cell.Colspan = 1;
                         cell.Border = 6;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
                         cell = new Cell(new Phrase(7, vfu.GetNumeProdus(product_id),
                             FontFactory.GetFont(FontFactory.COURIER, 7)));
                         cell.Colspan = 1;
                         cell.Border = 6;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
                         // This shows the unit price rounded to 2 decimals, not the line value.
                         cell = new Cell(new Phrase(7, Math.Round(net,    2, MidpointRounding.AwayFromZero).ToString(), FontFactory.GetFont(FontFactory.COURIER, 7)));
                         cell.Colspan = 1;
                         cell.Border = 14;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
                     }
                     drY.Close();
@@ -969,12 +969,12 @@ namespace ObneTra
             cell = new Cell(new Phrase(7, "Total : ", FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
             cell.Colspan = 4;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, Math.Round(suma_bc_generat,    2, MidpointRounding.AwayFromZero).ToString(), FontFactory.GetFont(FontFactory.COURIER, 8, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 10;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             return table;
         }

@@ -189,7 +189,7 @@ namespace ObneTra
                 // Border values are iText side flags: top 1, bottom 2, left 4, right 8. So 15
                 // draws all four sides, 14 omits the top, 11 omits the left, 10 draws only bottom
                 // and right, and 12 draws only left and right.
-                cel.Border = 15;
+                cel.Border = Rectangle.BOX;
                 cel.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cel);
 
@@ -198,7 +198,7 @@ namespace ObneTra
                     " in gestiunea: " + vfu.GetNumeCategorie(gest_to), 
                     FontFactory.GetFont(FontFactory.COURIER, 14, iTextSharp.text.Font.BOLD)));
                 cel.Colspan = 10;
-                cel.Border = 15;
+                cel.Border = Rectangle.BOX;
                 cel.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cel);
 
@@ -223,7 +223,7 @@ namespace ObneTra
                 cel = new Cell(new Phrase(10, "Nr.\nCrt",
                     FontFactory.GetFont(FontFactory.COURIER, 8, iTextSharp.text.Font.BOLD)));
                 cel.Colspan = 1;
-                cel.Border = 15;
+                cel.Border = Rectangle.BOX;
                 cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(cel);
 
@@ -505,7 +505,7 @@ namespace ObneTra
                 cel = new Cell(new Phrase(10, copyright,
                       FontFactory.GetFont(FontFactory.COURIER, 6)));
                 cel.Colspan = 10;
-                cel.Border = 0;
+                cel.Border = Rectangle.NO_BORDER;
                 cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(cel);
 
@@ -586,7 +586,7 @@ namespace ObneTra
                     +"PE LUNA "+luna.ToString("MM yyyy")+" GESTIUNEA:"+vfu.GetNumeCategorie(gest),
                     FontFactory.GetFont(FontFactory.COURIER, 14, iTextSharp.text.Font.BOLD)));
                 cel.Colspan = 9;
-                cel.Border = 15;
+                cel.Border = Rectangle.BOX;
                 cel.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cel);
 
@@ -610,7 +610,7 @@ namespace ObneTra
                 cel = new Cell(new Phrase(10, "Nr.\nCrt",
                     FontFactory.GetFont(FontFactory.COURIER, 8, iTextSharp.text.Font.BOLD)));
                 cel.Colspan = 1;
-                cel.Border = 15;
+                cel.Border = Rectangle.BOX;
                 cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(cel);
 
@@ -837,7 +837,7 @@ namespace ObneTra
                 cel = new Cell(new Phrase(10, copyright,
                       FontFactory.GetFont(FontFactory.COURIER, 6)));
                 cel.Colspan = 9;
-                cel.Border = 0;
+                cel.Border = Rectangle.NO_BORDER;
                 cel.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(cel);
 

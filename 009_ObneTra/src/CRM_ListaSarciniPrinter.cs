@@ -213,7 +213,7 @@ namespace ObneTra
             cell = new Cell(new Phrase(10, pietext, FontFactory.GetFont("Courier", 6, iTextSharp.text.Font.NORMAL)));
             cell.Colspan = 6;
             // The footer spans all six columns and has no border.
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             htmlt.AddCell(cell);   
                          

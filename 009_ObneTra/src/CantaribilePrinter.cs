@@ -58,7 +58,7 @@ namespace ObneTra
 
                 cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Tabel articole cantaribile", iTextSharp.text.FontFactory.GetFont("Courier", 10, 1)));
                 cell.Colspan = 9;
-                cell.Border = 15;
+                cell.Border = iTextSharp.text.Rectangle.BOX;
                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 ptable.AddCell(cell);
 
@@ -114,7 +114,7 @@ namespace ObneTra
                                 {
                                     cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", iTextSharp.text.FontFactory.GetFont("Courier", 10, 0)));
                                     cell.Colspan = 1;
-                                    cell.Border = 15;
+                                    cell.Border = iTextSharp.text.Rectangle.BOX;
                                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                                     ptable.AddCell(cell);
                                 }
@@ -125,7 +125,7 @@ namespace ObneTra
 
                         cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, vfu.GetNumeCategorie(grupP), iTextSharp.text.FontFactory.GetFont("Courier", 10, 1)));
                         cell.Colspan = 9;
-                        cell.Border = 15;
+                        cell.Border = iTextSharp.text.Rectangle.BOX;
                         cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         ptable.AddCell(cell);
 
@@ -142,7 +142,7 @@ namespace ObneTra
                         {
                             cell = new iTextSharp.text.Cell(iTextSharp.text.Image.GetInstance(prod_img));
                             cell.Colspan = 1;
-                            cell.Border = 15;
+                            cell.Border = iTextSharp.text.Rectangle.BOX;
                             cell.HorizontalAlignment = Element.ALIGN_CENTER;
                             ptable.AddCell(cell);
                         }
@@ -151,7 +151,7 @@ namespace ObneTra
 
                             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, ".", iTextSharp.text.FontFactory.GetFont("Courier", 10, 0)));
                             cell.Colspan = 1;
-                            cell.Border = 15;
+                            cell.Border = iTextSharp.text.Rectangle.BOX;
                             cell.HorizontalAlignment = Element.ALIGN_CENTER;
                             ptable.AddCell(cell);
                         }
@@ -194,7 +194,7 @@ namespace ObneTra
                     {
                         cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " - ", iTextSharp.text.FontFactory.GetFont("Courier", 10, 0)));
                         cell.Colspan = 1;
-                        cell.Border = 15;
+                        cell.Border = iTextSharp.text.Rectangle.BOX;
                         cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         ptable.AddCell(cell);
                     }
@@ -202,7 +202,7 @@ namespace ObneTra
 
                 cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Generat cu ELNOTIX::POS " + vfu.VersionNumber + " www.elnotix.example" + "\n\n ", iTextSharp.text.FontFactory.GetFont("Courier", 6)));
                 cell.Colspan = 9;
-                cell.Border = 0;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 ptable.AddCell(cell);
 

@@ -279,7 +279,7 @@ namespace ObneTra
             cell = new Cell(new Phrase(15, s_firma + " " + my_numefirma, Font_HeaderNumeFirma));
             cell.Colspan = 2; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER + Cell.TOP_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             // The receipt number is left-padded by vfu.AddZeros to the configured length, both
@@ -287,7 +287,7 @@ namespace ObneTra
             cell = new Cell(new Phrase(12, "Exemplar Nr."+current_printed_copie+ " din "+nr_ex+" "+seria_chitanta + vfu.AddZeros(nr_chitanta, vfu.SET_nr_length()) + " ", Font_HeaderCorner));
             cell.Colspan = 2; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER + Cell.TOP_BORDER;
-            cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             string my_date_firma = "C.U.I.:" + my_cui;
@@ -341,19 +341,19 @@ namespace ObneTra
             cell = new Cell(new Phrase(10, my_date_firma, Font_DateFirma));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
             
             cell = new Cell(new Phrase(10, " ", Font_HeaderTitle));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             cell = new Cell(new Phrase(10,s_adresa , Font_DateFirma));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             cell = new Cell(new Phrase(12,  "Chitanta\n\n" +
@@ -362,7 +362,7 @@ namespace ObneTra
              "Din:  " + data_emiterii.ToString(vfu.clientdateformat), Font_HeaderTitle));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
             
             ///////// client cell
@@ -371,26 +371,26 @@ namespace ObneTra
             cell = new Cell(new Phrase(12, s_en, Font_TableHeader));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
              
             cell = new Cell(new Phrase(12, ben_numefirma, Font_TableBody));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             string ben_date = "Cui:" + ben_cui + " Cif:" + ben_cif + " Reg.Com:" + ben_regcom;
             cell = new Cell(new Phrase(12, " ", Font_TableHeader));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             cell = new Cell(new Phrase(10, ben_date, Font_TableBody));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
             
             string s_adr2 = "Adresa";
@@ -398,13 +398,13 @@ namespace ObneTra
             cell = new Cell(new Phrase(10,s_adr2 , Font_TableHeader));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             cell = new Cell(new Phrase(10,  ben_adresa, Font_TableBody));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
 
@@ -414,7 +414,7 @@ namespace ObneTra
             cell = new Cell(new Phrase(10, s_suma, Font_TableHeader));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             // The total is rounded half away from zero to 2 decimals before both the figure and
@@ -424,8 +424,8 @@ namespace ObneTra
             total_valoare = Math.Round(total_valoare, 2, MidpointRounding.AwayFromZero);
             cell = new Cell(new Phrase(10, total_valoare.ToString()+""+vfu.ExchangeId, Font_SumaTableTotal));
             cell.Colspan = 1; //merge cells horizontally
-            cell.Border = 0;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.Border = Rectangle.NO_BORDER;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             string s_adica = "Adica";
@@ -433,7 +433,7 @@ namespace ObneTra
             cell = new Cell(new Phrase(10, s_adica, Font_TableHeader));
             cell.Colspan = 2; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             string my_rate_en = " ";
@@ -453,14 +453,14 @@ namespace ObneTra
             cell = new Cell(new Phrase(10, "" , Font_TableHeader));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
             NumberCls n1 = new NumberCls(vfu);
             
             cell = new Cell(new Phrase(10, n1.cifretolitere( total_valoare,true), Font_TableBody));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
             
             string s_rep = "Reprezentand";
@@ -468,13 +468,13 @@ namespace ObneTra
             cell = new Cell(new Phrase(10,s_rep , Font_TableHeader));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
             
             cell = new Cell(new Phrase(10, chit_text, Font_TableBody));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             // This 3 column cell together with the 1 column cashier cell closes the table border.
@@ -482,7 +482,7 @@ namespace ObneTra
             cell = new Cell(new Phrase(10, my_rate_en, Font_TableBody));
             cell.Colspan = 3; //merge cells horizontally
             cell.Border = 0 + Cell.LEFT_BORDER + Cell.BOTTOM_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             string s_cas = "Casier,";
@@ -490,14 +490,14 @@ namespace ObneTra
             cell = new Cell(new Phrase(10, s_cas+"\n\n", Font_TableHeader));
             cell.Colspan = 1; //merge cells horizontally
             cell.Border = 0 + Cell.BOTTOM_BORDER + Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             // The "--" row spanning all columns separates one copy from the next.
             cell = new Cell(new Phrase(10, "--", Font_TableHeader));
             cell.Colspan = 4; //merge cells horizontally
-            cell.Border = 0;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.Border = Rectangle.NO_BORDER;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             fact_meta.AddCell(cell);
 
             return fact_meta;
@@ -532,7 +532,7 @@ namespace ObneTra
                 string footerText = "Generat cu ELNOTIX :: FACTURA "+vfu.VersionNumber+" ©"+DateTime.Now.Year+" S.C. Delta Soft S.R.L. http://www.deltasoft.example ";
                 Phrase baseFooterPhrase = new Phrase(10, footerText, Font_FooterText);
                 HeaderFooter footer = new HeaderFooter(baseFooterPhrase, false);
-                footer.Border = 1;
+                footer.Border = Rectangle.TOP_BORDER;
                 document.Footer = footer;
 
                 IDbCommand fbCom = vfdbcon.CreateCommand();

@@ -52,50 +52,50 @@ namespace ObneTra
             // Border 15 sets all four sides; 14 leaves off the top and 6 draws only the left and
             // right sides, so cells in a row share edges and only the last column closes the right
             // side.
-            cell.Border = 15;
-            cell.HorizontalAlignment = 0;
+            cell.Border = Rectangle.BOX;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Chunk("Comanda furnizor " + headertext, FontFactory.GetFont("Courier", 12, Font.BOLD)));
             cell.Colspan = 7;
             cell.Border = 14;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Chunk("Cod", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Chunk("Denumire", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Chunk("Cant.", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Chunk("Stoc", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Chunk("Ultimul pret de achizitie fara tva", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Chunk("Total estimat", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Chunk("Pret raft actual", FontFactory.GetFont("Courier", 7, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 14;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             decimal totalcomanda = 0;
@@ -130,33 +130,33 @@ namespace ObneTra
                     cell = new Cell(new Phrase(7, cod, FontFactory.GetFont("Courier", 7)));
                     cell.Colspan = 1;
                     cell.Border = 6;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(7, den, FontFactory.GetFont("Courier", 7)));
                     cell.Colspan = 1;
                     cell.Border = 6;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(7, cant.ToString(), FontFactory.GetFont("Courier",7)));
                     cell.Colspan = 1;
                     cell.Border = 6;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(7, stoc.ToString(), FontFactory.GetFont("Courier",7)));
                     cell.Colspan = 1;
                     cell.Border = 6;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
                     cell = new Cell(new Phrase(7, pfara.ToString(), FontFactory.GetFont("Courier",7)));
                     cell.Colspan = 1;
                     cell.Border = 6;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
                     cell = new Cell(new Phrase(7, detot.ToString(), FontFactory.GetFont("Courier",8, Font.BOLD)));
                     cell.Colspan = 1;
                     cell.Border = 6;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
 
@@ -165,7 +165,7 @@ namespace ObneTra
                     cell = new Cell(new Phrase(7, dgv.Rows[i].Cells["PR_BrutColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8, Font.BOLD)));
                     cell.Colspan = 1;
                     cell.Border = 14;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
 
@@ -177,24 +177,24 @@ namespace ObneTra
             cell = new Cell(new Phrase(7, "Total estimat fara tva: ", FontFactory.GetFont("Courier", 7)));
             cell.Colspan = 5;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, totalcomanda.ToString(), FontFactory.GetFont("Courier", 8, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 6;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
             cell = new Cell(new Phrase(7, "", FontFactory.GetFont("Courier", 8, Font.BOLD)));
             cell.Colspan = 1;
             cell.Border = 14;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             string t4 = "Imperial POS & Retail " + vfu.VersionNumber + "www.vendor.example \n";
 
             cell = new Cell(new Phrase(7, t4, FontFactory.GetFont("Courier", 6)));
             cell.Colspan = 7;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             cell.BorderWidth = 0;
             table.AddCell(cell);
 

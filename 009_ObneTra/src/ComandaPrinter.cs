@@ -418,7 +418,7 @@ namespace ObneTra
                 // Wraps the item table and the credit footer so each copy is added as one unit and
                 // the footer always follows its own table.
                 Table data2print = new Table(1, 2);
-                data2print.Border = 0;
+                data2print.Border = Rectangle.NO_BORDER;
                 data2print.CellsFitPage = true;
                 data2print.AutoFillEmptyCells = true;
 

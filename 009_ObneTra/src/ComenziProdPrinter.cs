@@ -165,47 +165,47 @@ namespace ObneTra
                 Cell cell = new Cell(new Phrase(12, this.vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 5;
                 cell.Border = Rectangle.BOX;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(12, "Lista comenzi", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 5;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER + Rectangle.LEFT_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(12, "Nr.", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER + Rectangle.LEFT_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(12, "Data/Transp", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(12, "Client", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(12, "Suma/greut", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(12, "OBS", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 decimal total_suma = 0;
@@ -323,7 +323,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(12, row_id.ToString() + "\nColet:"+nrcolet, FontFactory.GetFont("Courier", 12)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER + Rectangle.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
 
@@ -331,7 +331,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(12, dataid.ToString(this.vfu.clientdateformat)+"\n"+transportnume, FontFactory.GetFont("Courier", 12)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
                         string clientinfo = "Client: " + beneficiarname+"\n"+this.vfu.GetAdresaFurnizor(beneficiar);
@@ -345,7 +345,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(12, clientinfo, FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
 
@@ -354,14 +354,14 @@ namespace ObneTra
                         cell = new Cell(new Phrase(12, sumacomanda + "\n" + greutac+" kg", FontFactory.GetFont("Courier", 12)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
 
                         cell = new Cell(new Phrase(12, obsid, FontFactory.GetFont("Courier", 12)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
 
@@ -421,26 +421,26 @@ namespace ObneTra
                                 cell = new Cell(new Phrase(12, " ", FontFactory.GetFont("Courier", 12)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER + Rectangle.LEFT_BORDER;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 datatable.AddCell(cell);
 
                                 cell = new Cell(new Phrase(12, cant +" X " + prod_id, FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 datatable.AddCell(cell);
 
 
                                 cell = new Cell(new Phrase(12, prod_nume, FontFactory.GetFont("Courier", 12)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 datatable.AddCell(cell);
 
                                 cell = new Cell(new Phrase(12, cant + " X " + pretb+"\n"+prodgreut+" kg", FontFactory.GetFont("Courier", 12)));
                                 cell.Colspan = 2;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 datatable.AddCell(cell);
 
 
@@ -459,7 +459,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(5, ".", FontFactory.GetFont("Courier", 5)));
                         cell.Colspan = 5;
                         cell.Border = Rectangle.BOTTOM_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
                     }
@@ -472,7 +472,7 @@ namespace ObneTra
                 cell = new Cell(new Phrase(12, "Total comenzi: " + Math.Round(total_suma,2).ToString(), FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 5;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER + Rectangle.LEFT_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
 

@@ -91,13 +91,13 @@ namespace ObneTra
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(15, "Unitatea:  " + vfu.NumeFirma, Font_Text));
             thiscell.Colspan = 3;
-            thiscell.Border = 0;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.NO_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(12, "(verso)", Font_Text));
             thiscell.Colspan = 2;
-            thiscell.Border = 0;
-            thiscell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.NO_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             String titl = "INCASARE";
@@ -110,40 +110,40 @@ namespace ObneTra
             // Border is a bit mask: 1=top, 2=bottom, 4=left, 8=right. 1+4+8 = 13 draws every side
             // but the bottom, so the cell joins the row below.
             thiscell.Border = 1 + 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Head2));
             thiscell.Colspan = 1;
             thiscell.Border = 1 + 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "DATE SUPLIMENTARE PRIVIND BENEFICIARUL SUMEI", Font_Head2));
             thiscell.Colspan = 1;
             thiscell.Border = 1 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             // The number and date always print, whatever the voucher type.
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "          nr. " + this.nrdisp + " din " + data_disp.ToString(vfu.clientdateformat), Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Numele si prenumele: " + this.nume, Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             // The fourth column spells a vertical note across rows: "Se", "completeaza", "numai
             // pentru", "plati". It is meant for the beneficiary section, which is filled in for
@@ -151,7 +151,7 @@ namespace ObneTra
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Se", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             String bul = "Actul de identitate..... Seria... nr....";
             // Identity data is filled in only for payments, where the beneficiary receives cash.
@@ -159,19 +159,19 @@ namespace ObneTra
             if (tipdispo == "P") bul = "Actul de identitate " + bul_tip + " Seria " + bul_ser + " nr " + bul_nr;
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, bul, Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Functia(calitatea): " + this.functia, Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "completeaza", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             String am = "Am primit suma de ......." + exchange_name;
@@ -179,8 +179,8 @@ namespace ObneTra
             if (tipdispo == "P") am = "Am primit suma de " + vfu.DoubleToString(suma) + " " + exchange_name;
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, am, Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             NumberCls nrc = new NumberCls(vfu);
@@ -189,182 +189,182 @@ namespace ObneTra
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Suma " + vfu.DoubleToString(suma) + " " + exchange_name + " " + nrc.cifretolitere(suma, true), Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "numai pentru", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "                (in cifre)", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "  (in cifre)                   (in litere)", Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "plati", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             String dt = "      Data .............";
             if (tipdispo == "P") dt = "      Data " + data_disp.ToString(vfu.clientdateformat);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, dt, Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Scopul incasarii/platii", Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "      Semnatura............. ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             // Bottom border (2) closes the voucher box under the purpose text.
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, scop, Font_Text));
             thiscell.Colspan = 3;
             thiscell.Border = 2 + 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 2 + 4 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 2 + 8;
-            thiscell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Conducatorul unitatii", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Viza de control", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             // Together with the next rows, these cells form a grid of signature headings. Each
             // header row's colspans total 5: 1+1+1+2 and then 2+1+1+1.
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Compartimen financiar", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "CASIER", Font_Text));
             thiscell.Colspan = 2;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 2 + 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "financiar preventiv", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 2 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "contabil", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 2 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             // The "paid/received" line shows the stored amount for both voucher types.
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Platit/incasat suma de " + vfu.DoubleToString(suma) + " " + exchange_name, Font_Text));
             thiscell.Colspan = 2;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "                    (in cifre) ", Font_Text));
             thiscell.Colspan = 2;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "       Data: " + data_disp.ToString(vfu.clientdateformat), Font_Text));
             thiscell.Colspan = 2;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, " ", Font_Text));
             thiscell.Colspan = 1;
-            thiscell.Border = 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.RIGHT_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(20, "       Semnatura:.........", Font_Text));
             thiscell.Colspan = 2;
             thiscell.Border = 4 + 8;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
 
@@ -373,8 +373,8 @@ namespace ObneTra
             String genlocd1 = "Generat cu ELNOTIX :: FACTURA " + vfu.VersionNumber + " ©" + DateTime.Now.Year + " S.C. Example Software S.R.L. http://www.invoicing.example ";
             thiscell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, genlocd1, Font_Footer));
             thiscell.Colspan = 5;
-            thiscell.Border = 1;
-            thiscell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            thiscell.Border = Rectangle.TOP_BORDER;
+            thiscell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             h.AddCell(thiscell);
 
             return h;

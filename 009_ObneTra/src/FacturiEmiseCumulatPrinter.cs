@@ -114,14 +114,14 @@ namespace ObneTra
                 Cell cell = new Cell(new Phrase(10f, vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 4;
                 cell.Border = Rectangle.NO_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 // TITLU LISTA
                 cell = new Cell(new Phrase(10f, "Total facturat pe perioada " + perioada, FontFactory.GetFont(FontFactory.COURIER, 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 4;
                 cell.Border = Rectangle.BOTTOM_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 // Antetul tabelului
@@ -130,14 +130,14 @@ namespace ObneTra
                 // Only the first column draws a left border; the others draw right and bottom so
                 // neighbouring cells do not double the line.
                 cell.Border = Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 // Antetul tabelului
                 cell = new Cell(new Phrase(10f, "Client", FontFactory.GetFont(FontFactory.COURIER, 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
 
@@ -145,14 +145,14 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10f, "Cui/Cif", FontFactory.GetFont(FontFactory.COURIER, 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 // Antetul tabelului
                 cell = new Cell(new Phrase(10f, "Total facturat", FontFactory.GetFont(FontFactory.COURIER, 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
 
                 vfu.SET_nr_length();
@@ -166,7 +166,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10f, (i + 1).ToString(), FontFactory.GetFont(FontFactory.COURIER, 10, iTextSharp.text.Font.NORMAL)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
                         // ClientColumn, CuiColumn and SumaColumn must be non-null on every row
@@ -175,13 +175,13 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["ClientColumn"].Value.ToString(), FontFactory.GetFont(FontFactory.COURIER, 10, iTextSharp.text.Font.NORMAL)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["CuiColumn"].Value.ToString(), FontFactory.GetFont(FontFactory.COURIER, 10, iTextSharp.text.Font.NORMAL)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
 
                         // The amount is printed with the cell value's own ToString, so its format
@@ -189,7 +189,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10f, dgv.Rows[i].Cells["SumaColumn"].Value.ToString(), FontFactory.GetFont(FontFactory.COURIER, 10, iTextSharp.text.Font.NORMAL)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.RIGHT_BORDER + Rectangle.BOTTOM_BORDER;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         datatable.AddCell(cell);
                     }
 
@@ -200,7 +200,7 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10f, af_signature, FontFactory.GetFont(FontFactory.COURIER, 7, iTextSharp.text.Font.NORMAL)));
                 cell.Colspan = 4;
                 cell.Border = Rectangle.NO_BORDER;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 datatable.AddCell(cell);
                 document.Add(datatable);
 

@@ -119,56 +119,56 @@ namespace ObneTra
                 // 8 right. So 15 is all four sides, 14 is bottom+left+right, and 10 is
                 // bottom+right. Cells start a row with 14 and continue it with 10, so neighbouring
                 // cells share one vertical line.
-                cell.Border = 15;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.BOX;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Lista facturi emise", FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
                 cell.Colspan = 7;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Data fact", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Scadent", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Tip doc", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Nr.Doc", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Client", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Credit", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Debit", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
 
@@ -212,19 +212,19 @@ namespace ObneTra
                                     // Debit headings.
                                     cell.Colspan = 5;
                                     cell.Border = 14;
-                                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
 
                                     cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(totaltotal.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                                     cell.Colspan = 1;
                                     cell.Border = 10;
-                                    cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
 
                                     cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(totalachitat.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                                     cell.Colspan = 1;
                                     cell.Border = 10;
-                                    cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
                                 }
                                 // Reset on every client change, whether or not a line was printed,
@@ -245,13 +245,13 @@ namespace ObneTra
                             cell = new Cell(new Phrase(10, date.ToString(vfu.clientdateformat), FontFactory.GetFont(FontFactory.COURIER, 10)));
                             cell.Colspan = 1;
                             cell.Border = 14;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
 
                             cell = new Cell(new Phrase(10, scadent, FontFactory.GetFont(FontFactory.COURIER, 10)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
 
                             Boolean stergere = false;
@@ -266,7 +266,7 @@ namespace ObneTra
                             cell = new Cell(new Phrase(10, dgv.Rows[i].Cells["TipDocColumn"].Value.ToString() + stergemsg, FontFactory.GetFont(FontFactory.COURIER, 10)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
 
                             // Series plus the number padded by AddZeros to the length from
@@ -275,13 +275,13 @@ namespace ObneTra
                             cell = new Cell(new Phrase(10, dgv.Rows[i].Cells["SeriaColumn"].Value.ToString() + vfu.AddZeros(dgv.Rows[i].Cells["NrColumn"].Value.ToString(),lg), FontFactory.GetFont(FontFactory.COURIER, 10)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
 
                             cell = new Cell(new Phrase(10, dgv.Rows[i].Cells["ClientColumn"].Value.ToString(), FontFactory.GetFont(FontFactory.COURIER, 10)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
 
                             // Only non-null numeric amounts of rows that are not cancelled are
@@ -296,7 +296,7 @@ namespace ObneTra
                             cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(dgv.Rows[i].Cells["SumaColumn"].Value.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
 
                             // Only rows of type "I" add to the paid totals. Other rows still
@@ -312,7 +312,7 @@ namespace ObneTra
                             cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(dgv.Rows[i].Cells["AchitatColumn"].Value.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10)));
                             cell.Colspan = 1;
                             cell.Border = 10;
-                            cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                            cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                             table.AddCell(cell);
 
                             if (printdetail && (dgv.Rows[i].Cells["TipColumn"].Value.ToString() == "F"))
@@ -349,7 +349,7 @@ namespace ObneTra
                                     cell.Colspan = 1;
                                     cell.BackgroundColor = iTextSharp.text.Color.WHITE;
                                     cell.Border = 14;
-                                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
 
                                     // Detail colspans 1+2+1+1+2 fill the seven columns. The first
@@ -358,28 +358,28 @@ namespace ObneTra
                                     cell.Colspan = 2;
                                     cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                     cell.Border = 14;
-                                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
 
                                     cell = new Cell(new Phrase(10, barcodeprod, FontFactory.GetFont(FontFactory.COURIER, 10)));
                                     cell.Colspan = 1;
                                     cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                     cell.Border = 10;
-                                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
 
                                     cell = new Cell(new Phrase(10, nprodus, FontFactory.GetFont(FontFactory.COURIER, 10)));
                                     cell.Colspan = 1;
                                     cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                     cell.Border = 10;
-                                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
 
                                     cell = new Cell(new Phrase(10, (cantproc + " X " + pret + " \n" + brut + " cu TVA " + tvaval + "%"), FontFactory.GetFont(FontFactory.COURIER, 10)));
                                     cell.Colspan = 2;
                                     cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                     cell.Border = 10;
-                                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                     table.AddCell(cell);
 
                                     // Markup is computed and shown only for the user named
@@ -407,14 +407,14 @@ namespace ObneTra
                                         cell.Colspan = 1;
                                         cell.BackgroundColor = iTextSharp.text.Color.WHITE;
                                         cell.Border = 14;
-                                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                         table.AddCell(cell);
 
                                         cell = new Cell(new Phrase(10, adaostext, FontFactory.GetFont(FontFactory.COURIER, 10)));
                                         cell.Colspan = 6;
                                         cell.BackgroundColor = iTextSharp.text.Color.GREEN;
                                         cell.Border = 14;
-                                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                         table.AddCell(cell);
 
                                     }
@@ -438,19 +438,19 @@ namespace ObneTra
                     cell = new Cell(new Phrase(10, "Total:", FontFactory.GetFont(FontFactory.COURIER, 10)));
                     cell.Colspan = 5;
                     cell.Border = 14;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
 
                     cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(totaltotal.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
 
                     cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(totalachitat.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                     cell.Colspan = 1;
                     cell.Border = 10;
-                    cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                 }
 
@@ -459,43 +459,43 @@ namespace ObneTra
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 10)));
                 cell.Colspan = 1;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 10)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 10)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 10)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, " ", FontFactory.GetFont(FontFactory.COURIER, 10)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(total.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, vfu.ZeroFormatNumber(achitat.ToString(), 2), FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 if (vfu.loggedusername == "admin")
@@ -504,7 +504,7 @@ namespace ObneTra
                     cell.Colspan = 7;
                     cell.BackgroundColor = iTextSharp.text.Color.GREEN;
                     cell.Border = 14;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                 }
 
@@ -648,44 +648,44 @@ namespace ObneTra
 
                 Cell cell = new Cell(new Phrase(10, vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
                 cell.Colspan = 5;
-                cell.Border = 15;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.Border = Rectangle.BOX;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Lista facturi emise", FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
                 cell.Colspan = 5;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Nr.", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 14;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Data Fact.\nScadent", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Client", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Suma", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 cell = new Cell(new Phrase(10, "Achitat", FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = 10;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                 table.AddCell(cell);
 
                 int lg = vfu.SET_nr_length();
@@ -696,7 +696,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10, dgv.Rows[i].Cells["SeriaColumn"].Value.ToString() + vfu.AddZeros(dgv.Rows[i].Cells["NrColumn"].Value.ToString(),lg), FontFactory.GetFont(FontFactory.COURIER, 10)));
                         cell.Colspan = 1;
                         cell.Border = 14;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
 
                         DateTime date = (DateTime)dgv.Rows[i].Cells["DataColumn"].Value;
@@ -706,13 +706,13 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10, date.ToString(vfu.clientdateformat) + "\n" + scad.ToString(vfu.clientdateformat), FontFactory.GetFont(FontFactory.COURIER, 10)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
 
                         cell = new Cell(new Phrase(10, dgv.Rows[i].Cells["ClientColumn"].Value.ToString(), FontFactory.GetFont(FontFactory.COURIER, 10)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
 
                         // Amounts are printed with ToString, not ZeroFormatNumber, so the decimal
@@ -720,13 +720,13 @@ namespace ObneTra
                         cell = new Cell(new Phrase(10, dgv.Rows[i].Cells["SumaColumn"].Value.ToString(), FontFactory.GetFont(FontFactory.COURIER, 10)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
 
                         cell = new Cell(new Phrase(10, dgv.Rows[i].Cells["AchitatColumn"].Value.ToString(), FontFactory.GetFont(FontFactory.COURIER, 10)));
                         cell.Colspan = 1;
                         cell.Border = 10;
-                        cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         table.AddCell(cell);
 
                         if (printdetail)
@@ -756,28 +756,28 @@ namespace ObneTra
                                 cell.Colspan = 1;
                                 cell.BackgroundColor = iTextSharp.text.Color.WHITE;
                                 cell.Border = 14;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 table.AddCell(cell);
 
                                 cell = new Cell(new Phrase(10, (cantproc + " X " + prodid + "\n" + barcodeprod), FontFactory.GetFont(FontFactory.COURIER, 10)));
                                 cell.Colspan = 1;
                                 cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                 cell.Border = 10;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 table.AddCell(cell);
 
                                 cell = new Cell(new Phrase(10, nprodus, FontFactory.GetFont(FontFactory.COURIER, 10)));
                                 cell.Colspan = 1;
                                 cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                 cell.Border = 10;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 table.AddCell(cell);
 
                                 cell = new Cell(new Phrase(10, (cantproc + " X " + pret + " (" + brut + " cu TVA " + tvaval + "%)"), FontFactory.GetFont(FontFactory.COURIER, 10)));
                                 cell.Colspan = 2;
                                 cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                 cell.Border = 10;
-                                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 table.AddCell(cell);
                             }
                             fread.Close();

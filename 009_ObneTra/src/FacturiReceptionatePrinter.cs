@@ -120,62 +120,62 @@ namespace ObneTra
                 Cell cell = new Cell(new Phrase(8, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 8;
                 cell.Border = Rectangle.BOX;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Lista facturi Receptionate", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 8;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                    
                 cell = new Cell(new Phrase(8, "Data", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Scadent", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Tip Doc", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Nr Doc", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Nir", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Furnizor", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                
                 cell = new Cell(new Phrase(8, "Debit", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Credit", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                
                 Decimal total_debit, total_credit;
@@ -223,13 +223,13 @@ namespace ObneTra
                                     cell = new Cell(new Phrase(8, data1.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                 cell = new Cell( new Phrase(8, scadent, FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                
@@ -237,24 +237,24 @@ namespace ObneTra
                                 cell = new Cell(new Phrase(8, dgv1.Rows[y].Cells["TipDocColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                 cell = new Cell(new Phrase(8, dgv1.Rows[y].Cells["FactNrColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
                                 cell = new Cell(new Phrase(8, dgv1.Rows[y].Cells["NirColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                 cell = new Cell(new Phrase(8, dgv1.Rows[y].Cells["FurnizorColumn"].Value.ToString(),FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                 // Only type "F" rows add to debit. The cast needs the cell to hold
@@ -271,7 +271,7 @@ namespace ObneTra
                                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(dgv1.Rows[y].Cells["SumaColumn"].Value.ToString(),2),FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
                                 // A payment on an "I" row counts only toward the report-wide
                                 // credit, while a payment on an "F" row counts only toward this
@@ -296,7 +296,7 @@ namespace ObneTra
                                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(dgv1.Rows[y].Cells["PlataColumn"].Value.ToString(),2), FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
                                     
                                 }
@@ -307,7 +307,7 @@ namespace ObneTra
                             cell = new Cell(new Phrase(8, "Total " + vfu.GetNumeDistribuitor(furn), FontFactory.GetFont("Courier", 8,iTextSharp.text.Font.BOLD)));
                             cell.Colspan = 6;
                             cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                            cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                             datatable.AddCell(cell);
 
                             // Supplier subtotals are printed with plain decimal formatting, unlike
@@ -315,12 +315,12 @@ namespace ObneTra
                             cell = new Cell(new Phrase(8, total_front_debit.ToString(), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                             cell.Colspan = 1;
                             cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                            cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                            cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                             datatable.AddCell(cell);
                             cell = new Cell(new Phrase(8, total_front_credit.ToString(), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                             cell.Colspan = 1;
                             cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                            cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                            cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                             datatable.AddCell(cell);
                             // Balance equals debit minus credit for this supplier. For example,
                             // 1500.00 invoiced and 400.00 paid gives 1100.00.
@@ -328,14 +328,14 @@ namespace ObneTra
                             cell = new Cell(new Phrase(8, "Sold", FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                             cell.Colspan = 6;
                             cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                            cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                             datatable.AddCell(cell);
 
                             // The balance spans the two amount columns (6 + 2 = 8).
                             cell = new Cell(new Phrase(8, diff.ToString(), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                             cell.Colspan = 2;
                             cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                            cell.HorizontalAlignment = 1; //0 = Left, 1 = Centre, 2 = Right
+                            cell.HorizontalAlignment = Element.ALIGN_CENTER; //0 = Left, 1 = Centre, 2 = Right
                             datatable.AddCell(cell);
                             // The subtotals are reset after each group so the next supplier starts
                             // from zero.
@@ -350,37 +350,37 @@ namespace ObneTra
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
 
@@ -389,12 +389,12 @@ namespace ObneTra
                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(total_debit.ToString(),2), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(total_credit.ToString(), 2), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                 // The table is added to the document only once, after all rows are built. An
                 // exception before this point leaves the file without the table.
@@ -451,67 +451,67 @@ namespace ObneTra
                 Cell cell = new Cell(new Phrase(8, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 9;
                 cell.Border = Rectangle.BOX;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Lista facturi Receptionate", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 9;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Data", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Scadent", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Tip Doc", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Nr Doc", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Nir", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Val.Gest", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                 cell = new Cell(new Phrase(8, "Furnizor", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(8, "Debit", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Credit", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 Decimal total_debit, total_credit;
@@ -539,13 +539,13 @@ namespace ObneTra
                         cell = new Cell(new Phrase(8, data1.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         cell = new Cell(new Phrase(8, scadent, FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
 
@@ -553,18 +553,18 @@ namespace ObneTra
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["TipDocColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["FactNrColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["NirColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         // A missing or non-numeric stock value is shown as zero and is left out of
@@ -578,13 +578,13 @@ namespace ObneTra
                         cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(totalbrutnir.ToString(), 2), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["FurnizorColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         // Debit counts only type "F" rows. The cell must hold a boxed decimal for
@@ -598,7 +598,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(dgv.Rows[i].Cells["SumaColumn"].Value.ToString(), 2), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
                         // Grand credit counts only payments on "I" rows. Payments on "F" rows go
                         // into an accumulator that is never printed.
@@ -621,7 +621,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(dgv.Rows[i].Cells["PlataColumn"].Value.ToString(), 2), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                     }
@@ -633,55 +633,55 @@ namespace ObneTra
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 // This total sums only the numeric stock values counted above.
                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(total_front_brutnir.ToString(), 2), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, " ", FontFactory.GetFont("Courier", 8)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(total_debit.ToString(), 2), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(total_credit.ToString(), 2), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 2; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                 document.Add(datatable);
             }
@@ -735,43 +735,43 @@ namespace ObneTra
                 Cell cell = new Cell(new Phrase(8, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 5;
                 cell.Border = Rectangle.BOX;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Lista facturi Receptionate", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 5;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                 
                 cell = new Cell(new Phrase(8, "Nr.", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Data Fact.\nScadent", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Client", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
 
                 cell = new Cell(new Phrase(8, "Suma", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                
                 cell = new Cell(new Phrase(8, "Achitat", FontFactory.GetFont("Courier", 10, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                 datatable.AddCell(cell);
                 // The returned length pads NrColumn with zeros so document numbers have the same
                 // width.
@@ -785,7 +785,7 @@ namespace ObneTra
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["SeriaColumn"].Value.ToString() + vfu.AddZeros(dgv.Rows[i].Cells["NrColumn"].Value.ToString(), nrl), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
                         System.DateTime datafact = (System.DateTime)dgv.Rows[i].Cells["DataColumn"].Value;
                         // ScadentColumn is cast without a null or length check, so every printed
@@ -794,25 +794,25 @@ namespace ObneTra
                         cell = new Cell(new Phrase(8, datafact.ToString(vfu.clientdateformat) + "\n" + datascad.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["ClientColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["SumaColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         cell = new Cell(new Phrase(8, dgv.Rows[i].Cells["AchitatColumn"].Value.ToString(), FontFactory.GetFont("Courier", 8)));
                         cell.Colspan = 1;
                         cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                         datatable.AddCell(cell);
 
                         // One query runs per invoice on the open connection that was passed in.
@@ -867,21 +867,21 @@ namespace ObneTra
                                 cell.Colspan = 1;
                                 cell.BackgroundColor = iTextSharp.text.Color.WHITE;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                 cell = new Cell(new Phrase(8, cant + " X " + prod_id + "\n" + b1, FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                 cell = new Cell(new Phrase(8, prodname, FontFactory.GetFont("Courier", 8)));
                                 cell.Colspan = 1;
                                 cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
                                 // Spans two columns so each detail row totals 1 + 1 + 1 + 2 = 5.
@@ -890,7 +890,7 @@ namespace ObneTra
                                 cell.Colspan = 2;
                                 cell.BackgroundColor = iTextSharp.text.Color.YELLOW;
                                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                                cell.HorizontalAlignment = 0; //0 = Left, 1 = Centre, 2 = Right
+                                cell.HorizontalAlignment = Element.ALIGN_LEFT; //0 = Left, 1 = Centre, 2 = Right
                                 datatable.AddCell(cell);
 
 

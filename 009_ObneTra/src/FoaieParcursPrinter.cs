@@ -119,7 +119,7 @@ namespace ObneTra
             phrase = new Phrase(10, vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, Font.BOLD));
             cell = new Cell(phrase);
             cell.Colspan = 11;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -127,7 +127,7 @@ namespace ObneTra
             phrase = new Phrase(10, x, FontFactory.GetFont("Courier", 16, Font.BOLD));
             cell = new Cell(phrase);
             cell.Colspan = 11;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -135,7 +135,7 @@ namespace ObneTra
             phrase = new Phrase(10, x, FontFactory.GetFont("Courier", 10, Font.BOLD));
             cell = new Cell(phrase);
             cell.Colspan = 11;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -144,7 +144,7 @@ namespace ObneTra
             cell = new Cell(phrase);
             cell.Colspan = 11;
             // A bottom border only, which underlines the title block above the column headers.
-            cell.Border = 2;
+            cell.Border = Rectangle.BOTTOM_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 

@@ -203,7 +203,7 @@ namespace ObneTra
                 // The iText border bits are TOP 1, BOTTOM 2, LEFT 4 and RIGHT 8. 15 draws all four
                 // sides. 14 drops the top so this row joins the firm name row above. 6 is left
                 // plus bottom, and the last cell of each row uses 14 to close the right edge.
-                cl.Border = 15;
+                cl.Border = iTextSharp.text.Rectangle.BOX;
                 cl.HorizontalAlignment = Element.ALIGN_LEFT;
                 lista.AddCell(cl);
                 string titlu = "Lista Inventar ................ din ..................... Gestiunea: "+gest;

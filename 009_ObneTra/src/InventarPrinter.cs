@@ -75,7 +75,7 @@ namespace ObneTra{
             cell.Colspan = 16;
             // Border is an iTextSharp bitmask: 1 top, 2 bottom, 4 left, 8 right. So 15 draws all
             // sides, 14 leaves out the top and 6 draws bottom and left only.
-            cell.Border = 15;
+            cell.Border = Rectangle.BOX;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 
@@ -579,32 +579,32 @@ namespace ObneTra{
             // totals
             cell = new Cell(new Phrase(10, "Total brut scriptic", FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 9;
-            cell.Border = 4;
+            cell.Border = Rectangle.LEFT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
             cell = new Cell(new Phrase(10, total_brut_scrptic.ToString(), FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 7;
             cell.BackgroundColor = ColorBackgR;
-            cell.Border = 8;
+            cell.Border = Rectangle.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Total brut faptic", FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 10;
-            cell.Border = 4;
+            cell.Border = Rectangle.LEFT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 
             cell = new Cell(new Phrase(10, total_brut_faptic.ToString(), FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 6;
             cell.BackgroundColor = ColorBackgR;
-            cell.Border = 8;
+            cell.Border = Rectangle.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Total brut diferenta", FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 11;
-            cell.Border = 4;
+            cell.Border = Rectangle.LEFT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
             // The per-rate totals are rounded again here, but they are already sums of 2-decimal
@@ -621,31 +621,31 @@ namespace ObneTra{
             cell = new Cell(new Phrase(10, total_brut_tvadiff, FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 5;
             cell.BackgroundColor = ColorBackgR;
-            cell.Border = 8;
+            cell.Border = Rectangle.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
             // valoare inventar
             cell = new Cell(new Phrase(10, "Total valoare inventar scriptic", FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 12;
-            cell.Border = 4;
+            cell.Border = Rectangle.LEFT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 
             cell = new Cell(new Phrase(10, valinv_total_brut_scrptic.ToString(), FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 4;
-            cell.Border = 8;
+            cell.Border = Rectangle.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "Total valoare inventar faptic", FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 13;
-            cell.Border = 4;
+            cell.Border = Rectangle.LEFT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 
             cell = new Cell(new Phrase(10, valinv_total_brut_faptic.ToString(), FontFactory.GetFont("Courier", 8f, Font.BOLD)));
             cell.Colspan = 3;
-            cell.Border = 8;
+            cell.Border = Rectangle.RIGHT_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             inventarTable.AddCell(cell);
 

@@ -143,7 +143,7 @@ namespace ObneTra
 
                 celula.Colspan = 5;
                 celula.Rowspan = 1;
-                celula.Border = 0;
+                celula.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 celula.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 tabel1.AddCell(celula);
 
@@ -164,7 +164,7 @@ namespace ObneTra
                 celula.Colspan = 6;
 
                 celula.Rowspan = 1;
-                celula.Border = 0;
+                celula.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 celula.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 tabel1.AddCell(celula);
 
@@ -213,14 +213,14 @@ namespace ObneTra
                 celula = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Valoare platita inclusiv TVA", FontFactory.GetFont("Courier", 7)));
                 celula.Colspan = 1;
                 celula.Rowspan = 2;
-                celula.Border = 15;
+                celula.Border = iTextSharp.text.Rectangle.BOX;
                 celula.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 tabel1.AddCell(celula);                
 
                 celula = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Detalii factura", FontFactory.GetFont("Courier", 7)));
                 celula.Colspan = 5;
                 celula.Rowspan = 1;
-                celula.Border = 15;
+                celula.Border = iTextSharp.text.Rectangle.BOX;
                 celula.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 tabel1.AddCell(celula);
 
@@ -515,7 +515,7 @@ namespace ObneTra
                     celula = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, tvadedus.ToString(), FontFactory.GetFont("Courier", 7)));
                     celula.Colspan = 1;
                     celula.Rowspan = 1;
-                    celula.Border = 15;
+                    celula.Border = iTextSharp.text.Rectangle.BOX;
                     celula.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                     tabel1.AddCell(celula);
 
@@ -592,7 +592,7 @@ namespace ObneTra
                 celula = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, Math.Round(totaltaxe_neded, 2, MidpointRounding.AwayFromZero).ToString(), FontFactory.GetFont("Courier", 7)));
                 celula.Colspan = 1;
                 celula.Rowspan = 1;
-                celula.Border = 15;
+                celula.Border = iTextSharp.text.Rectangle.BOX;
                 celula.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 tabel1.AddCell(celula);
 

@@ -140,7 +140,7 @@ namespace ObneTra
                 // fills the first row.
                 cl1.Colspan = 6;
                 cl1.Rowspan = 1;
-                cl1.Border = 0;
+                cl1.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 cl1.HorizontalAlignment = Element.ALIGN_LEFT;
                 tbl.AddCell(cl1);
 
@@ -151,7 +151,7 @@ namespace ObneTra
                 iTextSharp.text.Cell cl2 = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, titlu, iTextSharp.text.FontFactory.GetFont("Courier", 10, 1)));
                 cl2.Colspan = cols - 6;
                 cl2.Rowspan = 1;
-                cl2.Border = 0;
+                cl2.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 cl2.HorizontalAlignment = Element.ALIGN_LEFT;
                 tbl.AddCell(cl2);
                 sw.WriteLine(titlu);

@@ -82,8 +82,8 @@ namespace ObneTra
             // Border is a bit mask: 1 top, 2 bottom, 4 left, 8 right. 15 boxes the cell on all
             // sides, 14 leaves the top open, 6 draws left and bottom only. Each row's last cell
             // uses 14 so the row is closed on the right.
-            cell.Border = 15;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.Border = Rectangle.BOX;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             tabel.AddCell(cell);
 
             string mytitle = "Lista incasarilor pe perioada " + from.ToString(vfu.clientdateformat) + " - " + to.ToString(vfu.clientdateformat);
@@ -91,42 +91,42 @@ namespace ObneTra
             cell = new Cell(new iTextSharp.text.Phrase(10.0f, mytitle, FontFactory.GetFont("Courier", 12f, iTextSharp.text.Font.BOLD)));
             cell.Colspan = 6;
             cell.Border = 14;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             tabel.AddCell(cell);
 
                   cell = new Cell(new iTextSharp.text.Phrase(10.0f, "Data", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 1;
                       cell.Border = 6;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
 
                   cell = new Cell(new iTextSharp.text.Phrase(10.0f, "Document", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 1;
                       cell.Border = 6;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
 
                   cell = new Cell(new iTextSharp.text.Phrase(10.0f, "Suma", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 1;
                       cell.Border = 6;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
 
                   cell = new Cell(new iTextSharp.text.Phrase(10.0f, "Platitor", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 1;
                       cell.Border = 6;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
 
                   cell = new Cell(new iTextSharp.text.Phrase(10.0f, "Plata", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 1;
                       cell.Border = 6;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
                   cell = new Cell(new iTextSharp.text.Phrase(10.0f, "Reprezentand", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 1;
                       cell.Border = 14;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
                 
 
@@ -154,41 +154,41 @@ namespace ObneTra
                                       cell = new Cell(new iTextSharp.text.Phrase(7.0f, myd, FontFactory.GetFont("Courier", 8f)));
                                      cell.Colspan = 1;
                                         cell.Border = 6;
-                                     cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                     cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                      tabel.AddCell(cell);
 
                                      cell = new Cell(new iTextSharp.text.Phrase(7.0f, myn, FontFactory.GetFont("Courier", 8f)));
                                      cell.Colspan = 1;
                                         cell.Border = 6;
-                                     cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                     cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                      tabel.AddCell(cell);
 
                              
                                      cell = new Cell(new iTextSharp.text.Phrase(7.0f, mys.ToString(), FontFactory.GetFont("Courier", 8f)));
                                      cell.Colspan = 1;
                                         cell.Border = 6;
-                                     cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                     cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                      tabel.AddCell(cell);
 
                                     
                                      cell = new Cell(new iTextSharp.text.Phrase(7.0f, myc, FontFactory.GetFont("Courier", 8f)));
                                      cell.Colspan = 1;
                                         cell.Border = 6;
-                                     cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                     cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                      tabel.AddCell(cell);
 
                              
                                      cell = new Cell(new iTextSharp.text.Phrase(7.0f, mym, FontFactory.GetFont("Courier", 8f)));
                                      cell.Colspan = 1;
                                         cell.Border = 6;
-                                     cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                     cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                      tabel.AddCell(cell);
 
                      
                                      cell = new Cell(new iTextSharp.text.Phrase(7.0f, myu, FontFactory.GetFont("Courier", 8f)));
                                      cell.Colspan = 1;
                                         cell.Border = 14;
-                                     cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                     cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                      tabel.AddCell(cell);
 
                     }
@@ -201,8 +201,8 @@ namespace ObneTra
 
                        cell = new Cell(new iTextSharp.text.Phrase(10.0f, "Incasari dupa modalitati de plata: ", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 6;
-                      cell.Border = 2;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.Border = Rectangle.BOTTOM_BORDER;
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
                       bool canexit = false;
                       // Each pass takes the first non-empty payment method still left in the grid,
@@ -258,13 +258,13 @@ namespace ObneTra
                           cell = new Cell(new iTextSharp.text.Phrase(7.0f, curmode, FontFactory.GetFont("Courier", 8f)));
                           cell.Colspan = 2;
                           cell.Border = 6;
-                          cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                          cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                           tabel.AddCell(cell);
 
                           cell = new Cell(new iTextSharp.text.Phrase(7.0f, Math.Round(totalpeplata,2,MidpointRounding.AwayFromZero).ToString()+" Lei", FontFactory.GetFont("Courier", 8f)));
                           cell.Colspan = 4;
                           cell.Border = 14;
-                          cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                          cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                           tabel.AddCell(cell);
                       
                       
@@ -275,14 +275,14 @@ namespace ObneTra
                       cell = new Cell(new iTextSharp.text.Phrase(10.0f,"Total Incasari: ", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 2;
                       cell.Border = 6;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
 
                       // The grand total is formatted with the current culture's decimal separator.
                       cell = new Cell(new iTextSharp.text.Phrase(10.0f, total + " Lei", FontFactory.GetFont("Courier", 8f, iTextSharp.text.Font.BOLD)));
                       cell.Colspan = 4;
                       cell.Border = 14;
-                      cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                      cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
             
             return tabel;

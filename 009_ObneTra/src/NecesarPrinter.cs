@@ -86,7 +86,7 @@ namespace ObneTra
 
             cell.Colspan = headerwidths;
             cell.Border = Rectangle.BOX;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
             
             //tipareste descrierea raportului
@@ -97,50 +97,50 @@ namespace ObneTra
             cell.Colspan = headerwidths;
             // The top border is left off because the cell above already draws a bottom border.
             cell.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER | Rectangle.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             table.AddCell(cell);
 
             //tipareste gestiune
             Cell cell2 = new Cell(new Phrase(10, "Gestiunea: " + nume_gestiune, FontFactory.GetFont("Courier", 10, Font.BOLD)));
             cell2.Colspan = headerwidths;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             cell2.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER | Rectangle.RIGHT_BORDER;
             table.AddCell(cell2);
 
             //MP
             cell2 = new Cell(new Phrase(10, "Cod", FontFactory.GetFont("Courier", 10, Font.BOLD)));
             cell2.Colspan = 1;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
             table.AddCell(cell2);
 
             cell2 = new Cell(new Phrase(10, "Denumire", FontFactory.GetFont("Courier", 10, Font.BOLD)));
             cell2.Colspan = 1;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
             table.AddCell(cell2);
             
             cell2 = new Cell(new Phrase(10, "UM", FontFactory.GetFont("Courier", 10, Font.BOLD)));
             cell2.Colspan = 1;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
             table.AddCell(cell2);
 
             cell2 = new Cell(new Phrase(10, "Stoc.Act.", FontFactory.GetFont("Courier", 10, Font.BOLD)));
             cell2.Colspan = 1;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
             table.AddCell(cell2);
 
             cell2 = new Cell(new Phrase(10, "Stoc.Min", FontFactory.GetFont("Courier", 10, Font.BOLD)));
             cell2.Colspan = 1;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
             table.AddCell(cell2);
 
             cell2 = new Cell(new Phrase(10, "Dif.", FontFactory.GetFont("Courier", 10, Font.BOLD)));
             cell2.Colspan = 1;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER;
             table.AddCell(cell2);
 
@@ -167,37 +167,37 @@ namespace ObneTra
                     {
                         cell2 = new Cell(new Phrase(7,cod, FontFactory.GetFont("Courier", 10)));
                         cell2.Colspan = 1;
-                        cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
                         table.AddCell(cell2);
                         //den
                         cell2 = new Cell(new Phrase(7,denumire, FontFactory.GetFont("Courier", 10)));
                         cell2.Colspan = 1;
-                        cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
                         table.AddCell(cell2);
                         //um
                         cell2 = new Cell(new Phrase(7,um, FontFactory.GetFont("Courier", 8)));
                         cell2.Colspan = 1;
-                        cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
                         table.AddCell(cell2);
                         //stoc
                         cell2 = new Cell(new Phrase(7,stoc.ToString(), FontFactory.GetFont("Courier", 10)));
                         cell2.Colspan = 1;
-                        cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
                         table.AddCell(cell2);
                         //min
                         cell2 = new Cell(new Phrase(7, min.ToString(), FontFactory.GetFont("Courier", 10)));
                         cell2.Colspan = 1;
-                        cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER;
                         table.AddCell(cell2);
                         //dif
                         cell2 = new Cell(new Phrase(7,dif.ToString(), FontFactory.GetFont("Courier", 10)));
                         cell2.Colspan = 1;
-                        cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                        cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                         cell2.Border = Rectangle.LEFT_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER;
                         table.AddCell(cell2);
 
@@ -238,7 +238,7 @@ namespace ObneTra
                                 // smaller font.
                                 cell2 = new Cell(new Phrase(10, data_last.ToString(this.vfu.clientdateformat) + " "+nume_furnizor+" (" + pret_last + " " + vfu.ExchangeId + ")", FontFactory.GetFont("Courier", 8)));
                                 cell2.Colspan = headerwidths;
-                                cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                                cell2.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                                 cell2.Border = Rectangle.BOTTOM_BORDER | Rectangle.LEFT_BORDER | Rectangle.RIGHT_BORDER;
                                 table.AddCell(cell2);
                             }

@@ -265,19 +265,19 @@ namespace ObneTra
                 // after the colon.
                 cell = new Cell(new Chunk("Total fara TVA:" + TotalFaraTVA, FontFactory.GetFont("Courier", 10.0f, 1)));
                 cell.Colspan = 9;
-                cell.Border = 0;
+                cell.Border = Rectangle.NO_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 dataTable.AddCell(cell);
 
                 cell = new Cell(new Chunk("Total TVA:" + TotalTVA, FontFactory.GetFont("Courier", 10.0f, 1)));
                 cell.Colspan = 9;
-                cell.Border = 0;
+                cell.Border = Rectangle.NO_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 dataTable.AddCell(cell);
 
                 cell = new Cell(new Chunk("Total cu TVA:" + TotalCuTVA, FontFactory.GetFont("Courier", 10.0f, 1)));
                 cell.Colspan = 9;
-                cell.Border = 0;
+                cell.Border = Rectangle.NO_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 dataTable.AddCell(cell);
 

@@ -98,7 +98,7 @@ namespace ObneTra
             /* Text Header */
             Cell cell = new Cell(new Phrase(7, vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
             cell.Colspan = 6;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -111,7 +111,7 @@ namespace ObneTra
             }
             cell = new Cell(new Phrase(12, nota, FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
             cell.Colspan = 6;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             table.AddCell(cell);
 
@@ -274,13 +274,13 @@ namespace ObneTra
             /* Text Header */
             Cell cell = new Cell(new Phrase(7, vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
             cell.Colspan = 7;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new Cell(new Phrase(10, "RAPORT DE PRODUCTIE / NOTA DE RECEPTIE Nr. " + this.nr_productie + "\n Din " + data_productie.ToString(vfu.clientdateformat) + " GESTIUNEA:" + vfu.GetNumeCategorie(gestiune) + "\n" + nota, FontFactory.GetFont(FontFactory.COURIER, 10, Font.BOLD)));
             cell.Colspan = 7;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             table.AddCell(cell);
 
@@ -457,7 +457,7 @@ namespace ObneTra
             /* Text Header */
             Cell cell = new Cell(new Phrase(7, vfu.GetHeadText(), FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
             cell.Colspan = 7;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
@@ -469,7 +469,7 @@ namespace ObneTra
             }
             cell = new Cell(new Phrase(12, nota, FontFactory.GetFont(FontFactory.COURIER, 12, Font.BOLD)));
             cell.Colspan = 7;
-            cell.Border = 0;
+            cell.Border = Rectangle.NO_BORDER;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             table.AddCell(cell);
 

@@ -120,7 +120,7 @@ namespace ObneTra
                 // Border is a bitmask of TOP=1, BOTTOM=2, LEFT=4 and RIGHT=8. The value 15 draws
                 // all four sides, 14 omits the top, 10 keeps only bottom and right, and 6 keeps
                 // bottom and left.
-                cell.Border = 15;
+                cell.Border = Rectangle.BOX;
                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
                 cell = new iTextSharp.text.Cell(new Phrase(10, "Lista proforme emise", FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));

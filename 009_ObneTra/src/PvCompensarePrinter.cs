@@ -186,27 +186,27 @@ namespace ObneTra
                  Cell headercell1 = new Cell(new Phrase(10, "Proces verbal de compensare", FontFactory.GetFont("Courier", 14, Font.BOLD)));
                  headercell1.Border = Rectangle.NO_BORDER;
                  headercell1.Colspan = 5;
-                 headercell1.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+                 headercell1.HorizontalAlignment = Element.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(headercell1);
 
 
                  headercell1 = new Cell(new Phrase(10, "Gestiunea", FontFactory.GetFont("Courier", 11)));
                  headercell1.Border = Rectangle.NO_BORDER;
                  headercell1.Colspan = 2;
-                 headercell1.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                 headercell1.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(headercell1);
 
                  headercell1 = new Cell(new Phrase(10, "Unitatea: "+vfu.GetHeadText(), FontFactory.GetFont("Courier", 12, Font.BOLD)));
                  headercell1.Border = Rectangle.NO_BORDER;
                  headercell1.Colspan = 5;
-                 headercell1.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 headercell1.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(headercell1);
 
 
                  headercell1 = new Cell(new Phrase(10, gestiune, FontFactory.GetFont("Courier", 12, Font.BOLD)));
                  headercell1.Border = Rectangle.NO_BORDER;
                  headercell1.Colspan = 2;
-                 headercell1.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+                 headercell1.HorizontalAlignment = Element.ALIGN_RIGHT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(headercell1);
 
 
@@ -214,62 +214,62 @@ namespace ObneTra
                  headercell1 = new Cell(new Phrase(10, h1_line, FontFactory.GetFont("Courier", 12)));
                  headercell1.Border = Rectangle.NO_BORDER;
                  headercell1.Colspan = 7;
-                 headercell1.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 headercell1.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(headercell1);
 
                  string h2_line = "Motivul: "+motiv;
                  headercell1 = new Cell(new Phrase(10, h2_line, FontFactory.GetFont("Courier", 12)));
                  headercell1.Border = Rectangle.NO_BORDER;
                  headercell1.Colspan = 7;
-                 headercell1.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 headercell1.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(headercell1);
 
                  //adaug coloanele in table
                  Cell cell = new Cell(new Phrase(10, "Nr.\nCrt", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 1;
                  cell.Border = Rectangle.BOX;
-                 cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(cell);
 
 
                  cell = new Cell(new Phrase(10, "Denumire", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 1;
                  cell.Border = Rectangle.TOP_BORDER + Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                 cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(cell);
 
                  
                  cell = new Cell(new Phrase(10, "Cod", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 1;
                  cell.Border = Rectangle.TOP_BORDER + Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                 cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(cell);
 
 
                  cell = new Cell(new Phrase(10, "U.M.", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 1;
                  cell.Border = Rectangle.TOP_BORDER + Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                 cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(cell);
 
                  cell = new Cell(new Phrase(10, "Cant", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 1;
                  cell.Border = Rectangle.TOP_BORDER + Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                 cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(cell);
 
 
                  cell = new Cell(new Phrase(10, "Pret unitar", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 1;
                  cell.Border = Rectangle.TOP_BORDER + Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                 cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(cell);
 
 
                  cell = new Cell(new Phrase(10, "Valoare", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 1;
                  cell.Border = Rectangle.TOP_BORDER + Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                 cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                  datatable.AddCell(cell);
 
 
@@ -316,28 +316,28 @@ namespace ObneTra
                  	cell = new Cell(new Phrase(10, nr.ToString(), FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
                      cell = new Cell(new Phrase(10, produs, FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
                      cell = new Cell(new Phrase(10, prodid, FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
                      cell = new Cell(new Phrase(10, vfu.GetUM_NameProdus(prodid), FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
@@ -346,21 +346,21 @@ namespace ObneTra
                      cell = new Cell(new Phrase(10, prodcant.ToString(), FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
                      cell = new Cell(new Phrase(10, valoared.ToString(), FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
                      cell = new Cell(new Phrase(10, valoare_totala.ToString(), FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
                  }
                  mydr.Close();
@@ -372,36 +372,36 @@ namespace ObneTra
                  cell = new Cell(new Phrase(10, "Diferente gestiune:", FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 6;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(10, valoare_tva.ToString()+" "+vfu.ExchangeId, FontFactory.GetFont("Courier", 9)));
                      cell.Colspan = 1;
                      cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.LEFT_BORDER + Rectangle.RIGHT_BORDER;
-                     cell.HorizontalAlignment = 0;
+                     cell.HorizontalAlignment = Element.ALIGN_LEFT;
                      datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(10, "Gestionar:", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 7;
-                 cell.Border = 0;
-                 cell.HorizontalAlignment = 0;
+                 cell.Border = Rectangle.NO_BORDER;
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                  datatable.AddCell(cell);
 
 
                 cell = new Cell(new Phrase(10, angajat+"\n", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                  cell.Colspan = 7;
-                 cell.Border = 0;
-                 cell.HorizontalAlignment = 0;
+                 cell.Border = Rectangle.NO_BORDER;
+                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                  datatable.AddCell(cell);
 
 
                 string footer = "Generat cu Demo::POS "+ vfu.VersionNumber+ " www.demosoft.example\n\n ";
                 cell = new Cell(new Phrase(10, footer, FontFactory.GetFont("Courier", 6)));
                 cell.Colspan = 7;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 0;
+                cell.Border = Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 datatable.AddCell(cell);
 
                 // Each pass adds the same table object again, so every copy is identical,

@@ -71,26 +71,26 @@ namespace ObneTra
             {
                 // Write the name of the gestiune
                 c = new Cell(new Phrase(10, "GESTIUNEA: "+vfu.GetNumeCategorie(gest), FontFactory.GetFont("Courier", 10)));
-                c.Border = 0;
+                c.Border = Rectangle.NO_BORDER;
                 c.HorizontalAlignment = Element.ALIGN_LEFT;
                 c.Colspan = 8;
                 t.AddCell(c);
                 // write the name of Gestionar
                 c = new Cell(new Phrase(10, "GESTIONAR: " + vfu.GetNumeAngajat(vfu.loggeduserid), FontFactory.GetFont("Courier", 10)));
-                c.Border = 0;
+                c.Border = Rectangle.NO_BORDER;
                 c.HorizontalAlignment = Element.ALIGN_LEFT;
                 c.Colspan = 8;
                 t.AddCell(c);
 
                 c = new Cell(new Phrase(15, "RAPORT DE GESTIUNE PERIODIC", FontFactory.GetFont("Courier", 12)));
                 c.Colspan = 8;
-                c.Border = 0;
+                c.Border = Rectangle.NO_BORDER;
                 c.HorizontalAlignment = Element.ALIGN_CENTER;
                 t.AddCell(c);
                 // Write the period information
                 c = new Cell(new Phrase(20, "de la "+de_la.ToString(vfu.clientdateformat)+" pana la "+pina_la.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 10)));
                 c.Colspan = 8;
-                c.Border = 0;
+                c.Border = Rectangle.NO_BORDER;
                 c.HorizontalAlignment = Element.ALIGN_CENTER;
                 t.AddCell(c);
 
@@ -455,19 +455,19 @@ namespace ObneTra
                 c = new Cell(new Phrase(20, "Gestionar", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                 c.Colspan = 4;
                 c.HorizontalAlignment = Element.ALIGN_CENTER;
-                c.Border = 0;
+                c.Border = Rectangle.NO_BORDER;
                 t.AddCell(c);
 
                 c = new Cell(new Phrase(10, " ", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                 c.Colspan = 1;
                 c.HorizontalAlignment = Element.ALIGN_CENTER;
-                c.Border = 0;
+                c.Border = Rectangle.NO_BORDER;
                 t.AddCell(c);
 
                 c = new Cell(new Phrase(20, "Verificat", FontFactory.GetFont("Courier", 8, Font.BOLD)));
                 c.Colspan = 3;
                 c.HorizontalAlignment = Element.ALIGN_CENTER;
-                c.Border = 0;
+                c.Border = Rectangle.NO_BORDER;
                 t.AddCell(c);
 
             }

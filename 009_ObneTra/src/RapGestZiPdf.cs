@@ -64,28 +64,28 @@ namespace ObneTra
                 // Together with the date cell's colspan of 2, this fills the first row's 5
                 // columns.
                 cellH.Colspan = 3;
-                cellH.Border = 0;
+                cellH.Border = Rectangle.NO_BORDER;
                 cellH.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cellH);
 
                 // data
                 string thedate = today.ToString(vfu.clientdateformat);
                 cellH = new Cell(new Phrase(10, thedate, FontFactory.GetFont(FontFactory.COURIER, 10, Font.NORMAL)));
-                cellH.Border = 0;
+                cellH.Border = Rectangle.NO_BORDER;
                 cellH.HorizontalAlignment = Element.ALIGN_RIGHT;
                 cellH.Colspan = 2;
                 table.AddCell(cellH);
 
                 // Shows the name for the warehouse code set in GenPdf.
                 cellH = new Cell(new Phrase(10, "GESTIUNEA: " + vfu.GetNumeCategorie(gest), FontFactory.GetFont(FontFactory.COURIER, 10, Font.NORMAL)));
-                cellH.Border = 0;
+                cellH.Border = Rectangle.NO_BORDER;
                 cellH.HorizontalAlignment = Element.ALIGN_LEFT;
                 cellH.Colspan = 5;
                 table.AddCell(cellH);
 
                 // The keeper shown is the logged-in user, not a value stored with the day's data.
                 cellH = new Cell(new Phrase(10, "GESTIONAR: " + vfu.GetNumeAngajat(vfu.loggeduserid), FontFactory.GetFont(FontFactory.COURIER, 10, Font.NORMAL)));
-                cellH.Border = 0;
+                cellH.Border = Rectangle.NO_BORDER;
                 cellH.HorizontalAlignment = Element.ALIGN_LEFT;
                 cellH.Colspan = 5;
                 table.AddCell(cellH);
@@ -93,7 +93,7 @@ namespace ObneTra
                 // titlu
                 cellH = new Cell(new Phrase(20, "RAPORT DE GESTIUNE ZILNIC", FontFactory.GetFont(FontFactory.COURIER, 12)));
                 cellH.Colspan = 5;
-                cellH.Border = 0;
+                cellH.Border = Rectangle.NO_BORDER;
                 cellH.HorizontalAlignment = Element.ALIGN_CENTER;
                 table.AddCell(cellH);
 

@@ -48,7 +48,7 @@ namespace ObneTra
                 //head
                 mycell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, vfu.GetHeadText(), iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER, 10)));
                 mycell.Colspan = 10;
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 mytable.AddCell(mycell);
 
@@ -74,7 +74,7 @@ namespace ObneTra
                      , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER, 12));
                 W.WriteLine(mymsg);
                 mycell = new iTextSharp.text.Cell(myphrase);
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 mycell.Colspan = 10;
                 mytable.AddCell(mycell);
@@ -140,7 +140,7 @@ namespace ObneTra
                     , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER, 10));
                 W.WriteLine(mymsg);
                 mycell = new iTextSharp.text.Cell(myp);
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 mycell.Colspan = 10;
                 mytable.AddCell(mycell);
@@ -150,7 +150,7 @@ namespace ObneTra
                     , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER, 10));
                 W.WriteLine(mymsg);
                 mycell = new iTextSharp.text.Cell(myp2);
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 mycell.Colspan = 10;
                 mytable.AddCell(mycell);
@@ -163,7 +163,7 @@ namespace ObneTra
                 // RIGHT=8. So 15 draws all four sides, 11 draws top+bottom+right, 10 draws
                 // bottom+right and 14 draws bottom+left+right. Only the first column gets a left
                 // edge, so adjacent cells do not draw a double line.
-                mycell.Border = 15;
+                mycell.Border = iTextSharp.text.Rectangle.BOX;
                 mycell.Colspan = 1;
                 mytable.AddCell(mycell);
                 mycell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "Data.Modif."
@@ -338,7 +338,7 @@ namespace ObneTra
                                      , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER,
                                      8)));
                     mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-                    mycell.Border = 15;
+                    mycell.Border = iTextSharp.text.Rectangle.BOX;
                     mycell.Colspan = 1;
                     mytable.AddCell(mycell);
                     mycell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, dt.ToString(vfu.clientdateformat)
@@ -507,7 +507,7 @@ namespace ObneTra
 
                 mycell.Colspan = 10;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mytable.AddCell(mycell);
 
                 mycell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(20, "Gestionar: "
@@ -516,7 +516,7 @@ namespace ObneTra
 
                 mycell.Colspan = 10;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mytable.AddCell(mycell);
 
 
@@ -560,7 +560,7 @@ namespace ObneTra
                 //head
                 mycell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, vfu.GetHeadText(), iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER, 10)));
                 mycell.Colspan = 7;
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 mytable.AddCell(mycell);
 
@@ -577,7 +577,7 @@ namespace ObneTra
                      , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER, 12));
                 
                 mycell = new iTextSharp.text.Cell(myphrase);
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                 mycell.Colspan = 7;
                 mytable.AddCell(mycell);
@@ -589,7 +589,7 @@ namespace ObneTra
                                  , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER,
                                  8, iTextSharp.text.Font.BOLD)));
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
-                mycell.Border = 15;
+                mycell.Border = iTextSharp.text.Rectangle.BOX;
                 mycell.Colspan = 1;
                 mytable.AddCell(mycell);
                 mycell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, "PV Nr."
@@ -727,7 +727,7 @@ namespace ObneTra
                                      , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER,
                                      8)));
                     mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-                    mycell.Border = 15;
+                    mycell.Border = iTextSharp.text.Rectangle.BOX;
                     mycell.Colspan = 1;
                     mytable.AddCell(mycell);
                     mycell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, vPvNr.ToString()
@@ -789,7 +789,7 @@ namespace ObneTra
                    , iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.COURIER,
                    8)));
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-                mycell.Border = 15;
+                mycell.Border = iTextSharp.text.Rectangle.BOX;
                 mycell.Colspan = 3;
                 mytable.AddCell(mycell);
                 // VAT is computed once on each month's gross sum, not summed per report, so small
@@ -850,7 +850,7 @@ namespace ObneTra
 
                 mycell.Colspan = 7;
                 mycell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-                mycell.Border = 0;
+                mycell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 mytable.AddCell(mycell);
 
 

@@ -101,38 +101,38 @@ namespace ObneTra
             // Border is a bit mask (1 top, 2 bottom, 4 left, 8 right). 15 draws all four sides, 14
             // leaves out the top, and 6 draws only bottom and left, so the right edge comes from
             // the last column's 14.
-            cell1.Border = 15;
-            cell1.HorizontalAlignment = 0;
+            cell1.Border = Rectangle.BOX;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell1);
             cell1 = new Cell(new iTextSharp.text.Chunk("Raport bon transfer "+headtext, FontFactory.GetFont("Courier", 12, 1)));
             cell1.Colspan = 5;
             cell1.Border = 14;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell1);
             cell1 = new Cell(new iTextSharp.text.Chunk("Cod", FontFactory.GetFont("Courier", 7, 1)));
             cell1.Colspan = 1;
             cell1.Border = 6;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell1);
             cell1 = new Cell(new iTextSharp.text.Chunk("Denumire", FontFactory.GetFont("Courier", 7, 1)));
             cell1.Colspan = 1;
             cell1.Border = 6;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell1);
             cell1 = new Cell(new iTextSharp.text.Chunk("Val.Inv", FontFactory.GetFont("Courier", 7, 1)));
             cell1.Colspan = 1;
             cell1.Border = 6;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell1);
             cell1 = new Cell(new iTextSharp.text.Chunk("Cant", FontFactory.GetFont("Courier", 7, 1)));
             cell1.Colspan = 1;
             cell1.Border = 6;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell1);
             cell1 = new Cell(new iTextSharp.text.Chunk("Total", FontFactory.GetFont("Courier", 7, 1)));
             cell1.Colspan = 1;
             cell1.Border = 14;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell1);
             decimal total = 0;
             string linie;
@@ -158,23 +158,23 @@ namespace ObneTra
                     total += subtotal;
                     cell1 = new Cell(new Phrase(7, cod, FontFactory.GetFont("Courier", 7)));
                     cell1.Colspan = 1; cell1.Border = 6;
-                    cell1.HorizontalAlignment = 0;
+                    cell1.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell1);
                     cell1 = new Cell(new Phrase(7, denumire, FontFactory.GetFont("Courier", 7)));
                     cell1.Colspan = 1; cell1.Border = 6;
-                    cell1.HorizontalAlignment = 0;
+                    cell1.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell1);
                     cell1 = new Cell(new Phrase(7, pretinv, FontFactory.GetFont("Courier", 7)));
                     cell1.Colspan = 1; cell1.Border = 6;
-                    cell1.HorizontalAlignment = 0;
+                    cell1.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell1);
                     cell1 = new Cell(new Phrase(7, cant, FontFactory.GetFont("Courier", 7)));
                     cell1.Colspan = 1; cell1.Border = 6;
-                    cell1.HorizontalAlignment = 0;
+                    cell1.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell1);
                     cell1 = new Cell(new Phrase(7, subtotal.ToString(), FontFactory.GetFont("Courier", 7)));
                     cell1.Colspan = 1; cell1.Border = 14;
-                    cell1.HorizontalAlignment = 0;
+                    cell1.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell1);
                 
 
@@ -188,7 +188,7 @@ namespace ObneTra
             // when ExchangeId is "RON".
             cell1 = new Cell(new Phrase(7, "Total valoare: " + total+vfu.ExchangeId, FontFactory.GetFont("Courier", 6)));
             cell1.Colspan = 5;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             cell1.BorderWidth = 0;
             table.AddCell(cell1);
            
@@ -196,7 +196,7 @@ namespace ObneTra
             linie = "Generat cu ELNOTIX::POS " + vfu.VersionNumber + " ©" + DateTime.Now.Year + " ELNOTIX::POS http://www.pos-vendor.example \n";
             cell1 = new Cell(new Phrase(7, linie, FontFactory.GetFont("Courier", 6)));
             cell1.Colspan = 5;
-            cell1.HorizontalAlignment = 0;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             cell1.BorderWidth = 0;
             table.AddCell(cell1);
             return table;

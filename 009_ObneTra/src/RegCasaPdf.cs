@@ -52,18 +52,18 @@ namespace ObneTra
             {
                 drcell = new Cell(new Phrase(10, "REGISTRU DE CASA", FontFactory.GetFont("Courier", 12)));
                 drcell.Colspan = 6;
-                drcell.Border = 0;
+                drcell.Border = Rectangle.NO_BORDER;
                 drcell.HorizontalAlignment = Element.ALIGN_CENTER;
                 drcnttbl.AddCell(drcell);
 
                 drcell = new Cell(new Phrase(10, vfu.GetHeadText(), FontFactory.GetFont("Courier", 10)));
                 drcell.Colspan = 4;
-                drcell.Border = 0;
+                drcell.Border = Rectangle.NO_BORDER;
                 drcell.HorizontalAlignment = Element.ALIGN_LEFT;
                 drcnttbl.AddCell(drcell);
 
                 drcell = new Cell(new Phrase(10, today.ToString(vfu.clientdateformat), FontFactory.GetFont("Courier", 10)));
-                drcell.Border = 0;
+                drcell.Border = Rectangle.NO_BORDER;
                 drcell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 drcell.Colspan = 2;
                 drcnttbl.AddCell(drcell);

@@ -97,7 +97,7 @@ namespace ObneTra
             //Nume firma print
             iTextSharp.text.Cell cell_header = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, vfu.GetNumeFirma(), iTextSharp.text.FontFactory.GetFont("Courier", 12, iTextSharp.text.Font.BOLD)));
             cell_header.Colspan = 7;
-            cell_header.Border = 0;
+            cell_header.Border = iTextSharp.text.Rectangle.NO_BORDER;
             cell_header.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
             tblright.AddCell(cell_header);
        
@@ -320,7 +320,7 @@ namespace ObneTra
             string footer_name = "Generat cu Exemplu::Gestiune - Retetar " + vfu.VersionNumber  + " ©"+ DateTime.Now.Year.ToString () + " S.C. Exemplu Soft S.R.L. http://www.exemplu-soft.example ";
             cell_header = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10, footer_name, iTextSharp.text.FontFactory.GetFont("Courier", 6)));
             cell_header.Colspan = 7;
-            cell_header.Border = 0;
+            cell_header.Border = iTextSharp.text.Rectangle.NO_BORDER;
             cell_header.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
             tblright.AddCell(cell_header);
 

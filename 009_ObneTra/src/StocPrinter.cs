@@ -118,7 +118,7 @@ namespace ObneTra
             // Header cells span all columns so that each fills a full row whatever cols_cnt is.
             cell.Colspan = cols_cnt;
             cell.Border = iTextSharp.text.Cell.BOX;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             // The title date comes from data_emiterii, set when the object is created unless the
@@ -132,49 +132,49 @@ namespace ObneTra
 
             cell.Colspan = cols_cnt;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Gestiunea: " + nume_gestiune + "    Tiparit de: " + angajat, FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = cols_cnt;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Cod", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Denumire", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Categoria", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "UM", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Stoc", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             string col1 = "Val.Inv";
@@ -182,28 +182,28 @@ namespace ObneTra
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Total Inv.", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Brut/Um", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Total Brut", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             if (print_vol == true)
@@ -212,14 +212,14 @@ namespace ObneTra
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
 
                 cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Vol.Tot", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
             }
 
@@ -307,28 +307,28 @@ namespace ObneTra
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7f, numeprod, FontFactory.GetFont("Courier", 10f)));
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7f, catprod, FontFactory.GetFont("Courier", 8f)));
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7f, umprod, FontFactory.GetFont("Courier", 10f)));
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         // The extra quantities are stacked on new lines in one cell. The value,
@@ -347,14 +347,14 @@ namespace ObneTra
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7f, valprod.ToString(), FontFactory.GetFont("Courier", 10f)));
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         string valtotalprod_str = valtotalprod.ToString();
@@ -370,14 +370,14 @@ namespace ObneTra
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(7f, brutprod.ToString(), FontFactory.GetFont("Courier", 10f)));
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         string totalbrutprod_str = totalbrutprod.ToString();
@@ -393,7 +393,7 @@ namespace ObneTra
 
                         cell.Colspan = 1;
                         cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-                        cell.HorizontalAlignment = 0;
+                        cell.HorizontalAlignment = Element.ALIGN_LEFT;
                         table.AddCell(cell);
 
                         if (print_vol == true)
@@ -402,7 +402,7 @@ namespace ObneTra
 
                             cell.Colspan = 1;
                             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                            cell.HorizontalAlignment = 0;
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT;
                             table.AddCell(cell);
 
                             string volumetotalprod_str = volumetotalprod.ToString();
@@ -418,7 +418,7 @@ namespace ObneTra
 
                             cell.Colspan = 1;
                             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-                            cell.HorizontalAlignment = 0;
+                            cell.HorizontalAlignment = Element.ALIGN_LEFT;
                             table.AddCell(cell);
                         }
                     }
@@ -436,7 +436,7 @@ namespace ObneTra
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             string totalStocLabel = "Total STOC";
@@ -449,56 +449,56 @@ namespace ObneTra
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, " ", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, " ", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, " ", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, " ", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, total_val_inv.ToString(), FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, " ", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, total_brut_inv.ToString(), FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
             cell.Colspan = 1;
             cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell);
 
             if (print_vol == true)
@@ -507,14 +507,14 @@ namespace ObneTra
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
 
                 cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, total_volume_inv.ToString(), FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
             }
 
@@ -532,7 +532,7 @@ namespace ObneTra
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
 
                 cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, "Stoc REAL (Stoc existent - lipsa stoc)", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
@@ -541,7 +541,7 @@ namespace ObneTra
                 // 1 + 5 + 1 + 1 + 1 = 9 columns, matching the totals row above.
                 cell.Colspan = 5;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
 
                 // Rows in this pass have negative stock, so total_val_inv is normally negative,
@@ -553,14 +553,14 @@ namespace ObneTra
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
 
                 cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, " ", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
 
                 // Gross values follow the same rule as the inventory value above: existing gross
@@ -571,7 +571,7 @@ namespace ObneTra
 
                 cell.Colspan = 1;
                 cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell);
 
                 // The two blanks pad the real stock row to 11 columns when volumes are shown.
@@ -581,14 +581,14 @@ namespace ObneTra
 
                     cell.Colspan = 1;
                     cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
 
                     cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(10f, " ", FontFactory.GetFont("Courier", 10f, iTextSharp.text.Font.BOLD)));
 
                     cell.Colspan = 1;
                     cell.Border = iTextSharp.text.Cell.BOTTOM_BORDER | iTextSharp.text.Cell.LEFT_BORDER | iTextSharp.text.Cell.RIGHT_BORDER;
-                    cell.HorizontalAlignment = 0;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     table.AddCell(cell);
                 }
             }
