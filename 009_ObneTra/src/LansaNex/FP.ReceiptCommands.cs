@@ -3,7 +3,7 @@ using System;
 namespace LansaNex
 {
     /***
-    Second part of FP: the reads and receipt commands that fpr_activa uses.
+    Part of FP: the reads and receipt commands that fpr_activa uses.
      ***/
     public partial class FP
     {
