@@ -38,8 +38,8 @@ namespace ObneTra
             string cu_statusul_salvarii = "";
             string campurile_nu_sunt_completate = "";
             string query_pentru_erori = "";
-            string tip_falsa = "";
-            string tia_x = "";
+            string nr_doc = "";
+            string seria_doc = "";
             focussetonerror = false;
 
             // New products are saved before validation, so they are written even when the document
@@ -47,14 +47,14 @@ namespace ObneTra
             SaveNewProducts();
             try
             {
-                tip_falsa = num_factura_nr.Value.ToString();
-                tia_x = combo_serie_factura.Items[combo_serie_factura.SelectedIndex].ToString();
+                nr_doc = num_factura_nr.Value.ToString();
+                seria_doc = combo_serie_factura.Items[combo_serie_factura.SelectedIndex].ToString();
                 string numeul_beneficiarului = box_client_name.Text;
                 // An id of zero or less means the beneficiary name was not found, and it is
                 // reported as a missing field.
-                int id_delegat = vfu.GetIdDistribuitor(numeul_beneficiarului);
+                int id_beneficiar = vfu.GetIdDistribuitor(numeul_beneficiarului);
 
-                if (id_delegat <= 0)
+                if (id_beneficiar <= 0)
                 {
                     if (campurile_nu_sunt_completate != "")
                     {
@@ -67,13 +67,13 @@ namespace ObneTra
                     }
                 }
 
-                // The lookup runs even when id_delegat is not positive, so it must cope with an
+                // The lookup runs even when id_beneficiar is not positive, so it must cope with an
                 // unknown id.
-                string cui = vfu.GetCuiDistribuitor(id_delegat);
-                int bla = vfu.GetIdDelegat(box_delegat.Text, "", "", "", "", true);
+                string cui = vfu.GetCuiDistribuitor(id_beneficiar);
+                int id_delegat = vfu.GetIdDelegat(box_delegat.Text, "", "", "", "", true);
                 // The delegate is required only for invoices. Proformas and delivery notes accept
                 // a negative delegate id and store it as is.
-                if (tipdocument == "F" && bla < 0)
+                if (tipdocument == "F" && id_delegat < 0)
                 {
                     if (campurile_nu_sunt_completate != "")
                     {
@@ -108,12 +108,12 @@ namespace ObneTra
 
                 // This stays -1 when no payment method is selected. plata_id is updated only on a
                 // valid selection, so it keeps its previous value otherwise.
-                int bfa = -1;
+                int id_tip_plata = -1;
                 if (combo_mod_plata.SelectedIndex > -1)
                 {
-                    bfa = vfu.GetTipPlataId(combo_mod_plata.Items[combo_mod_plata.SelectedIndex].ToString());
+                    id_tip_plata = vfu.GetTipPlataId(combo_mod_plata.Items[combo_mod_plata.SelectedIndex].ToString());
                     combo_mod_plata.BackColor = NORMALCOLOR;
-                    plata_id = bfa;
+                    plata_id = id_tip_plata;
                 }
                 else
                 {
@@ -144,18 +144,18 @@ namespace ObneTra
 
                 int idx_exchange = vfu.GetExchangeId(vfu.ExchangeId);
 
-                // Despite the name, is_ron is true when the chosen currency differs from the local
-                // one. Only then is an exchange rate required.
-                bool is_ron = false;
+                // is_valuta is true when the chosen currency differs from the local one. Only then
+                // is an exchange rate required.
+                bool is_valuta = false;
                 if (vfu.ExchangeId != vfu.GetExchangeText(vfu.exchange_local_id))
                 {
-                    is_ron = true;
+                    is_valuta = true;
                 }
 
                 decimal curs_valutar_moneda;
                 curs_valutar_moneda = new decimal();
 
-                if (is_ron)
+                if (is_valuta)
                 {
                     curs_valutar_moneda = numeric_curs_val.Value;
                     // The rate is kept to 4 decimals, away from zero. For example, 4.97255 becomes
@@ -242,30 +242,30 @@ namespace ObneTra
                 }
                 else
                 {
-                    // y decides whether the series number is advanced after saving. It becomes
-                    // false when an existing document with the same series and number was deleted
-                    // and saved again, so re-saving does not use up a new number.
-                    bool y = true;
+                    // incrementeaza_nr decides whether the series number is advanced after saving.
+                    // It becomes false when an existing document with the same series and number
+                    // was deleted and saved again, so re-saving does not use up a new number.
+                    bool incrementeaza_nr = true;
                     if (tipdocument == "P")
                     {
-                        bool fx = false;
+                        bool proforma_exista = false;
                         // If the number already exists and the user declines, or the delete fails,
-                        // fx stays true. Nothing is saved and the status stays "PF_EXISTA".
-                        if (AFPExista(tia_x, tip_falsa, "P"))
+                        // proforma_exista stays true. Nothing is saved and the status stays "PF_EXISTA".
+                        if (AFPExista(seria_doc, nr_doc, "P"))
                         {
                             cu_statusul_salvarii = "PF_EXISTA";
-                            fx = true;
+                            proforma_exista = true;
                             if (MessageBox.Show("Proforma cu acest numar exista deja! Doriti sa stergeti datele proformei salvate?", "Atentie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                if (DeleteProforma(tia_x, tip_falsa))
+                                if (DeleteProforma(seria_doc, nr_doc))
                                 {
-                                    fx = false;
-                                    y = false;
+                                    proforma_exista = false;
+                                    incrementeaza_nr = false;
                                 }
                             }
                         }
 
-                        if (!fx)
+                        if (!proforma_exista)
                         {
                             // Salvarea proformei
                             decimal total_fara_tva = decimal.Parse(lbl_total_fara_tva.Text);
@@ -306,7 +306,7 @@ namespace ObneTra
                                 idb_cmd.Dispose();
                                 // The cast drops any fractional part of the discount. For example,
                                 // 7.9 becomes 7.
-                                int id_discount = (int)num_discount.Value;
+                                int procent_discount = (int)num_discount.Value;
 
                                 if (notatext.Length > vfu.nota_chars)
                                 {
@@ -316,12 +316,12 @@ namespace ObneTra
                                 // Number, series and note go in as parameters. Ids, amounts and
                                 // dates are inserted as text, so amounts use the current culture's
                                 // decimal format.
-                                query = "INSERT INTO PROFORME(ID, NR,SERIA, NR_AVIZ, NR_FACTURA, BENEFICIAR, ANGAJAT, DELEGAT, DATA_EMITERII, VALOARE_FARA_TVA, VALOARE_TVA, VALOARE_CU_TVA,DATA_DISCOUNT,TIP_DISCOUNT,NOTA,DATA_PLATII,ACHITAT,TIP_PLATA,EXCHANGE_ID) VALUES (" + idx + ",@nr,@seria,'X','X'," + id_delegat + "," + id_angajat + "," + bla + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "'," + total_fara_tva + "," + tva_total + "," + total_cu_tva + ",'" + dt_data_discount.Value.ToString(vfu.dbdateformat) + "','" + id_discount + "',@nota,'" + dt_data_plata.Value.ToString(vfu.dbdateformat) + "','" + ach + "','" + bfa + "'," + idx_exchange + ")";
+                                query = "INSERT INTO PROFORME(ID, NR,SERIA, NR_AVIZ, NR_FACTURA, BENEFICIAR, ANGAJAT, DELEGAT, DATA_EMITERII, VALOARE_FARA_TVA, VALOARE_TVA, VALOARE_CU_TVA,DATA_DISCOUNT,TIP_DISCOUNT,NOTA,DATA_PLATII,ACHITAT,TIP_PLATA,EXCHANGE_ID) VALUES (" + idx + ",@nr,@seria,'X','X'," + id_beneficiar + "," + id_angajat + "," + id_delegat + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "'," + total_fara_tva + "," + tva_total + "," + total_cu_tva + ",'" + dt_data_discount.Value.ToString(vfu.dbdateformat) + "','" + procent_discount + "',@nota,'" + dt_data_plata.Value.ToString(vfu.dbdateformat) + "','" + ach + "','" + id_tip_plata + "'," + idx_exchange + ")";
 
                                 idb_cmd = vfdbcon.CreateCommand();
                                 idb_cmd.CommandText = query;
-                                AddTextParameter(idb_cmd, "@nr", tip_falsa);
-                                AddTextParameter(idb_cmd, "@seria", tia_x);
+                                AddTextParameter(idb_cmd, "@nr", nr_doc);
+                                AddTextParameter(idb_cmd, "@seria", seria_doc);
                                 AddTextParameter(idb_cmd, "@nota", notatext);
                                 idb_cmd.ExecuteNonQuery();
                                 idb_cmd.Dispose();
@@ -448,7 +448,7 @@ namespace ObneTra
                                             {
                                                 decimal old_stoc = vfu.GetStocProdus(id_produs, gest_id);
                                                 decimal new_stoc = old_stoc - cantitatea;
-                                                vfu.SetStocProdus(id_produs, new_stoc, gest_id, "Factura - Salvare Proforma " + tia_x + tip_falsa, "Proforma", pret_brut, dt_dataemiterii.Value, vfu.loggeduserid);
+                                                vfu.SetStocProdus(id_produs, new_stoc, gest_id, "Factura - Salvare Proforma " + seria_doc + nr_doc, "Proforma", pret_brut, dt_dataemiterii.Value, vfu.loggeduserid);
                                             }
                                         }
                                     }
@@ -479,8 +479,8 @@ namespace ObneTra
                                             {
                                                 idb_cmd = vfdbcon.CreateCommand();
                                                 idb_cmd.CommandText = "UPDATE HOTEL_MISCARI SET FACTURA_SERIA=@seria,FACTURA_NR=@nr WHERE ID=" + val_r;
-                                                AddTextParameter(idb_cmd, "@seria", tia_x);
-                                                AddTextParameter(idb_cmd, "@nr", tip_falsa);
+                                                AddTextParameter(idb_cmd, "@seria", seria_doc);
+                                                AddTextParameter(idb_cmd, "@nr", nr_doc);
                                                 idb_cmd.ExecuteNonQuery();
                                                 idb_cmd.Dispose();
                                             }
@@ -495,8 +495,8 @@ namespace ObneTra
                                         // invoiced are marked "FA" and given this series and
                                         // number.
                                         idb_cmd.CommandText = "UPDATE HOTEL_CHELTUELI SET STATUS='FA', FACTURA_SERIA=@seria,FACTURA_NR=@nr WHERE CAMERA_ID=" + HotelCamereList[dt] + " AND STATUS!='FA' AND PRODID IN (" + hotprodlist + ")";
-                                        AddTextParameter(idb_cmd, "@seria", tia_x);
-                                        AddTextParameter(idb_cmd, "@nr", tip_falsa);
+                                        AddTextParameter(idb_cmd, "@seria", seria_doc);
+                                        AddTextParameter(idb_cmd, "@nr", nr_doc);
                                         idb_cmd.ExecuteNonQuery();
                                         idb_cmd.Dispose();
                                     }
@@ -512,7 +512,7 @@ namespace ObneTra
                                 MessageBox.Show("Proforma salvata cu succes!", "Succes", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 ResetFields();
 
-                                if (y)
+                                if (incrementeaza_nr)
                                 {
                                     idb_cmd = vfdbcon.CreateCommand();
                                     idb_cmd.CommandText = "UPDATE SERII_FACT SET NUMAR=NUMAR+1 WHERE SERIE=@serie";
@@ -534,14 +534,14 @@ namespace ObneTra
                     if (tipdocument == "F")
                     {
                         string stringerrorlog = "";
-                        bool fy = false;
+                        bool factura_exista = false;
 
                         // The same existence check as for proformas. A declined or failed delete
                         // leaves "FF_EXISTA" and saves nothing.
-                        if (AFPExista(tia_x, tip_falsa, "F"))
+                        if (AFPExista(seria_doc, nr_doc, "F"))
                         {
                             cu_statusul_salvarii = "FF_EXISTA";
-                            fy = true;
+                            factura_exista = true;
                             if (MessageBox.Show("Factura cu acest numar exista deja! Doriti sa stergeti datele facturii salvate?", "Atentie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
                                 // Timing text is collected in stringerrorlog and written to the
@@ -551,10 +551,10 @@ namespace ObneTra
                                     Start();
                                     stringerrorlog += "Delete factura start.\n";
                                 }
-                                if (DeleteFactura(tia_x, tip_falsa))
+                                if (DeleteFactura(seria_doc, nr_doc))
                                 {
-                                    fy = false;
-                                    y = false;
+                                    factura_exista = false;
+                                    incrementeaza_nr = false;
                                 }
                                 if (vfu.log_all)
                                 {
@@ -563,7 +563,7 @@ namespace ObneTra
                                 }
                             }
                         }
-                        if (!fy)
+                        if (!factura_exista)
                         {
                             // Salvarea facturii
                             if (vfu.log_all)
@@ -605,7 +605,7 @@ namespace ObneTra
                                 idb_cmd.Dispose();
 
                                 factura_id = idx;
-                                int id_discount = (int)num_discount.Value;
+                                int procent_discount = (int)num_discount.Value;
 
                                 decimal total_tva_discount_perproduse;
                                 total_tva_discount_perproduse = new decimal();
@@ -613,13 +613,13 @@ namespace ObneTra
                                 // included in the prices. The line works back to the full price
                                 // and takes the difference. For example, with -10 and a total of
                                 // 900.00: 100*900/90 - 900 = 100.00.
-                                if (id_discount < 0)
+                                if (procent_discount < 0)
                                 {
-                                    total_tva_discount_perproduse = (decimal)100 * total_cu_tva / (decimal)(100 + id_discount) - total_cu_tva;
+                                    total_tva_discount_perproduse = (decimal)100 * total_cu_tva / (decimal)(100 + procent_discount) - total_cu_tva;
                                     // This uses the default Math.Round, which rounds half to even,
                                     // unlike the AwayFromZero rounding used elsewhere.
                                     total_tva_discount_perproduse = Math.Round(total_tva_discount_perproduse, 2);
-                                    notatext += " DISCOUNT APLICAT: " + id_discount + "% (INCLUS IN PRET). Total valoare discount TVA inclus: " + total_tva_discount_perproduse + " " + vfu.ExchangeId;
+                                    notatext += " DISCOUNT APLICAT: " + procent_discount + "% (INCLUS IN PRET). Total valoare discount TVA inclus: " + total_tva_discount_perproduse + " " + vfu.ExchangeId;
                                 }
 
                                 // The cut is applied after the discount text is appended, so a
@@ -631,13 +631,13 @@ namespace ObneTra
 
                                 // query_pentru_erori holds the last statement attempted, so the
                                 // catch block can log the failing SQL.
-                                query = "INSERT INTO FACTURI(ID, NR, SERIA, NR_AVIZ, BENEFICIAR, ANGAJAT, DELEGAT, DATA_EMITERII, VALOARE_FARA_TVA, VALOARE_TVA, VALOARE_CU_TVA,DATA_DISCOUNT,TIP_DISCOUNT,NOTA,DATA_PLATII,ACHITAT,TIP_PLATA,EXCHANGE_ID,ASIG_ID,GEST_ID) VALUES (" + idx + ",@nr,@seria,' '," + id_delegat + "," + id_angajat + "," + bla + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "'," + total_fara_tva + "," + tva_total + "," + total_cu_tva + ",'" + dt_data_discount.Value.ToString(vfu.dbdateformat) + "','" + id_discount + "',@nota,'" + dt_data_plata.Value.ToString(vfu.dbdateformat) + "','" + ach + "','" + bfa + "'," + idx_exchange + "," + asig_id + "," + gest_id + ")";
+                                query = "INSERT INTO FACTURI(ID, NR, SERIA, NR_AVIZ, BENEFICIAR, ANGAJAT, DELEGAT, DATA_EMITERII, VALOARE_FARA_TVA, VALOARE_TVA, VALOARE_CU_TVA,DATA_DISCOUNT,TIP_DISCOUNT,NOTA,DATA_PLATII,ACHITAT,TIP_PLATA,EXCHANGE_ID,ASIG_ID,GEST_ID) VALUES (" + idx + ",@nr,@seria,' '," + id_beneficiar + "," + id_angajat + "," + id_delegat + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "'," + total_fara_tva + "," + tva_total + "," + total_cu_tva + ",'" + dt_data_discount.Value.ToString(vfu.dbdateformat) + "','" + procent_discount + "',@nota,'" + dt_data_plata.Value.ToString(vfu.dbdateformat) + "','" + ach + "','" + id_tip_plata + "'," + idx_exchange + "," + asig_id + "," + gest_id + ")";
                                 query_pentru_erori = query;
 
                                 idb_cmd = vfdbcon.CreateCommand();
                                 idb_cmd.CommandText = query;
-                                AddTextParameter(idb_cmd, "@nr", tip_falsa);
-                                AddTextParameter(idb_cmd, "@seria", tia_x);
+                                AddTextParameter(idb_cmd, "@nr", nr_doc);
+                                AddTextParameter(idb_cmd, "@seria", seria_doc);
                                 AddTextParameter(idb_cmd, "@nota", notatext);
                                 idb_cmd.ExecuteNonQuery();
                                 idb_cmd.Dispose();
@@ -652,13 +652,13 @@ namespace ObneTra
                                 // method id plus the paid flag. An unpaid document never sets
                                 // these flags.
                                 bool is_chit_bf = false;
-                                if (bfa == vfu.GetTipPlataId(vfu.STARE_FACTURA_ACHITAT_CU_BF) && ach == "YES")
+                                if (id_tip_plata == vfu.GetTipPlataId(vfu.STARE_FACTURA_ACHITAT_CU_BF) && ach == "YES")
                                 {
                                     is_chit_bf = true;
                                 }
 
                                 bool is_virament = false;
-                                if (bfa == vfu.GetTipPlataVirament() && ach == "YES")
+                                if (id_tip_plata == vfu.GetTipPlataVirament() && ach == "YES")
                                 {
                                     is_virament = true;
                                 }
@@ -845,7 +845,7 @@ namespace ObneTra
                                                 // The stock movement text includes series, number
                                                 // and client name, and it is dated with the invoice
                                                 // issue date.
-                                                vfu.SetStocProdus(id_produs, new_stoc, gest_id, "Factura - Salvare Factura " + tia_x + tip_falsa + " " + numeul_beneficiarului, "Factura", pret_brut, dt_dataemiterii.Value, vfu.loggeduserid);
+                                                vfu.SetStocProdus(id_produs, new_stoc, gest_id, "Factura - Salvare Factura " + seria_doc + nr_doc + " " + numeul_beneficiarului, "Factura", pret_brut, dt_dataemiterii.Value, vfu.loggeduserid);
                                                 if (vfu.log_all)
                                                 {
                                                     stringerrorlog = stringerrorlog + "SetStoc(" + id_produs + ")Oper: " + GetElapsedTimeSecs() + "sec\n";
@@ -874,7 +874,7 @@ namespace ObneTra
                                     // The reference written into delivery notes and proformas is
                                     // series, space, number, "/" and the issue date in client
                                     // format, cut to 20 characters.
-                                    string convertfactura = tia_x + " " + tip_falsa + "/" + dt_dataemiterii.Value.ToString(vfu.clientdateformat);
+                                    string convertfactura = seria_doc + " " + nr_doc + "/" + dt_dataemiterii.Value.ToString(vfu.clientdateformat);
                                     if (convertfactura.Length > 20)
                                     {
                                         convertfactura = convertfactura.Substring(0, 20);
@@ -895,7 +895,7 @@ namespace ObneTra
 
                                 if (prof2factura != null && prof2factura.Length != 0)
                                 {
-                                    string convertfactura = tia_x + " " + tip_falsa + "/" + dt_dataemiterii.Value.ToString(vfu.clientdateformat);
+                                    string convertfactura = seria_doc + " " + nr_doc + "/" + dt_dataemiterii.Value.ToString(vfu.clientdateformat);
 
                                     if (convertfactura.Length > 20)
                                     {
@@ -926,8 +926,8 @@ namespace ObneTra
                                     {
                                         idb_cmd = vfdbcon.CreateCommand();
                                         idb_cmd.CommandText = "UPDATE DEVIZE SET FACTURA_SERIA=@seria,FACTURA_NR=@nr,FACTURA_DATA='" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "' WHERE ID=" + devizuri_2_factura[c];
-                                        AddTextParameter(idb_cmd, "@seria", tia_x);
-                                        AddTextParameter(idb_cmd, "@nr", tip_falsa);
+                                        AddTextParameter(idb_cmd, "@seria", seria_doc);
+                                        AddTextParameter(idb_cmd, "@nr", nr_doc);
                                         idb_cmd.ExecuteNonQuery();
                                         idb_cmd.Dispose();
                                     }
@@ -935,8 +935,8 @@ namespace ObneTra
                                     deviz_id_list = "";
                                 }
 
-                                mylog.LogUserActivity("User: " + vfu.loggedusername + " Salvare factura: " + tip_falsa + " (" + total_cu_tva + ")");
-                                string tmat = "Factura " + tip_falsa + " a fost salvata cu succes.";
+                                mylog.LogUserActivity("User: " + vfu.loggedusername + " Salvare factura: " + nr_doc + " (" + total_cu_tva + ")");
+                                string tmat = "Factura " + nr_doc + " a fost salvata cu succes.";
 
                                 // The fiscal-receipt notice is left out when errors are hidden.
                                 // The transfer notice is always added.
@@ -1030,7 +1030,7 @@ namespace ObneTra
                                     dr.Dispose();
                                     idb_cmd.Dispose();
 
-                                    string suma_rep = "Contravaloare factura seria " + tia_x + " nr." + tip_falsa + " din " + dt_dataemiterii.Value.ToString(vfu.clientdateformat);
+                                    string suma_rep = "Contravaloare factura seria " + seria_doc + " nr." + nr_doc + " din " + dt_dataemiterii.Value.ToString(vfu.clientdateformat);
 
                                     idb_cmd = vfdbcon.CreateCommand();
                                     // Earlier payment rows whose NR_FACTURA matches this pattern
@@ -1042,7 +1042,7 @@ namespace ObneTra
                                     // NR_FACTURA in the payment row holds "invoice id;total". For
                                     // example, id 57 and total 1190.00 give "57;1190.00".
                                     string nr_factura = factura_id + ";" + total_cu_tva;
-                                    query = "INSERT INTO INCASARI(ID, DATA_INC, SUMA_REP,SUMA,CHITANTA,CLIENT_ID,NR_FACTURA,ANGAJAT_ID,EXCHANGE_ID,SERIA,EXT_MODE) VALUES (" + inregistrareCHnext + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "',@suma_rep," + total_cu_tva + ",@chitanta," + id_delegat + ",'" + nr_factura + "'," + id_angajat + "," + idx_exchange + ",@seria," + bfa + ")";
+                                    query = "INSERT INTO INCASARI(ID, DATA_INC, SUMA_REP,SUMA,CHITANTA,CLIENT_ID,NR_FACTURA,ANGAJAT_ID,EXCHANGE_ID,SERIA,EXT_MODE) VALUES (" + inregistrareCHnext + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "',@suma_rep," + total_cu_tva + ",@chitanta," + id_beneficiar + ",'" + nr_factura + "'," + id_angajat + "," + idx_exchange + ",@seria," + id_tip_plata + ")";
 
                                     // The delete command object is reused for the insert. Its text
                                     // is replaced and parameters are added only now.
@@ -1067,7 +1067,7 @@ namespace ObneTra
 
                                 // A stock report entry is written for every payment method id
                                 // except 98. It is written even when totalMarfa is 0.
-                                if (bfa != 98)
+                                if (id_tip_plata != 98)
                                 {
                                     idb_cmd = vfdbcon.CreateCommand();
                                     idb_cmd.CommandText = "SELECT max(ID) FROM RAP_GEST_DATA";
@@ -1086,7 +1086,7 @@ namespace ObneTra
                                     dr.Close();
 
                                     idb_cmd.CommandText = "INSERT INTO RAP_GEST_DATA(ID,GEST,INS_DATE,MARFA,AMBALAJ,DOCTYPE,NRDOC,DIRECTION,EXPLICATIE) VALUES(" + inregistrare + "," + gest_id + ",'" + dt_dataemiterii.Value.ToString(vfu.dbdateformat) + "'," + totalMarfa + ",0,'F',@nrdoc,'OUT','FACTURARE-Marfa')";
-                                    AddTextParameter(idb_cmd, "@nrdoc", tia_x + " " + tip_falsa);
+                                    AddTextParameter(idb_cmd, "@nrdoc", seria_doc + " " + nr_doc);
                                     query_pentru_erori = idb_cmd.CommandText;
                                     idb_cmd.ExecuteNonQuery();
                                     idb_cmd.Dispose();
@@ -1109,7 +1109,7 @@ namespace ObneTra
                                         inregistrare = inregistrareMax + 1;
                                         dr.Close();
                                         idb_cmd.CommandText = "INSERT INTO RAP_GEST_DATA(ID,GEST,INS_DATE,MARFA,AMBALAJ,DOCTYPE,NRDOC,DIRECTION,EXPLICATIE) VALUES(" + inregistrare + "," + gest_id + ",'" + dt_dataemiterii.Value.ToString(vfu.dbdateformat) + "'," + total_tva_discount_perproduse + ",0,'FD',@nrdoc,'OUT','DISCOUNT CONFORM FACTURA')";
-                                        AddTextParameter(idb_cmd, "@nrdoc", tia_x + " " + tip_falsa);
+                                        AddTextParameter(idb_cmd, "@nrdoc", seria_doc + " " + nr_doc);
                                         query_pentru_erori = idb_cmd.CommandText;
                                         idb_cmd.ExecuteNonQuery();
                                         idb_cmd.Dispose();
@@ -1120,7 +1120,7 @@ namespace ObneTra
                                 MessageBox.Show(tmat, "Succes", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 ResetFields();
 
-                                if (y)
+                                if (incrementeaza_nr)
                                 {
                                     idb_cmd = vfdbcon.CreateCommand();
                                     idb_cmd.CommandText = "UPDATE SERII_FACT SET NUMAR=NUMAR+1 WHERE SERIE=@serie";
@@ -1135,8 +1135,8 @@ namespace ObneTra
                                 {
                                     idb_cmd = vfdbcon.CreateCommand();
                                     idb_cmd.CommandText = "UPDATE MARINA_CHELTUELI SET STATUS='FA', FACTURA_SERIA=@seria,FACTURA_NR=@nr WHERE MASA_ID=" + marina_parcare_id + " AND STATUS!='FA'";
-                                    AddTextParameter(idb_cmd, "@seria", tia_x);
-                                    AddTextParameter(idb_cmd, "@nr", tip_falsa);
+                                    AddTextParameter(idb_cmd, "@seria", seria_doc);
+                                    AddTextParameter(idb_cmd, "@nr", nr_doc);
                                     idb_cmd.ExecuteNonQuery();
                                     idb_cmd.Dispose();
                                     marina_parcare_id = -1;
@@ -1163,8 +1163,8 @@ namespace ObneTra
                                             {
                                                 idb_cmd = vfdbcon.CreateCommand();
                                                 idb_cmd.CommandText = "UPDATE HOTEL_MISCARI SET FACTURA_SERIA=@seria,FACTURA_NR=@nr WHERE ID=" + val_r;
-                                                AddTextParameter(idb_cmd, "@seria", tia_x);
-                                                AddTextParameter(idb_cmd, "@nr", tip_falsa);
+                                                AddTextParameter(idb_cmd, "@seria", seria_doc);
+                                                AddTextParameter(idb_cmd, "@nr", nr_doc);
                                                 idb_cmd.ExecuteNonQuery();
                                                 idb_cmd.Dispose();
                                             }
@@ -1176,8 +1176,8 @@ namespace ObneTra
                                         // Aici facem update!
                                         idb_cmd = vfdbcon.CreateCommand();
                                         idb_cmd.CommandText = "UPDATE HOTEL_CHELTUELI SET STATUS='FA', FACTURA_SERIA=@seria,FACTURA_NR=@nr WHERE CAMERA_ID=" + HotelCamereList[dt] + " AND STATUS!='FA' AND PRODID IN (" + hotprodlist + ")";
-                                        AddTextParameter(idb_cmd, "@seria", tia_x);
-                                        AddTextParameter(idb_cmd, "@nr", tip_falsa);
+                                        AddTextParameter(idb_cmd, "@seria", seria_doc);
+                                        AddTextParameter(idb_cmd, "@nr", nr_doc);
                                         idb_cmd.ExecuteNonQuery();
                                         idb_cmd.Dispose();
                                     }
@@ -1194,23 +1194,23 @@ namespace ObneTra
                     if (tipdocument == "A")
                     {
                         // Salvare aviz
-                        bool fy = false;
+                        bool aviz_exista = false;
 
-                        if (AFPExista(tia_x, tip_falsa, "A"))
+                        if (AFPExista(seria_doc, nr_doc, "A"))
                         {
                             cu_statusul_salvarii = "AV_EXISTA";
-                            fy = true;
+                            aviz_exista = true;
                             if (MessageBox.Show("Avizul cu acest numar exista deja! Doriti sa stergeti datele avizului salvate?", "Atentie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                if (DeleteAviz(tia_x, tip_falsa))
+                                if (DeleteAviz(seria_doc, nr_doc))
                                 {
-                                    fy = false;
-                                    y = false;
+                                    aviz_exista = false;
+                                    incrementeaza_nr = false;
                                 }
                             }
                         }
 
-                        if (!fy)
+                        if (!aviz_exista)
                         {
                             // Apostrophes in the destination text become backticks, the same as in
                             // the note.
@@ -1245,7 +1245,7 @@ namespace ObneTra
                                 dr.Dispose();
                                 idb_cmd.Dispose();
 
-                                int id_discount = (int)num_discount.Value;
+                                int procent_discount = (int)num_discount.Value;
                                 if (notatext.Length > vfu.nota_chars)
                                 {
                                     notatext = notatext.Substring(0, vfu.nota_chars);
@@ -1254,12 +1254,12 @@ namespace ObneTra
                                 decimal totalMarfa;
                                 totalMarfa = new decimal();
 
-                                query = "INSERT INTO AVIZE(ID, NR,SERIA, NR_FACTURA, BENEFICIAR, ANGAJAT, DELEGAT, DATA_EMITERII, VALOARE_FARA_TVA, VALOARE_TVA, VALOARE_CU_TVA,DATA_DISCOUNT,TIP_DISCOUNT,NOTA,DATA_PLATII,ACHITAT,TIP_PLATA,EXCHANGE_ID,DEST_MARFA) VALUES (" + idx + ",@nr,@seria,' '," + id_delegat + "," + id_angajat + "," + bla + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "'," + total_fara_tva + "," + tva_total + "," + total_cu_tva + ",'" + dt_data_discount.Value.ToString(vfu.dbdateformat) + "','" + id_discount + "',@nota,'" + dt_data_plata.Value.ToString(vfu.dbdateformat) + "','" + ach + "','" + bfa + "'," + idx_exchange + ",@dest_marfa)";
+                                query = "INSERT INTO AVIZE(ID, NR,SERIA, NR_FACTURA, BENEFICIAR, ANGAJAT, DELEGAT, DATA_EMITERII, VALOARE_FARA_TVA, VALOARE_TVA, VALOARE_CU_TVA,DATA_DISCOUNT,TIP_DISCOUNT,NOTA,DATA_PLATII,ACHITAT,TIP_PLATA,EXCHANGE_ID,DEST_MARFA) VALUES (" + idx + ",@nr,@seria,' '," + id_beneficiar + "," + id_angajat + "," + id_delegat + ",'" + dt_dataemiterii.Value.ToString(vfu.dblongdateformat) + "'," + total_fara_tva + "," + tva_total + "," + total_cu_tva + ",'" + dt_data_discount.Value.ToString(vfu.dbdateformat) + "','" + procent_discount + "',@nota,'" + dt_data_plata.Value.ToString(vfu.dbdateformat) + "','" + ach + "','" + id_tip_plata + "'," + idx_exchange + ",@dest_marfa)";
 
                                 idb_cmd = vfdbcon.CreateCommand();
                                 idb_cmd.CommandText = query;
-                                AddTextParameter(idb_cmd, "@nr", tip_falsa);
-                                AddTextParameter(idb_cmd, "@seria", tia_x);
+                                AddTextParameter(idb_cmd, "@nr", nr_doc);
+                                AddTextParameter(idb_cmd, "@seria", seria_doc);
                                 AddTextParameter(idb_cmd, "@nota", notatext);
                                 AddTextParameter(idb_cmd, "@dest_marfa", dest_marfa);
                                 idb_cmd.ExecuteNonQuery();
@@ -1377,14 +1377,14 @@ namespace ObneTra
                                             {
                                                 decimal old_stoc = vfu.GetStocProdus(id_produs, gest_id);
                                                 decimal new_stoc = old_stoc - cantitatea;
-                                                vfu.SetStocProdus(id_produs, new_stoc, gest_id, "Factura - Salvare Aviz " + tia_x + tip_falsa, "Aviz", pret_brut, dt_dataemiterii.Value, vfu.loggeduserid);
+                                                vfu.SetStocProdus(id_produs, new_stoc, gest_id, "Factura - Salvare Aviz " + seria_doc + nr_doc, "Aviz", pret_brut, dt_dataemiterii.Value, vfu.loggeduserid);
                                             }
                                         }
                                     }
                                 }
 
                                 cu_statusul_salvarii = "AV_OK";
-                                mylog.LogUserActivity("User: " + vfu.loggedusername + " Salvare aviz.i.m.: " + tip_falsa + " (" + total_cu_tva + ")");
+                                mylog.LogUserActivity("User: " + vfu.loggedusername + " Salvare aviz.i.m.: " + nr_doc + " (" + total_cu_tva + ")");
 
                                 // The stock report row for a delivery note is always written, with
                                 // type "A".
@@ -1404,13 +1404,13 @@ namespace ObneTra
                                 dr.Dispose();
 
                                 idb_cmd.CommandText = "INSERT INTO RAP_GEST_DATA(ID,GEST,INS_DATE,MARFA,AMBALAJ,DOCTYPE,NRDOC,DIRECTION,EXPLICATIE) VALUES(" + inregistrare + "," + gest_id + ",'" + dt_dataemiterii.Value.ToString(vfu.dbdateformat) + "'," + totalMarfa + ",0,'A',@nrdoc,'OUT','AVIZ IM')";
-                                AddTextParameter(idb_cmd, "@nrdoc", tia_x + " " + tip_falsa);
+                                AddTextParameter(idb_cmd, "@nrdoc", seria_doc + " " + nr_doc);
                                 idb_cmd.ExecuteNonQuery();
                                 idb_cmd.Dispose();
 
                                 MessageBox.Show("Aviz salvat cu succes!", "Succes", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 ResetFields();
-                                if (y)
+                                if (incrementeaza_nr)
                                 {
                                     idb_cmd = vfdbcon.CreateCommand();
                                     idb_cmd.CommandText = "UPDATE SERII_FACT SET NUMAR=NUMAR+1 WHERE SERIE=@serie";
