@@ -581,12 +581,12 @@ namespace ObneTra
                         // the log row records the quantity as negative and both old and new stock.
                         dbcmd.CommandText = "SELECT max(ID) FROM MODIFICARI_STOC";
                         reader = dbcmd.ExecuteReader(System.Data.CommandBehavior.SingleRow);
-                        int rrrr = 0;
+                        int max_id = 0;
                         if (reader.Read() && !reader.IsDBNull(0))
                         {
-                            rrrr = reader.GetInt32(0);
+                            max_id = reader.GetInt32(0);
                         }
-                        int nrr = rrrr + 1;
+                        int nrr = max_id + 1;
                         reader.Close();
                         reader.Dispose();
 
@@ -764,8 +764,8 @@ namespace ObneTra
 
 
         /// <summary>
-        /// Validates the add-panel values and adds one line to the current receipt. Despite its
-        /// name, adaosproc holds the unit purchase value read from box_net_val.
+        /// Validates the add-panel values and adds one line to the current receipt. pret_rec
+        /// holds the unit purchase value read from box_net_val.
         /// </summary>
         private void btn_adauga_go_Click(object sender, System.EventArgs e)
         {
@@ -784,26 +784,26 @@ namespace ObneTra
                     cantitate = 0;
                 }
 
-                decimal adaosproc = 0;
+                decimal pret_rec = 0;
                 try
                 {
-                    adaosproc = decimal.Parse(box_net_val.Text);
-                    adaosproc = Math.Round(adaosproc, 4, MidpointRounding.AwayFromZero);
+                    pret_rec = decimal.Parse(box_net_val.Text);
+                    pret_rec = Math.Round(pret_rec, 4, MidpointRounding.AwayFromZero);
                 }
                 catch (Exception)
                 {
-                    adaosproc = 0;
+                    pret_rec = 0;
                 }
 
 
 
                 // A negative purchase value is turned positive and the quantity made negative, so
                 // a storno keeps a positive price; "discount" products may stay negative.
-                if (adaosproc < 0 && vfu.GetNumeProdus(idsel).ToLower().IndexOf("discount") < 0)
+                if (pret_rec < 0 && vfu.GetNumeProdus(idsel).ToLower().IndexOf("discount") < 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Valoarea de inventar nu poate fi negativa! In cazul facturilor storno, cantitatea este cea negativa!\nAm corectat valoarea pe suma pozitiva, iar cantitatea negativa.\nVerificati corectitudinea datelor!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                    adaosproc = 0 - adaosproc;
+                    pret_rec = 0 - pret_rec;
 
                     if (cantitate > 0)
                     {
@@ -844,7 +844,7 @@ namespace ObneTra
 
                     box_adaos.Text = "0";
                     decimal adtva = decimal.Parse(lbl_tva_proc_vinzare.Text);
-                    decimal brut = vfu.CALC_GetBrutValueProd(adaosproc, adtva);
+                    decimal brut = vfu.CALC_GetBrutValueProd(pret_rec, adtva);
                     box_brut.Text = brut.ToString();
 
                     addnow2list = false;
@@ -886,7 +886,7 @@ namespace ObneTra
 
                 // A zero purchase price is added only if the user confirms; this answer overrides
                 // the earlier hold from a negative markup.
-                if (adaosproc == 0)
+                if (pret_rec == 0)
                 {
                     if (System.Windows.Forms.MessageBox.Show("Pretul de achizitie este zero?", "Atentie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
@@ -903,7 +903,7 @@ namespace ObneTra
                     // When several prices per product are allowed and the entered cost differs
                     // from the stored one, a copy of the product is created with the new price and
                     // gross, and the line uses the copy.
-                    if (accepta_multiple_preturi_pe_produs == true && vfu.GetValoareProdus(idsel) != adaosproc)
+                    if (accepta_multiple_preturi_pe_produs == true && vfu.GetValoareProdus(idsel) != pret_rec)
                     {
                         // cream un produs nou
                         System.Data.IDbCommand dbcmd = vfdbcon.CreateCommand();
@@ -979,7 +979,7 @@ namespace ObneTra
 
 
                         dbcmd.CommandText = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,PRODIMG,TVA_ID,BRUT,PRODTYPE,UNITATI) VALUES ('" +
-                            idpr + "',@cod,@nume," + grup_produs + ",0," + adaosproc + "," + um + ",0,'OK',@img," + tvaid + "," + brutvalue + ",@prodtype," + unitati + ")";
+                            idpr + "',@cod,@nume," + grup_produs + ",0," + pret_rec + "," + um + ",0,'OK',@img," + tvaid + "," + brutvalue + ",@prodtype," + unitati + ")";
                         AddSqlParam(dbcmd, "@cod", codprodus);
                         AddSqlParam(dbcmd, "@nume", nume_produs);
                         AddSqlParam(dbcmd, "@img", imgprod);
@@ -993,7 +993,7 @@ namespace ObneTra
                     }
 
 
-                    AddToCart(idsel, cantitate, adaosproc, tvaproc, adaosvalue, brutvalue, lot, expira, euro);
+                    AddToCart(idsel, cantitate, pret_rec, tvaproc, adaosvalue, brutvalue, lot, expira, euro);
 
 
 

@@ -290,8 +290,8 @@ namespace ObneTra
                                 decimal dGrupa19 = 0, tvaDg19 = 0;
                                 decimal dGrupa9 = 0, tvaDg9 = 0;
                                 decimal dGrupa5 = 0, tvaDg5 = 0;
-                                decimal airtafara19 = 0;  decimal airtafara9 = 0;	decimal airtafara5 = 0;
-                                decimal b19=0, b9=0, b5=0;
+                                decimal tvaNex19 = 0;  decimal tvaNex9 = 0;	decimal tvaNex5 = 0;
+                                decimal brut19=0, brut9=0, brut5=0;
 
                                 for (int i = 0; i < nrreceptii; i++)
                                 {
@@ -441,15 +441,15 @@ namespace ObneTra
                                             }
                                             if (cotatvaout == 19)
                                             {
-			                                   b19 += receptionattotalcutva;
+			                                   brut19 += receptionattotalcutva;
 		                                    }
 		                                    if (cotatvaout == 9)
 		                                    {
-			                                            b9 +=receptionattotalcutva;
+			                                            brut9 +=receptionattotalcutva;
 		                                    }
 		                                    if (cotatvaout == 5)
 		                                    {
-		 	                                            b5 += receptionattotalcutva;
+		 	                                            brut5 += receptionattotalcutva;
 		                                    }
                                             totalstr = "INSERT INTO RECEPTIE_PROD(ID, REC_ID, NR_DOCUMENT, PROD_ID, CANTITATEA, VALOARE_BUC, VALOARE_TVA_BUC, PROC_TVA,ADAOS,TVA_ID,PRETCLIENT_NET,PRETCLIENT_BRUT,TVA_PROC_VANZARE,EUR_VAL) VALUES (" + rpid + "," + recid + ",@nrdoc,@prodid," + rcantitate + "," + rneapret + "," + rtva + "," + tvavalInt + "," + radaospromo + "," + idTvaIntOut + "," + rbrutcol + "," + rpretcol + "," + cotatvaout+ "," + rpretneex+ ")";
                                             dbcmd = vfdbcon.CreateCommand();
@@ -463,9 +463,9 @@ namespace ObneTra
                                                 decimal tvanex = decimal.Parse(dataGridView_receptionate.Rows[i].Cells["F_ValoareTvaNeexigibila"].Value.ToString());
                                                 tvanex = Math.Round(tvanex, 2, MidpointRounding.AwayFromZero);
                                                 total_neexigibil += tvanex;
-                                                if (cotatvaout == 19) { airtafara19 += tvanex; }
-                                                if (cotatvaout == 9) { airtafara9 += tvanex; }
-                                                if (cotatvaout == 5) { airtafara5 += tvanex; }
+                                                if (cotatvaout == 19) { tvaNex19 += tvanex; }
+                                                if (cotatvaout == 9) { tvaNex9 += tvanex; }
+                                                if (cotatvaout == 5) { tvaNex5 += tvanex; }
                                             }
                                             catch (Exception) {; }
                                             try
@@ -574,7 +574,7 @@ namespace ObneTra
 					 			// The header gets its final totals and VAT breakdowns only after
 					 			// every line is written, so a failure midway leaves the values
 					 			// written by the earlier INSERT or UPDATE.
-					 			totalstr = "UPDATE RECEPTIE SET TVA_DEDUCTIBIL = " + total_deductibil + ", ADAOS_COM=" + total_adaos + ", TVA_NEEXIGIBIL=" + total_neexigibil + ", VAL_AMANUNT=" + total_cu_amanuntul +  ",BAZA_19="+dGrupa19 + ",TVA_19="+tvaDg19 +  ",BAZA_9="+dGrupa9 + ",TVA_9="+tvaDg9 +  ",BAZA_5="+dGrupa5 + ",TVA_5="+tvaDg5 + ",TVA_NEX_19="+airtafara19 + ",TVA_NEX_9="+airtafara9 + ",TVA_NEX_5="+airtafara5 + ",BRUT_19="+b19 + ",BRUT_9="+b9 + ",BRUT_5="+b5 + " WHERE ID=" + recid;
+					 			totalstr = "UPDATE RECEPTIE SET TVA_DEDUCTIBIL = " + total_deductibil + ", ADAOS_COM=" + total_adaos + ", TVA_NEEXIGIBIL=" + total_neexigibil + ", VAL_AMANUNT=" + total_cu_amanuntul +  ",BAZA_19="+dGrupa19 + ",TVA_19="+tvaDg19 +  ",BAZA_9="+dGrupa9 + ",TVA_9="+tvaDg9 +  ",BAZA_5="+dGrupa5 + ",TVA_5="+tvaDg5 + ",TVA_NEX_19="+tvaNex19 + ",TVA_NEX_9="+tvaNex9 + ",TVA_NEX_5="+tvaNex5 + ",BRUT_19="+brut19 + ",BRUT_9="+brut9 + ",BRUT_5="+brut5 + " WHERE ID=" + recid;
 					 			dbcmd.CommandText = totalstr;
 					 			dbcmd.ExecuteNonQuery();
 					 			dbcmd.Dispose();
