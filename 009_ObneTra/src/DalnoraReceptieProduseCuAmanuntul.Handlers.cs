@@ -68,8 +68,7 @@ namespace ObneTra
 
                   
 
-                    decimal brut_ = pr.brut;
-                    box_brut.Text = brut_.ToString();
+                    box_brut.Text = pr.brut.ToString();
 
                     box_cant_adaug.Focus();
 
@@ -131,9 +130,8 @@ namespace ObneTra
 
             box_nr_factura.Text = fidr.selected_factura;
             box_client_name.Text = fidr.selected_firma;
-            decimal rrb = fidr.selected_br_val;
 
-            lbl_factura_total.Text = rrb.ToString();
+            lbl_factura_total.Text = fidr.selected_br_val.ToString();
 
             //'valuta
 
