@@ -80,11 +80,11 @@ namespace ObneTra {
                     if (reader.Read()) {
                         int valoare = reader.GetInt32(0);
                         int maxim = reader.GetInt32(1);
-                        int proavlo = valoare + 1;
+                        int nr_propus = valoare + 1;
                         // The limit is exclusive. With NUMAR 99 and VALID_PINALA 100, the
                         // candidate 100 is rejected and the series-editing dialog opens instead.
-                        if (proavlo < maxim) {
-                            num_factura_nr.Value = proavlo;
+                        if (nr_propus < maxim) {
+                            num_factura_nr.Value = nr_propus;
                         } else {
                             MessageBox.Show("Nu aveti nici o serie activa! Va rugam sa introduceti o serie de factura noua!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             var frm = new SeriiFactura(vfdbcon, vfu);
@@ -118,9 +118,9 @@ namespace ObneTra {
                     if (reader.Read()) {
                         int valoare = reader.GetInt32(0);
                         int maxim = reader.GetInt32(1);
-                        int proavlo = valoare + 1;
-                        if (proavlo < maxim) {
-                            box_nr_chitanta.Text = proavlo.ToString();
+                        int nr_propus = valoare + 1;
+                        if (nr_propus < maxim) {
+                            box_nr_chitanta.Text = nr_propus.ToString();
                         } else {
                             MessageBox.Show("Nu aveti nici o serie activa! Va rugam sa introduceti o serie de chitanta noua!", "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             var frm = new SeriiFactura(vfdbcon, vfu);

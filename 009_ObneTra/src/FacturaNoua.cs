@@ -500,12 +500,12 @@ namespace ObneTra
                         {
                             ExistaInGrid = true;
                             decimal gcant = decimal.Parse(dataGridView_facturate.Rows[i].Cells["F_CantColumn"].Value.ToString());
-                            decimal gnet = decimal.Parse(dataGridView_facturate.Rows[i].Cells["F_BrutColumn"].Value.ToString());
-                            decimal discount_procent = decimal.Parse(dataGridView_facturate.Rows[i].Cells["F_NetColumn"].Value.ToString());
+                            decimal gbrut = decimal.Parse(dataGridView_facturate.Rows[i].Cells["F_BrutColumn"].Value.ToString());
+                            decimal gnet = decimal.Parse(dataGridView_facturate.Rows[i].Cells["F_NetColumn"].Value.ToString());
 
                             decimal stocgest = this.vfu.GetStocProdus(prod_id, gest_id);
                             dataGridView_facturate.Rows[i].Cells["F_CantColumn"].Value = gcant + cant;
-                            dataGridView_facturate.Rows[i].Cells["F_BrutTotColumn"].Value = Math.Round(gnet * (gcant + cant), 2, MidpointRounding.AwayFromZero);
+                            dataGridView_facturate.Rows[i].Cells["F_BrutTotColumn"].Value = Math.Round(gbrut * (gcant + cant), 2, MidpointRounding.AwayFromZero);
                         }
                     }
                 }
