@@ -356,17 +356,17 @@ namespace ObneTra
 				if (File.Exists("run.sql"))
 				{
 					StreamReader streamReader = File.OpenText("run.sql");
-					string text = "";
-					bool flag = false;
-					while ((text = streamReader.ReadLine()) != null)
+					string query = "";
+					bool hadError = false;
+					while ((query = streamReader.ReadLine()) != null)
 					{
-						mylog.LogMessage("SQL UPDATE QUERY:" + text);
+						mylog.LogMessage("SQL UPDATE QUERY:" + query);
 						try
 						{
-							if (text.Length > 2)
+							if (query.Length > 2)
 							{
 								FbCommand fbCommand = vfdbcon.CreateCommand();
-								fbCommand.CommandText = text;
+								fbCommand.CommandText = query;
 								fbCommand.ExecuteNonQuery();
 								mylog.LogMessage("DONE");
 								fbCommand.Dispose();
@@ -375,21 +375,21 @@ namespace ObneTra
 						catch (Exception ex)
 						{
 							mylog.ShowError("ObneTra UPDATE::SQL ERROR:\n" + ex.ToString());
-							flag = true;
+							hadError = true;
 						}
 					}
 					streamReader.Close();
 					File.Delete("run.sql");
 					mylog.LogMessage("SQL UPDATE COMPLETE");
-					if (!flag)
+					if (!hadError)
 					{
 						MessageBox.Show("Baza de date a fost modificata cu succes! Va rugam reporniti aplicatia pentru a avea efect!", "ObneTra - UPDATE", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				mylog.LogMessage("Eroare update la baza de date! " + ex2.ToString());
+				mylog.LogMessage("Eroare update la baza de date! " + ex.ToString());
 			}
 		}
 
@@ -463,12 +463,12 @@ namespace ObneTra
 				setariVerificatorDePretToolStripMenuItem.Enabled = false;
 				Text = vfu.SoftName + " // BackOffice v." + vfu.VersionNumber + "/" + vfu.BetaVersionNumber + " - INREGISTRARE";
 				menu_logout.Enabled = false;
-				string text = vfu.SET_saved_un("");
-				if (text != "")
+				string savedUsername = vfu.SET_saved_un("");
+				if (savedUsername != "")
 				{
 					if (!vfu.mastermode)
 					{
-						box_username.Text = text;
+						box_username.Text = savedUsername;
 					}
 					check_tine_minte.Checked = true;
 				}
@@ -638,8 +638,8 @@ namespace ObneTra
 					dbCommand.ExecuteNonQuery();
 					dbCommand.Dispose();
 				}
-				bool flag = vfu.loggedusername == "admin" || vfu.loggeduserrights == "ADM";
-				if (vfu.rapoarteDoarAdmin && !flag)
+				bool isAdmin = vfu.loggedusername == "admin" || vfu.loggeduserrights == "ADM";
+				if (vfu.rapoarteDoarAdmin && !isAdmin)
 				{
 					panel_front_vanzari.Visible = false;
 					panel_front_incasari.Visible = false;
