@@ -7,7 +7,7 @@ namespace ObneTra
 {
 	/// <summary>
 	/// The menu items of MainForm. Each opens the form that does its job; list printers are joined
-	/// by their list screens; menus of jobs with no code in the first commit do nothing.
+	/// by their list screens; menus of jobs that have no code here do nothing.
 	/// </summary>
 	public partial class MainForm : Form
 	{
@@ -309,7 +309,7 @@ namespace ObneTra
 		private void menu_online_help_Click(object sender, EventArgs e) { }
 		private void menu_generare_backup_Click(object sender, EventArgs e) { Open(new BackupForm(vfdbcon, vfu, FirebirdDb, false)); }
 
-		/// <summary>Registration has no code in the first commit: the menu shows the licence state and registers nothing.</summary>
+		/// <summary>Registration has no code here: the menu shows the licence state and registers nothing.</summary>
 		private void menu_licenta_online_Click(object sender, EventArgs e)
 		{
 			MessageBox.Show("Licenta: " + Soft_RegInfo + "\nModule: " + Soft_ModuleInfo + "\nPentru inregistrare va rugam sa ne contactati.",
