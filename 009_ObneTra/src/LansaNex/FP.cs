@@ -843,9 +843,7 @@ namespace LansaNex
         public DateTime ReadECRprofileActiveDate(  )
         {
             XTag[] res = Do("ReadECRprofileActiveDate");
-            // CreateRes is generic, but the explicit cast is still kept for scalar returns such as
-            // DateTime, decimal and string.
-            return (DateTime)CreateRes<DateTime>(res);
+            return CreateRes<DateTime>(res);
   		}
 
 
@@ -862,7 +860,7 @@ namespace LansaNex
             XTag[] res = Do("Subtotal", "OptionPrinting", optionPrinting, "OptionDisplay", optionDisplay, "DiscAddV", discAddV, "DiscAddP", discAddP);
             // The subtotal is returned as a decimal; discAddV and discAddP are both optional, and
             // nothing here stops a caller from sending both.
-            return (decimal)CreateRes<decimal>(res);
+            return CreateRes<decimal>(res);
   		}
 
 
@@ -891,7 +889,7 @@ namespace LansaNex
         public decimal ReadLastZReportNumFromDate( DateTime dateFrom )
         {
             XTag[] res = Do("ReadLastZReportNumFromDate", "DateFrom", dateFrom);
-            return (decimal)CreateRes<decimal>(res);
+            return CreateRes<decimal>(res);
   		}
 
 
@@ -950,7 +948,7 @@ namespace LansaNex
         public string ReadDisplayGreetingMessage(  )
         {
             XTag[] res = Do("ReadDisplayGreetingMessage");
-            return (string)CreateRes<string>(res);
+            return CreateRes<string>(res);
   		}
 
 
@@ -1116,7 +1114,7 @@ namespace LansaNex
         public string ReadVersion(  )
         {
             XTag[] res = Do("ReadVersion");
-            return (string)CreateRes<string>(res);
+            return CreateRes<string>(res);
   		}
 
 
