@@ -104,7 +104,7 @@ namespace ObneTra
 
                        
 
-                        iTextSharp.text.Image bar29 = null;
+                        iTextSharp.text.Image img = null;
                         // The CalculateChecksum result is appended to a 12-digit code before it is
                         // set as the EAN13 code. Codes longer than 12 digits are used unchanged.
                         if (F_Barcode.Length == 12)
@@ -118,15 +118,15 @@ namespace ObneTra
                         codeEAN.BarHeight = 20;
                         codeEAN.Code = F_Barcode;
                         // The barcode image is built once per row and reused for every copy.
-                        bar29 = codeEAN.CreateImageWithBarcode(cb, null, null);
+                        img = codeEAN.CreateImageWithBarcode(cb, null, null);
                         for (int j = 0; j < F_Cant; j++)
                         {
                             //PDF begin
 
                             if (File.Exists(vfu.root_path + "/bg/e1.jpg"))
                             {
-                                iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(vfu.root_path + "/bg/e1.jpg");
-                                cb.AddImage(gif, 161, 0, 0, 71, 0, 0);
+                                iTextSharp.text.Image img_bg = iTextSharp.text.Image.GetInstance(vfu.root_path + "/bg/e1.jpg");
+                                cb.AddImage(img_bg, 161, 0, 0, 71, 0, 0);
                             }
                             
 
@@ -165,7 +165,7 @@ namespace ObneTra
                             
                             
                             cb.SetFontAndSize(bf, 5);
-                            cb.AddImage(bar29, bar29.Width * 1.2f, 0, 0, bar29.Height * 1.2f, 2, 1);
+                            cb.AddImage(img, img.Width * 1.2f, 0, 0, img.Height * 1.2f, 2, 1);
                             cb.EndText();
 
                             doc.NewPage();
@@ -343,10 +343,10 @@ namespace ObneTra
                                     // label still prints without a barcode.
                                     try
                                     {
-                                        iTextSharp.text.Image bae = codeEAN.CreateImageWithBarcode(cb, null, null);
+                                        iTextSharp.text.Image img = codeEAN.CreateImageWithBarcode(cb, null, null);
                                         // The image is scaled to a height of 28 at x 60, keeping
                                         // its natural width.
-                                        cb.AddImage(bae, bae.Width , 0, 0, 28, 60, 0); // x16 cod
+                                        cb.AddImage(img, img.Width , 0, 0, 28, 60, 0); // x16 cod
                                     }
                                     catch (Exception)
                                     {

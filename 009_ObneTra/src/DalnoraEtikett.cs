@@ -332,13 +332,13 @@ namespace ObneTra
 
 				while(reader_aviz.Read())
 				{
-					string var = reader_aviz.GetString(0);
+					string prod_id = reader_aviz.GetString(0);
 					decimal cant = reader_aviz.GetDecimal(1);
 					// Quantities are rounded to 3 decimals, with halves rounded away from zero:
 					// 1.0005 becomes 1.001.
 					cant = Math.Round(cant,3,MidpointRounding.AwayFromZero);
 
-					AddToCart(var,cant);
+					AddToCart(prod_id,cant);
 				}
 				reader_aviz.Close();reader_aviz.Dispose();
 				mycmd_aviz_prod.Dispose();
@@ -420,8 +420,8 @@ namespace ObneTra
 						// barcode
 						if(codeBare.Length == 12)
 						{
-							int aa = vfu.CalculateChecksum(codeBare);
-							codeBare = codeBare+aa;
+							int checksum = vfu.CalculateChecksum(codeBare);
+							codeBare = codeBare+checksum;
 						}
 
 						for(int cant_counter =0; cant_counter < iCant; cant_counter++)
@@ -498,11 +498,11 @@ namespace ObneTra
 				FbDataReader reader_cash = mycmd_cash_prod.ExecuteReader();
 				while(reader_cash.Read())
 				{
-					string var = reader_cash.GetString(0);
+					string prod_id = reader_cash.GetString(0);
 					decimal cant = reader_cash.GetDecimal(1);
 					cant = Math.Round(cant,3,MidpointRounding.AwayFromZero);
 
-					AddToCart(var,cant);
+					AddToCart(prod_id,cant);
 				}
 				reader_cash.Close();reader_cash.Dispose();
 				mycmd_cash_prod.Dispose();
@@ -566,8 +566,8 @@ namespace ObneTra
 						//Barcode
 						if(codeBare.Length == 12)
 						{
-							int aa = vfu.CalculateChecksum(codeBare);
-							codeBare = codeBare+aa;
+							int checksum = vfu.CalculateChecksum(codeBare);
+							codeBare = codeBare+checksum;
 						}
 						BarcodeEAN codeEAN = new BarcodeEAN();
 						codeEAN.CodeType = Barcode.EAN13;
@@ -756,8 +756,8 @@ namespace ObneTra
 						//Barcode
 						if(codeBare.Length == 12)
 						{
-							int aa = vfu.CalculateChecksum(codeBare);
-							codeBare = codeBare+aa;
+							int checksum = vfu.CalculateChecksum(codeBare);
+							codeBare = codeBare+checksum;
 						}
 						BarcodeEAN codeEAN = new BarcodeEAN();
 						codeEAN.CodeType = Barcode.EAN13;
@@ -905,8 +905,8 @@ namespace ObneTra
 						// barcode
 						if(codeBare.Length == 12)
 						{
-							int aa = vfu.CalculateChecksum(codeBare);
-							codeBare = codeBare+aa;
+							int checksum = vfu.CalculateChecksum(codeBare);
+							codeBare = codeBare+checksum;
 						}
 						BarcodeEAN codeEAN = new BarcodeEAN();
 						codeEAN.CodeType = Barcode.EAN13;
