@@ -169,11 +169,11 @@ namespace ObneTra
                 int nrlunilebf2 = 12;
                 if (anulbf1==DateTime.Now.Year)
                 {
-                    nrlunilebf1 = (int)DateTime.Now.Month;
+                    nrlunilebf1 = DateTime.Now.Month;
                 }
                 if (anulbf2 == DateTime.Now.Year)
                 {
-                    nrlunilebf2 = (int)DateTime.Now.Month;
+                    nrlunilebf2 = DateTime.Now.Month;
                 }
                 decimal median1bf = Math.Round(totalbf1 / nrlunilebf1, 2, MidpointRounding.AwayFromZero);
                 decimal median2bf = Math.Round(totalbf2 / nrlunilebf2, 2, MidpointRounding.AwayFromZero);

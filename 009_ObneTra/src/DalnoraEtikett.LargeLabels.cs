@@ -290,7 +290,7 @@ namespace ObneTra
                                 Decimal factor = Decimal.Parse(order[0]);
                                 // Rounds to two decimals with halves going away from zero, so
                                 // 2.345 becomes 2.35.
-                                Decimal pr_inventar = (Decimal)Math.Round(PretR / factor, 2, MidpointRounding.AwayFromZero);
+                                Decimal pr_inventar = Math.Round(PretR / factor, 2, MidpointRounding.AwayFromZero);
                                 data_um = "1 " + order[1] + " = " + pr_inventar;
                             }
                             else
