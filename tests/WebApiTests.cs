@@ -169,6 +169,15 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void MetroInvoice_LineNumberPast255AndAFractionalRate_AreRead()
+        {
+            var inv = (MetroInvoiceXml)new System.Xml.Serialization.XmlSerializer(typeof(MetroInvoiceXml)).Deserialize(new StringReader(
+                "<Message><Documents><Invoic><Lines><Line><LineNumber>256</LineNumber><TaxRate>9.5</TaxRate></Line></Lines></Invoic></Documents></Message>"));
+            Assert.That(inv.Documents.Invoic.Lines[0].LineNumber, Is.EqualTo(256));
+            Assert.That(inv.Documents.Invoic.Lines[0].TaxRate, Is.EqualTo(9.5m));
+        }
+
+        [Test]
         public void MetroInvoice_MadeFile_IsReceivedIntoStock()
         {
             string prod = "MT" + tag;

@@ -480,11 +480,7 @@ namespace ObneTra
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public class MessageDocumentsInvoicLine
     {
-        /// <summary>
-        /// Byte limits line numbers to 0 through 255, so a line numbered 256 or more makes
-        /// deserialization fail.
-        /// </summary>
-        private byte lineNumberField;
+        private int lineNumberField;
 
         private string articleNameField;
 
@@ -512,14 +508,11 @@ namespace ObneTra
 
         private string taxReasonField;
 
-        /// <summary>
-        /// Byte holds only whole rates from 0 to 255, so a value such as 9.5 fails deserialization.
-        /// </summary>
-        private byte taxRateField;
+        private decimal taxRateField;
 
         private decimal totalPriceIncludingTaxField;
 
-        public byte LineNumber
+        public int LineNumber
         {
             get
             {
@@ -663,7 +656,7 @@ namespace ObneTra
             }
         }
 
-        public byte TaxRate
+        public decimal TaxRate
         {
             get
             {
