@@ -149,6 +149,23 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void BarcodeTableUpdateAlsoMakesItsIndex()
+        {
+            // SelfUpdateWin's Update_Base_189 on a scratch database without BARCODES
+            var b = new FbConnectionStringBuilder(con.ConnectionString) { Database = System.IO.Path.GetDirectoryName(con.Database) + "/barcodes_test.fdb" };
+            FbConnection.CreateDatabase(b.ToString(), 16384, true, true);
+            using (var c = new FbConnection(b.ToString()))
+            {
+                c.Open();
+                using (var w = new SelfUpdateWin(c, vfu))
+                    typeof(SelfUpdateWin).GetMethod("Update_Base_189", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, null);
+                Assert.That(TestDb.Scalar(c, "SELECT COUNT(*) FROM RDB$INDICES WHERE RDB$INDEX_NAME='IDX_BC1'"), Is.EqualTo(1));
+            }
+            FbConnection.ClearAllPools();
+            FbConnection.DropDatabase(b.ToString());
+        }
+
+        [Test]
         public void GetCatTvaGivesTheIdOfTheRateItAdds()
         {
             decimal rate = 40m + new Random().Next(1, 5000) / 100m;   // a rate no TVA row holds

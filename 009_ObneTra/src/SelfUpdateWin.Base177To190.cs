@@ -787,6 +787,7 @@ namespace ObneTra
                     // The index on BC1 supports lookups by the first barcode. It is created only
                     // when the table itself is created.
                     strq = "CREATE INDEX IDX_BC1 ON BARCODES(BC1)";
+                    altercmd1 = vfdbcon.CreateCommand();
                     altercmd1.CommandText = strq;
                     altercmd1.ExecuteNonQuery();
                     mylog.LogMessage("UPDATE Base - 189" + strq);
