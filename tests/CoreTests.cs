@@ -166,6 +166,12 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void AmountInWordsPastTwoBillion()
+        {
+            Assert.That(new NumberCls(vfu).cifretolitere(3000000000m, false), Is.EqualTo("treimiliarde" + vfu.ExchangeId));
+        }
+
+        [Test]
         public void GetCatTvaGivesTheIdOfTheRateItAdds()
         {
             decimal rate = 40m + new Random().Next(1, 5000) / 100m;   // a rate no TVA row holds

@@ -23,14 +23,15 @@ namespace ObneTra
                     P_SUMA = -P_SUMA;
                 }
 
-                int E, G;
+                long E;
+                int G;
                 string ST;
                 // Rounding to two places first guarantees Y[1] holds at most two digits, so G
                 // stays within 0..99.
                 P_SUMA = decimal.Round(P_SUMA, 2, MidpointRounding.AwayFromZero);
                 string X = P_SUMA.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 string[] Y = X.Split('.');
-                E = int.Parse(Y[0].ToString());
+                E = long.Parse(Y[0].ToString());
                 if (Y.Length >= 2)
                 {
                     string string_to_parse = Y[1];
