@@ -172,6 +172,18 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ScaleCommandWithNoAnswerReturns()
+        {
+            var service = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);   // connects, never answers
+            service.Start();
+            var scale = new DibalVt800 { cantar_port = ((System.Net.IPEndPoint)service.LocalEndpoint).Port };
+            Assert.That(scale.OpenSocket());
+            Assert.That(System.Threading.Tasks.Task.Run(() => scale.OpenScale()).Wait(10000), "#I# has no answer");
+            scale.CloseSocket();
+            service.Stop();
+        }
+
+        [Test]
         public void GetCatTvaGivesTheIdOfTheRateItAdds()
         {
             decimal rate = 40m + new Random().Next(1, 5000) / 100m;   // a rate no TVA row holds

@@ -250,10 +250,11 @@ namespace ObneTra
                     // page, so both ends must use the same code page for any non-ASCII text.
                     WorkingSocket.Send(Encoding.Default.GetBytes(mensaje));
                     
-                    // Waits with 1 ms pauses until at least one byte of the answer has arrived.
-                    // There is no time limit, so this call blocks the caller for as long as the
-                    // service stays silent.
-                    while (WorkingSocket.Available == 0)
+                    // Waits with 1 ms pauses until at least one byte of the answer has arrived,
+                    // at most two seconds; a command with no answer then reads nothing and gives
+                    // an empty text.
+                    DateTime limit = DateTime.Now.AddSeconds(2);
+                    while (WorkingSocket.Available == 0 && DateTime.Now < limit)
                     {
                         System.Threading.Thread.Sleep(1);
                       
@@ -262,7 +263,7 @@ namespace ObneTra
                     // several TCP segments is returned cut short, and the rest is read as the
                     // start of the next command's answer.
                     byte[] bytes = new byte[WorkingSocket.Available];
-                    WorkingSocket.Receive(bytes);
+                    if (bytes.Length > 0) WorkingSocket.Receive(bytes);
                  
                     result = Encoding.Default.GetString(bytes);
                    
