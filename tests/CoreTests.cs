@@ -184,6 +184,33 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void SuccesRegisterErrorAnswerFailsTheReportAndIsKept()
+        {
+            string dir = vfu.root_path + "/BonuriFiscale", model = vfu.BF_casa_model;
+            vfu.BF_casa_model = vfu.CASA_N11a;
+            var drv = new fpr_succes(vfu);
+            var old = System.IO.Directory.GetFiles(dir, "*.txt");
+            int errors = System.IO.Directory.GetFiles(dir + "/error").Length;
+            System.Threading.Tasks.Task.Run(() =>   // the register: answers the command file with an error line
+            {
+                for (int i = 0; i < 200; i++, System.Threading.Thread.Sleep(50))
+                    foreach (string f in System.IO.Directory.GetFiles(dir, "*.txt"))
+                        if (Array.IndexOf(old, f) < 0)
+                        {
+                            System.IO.File.Delete(f);
+                            System.IO.File.WriteAllText(dir + "/temp/ans_" + System.IO.Path.GetFileName(f), "X,1,______,_,Er;XREPORT;2;;\n");
+                            return;
+                        }
+            });
+            try
+            {
+                Assert.That(drv.RaportX(), Is.EqualTo("ERROR in Answer!"));
+                Assert.That(System.IO.Directory.GetFiles(dir + "/error").Length, Is.EqualTo(errors + 1), "the answer is kept in the error folder");
+            }
+            finally { vfu.BF_casa_model = model; }
+        }
+
+        [Test]
         public void GetCatTvaGivesTheIdOfTheRateItAdds()
         {
             decimal rate = 40m + new Random().Next(1, 5000) / 100m;   // a rate no TVA row holds

@@ -499,8 +499,7 @@ namespace ObneTra
                     }
                     i = i + 1;
                 }
-                // Only a timeout changes the result. When an answer is found, its content never
-                // changes retval from "OK".
+                // A timeout or an error answer changes the result from "OK".
                 if (!raspuns)
                 {
                     retval = "ERROR - Invalid answer! - Timeout " + fn1;
@@ -513,6 +512,14 @@ namespace ObneTra
                     bool saveit = false;
                     while ((s = sr.ReadLine()) != null)
                     {
+                        // An "Er" status in the fifth comma-separated field of a line's first
+                        // ';' field marks an error answer, which is kept in the error folder.
+                        string[] fields = s.Split(';');
+                        if (fields.Length > 1)
+                        {
+                            string[] prinf = fields[0].Split(',');
+                            if (prinf.Length > 4 && prinf[4] == "Er") { saveit = true; retval = "ERROR in Answer!"; Log("Error: " + s); }
+                        }
                         if (vfu.BF_casa_model == vfu.CASA_N11a)
                         {
                             if (s.Length > 10)
