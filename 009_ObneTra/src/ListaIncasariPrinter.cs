@@ -205,11 +205,12 @@ namespace ObneTra
                       cell.HorizontalAlignment = Element.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
                       tabel.AddCell(cell);
                       bool canexit = false;
-                      // Each pass takes the first non-empty payment method still left in the grid,
-                      // sums every row with exactly that method, and blanks those cells. The loop
-                      // ends on the first pass that finds no method left. Example: Cash 10, Card
-                      // 5, Cash 2.5 gives Cash 12.5, then Card 5, then a third pass that exits.
-                      // Methods come out in order of first appearance.
+                      bool[] counted = new bool[dgv.Rows.Count];
+                      // Each pass takes the first non-empty payment method of a row not yet
+                      // counted, sums every row with exactly that method, and marks those rows
+                      // counted. The loop ends on the first pass that finds no method left.
+                      // Example: Cash 10, Card 5, Cash 2.5 gives Cash 12.5, then Card 5, then a
+                      // third pass that exits. Methods come out in order of first appearance.
                       while (!canexit)
                       {
 
@@ -226,7 +227,7 @@ namespace ObneTra
 
                               // A row whose method is empty or only whitespace is left out of
                               // every per-method line. It still counts in the grand total.
-                              if (mym.Trim().Length > 0)
+                              if (mym.Trim().Length > 0 && !counted[i])
                               {
                                   
                                   if (curmode == "") { curmode = mym; }
@@ -235,12 +236,9 @@ namespace ObneTra
                                   if (mym == curmode)
                                   {
                                       totalpeplata += mys;
-                                        // This writes back into the on-screen grid, which is how
-                                        // later passes skip rows already counted. The detail rows
-                                        // above must be printed before this loop. After it runs,
-                                        // the grid's method column is empty, so a second report
-                                        // from the same grid shows no per-method lines.
-                                        dgv.Rows[i].Cells["Ch_ModeColumn"].Value = "";
+                                        // Later passes skip rows already counted; the grid's
+                                        // method column is left as the user sees it.
+                                        counted[i] = true;
                                   }
 
                               }
