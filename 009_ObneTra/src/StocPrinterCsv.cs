@@ -62,8 +62,8 @@ namespace ObneTra
         /// <summary>
         /// h1 always adds one quantity column; h2 and h3 add a second and third only when they are
         /// not empty. Every header, data and total row must add the same optional columns so the
-        /// columns stay aligned. The file path is returned even when writing failed, because
-        /// failures are only logged.
+        /// columns stay aligned. The file path is returned, or "" when writing failed (the
+        /// failure is logged).
         /// </summary>
         public string PrintStoc(DataGridView dgv, bool print_vol, string h1, string h2, string h3)
         {
@@ -119,7 +119,7 @@ namespace ObneTra
                 { 
                     // Rows with no id are skipped, such as the grid's empty new-row placeholder.
                     // Every other cell read below must hold a value that parses as a decimal, or
-                    // the export stops and only a log entry is left.
+                    // the export stops, is logged and no file name is returned.
                     if (dgv.Rows[i].Cells["IdColumn"].Value != null)
                     {
                         string id_prod = dgv.Rows[i].Cells["IdColumn"].Value.ToString();
@@ -292,6 +292,7 @@ namespace ObneTra
             catch (Exception er)
             {
                 mylog.LogMessage("StocPrinterCsv: " + er.ToString());
+                fisier = "";
             }
                 return fisier;
         }
