@@ -552,6 +552,7 @@ namespace ObneTra
                         TotalAn = reader.GetDecimal(0);
                 }
                 reader.Close(); reader.Dispose();
+                dbcmd.Dispose();
 
                 lbl_tipclient1.Text = "Tipuri de clienti: " + An;
 
@@ -605,6 +606,8 @@ namespace ObneTra
                     reader.Close(); reader.Dispose();
                     dbcmd.Dispose();
                 }
+                readerabon.Close(); readerabon.Dispose();
+                dbcmdabon.Dispose();
 
                 // "Diverse" takes whatever the listed types do not cover, including invoices whose
                 // customer has an inactive or no subscription. For example, shares summing to
@@ -624,6 +627,7 @@ namespace ObneTra
                         TotalAn = reader.GetDecimal(0);
                 }
                 reader.Close(); reader.Dispose();
+                dbcmd.Dispose();
 
                 lbl_tipclient2.Text = "Tipuri de clienti: " + An2;
 
