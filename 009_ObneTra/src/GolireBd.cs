@@ -1972,18 +1972,18 @@ namespace ObneTra
                         }
                     }
                     this.eventlist.Items.Add("***************** DONE ****************");
+                    // The cutoff file is removed only once a confirmed run has gone through the
+                    // steps; a No or an unreadable cutoff keeps it. A cutoff therefore applies to
+                    // one run at most and has to be written again before the next one.
+                    if (File.Exists(this.vfu.root_path + "/datadel.txt"))
+                    {
+                        File.Delete(this.vfu.root_path + "/datadel.txt");
+                    }
                 }
                 catch (Exception ex)
                 {
                     this.mylog.LogMessage("GolireBd::GOLIRE " + ex.ToString());
                 }
-            }
-            // This sits outside the confirmation check, so the cutoff file is removed after any
-            // click, including when the user answers No or a step throws. A cutoff therefore
-            // applies to one run at most and has to be written again before the next one.
-            if (File.Exists(this.vfu.root_path + "/datadel.txt"))
-            {
-                File.Delete(this.vfu.root_path + "/datadel.txt");
             }
         }
 
