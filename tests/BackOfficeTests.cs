@@ -462,6 +462,66 @@ namespace Enterprise.Tests
             }
         }
 
+        static DataGridView Grid(string cols, params object[][] rows)
+        {
+            var g = new DataGridView { AllowUserToAddRows = false };
+            foreach (string c in cols.Split(',')) g.Columns.Add(c, c);
+            foreach (object[] r in rows) g.Rows.Add(r);
+            return g;
+        }
+
+        [Test, Order(3)]
+        public void ReceiptsReportLeavesThePaymentMethodsInTheGrid()
+        {
+            var g = Grid("Ch_IdColumn,Ch_DataColumn,Ch_ChitNrColumn,Ch_SumaColumn,Ch_ClientColumn,Ch_ModeColumn,Ch_RepColumn",
+                new object[] { 1, "01.12.2026", "CH11", "119", "Alfa", "Numerar", "Factura 1" }, new object[] { 2, "02.12.2026", "CH12", "59.5", "Beta", "Card", "Factura 2" });
+            new ListaIncasariPrinter(con, Vfu).PrintIncasari(g, new DateTime(2026, 12, 1), new DateTime(2026, 12, 31));
+            Assert.That(g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Ch_ModeColumn"].Value), Is.EqualTo(new[] { "Numerar", "Card" }));
+        }
+
+        [Test, Order(3)]
+        public void StockCsvThatStopsHalfWayIsNotReturnedAsWritten()
+        {
+            var g = Grid("IdColumn,NumeColumn,CatColumn,CantColumn,ValColumn,TotalValColumn,BrutColumn,TotalBrutColumn,VolUmColumn,VolTotColumn,BarcodeColumn",
+                new object[] { "P1", "Apa", "Bauturi", "10", "2.5", "25", "3", "30", "0.5", "5", "" }, new object[] { "P2", "Suc", "Bauturi", "2", "", "", "6", "12", "1", "2", "" });
+            Assert.That(new StocPrinterCsv(con, Vfu).PrintStoc(g, false, "Stoc", "", ""), Is.Empty, "the second row has no value");
+        }
+
+        [Test, Order(3)]
+        public void TopCustomersReportLeavesNoStatementOpen()
+        {
+            using (var c = TestDb.Open())
+            using (var f = new AnalizaVanzari(c, Vfu))
+            {
+                Call(f, "GoTopClienti");
+                Assert.That(TestDb.Scalar(c, "SELECT COUNT(*) FROM MON$STATEMENTS WHERE MON$ATTACHMENT_ID=CURRENT_CONNECTION AND MON$SQL_TEXT STARTING WITH 'SELECT ID,NUME FROM ABONAMENTE'"), Is.EqualTo(0));
+            }
+        }
+
+        [Test, Order(3)]
+        public void ClearingTheDatabaseAnsweredNoKeepsTheCutoffFile()
+        {
+            string cut = System.IO.Path.Combine(Vfu.root_path, "datadel.txt");
+            System.IO.File.WriteAllText(cut, "2000-01-01\n");
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType() == type && x.Visible);
+                if (box != null) { t.Stop(); ((Button[])type.GetField("buttons", Any).GetValue(box)).First(b => b != null && b.Text.Replace("&", "") == "No").PerformClick(); }
+            };
+            try
+            {
+                using (var f = new GolireBd(con, Vfu))
+                {
+                    t.Start();
+                    Call(f, "btn_cat_Click", null, EventArgs.Empty);
+                }
+                Assert.That(System.IO.File.Exists(cut), Is.True, "the cutoff stays for the run that is confirmed");
+            }
+            finally { t.Dispose(); System.IO.File.Delete(cut); }
+        }
+
         [Test, Order(4)]
         public void LogoutShowsTheLoginPanelAgain()
         {
