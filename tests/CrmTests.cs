@@ -191,6 +191,20 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ATimerTickWhileTheImportRunsIsSkippedAndTheImportWritesTheNewCalls()
+        {
+            int cust = Customer("Tick " + sfx);
+            for (int i = 0; i < 200; i++) CallRow("in", "0750" + i, 35, cust, "Tick " + sfx, "", "t" + sfx);
+            vp.ShowHistory(0, "", 0, 0);
+            var today = ((Control)F(vp, "panel_host")).Controls.OfType<CrmCustomerHistoryToday>().Single();
+            var worker = (System.ComponentModel.BackgroundWorker)F(today, "Worker_ImportList");
+            Click(today, "timer_LoadEvens_Tick");
+            Click(today, "timer_LoadEvens_Tick");
+            for (DateTime end = DateTime.Now.AddSeconds(60); worker.IsBusy && DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM CRM_HISTORY WHERE TIP='CALL' AND CUST_ID=@p0", cust), Is.EqualTo(200), "each call once");
+        }
+
+        [Test]
         public void SavingACallersNumberLinksItToTheChosenCustomerAndItsCalls()
         {
             int cust = Customer("Leg " + sfx), old = Customer("Vechi " + sfx);

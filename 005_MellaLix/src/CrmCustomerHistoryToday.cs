@@ -603,7 +603,9 @@ namespace MellaLix
 
         private void Worker_ImportList_DoWork(object sender, DoWorkEventArgs e)
         {
-            ImportList();
+            // The import runs on the UI thread, which owns the labels and the connection that the
+            // whole CRM window shares; the worker stays busy until it is done.
+            Invoke(new MethodInvoker(ImportList));
         }
 
         public void LoadTodayHistory()
@@ -918,13 +920,13 @@ namespace MellaLix
         }
 
         /// <summary>
-        /// The import starts on the worker and the list loads right away without waiting, so events
-        /// created by this import appear on a later tick. Graphs are not redrawn here, only on load
-        /// and by the refresh button.
+        /// The import is handed to the worker and the list loads right away without waiting, so
+        /// events created by this import appear on a later tick. A tick while an import is still
+        /// running is skipped. Graphs are not redrawn here, only on load and by the refresh button.
         /// </summary>
         private void timer_LoadEvens_Tick(object sender, EventArgs e)
         {
-            if (!loading)
+            if (!loading && !Worker_ImportList.IsBusy)
             {
                 Worker_ImportList.RunWorkerAsync();
                 LoadTodayHistory();
