@@ -127,6 +127,23 @@ namespace Enterprise.Tests
             Assert.That(said, Does.StartWith("Verificati data calculatorului!"));
             Assert.That(LastBon(id), Is.EqualTo(bon), "no receipt is saved");
         }
+        [Test]
+        public void AReceiptWhoseLineTheDatabaseRefusesIsToldToTheCashier()
+        {
+            string id = Product(4m, 10, out string code);
+            // the receipt lines' name column (WIN1251) cannot hold the Romanian letters: the line insert fails after the header
+            TestDb.Scalar(con, "UPDATE PRODUSE SET NUME=@p1 WHERE ID=@p0", id, "Pâine " + id);
+            Scan(code);
+            string said = null;
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == type)) said = (string)Field(f, "msgbox_text"); };
+            t.Start();
+            try { Click("button_cash_Click"); }
+            finally { t.Dispose(); }
+            Assert.That(said, Does.StartWith("Eroare la salvarea bonului!"));
+            Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(1), "the sale stays on screen");
+        }
 
             [Test]
         public void CardSaleRecordsTheCardPayment()

@@ -760,7 +760,10 @@ namespace DormeTro {
 				return "BF_OK";
 			}
 			catch(Exception ex1){
+				// Rows written before the error stay; the cashier is told and the sale stays on
+				// screen, as the caller starts a new receipt only on BF_OK.
 				mylog.LogMessage("Casa::save"+ex1.ToString());
+				MessageBox.Show("Eroare la salvarea bonului!\n\n"+ex1.Message,"Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return "BF_EXC";
 			}
 		}
