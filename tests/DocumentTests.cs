@@ -355,6 +355,49 @@ namespace Enterprise.Tests
             AssertOpened("nr_" + serie + "1.pdf");
         }
 
+        /// <summary>The text of the last message box that <paramref name="act"/> shows.</summary>
+        static string Said(Action act)
+        {
+            string said = null;
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) => { foreach (Form b in Application.OpenForms.Cast<Form>().Where(x => x.GetType() == type)) said = Fld<string>(b, "msgbox_text"); };
+            t.Start();
+            try { act(); }
+            finally { t.Dispose(); }
+            return said;
+        }
+
+        [Test]
+        public void RetailReceptionWhoseSaveFailsHalfwayIsToldToTheUser()
+        {
+            int gest = Next("GRUP_PRODUSE");
+            Q("INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT) VALUES(@p0,@p1,0)", gest, "Gest " + tag);
+            Client("Furnizor " + tag);
+            string p = Product("R", 10m, 1, 15m, 0, gest);
+            using (var f = new DalnoraReceptieProduseCuAmanuntul(con, vfu))
+            {
+                f.Show();
+                Fld<ComboBox>(f, "combo_gest").SelectedItem = "Gest " + tag;
+                Click(f, "toolStripButton_nou_Click");
+                Fld<TextBox>(f, "box_nr_factura").Text = "FE" + tag;
+                Fld<TextBox>(f, "box_client_name").Text = "Furnizor " + tag;
+                Fld<TextBox>(f, "box_filter").Text = tag;
+                Call(f, "box_filter_KeyDown", Fld<TextBox>(f, "box_filter"), new KeyEventArgs(Keys.A));
+                var grid = Fld<DataGridView>(f, "dataGridView_produse");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => p.Equals(r.Cells[0].Value)).Cells[0];
+                grid.CurrentCell.OwningRow.Selected = true;
+                Call(f, "ShowAddbox");
+                Fld<TextBox>(f, "box_cant_adaug").Text = "5";
+                Fld<TextBox>(f, "box_net_val").Text = "10";
+                Fld<TextBox>(f, "box_brut").Text = "17.85";
+                Click(f, "btn_adauga_go_Click");
+                Fld<Label>(f, "lbl_factura_total").Text = "59.5";
+                Fld<DataGridView>(f, "dataGridView_receptionate").Rows[0].Cells["F_AmBrutTotColumn"].Value = null; // the sale value cell cleared
+                Assert.That(Said(() => Click(f, "toolStripButton_salvare_Click")), Does.StartWith("Eroare la salvarea receptiei!"));
+            }
+        }
+
         [Test]
         public void TaxWithheldPaymentSavedAgainUnderItsNumberAddsItsStockOnce()
         {

@@ -638,9 +638,10 @@ namespace ObneTra
             }
             catch (Exception x)
             {
-                // Any error is only logged; the result keeps whatever value it had reached, and
-                // rows written before the error stay in the database.
+                // Any error is logged and shown; the result keeps whatever value it had reached,
+                // and rows written before the error stay in the database.
                 mylog.LogMessage("NotaReceptieCuAM::save" + x.ToString());
+                MessageBox.Show("Eroare la salvarea receptiei!\n\n" + x.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return saveresult;
         }
