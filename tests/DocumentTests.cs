@@ -399,6 +399,24 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void InvoiceWhoseSaveFailsHalfwayIsToldToTheUser()
+        {
+            string serie = Serie("F");
+            int client = Client("Client E " + tag);
+            using (var f = NewInvoiceForm(serie))
+            {
+                Fld<TextBox>(f, "box_client_name").Text = "Client E " + tag;
+                Call(f, "LoadClient", client);
+                Fld<TextBox>(f, "box_delegat").Text = "Delegat " + tag;
+                Call(f, "AddToCart", Product("E", 100m, 1, 119m, 0, 0), 1m);
+                Fld<DataGridView>(f, "dataGridView_facturate").Rows[0].Cells["F_UmColumn"].Value = null; // the unit cell cleared
+                string status = null;
+                Assert.That(Said(() => status = (string)Call(f, "SaveFactura", "F", false)), Does.StartWith("Eroare la salvarea documentului!"));
+                Assert.That(status, Is.Not.EqualTo("FF_OK"));
+            }
+        }
+
+        [Test]
         public void TaxWithheldPaymentSavedAgainUnderItsNumberAddsItsStockOnce()
         {
             int gest = vfu.SET_DEFAUL_GEST();

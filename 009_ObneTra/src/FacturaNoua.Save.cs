@@ -1431,9 +1431,10 @@ namespace ObneTra
             }
             catch (Exception ex)
             {
-                // Any failure is only written to the log together with the last SQL recorded.
+                // Any failure is written to the log together with the last SQL recorded, and shown.
                 // Writes already done are not undone, and the returned status is the last one set.
                 mylog.LogMessage("FacturaNoua::save [" + query_pentru_erori + "] " + ex.ToString());
+                MessageBox.Show("Eroare la salvarea documentului!\n\n" + ex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // These run after success and after failure alike. The number is refreshed, storno
