@@ -304,6 +304,25 @@ namespace Enterprise.Tests
             }
         }
 
+        [Test]
+        public void RoadSheetThatFailsToImportIsKept()
+        {
+            string folder = vfu.root_path + "/ftp/VAR/go", path = folder + "/fk" + sfx + ".000";
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(path, "0501" + "0000001" + Dmy(DateTime.Today) + "N" + sfx.Substring(0, 5) + Dmy(DateTime.Today) + "001" + "Furnizor".PadRight(35) + "\n");
+            try
+            {
+                using (var form = new ImportFoaieDeDrum(con, vfu))
+                {
+                    form.Show();
+                    F<ComboBox>(form, "combo_gest").SelectedIndex = -1; // no department to book the stock in
+                    Click(form, "btn_cat_Click");
+                    Assert.That(File.Exists(path), Is.True, "the sheet is kept for the next import");
+                }
+            }
+            finally { File.Delete(path); }
+        }
+
         // ---------------- product groups from 999.csv (GrupeProduse) ----------------
 
         [Test]

@@ -337,8 +337,8 @@ namespace ObneTra
 
         /// <summary>
         /// Only files whose full path ends in the three characters of ShopId are imported and then
-        /// deleted; others are just logged. A ShopId longer than three characters never matches. An
-        /// exception here stops the remaining files.
+        /// deleted, unless their import failed; others are just logged. A ShopId longer than three
+        /// characters never matches. An exception here stops the remaining files.
         /// </summary>
         private void ImportAll()
         {
@@ -364,13 +364,14 @@ namespace ObneTra
                         Log("IMPORT:" + f, 3);
                         Log("================================================", 3);
 
-                        ImportProduse(f);
+                        if (ImportProduse(f))
+                        {
+                            Log("Stergere ...", 3);
 
-                        Log("Stergere ...", 3);
+                            File.Delete(f);
 
-                        File.Delete(f);
-
-                        Log("OK. END.", 3);
+                            Log("OK. END.", 3);
+                        }
                     }
                     else
                     {
@@ -387,7 +388,7 @@ namespace ObneTra
         }
 
         string varfilename = "";
-        private void ImportProduse(string filename)
+        private bool ImportProduse(string filename)
         {
             StreamReader SR = null;
             try
@@ -405,7 +406,7 @@ namespace ObneTra
                 if (!File.Exists(filename))
                 {
                     Log("FISIER INEXISTENT SAU CORUPT!", 1);
-                    return;
+                    return false;
                 }
 
                 int dwDataLines = (int)vfu.LineCount(filename, true);
@@ -856,11 +857,12 @@ namespace ObneTra
                 {
                     Log("Total produse afectate:" + totalyaffected, dwRowItterator);
                 }
-
+                return true;
             }
             catch (Exception ex)
             {
                 Log("ImportFoaieDeDrum::importXLS-PRODUSE" + ex.ToString(), 1);
+                return false;
             }
             finally
             {
