@@ -503,23 +503,14 @@ namespace Enterprise.Tests
         {
             string cut = System.IO.Path.Combine(Vfu.root_path, "datadel.txt");
             System.IO.File.WriteAllText(cut, "2000-01-01\n");
-            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType() == type && x.Visible);
-                if (box != null) { t.Stop(); ((Button[])type.GetField("buttons", Any).GetValue(box)).First(b => b != null && b.Text.Replace("&", "") == "No").PerformClick(); }
-            };
             try
             {
                 using (var f = new GolireBd(con, Vfu))
-                {
-                    t.Start();
+                using (TestDb.Answer("No"))
                     Call(f, "btn_cat_Click", null, EventArgs.Empty);
-                }
                 Assert.That(System.IO.File.Exists(cut), Is.True, "the cutoff stays for the run that is confirmed");
             }
-            finally { t.Dispose(); System.IO.File.Delete(cut); }
+            finally { System.IO.File.Delete(cut); }
         }
 
         [Test, Order(4)]

@@ -116,14 +116,10 @@ namespace Enterprise.Tests
             int bon = LastBon(id);
             Assert.That(TestDb.Scalar(con, "SELECT FIRST 1 DATALAST FROM MYFIRMA_DATA ORDER BY ID"),
                 Is.EqualTo(TestDb.Scalar(con, "SELECT DATA_ADD FROM BON_FISCAL WHERE ID=@p0", bon)).Within(TimeSpan.FromSeconds(2)), "the receipt's time is kept");
-            string said = null;
-            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == type)) said = (string)Field(f, "msgbox_text"); };
+            string said;
             TestDb.Scalar(con, "UPDATE MYFIRMA_DATA SET DATALAST=@p0", DateTime.Now.AddMinutes(11)); // another till's clock runs ahead
-            t.Start();
-            try { Scan(code); Click("button_cash_Click"); }
-            finally { t.Dispose(); TestDb.Scalar(con, "UPDATE MYFIRMA_DATA SET DATALAST=@p0", DateTime.Now); }
+            try { said = TestDb.Said(() => { Scan(code); Click("button_cash_Click"); }); }
+            finally { TestDb.Scalar(con, "UPDATE MYFIRMA_DATA SET DATALAST=@p0", DateTime.Now); }
             Assert.That(said, Does.StartWith("Verificati data calculatorului!"));
             Assert.That(LastBon(id), Is.EqualTo(bon), "no receipt is saved");
         }
@@ -134,14 +130,7 @@ namespace Enterprise.Tests
             // the receipt lines' name column (WIN1251) cannot hold the Romanian letters: the line insert fails after the header
             TestDb.Scalar(con, "UPDATE PRODUSE SET NUME=@p1 WHERE ID=@p0", id, "Pâine " + id);
             Scan(code);
-            string said = null;
-            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == type)) said = (string)Field(f, "msgbox_text"); };
-            t.Start();
-            try { Click("button_cash_Click"); }
-            finally { t.Dispose(); }
-            Assert.That(said, Does.StartWith("Eroare la salvarea bonului!"));
+            Assert.That(TestDb.Said(() => Click("button_cash_Click")), Does.StartWith("Eroare la salvarea bonului!"));
             Assert.That(casa.frmTabBon.dataGridView_facturate.Rows.Count, Is.EqualTo(1), "the sale stays on screen");
         }
 

@@ -355,19 +355,6 @@ namespace Enterprise.Tests
             AssertOpened("nr_" + serie + "1.pdf");
         }
 
-        /// <summary>The text of the last message box that <paramref name="act"/> shows.</summary>
-        static string Said(Action act)
-        {
-            string said = null;
-            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) => { foreach (Form b in Application.OpenForms.Cast<Form>().Where(x => x.GetType() == type)) said = Fld<string>(b, "msgbox_text"); };
-            t.Start();
-            try { act(); }
-            finally { t.Dispose(); }
-            return said;
-        }
-
         [Test]
         public void RetailReceptionWhoseSaveFailsHalfwayIsToldToTheUser()
         {
@@ -394,7 +381,7 @@ namespace Enterprise.Tests
                 Click(f, "btn_adauga_go_Click");
                 Fld<Label>(f, "lbl_factura_total").Text = "59.5";
                 Fld<DataGridView>(f, "dataGridView_receptionate").Rows[0].Cells["F_AmBrutTotColumn"].Value = null; // the sale value cell cleared
-                Assert.That(Said(() => Click(f, "toolStripButton_salvare_Click")), Does.StartWith("Eroare la salvarea receptiei!"));
+                Assert.That(TestDb.Said(() => Click(f, "toolStripButton_salvare_Click")), Does.StartWith("Eroare la salvarea receptiei!"));
             }
         }
 
@@ -411,7 +398,7 @@ namespace Enterprise.Tests
                 Call(f, "AddToCart", Product("E", 100m, 1, 119m, 0, 0), 1m);
                 Fld<DataGridView>(f, "dataGridView_facturate").Rows[0].Cells["F_UmColumn"].Value = null; // the unit cell cleared
                 string status = null;
-                Assert.That(Said(() => status = (string)Call(f, "SaveFactura", "F", false)), Does.StartWith("Eroare la salvarea documentului!"));
+                Assert.That(TestDb.Said(() => status = (string)Call(f, "SaveFactura", "F", false)), Does.StartWith("Eroare la salvarea documentului!"));
                 Assert.That(status, Is.Not.EqualTo("FF_OK"));
             }
         }

@@ -489,22 +489,6 @@ namespace Enterprise.Tests
             Assert.That(Field<decimal>("total_plata"), Is.EqualTo(12m));
         }
 
-        // answers the next message box with the named button (instead of its default)
-        static System.Windows.Forms.Timer Answer(string button)
-        {
-            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == type && f.Visible);
-                if (box == null) return;
-                t.Stop();
-                ((Button[])type.GetField("buttons", All).GetValue(box)).First(b => b != null && b.Text.Replace("&", "") == button).PerformClick();
-            };
-            t.Start();
-            return t;
-        }
-
         [Test]
         public void StockWarningAsksBeforeSellingMoreThanTheStockAndNoLeavesTheCart()
         {
@@ -516,7 +500,7 @@ namespace Enterprise.Tests
                 Tap(cat, id);
                 Assert.That(Cart.Rows.Count, Is.EqualTo(1), "1 in stock: no question");
                 Field<TextBox>("box_cant2add").Text = "2";
-                using (Answer("No")) Tap(cat, id);
+                using (TestDb.Answer("No")) Tap(cat, id);
                 Assert.That(Line(0, "F_CantColumn"), Is.EqualTo("1"), "No: not sold ahead of stock");
                 Field<TextBox>("box_cant2add").Text = "2";
                 Tap(cat, id); // the default answer, Yes: sold ahead of stock

@@ -12,6 +12,35 @@ namespace Enterprise.Tests
     /// <summary>The database of the setup (config/obnetra.conf beside the programs), as the programs connect to it.</summary>
     public static class TestDb
     {
+        /// <summary>The text of the last message box that <paramref name="act"/> shows.</summary>
+        public static string Said(Action act)
+        {
+            string said = null;
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) => { foreach (Form b in Application.OpenForms.Cast<Form>().Where(x => x.GetType() == type)) said = (string)type.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b); };
+            t.Start();
+            try { act(); }
+            finally { t.Dispose(); }
+            return said;
+        }
+
+        /// <summary>Answers the next message box with the named button (instead of its default).</summary>
+        public static Timer Answer(string button)
+        {
+            var type = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == type && f.Visible);
+                if (box == null) return;
+                t.Stop();
+                ((Button[])type.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)).First(b => b != null && b.Text.Replace("&", "") == button).PerformClick();
+            };
+            t.Start();
+            return t;
+        }
+
         public static FbConnection Open()
         {
             string dir = TestContext.CurrentContext.TestDirectory;
