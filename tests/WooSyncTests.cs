@@ -264,5 +264,18 @@ namespace Enterprise.Tests
             Assert.That(vfu.GetStocProdus(p, bvfu.def_gest), Is.EqualTo(stoc - 3));
 
         }
+        [Test]
+        public void BarWooImporter_DebugLogThatCannotBeWritten_DoesNotOverflowTheStack()
+        {
+            var imp = new Bar.WooImporter(con, new Bar.VFUtils(con), vfu);
+            imp.GetType().GetField("debugmode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(imp, true); // as with debug.txt
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "woolog_" + tag);
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "log"), ""); // a file where the log folder goes: the writer throws
+            string cwd = System.IO.Directory.GetCurrentDirectory();
+            System.IO.Directory.SetCurrentDirectory(dir);
+            try { Assert.DoesNotThrow(() => imp.GetType().GetMethod("Log", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(imp, new object[] { "Conectare Woocommerce..." })); }
+            finally { System.IO.Directory.SetCurrentDirectory(cwd); System.IO.Directory.Delete(dir, true); }
+        }
     }
 }

@@ -91,7 +91,7 @@ namespace Bar
 
         }
         /// <summary>
-        /// Writes only in debug mode; an error while logging calls Log again.
+        /// Writes only in debug mode; an error while logging goes to the console.
         /// </summary>
         private void Log(string msg)
         {
@@ -104,7 +104,7 @@ namespace Bar
             }
             catch (Exception er1)
             {
-                Log("Woo-Log! " + er1.Message);
+                Console.WriteLine("Woo-Log! " + er1.Message);
             }
         }
         private static string NotNull(string value)
