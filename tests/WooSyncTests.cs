@@ -265,6 +265,23 @@ namespace Enterprise.Tests
 
         }
         [Test]
+        public void BarWooImporter_OrderLineThatCannotBeSaved_IsToldToTheUser()
+        {
+            var bvfu = new Bar.VFUtils(con);
+            var online = wc.Product.Add(new Product { name = "Platou_" + tag }).Result;
+            string p = Product(Group("WooBar_" + tag), "Platou " + tag + new string('x', 100), 11.9m, 10, online.id.Value); // longer than an order line's name (100)
+            var order = ShopOrder("BarFirma_" + tag);
+            order.line_items = new List<OrderLineItem> { new OrderLineItem { product_id = online.id, quantity = 1, price = 10m, total_tax = 1.9m } };
+            wc.Order.Update(order.id.Value, order).Wait();
+
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext()); // as on the bar's UI thread
+            var imp = new Bar.WooImporter(con, bvfu, vfu);
+            string said = TestDb.Said(() => { imp.GetLastShopOrders(); WaitFor(() => (string)shop.Items("orders").Single()["status"] == "completed"); });
+
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM COMENZI_PROD P JOIN COMENZI C ON C.ID=P.COMANDA_ID WHERE C.NR=@p0 AND P.PRODID=@p1", "Woo_" + order.id, p), Is.EqualTo(0));
+            Assert.That(said, Is.Not.Null.And.Contain(p)); // the line left out of the printed, completed order is told
+        }
+        [Test]
         public void BarWooImporter_DebugLogThatCannotBeWritten_DoesNotOverflowTheStack()
         {
             var imp = new Bar.WooImporter(con, new Bar.VFUtils(con), vfu);

@@ -619,8 +619,8 @@ namespace Bar
         }
         /// <summary>
         /// Adds one line to order comanda_id, lowers stock of the product and, when automatic
-        /// recipe deduction is on, of its ingredients and their sub-ingredients. Errors are logged,
-        /// not thrown.
+        /// recipe deduction is on, of its ingredients and their sub-ingredients. Errors are logged
+        /// and shown to the user, not thrown.
         /// </summary>
         private decimal AddProductToOrder(int comanda_id, int bf_id, string cur_prod_id, decimal cur_cant, decimal pret_brut)
         {
@@ -788,6 +788,7 @@ namespace Bar
             catch (Exception err)
             {
                 Log("Woo::AddProductToOrder" + err.ToString());
+                MessageBox.Show("Articolul cu codul " + cur_prod_id + " nu a putut fi adaugat pe comanda " + comanda_id + "! " + err.Message, "Atentie", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return valtotalkg;
         }
