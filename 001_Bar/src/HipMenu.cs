@@ -67,11 +67,11 @@ namespace Bar
         {
             try
             {
-                // The order list request asks for a page size of 2, so each poll only sees the two
-                // most recent orders.
+                // The order list request asks for a page size of 20, so each poll sees the twenty
+                // most recent orders; those already imported are skipped below.
                 var values = new Dictionary<string, string>
                 {
-                    {"API_TOKEN", vfuvf.HipMenu_ApiToken},{"API_SECRET", vfuvf.HipMenu_ApiSecret},{"MESS", "[{\"module\":\"OrderApi\",\"message\":\"getOrders\",\"parameters\":{ \"pageSize\":2,\"restId\":\"" + vfuvf.HipMenu_RestaurantId + "\"},\"appVer\":\"1.2.0.6\",\"ver\":\"1.0\"}]"}
+                    {"API_TOKEN", vfuvf.HipMenu_ApiToken},{"API_SECRET", vfuvf.HipMenu_ApiSecret},{"MESS", "[{\"module\":\"OrderApi\",\"message\":\"getOrders\",\"parameters\":{ \"pageSize\":20,\"restId\":\"" + vfuvf.HipMenu_RestaurantId + "\"},\"appVer\":\"1.2.0.6\",\"ver\":\"1.0\"}]"}
                 };
 
                 var content = new FormUrlEncodedContent(values);
