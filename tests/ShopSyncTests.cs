@@ -330,5 +330,17 @@ namespace Enterprise.Tests
             Assert.That(Lines(TestDb.Scalar(con, "SELECT ID FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", w + 1)), Is.EqualTo(fresh + "|Bol " + sfx + "|1.000|4.00" + um));
             Assert.That(TestDb.Scalar(con, "SELECT COUNT(*)||'|'||MIN(BRUT) FROM PRODUSE WHERE ID=@p0", fresh), Is.EqualTo("1|4.00"), "the new product is made once");
         }
+
+        [Test]
+        public void ImportRemoteTakesNoPaidAmountFromThePreviousOrder()
+        {
+            int oid = Site();
+            string page = FtpRoot + "/remote/comenzi_exportk" + sfx + ".php";
+            File.WriteAllText(page, "OID" + oid + "\nCFIPlatit " + sfx + "\nTOT150.00\nPAY50.00\nDET1\nOID" + (oid + 1) + "\nCFIRamburs " + sfx + "\nTOT80.00\nDET1\n");
+            try { Menu<ImportRemote>("menu_import_online_Click", f => Click(f, "button_imp_comenzi_Click")); }
+            finally { File.Delete(page); }
+            Assert.That(TestDb.Scalar(con, "SELECT RAMBURS FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", oid), Is.EqualTo(100m));
+            Assert.That(TestDb.Scalar(con, "SELECT RAMBURS FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", oid + 1), Is.EqualTo(80m), "the whole order is cash on delivery");
+        }
     }
 }

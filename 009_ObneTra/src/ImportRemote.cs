@@ -739,15 +739,15 @@ namespace ObneTra
                     {
                         if (theLine.Length > 3)
                         {
-                            // OID starts a new order and resets its header fields, but
-                            // total_achitat is not reset. An order without its own PAY line
-                            // therefore takes the previous order's paid amount.
+                            // OID starts a new order and resets its header fields, so an
+                            // order without its own PAY line counts as unpaid.
                             if (theLine.Substring(0, 3) == "OID")//Identificator unic al comenzii
                             {
                                 comandaID = theLine.Substring(3);
                                 data_comanda = "";
                                 ridcom = "";
                                 total_comanda = "";
+                                total_achitat = "0";
                                 firma2 = "";
                                 angajat = "posta";
                                 scoppID = -1;
