@@ -342,5 +342,20 @@ namespace Enterprise.Tests
             Assert.That(TestDb.Scalar(con, "SELECT RAMBURS FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", oid), Is.EqualTo(100m));
             Assert.That(TestDb.Scalar(con, "SELECT RAMBURS FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", oid + 1), Is.EqualTo(80m), "the whole order is cash on delivery");
         }
+
+        [Test]
+        public void ImportRemoteRepairGivesLinesTheCodeOfTheProductNamedSoWithoutCopyingIt()
+        {
+            string known = Product("Rep A " + sfx, 0, 0, 0);
+            int line = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(ID),0)+1 FROM COMENZI_PIESE_PROD"));
+            foreach (string name in new[] { "Rep A " + sfx, "Rep B " + sfx })
+                TestDb.Scalar(con, "INSERT INTO COMENZI_PIESE_PROD(ID,COMANDA_ID,PROD_ID,PROD_NUME,CANTITATEA,PRET_BRUT,UM_STR,STATUS) VALUES(@p0,0,'',@p1,1,5,'Buc','Neprocesat')", line++, name);
+            Menu<ImportRemote>("menu_import_online_Click", f => Click(f, "btn_rep_comenzi_Click"));
+            Assert.That(TestDb.Scalar(con, "SELECT LIST(PROD_ID) FROM COMENZI_PIESE_PROD WHERE PROD_NUME=@p0", "Rep A " + sfx), Is.EqualTo(known));
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM PRODUSE WHERE ID=@p0", known), Is.EqualTo(1));
+            object fresh = TestDb.Scalar(con, "SELECT PROD_ID FROM COMENZI_PIESE_PROD WHERE PROD_NUME=@p0", "Rep B " + sfx);
+            Assert.That(fresh, Is.Not.EqualTo(""), "a later name is still repaired");
+            Assert.That(TestDb.Scalar(con, "SELECT NUME FROM PRODUSE WHERE ID=@p0", fresh), Is.EqualTo("Rep B " + sfx));
+        }
     }
 }

@@ -1302,7 +1302,7 @@ namespace ObneTra
 
         /// <summary>
         /// Gives a code to order lines saved without one, found by name or else random, and adds a
-        /// zero-priced product for it.
+        /// zero-priced product for a code that no product has.
         /// </summary>
         private void btn_rep_comenzi_Click(object sender, EventArgs e)
         {
@@ -1342,28 +1342,32 @@ namespace ObneTra
                     prodCmd.ExecuteNonQuery();
                     prodCmd.Dispose();
 
-                    prodCmd = vfdbcon.CreateCommand();
-                    prodCmd.CommandText = "SELECT max(IDM) FROM PRODUSE";
-                    IDataReader nrReader = prodCmd.ExecuteReader(CommandBehavior.SingleRow);
-                    int nr_rows = 0;
-                    if (nrReader.Read() && !nrReader.IsDBNull(0))
-                        nr_rows = nrReader.GetInt32(0);
+                    // A code found by name already has its product; only a new code gets one.
+                    if (vfu.GetIdMProdus(prod_ref) == -1)
+                    {
+                        prodCmd = vfdbcon.CreateCommand();
+                        prodCmd.CommandText = "SELECT max(IDM) FROM PRODUSE";
+                        IDataReader nrReader = prodCmd.ExecuteReader(CommandBehavior.SingleRow);
+                        int nr_rows = 0;
+                        if (nrReader.Read() && !nrReader.IsDBNull(0))
+                            nr_rows = nrReader.GetInt32(0);
 
-                    int new_id = nr_rows + 1;
+                        int new_id = nr_rows + 1;
 
-                    nrReader.Close();
-                    nrReader.Dispose();
-                    prodCmd.Dispose();
+                        nrReader.Close();
+                        nrReader.Dispose();
+                        prodCmd.Dispose();
 
-                    prodCmd = vfdbcon.CreateCommand();
-                    prodCmd.CommandText = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,PRODIMG,BRUT,VALOARE,TVA_ID) VALUES ('" +
-                                            new_id + "',@id,@nume," + defaultgrup + ",0,0," + idumbuc + ",0,'OK','',0,0," + defaultTva + ")";
-                    AddParam(prodCmd, "@id", prod_ref);
-                    AddParam(prodCmd, "@nume", prod_name);
-                    prodCmd.ExecuteNonQuery();
-                    prodCmd.Dispose();
+                        prodCmd = vfdbcon.CreateCommand();
+                        prodCmd.CommandText = "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,PRODIMG,BRUT,VALOARE,TVA_ID) VALUES ('" +
+                                                new_id + "',@id,@nume," + defaultgrup + ",0,0," + idumbuc + ",0,'OK','',0,0," + defaultTva + ")";
+                        AddParam(prodCmd, "@id", prod_ref);
+                        AddParam(prodCmd, "@nume", prod_name);
+                        prodCmd.ExecuteNonQuery();
+                        prodCmd.Dispose();
 
-                    Log("Salvat produs nou!");
+                        Log("Salvat produs nou!");
+                    }
                 }
                 rdReader.Close();
                 rdReader.Dispose();
