@@ -332,6 +332,20 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ImportRemoteImportsALocalOrderFileOnce()
+        {
+            string dir = Path.Combine(Vfu.root_path, "Comenzi2Import"), oid = Site().ToString();
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "local" + sfx + ".txt"), "OID" + oid + "\nCFIClient local " + sfx + "\nTOT20.00\nPAY20.00\nDET1\nPRNLocal " + sfx + "\nPRC1\nPRP20.00\n");
+            var t = new Timer { Interval = 200 };   // the form stays open when it finds no file to import
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<ImportRemote>().ToList()) f.Close(); };
+            t.Start();
+            try { for (int i = 0; i < 2; i++) Click(mf, "menu_import_online_Click"); }
+            finally { t.Dispose(); foreach (string f in Directory.GetFiles(dir, "local" + sfx + ".txt*")) File.Delete(f); }
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM COMENZI_PIESE WHERE ID_COMANDA_SITE=@p0", int.Parse(oid)), Is.EqualTo(1), "opening the form again books no second order");
+        }
+
+        [Test]
         public void ImportRemoteTakesNoPaidAmountFromThePreviousOrder()
         {
             int oid = Site();

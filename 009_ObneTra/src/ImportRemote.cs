@@ -1133,8 +1133,8 @@ namespace ObneTra
         }
 
         /// <summary>
-        /// Each *.txt in Comenzi2Import is imported by its full path. The files are not moved or
-        /// deleted, so they are imported again the next time the form opens.
+        /// Each *.txt in Comenzi2Import is imported by its full path, then renamed with the time
+        /// appended, so the next opening of the form does not import it again.
         /// </summary>
         private void ImportLocal()
         {
@@ -1146,6 +1146,7 @@ namespace ObneTra
             foreach (FileInfo file in d.GetFiles("*.txt"))
             {
                 ImportComenzi(file.FullName);
+                file.MoveTo(file.FullName + "." + DateTime.Now.ToString(vfu.filenameformat));
                 imported = true;
             }
 
