@@ -332,6 +332,28 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ImportRemoteMarksBillsExportedOnlyOnceTheFileIsOnTheServer()
+        {
+            int bon = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO BON_FISCAL(ID,NR,DATA_ADD,VALOARE_CU_TVA) VALUES((SELECT MAX(ID) + 1 FROM BON_FISCAL),@p0,CURRENT_TIMESTAMP,25.00) RETURNING ID", "B" + sfx));
+            string id = Product("Bon web " + sfx, 0, 0, 0);
+            TestDb.Scalar(con, "INSERT INTO BON_FISCAL_PROD(ID,BON_ID,PRODID,PRODUS,CANT,VALOARE_CU_TVA) VALUES((SELECT MAX(ID) + 1 FROM BON_FISCAL_PROD),@p0,@p1,@p2,2,25.00)", bon, id, "Bon web " + sfx);
+            string old = File.ReadAllText(ShopConf);
+            File.WriteAllText(ShopConf, old.Replace("UPS=127.0.0.1\n", "UPS=127.0.0.1:1\n"));   // no FTP server answers there
+            try { Menu<ImportRemote>("menu_import_online_Click", f => Click(f, "button_export_bf_Click")); }
+            finally { File.WriteAllText(ShopConf, old); }
+            Assert.That(TestDb.Scalar(con, "SELECT EXPORTED FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo("NO"), "a bill that never reached the server is sent again");
+            Menu<ImportRemote>("menu_import_online_Click", f => Click(f, "button_export_bf_Click"));
+            Assert.That(TestDb.Scalar(con, "SELECT EXPORTED FROM BON_FISCAL WHERE ID=@p0", bon), Is.EqualTo("YES"));
+            using (var f = new FtpClient("127.0.0.1", "ftpsync", "ftpsync"))
+            {
+                f.Connect();
+                string sent = f.GetListing("/").Where(x => x.Name.StartsWith("Export_Bf_")).OrderBy(x => x.Name).Last().Name;
+                Assert.That(f.Download(out byte[] b, "/" + sent), Is.True);
+                Assert.That(System.Text.Encoding.UTF8.GetString(b), Does.Contain("\"" + bon + "\",\"" + id + "\",\"Bon web " + sfx + "\","));
+            }
+        }
+
+        [Test]
         public void ImportRemoteImportsALocalOrderFileOnce()
         {
             string dir = Path.Combine(Vfu.root_path, "Comenzi2Import"), oid = Site().ToString();

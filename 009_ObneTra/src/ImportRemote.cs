@@ -1,5 +1,6 @@
 using FirebirdSql.Data.FirebirdClient;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -1208,6 +1209,7 @@ namespace ObneTra
                     // than 'YES' are exported here and marked by the update below.
                     idc.CommandText = "SELECT ID FROM BON_FISCAL WHERE EXPORTED!='YES' ORDER BY ID";
                     IDataReader myexpReader = idc.ExecuteReader();
+                    List<int> exportate = new List<int>();
                     while (myexpReader.Read())
                     {
                         // A failure in one bill is logged and the export moves on to the next.
@@ -1259,6 +1261,7 @@ namespace ObneTra
                             insertReader.Close();
                             insertReader.Dispose();
                             bfprodCmd.Dispose();
+                            exportate.Add(idbf);
                         }
                         catch (Exception ee)
                         {
@@ -1267,12 +1270,6 @@ namespace ObneTra
                     }
                     myexpReader.Close();
                     myexpReader.Dispose();
-
-                    // Every bill still unexported is marked here, before the upload, including
-                    // bills whose lines failed above. If the upload fails they stay marked, and
-                    // the CSV remains only in sync/shop.
-                    idc.CommandText = "UPDATE BON_FISCAL SET EXPORTED='YES' WHERE EXPORTED!='YES'";
-                    idc.ExecuteNonQuery();
 
                     idc.Dispose();
                     write.Close();
@@ -1285,6 +1282,20 @@ namespace ObneTra
                         // defaults when those keys are absent.
                         S2Ftp s2ftp = new S2Ftp(vfu, this.FtpServer, this.FtpUser, this.FtpPasword);
                         s2ftp.Upload(exportfilename);
+                        // Upload only logs its own errors; its position reaches the file's length
+                        // only when the whole file went into the transfer.
+                        if (s2ftp.position != new FileInfo(exportfilename).Length)
+                            throw new IOException("Upload " + exportfilename);
+                        // Only the bills written whole to the file are marked, and only once it is
+                        // on the server. The others stay unexported and go with the next export.
+                        foreach (int idbf in exportate)
+                        {
+                            idc = vfdbcon.CreateCommand();
+                            idc.CommandText = "UPDATE BON_FISCAL SET EXPORTED='YES' WHERE ID=@id";
+                            AddParam(idc, "@id", idbf);
+                            idc.ExecuteNonQuery();
+                            idc.Dispose();
+                        }
                     }
                     catch (Exception)
                     {
