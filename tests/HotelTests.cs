@@ -532,6 +532,17 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void RoomStatusReportThatCannotBeWrittenGivesNoFileToOpen()
+        {
+            // the day's report file is held open, as by a viewer
+            Directory.CreateDirectory(mf.vfuvf.root_path + "/Rapoarte");
+            string pdf = mf.vfuvf.root_path + "/Rapoarte/starea_camerelor" + DateTime.Today.ToString(mf.vfuvf.filenameformat) + ".pdf";
+            using (new FileStream(pdf, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                Assert.That(new Raport_StareaCamerelor(con, mf.hut, mf.vfuvf).PrintRaport(DateTime.Today), Is.EqualTo(""), "no path of an unwritten report to open");
+            File.Delete(pdf);
+        }
+
+        [Test]
         public void MealReportListsBreakfastFromTheSecondDayAndDinnerOnArrivalAndFreesStaleRooms()
         {
             DateTime d = DateTime.Today;

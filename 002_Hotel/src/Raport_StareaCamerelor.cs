@@ -337,13 +337,15 @@ namespace Hotel
                 }
                 catch (DocumentException dex)
                 {
-                    // Errors only go to the error stream; the path is still returned, so the
-                    // caller gets it even when the PDF was not fully written.
+                    // Errors go to the error stream and "" is returned, so the caller opens no
+                    // PDF that was not fully written.
                     Console.Error.WriteLine(dex.Message);
+                    fn = "";
                 }
                 catch (IOException ioex)
                 {
                     Console.Error.WriteLine(ioex.Message);
+                    fn = "";
                 }
                 // Close finishes the PDF and releases the file; it runs after both success and a
                 // caught error.
