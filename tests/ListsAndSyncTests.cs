@@ -250,6 +250,24 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ReceivedInvoicesGroupedBySupplierPrintEachSupplierOnceWhenTheGridIsSortedByDate()
+        {
+            int a = Client("FzA_" + tag), b = Client("FzB_" + tag);
+            Exec("RECEPTIE_FACTURI", "ANGAJAT,NR_DOCUMENT,NR_FACTURA,DATA_ADD,FURNIZOR,TOTAL_CU_TVA,TVA_DEDUCTIBIL,TIP_DOCUMENT", 0, "N1" + tag, "F1" + tag, day, a, 100.00m, 0m, "FAIN");
+            Exec("RECEPTIE_FACTURI", "ANGAJAT,NR_DOCUMENT,NR_FACTURA,DATA_ADD,FURNIZOR,TOTAL_CU_TVA,TVA_DEDUCTIBIL,TIP_DOCUMENT", 0, "N2" + tag, "F2" + tag, day.AddDays(1), b, 200.00m, 0m, "FAIN");
+            Exec("RECEPTIE_FACTURI", "ANGAJAT,NR_DOCUMENT,NR_FACTURA,DATA_ADD,FURNIZOR,TOTAL_CU_TVA,TVA_DEDUCTIBIL,TIP_DOCUMENT", 0, "N3" + tag, "F3" + tag, day.AddDays(2), a, 50.00m, 0m, "FAIN");
+            using (var f = Lista("lista_facturi_receptionate", day, day.AddDays(2)))
+            {
+                // the user sorts the grid by date: A, B, A
+                f.Dgv.Sort(f.Dgv.Columns["DataColumn"], System.ComponentModel.ListSortDirection.Ascending);
+                string[] pdf = Pdf(f.Tipareste(0));
+                Assert.That(pdf.Count(l => l.Contains("Total FzA_" + tag)), Is.EqualTo(1), string.Join("\n", pdf));
+                Assert.That(pdf.Count(l => l.Contains("F1" + tag)), Is.EqualTo(1), "the invoice is printed once");
+                Assert.That(pdf.Any(l => !l.Contains("Fz") && Nums(l).SequenceEqual(new[] { 350m, 0m })), Is.True, "the grand debit counts each invoice once:\n" + string.Join("\n", pdf));
+            }
+        }
+
+        [Test]
         public void StockListSplitsPositiveStockFromLossesWithTotals()
         {
             Product("Plus_" + tag, 3m, 10.00m, 11.90m);

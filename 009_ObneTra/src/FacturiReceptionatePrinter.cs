@@ -186,12 +186,12 @@ namespace ObneTra
                 // -1 cannot match a real supplier id, so the first visible row always opens a
                 // group.
                 int currfurn = -1;
+                System.Collections.Generic.List<int> printedfurn = new System.Collections.Generic.List<int>();
                 Decimal total_front_debit = 0,total_front_credit=0, diff;
-                // The outer loop only detects a change of supplier. The rows themselves are
+                // The outer loop only detects a supplier not printed yet. The rows themselves are
                 // printed by the inner scan, which gathers every visible row of that supplier
-                // anywhere in the grid. Grouping relies on the grid being ordered by supplier: a
-                // supplier whose rows are not adjacent gets its whole group printed again each
-                // time it reappears.
+                // anywhere in the grid, so a supplier whose rows are not adjacent (the grid
+                // sorted by date) is still printed as one group, once.
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
                     // Hidden rows (filtered out in the grid) and rows with no id, such as the
@@ -201,7 +201,7 @@ namespace ObneTra
                         // FurnizorIdColumn must hold an integer in text form on every such row, or
                         // int.Parse throws and ends the report.
                         int furn = int.Parse(dgv.Rows[i].Cells["FurnizorIdColumn"].Value.ToString());
-                        if (furn != currfurn)
+                        if (furn != currfurn && !printedfurn.Contains(furn))
                         {
                             for (int y = 0; y < dgv1.Rows.Count; y++)
                             {
@@ -342,6 +342,7 @@ namespace ObneTra
                             total_front_debit = 0;
                             total_front_credit = 0;
                             currfurn = furn;
+                            printedfurn.Add(furn);
                         }
                     }
                 }
@@ -384,8 +385,8 @@ namespace ObneTra
                 datatable.AddCell(cell);
 
 
-                // The grand debit sums "F" amounts across all printed groups. A group printed
-                // twice because its supplier reappears adds its amounts twice.
+                // The grand debit sums "F" amounts across all printed groups, each supplier's
+                // once.
                 cell = new Cell(new Phrase(8, vfu.ZeroFormatNumber(total_debit.ToString(),2), FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.BOLD)));
                 cell.Colspan = 1;
                 cell.Border = Rectangle.BOTTOM_BORDER + Rectangle.RIGHT_BORDER;
