@@ -362,6 +362,16 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void PurchasesJournalWhosePdfCannotBeWrittenGivesNoFileToOpen()
+        {
+            var luna = new DateTime(day.Year, day.Month, 1);
+            Directory.CreateDirectory(vfu.root_path + "/JurnalCumparari");
+            // the month's PDF is still open, as in a viewer
+            using (new FileStream(vfu.root_path + "/JurnalCumparari/jurnal_cumparari_" + luna.Year + "_" + luna.Month + ".pdf", FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                Assert.That(new JurnalCumparariPrinter(con, vfu, -1).PrintJurnalCuTvaLaIncasare(luna), Is.EqualTo(""));
+        }
+
+        [Test]
         public void ProductionSummaryOfAllStockPointsHoldsTheLastDaysProduction()
         {
             int pr = Exec("PRODUCTIE", "DATA_ADD,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,STATUS,GEST,NOTA", day.AddDays(2).AddHours(18), 100m, 19m, 119.37m, "OK", vfu.SET_DEFAUL_GEST(), "nota " + tag);

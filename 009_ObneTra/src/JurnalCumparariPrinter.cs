@@ -76,7 +76,7 @@ namespace ObneTra
 
         /// <summary>
         /// Builds the purchases journal for the calendar month of luna and writes both the PDF and
-        /// the CSV. Returns the PDF path.
+        /// the CSV. Returns the PDF path, or "" when the PDF could not be written.
         /// </summary>
         public string PrintJurnalCuTvaLaIncasare(DateTime luna)
         {          
@@ -602,18 +602,21 @@ namespace ObneTra
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                filename = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                filename = "";
             }
             // Close runs whether or not one of the two caught exceptions occurred, so the PDF is
             // finalised with whatever was added. Other exception types leave this method before
             // Close.
             document.Close();
-            // Opens the CSV through the shell file association. The PDF path is returned to the
+            // Opens the CSV through the shell file association, unless one of the two caught
+            // exceptions cut the journal short. The PDF path, or "" then, is returned to the
             // caller.
-            Process.Start(filecsv);
+            if (filename != "") Process.Start(filecsv);
             return filename;
         }
 
