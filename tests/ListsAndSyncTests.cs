@@ -435,6 +435,15 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void InvoiceCsvExportThatStopsMidwayGivesNoFile()
+        {
+            int fid = Exec("FACTURI", "NR,SERIA,BENEFICIAR,DATA_EMITERII,VALOARE_CU_TVA,ACHITAT", "9", "CSV" + tag, Client("Csv_" + tag), day, 11.90m, "NU");
+            // a line without its net price: the export stops at it
+            Exec("FACTURI_PROD", "FACT_ID,PROD_ID,CANTITATEA,TVA_ID,BRUT", fid, Product("Csv_" + tag, 1m, 10.00m, 11.90m), 1m, 1, 11.90m);
+            Assert.That(new ExportFacturaCsv(con, vfu).ExportFacturaCsvFile(fid, false), Is.EqualTo(""));
+        }
+
+        [Test]
         public void EfacturaBuildsUblWithPartiesLinesAndVatTotals()
         {
             int cl = Client("Ubl_" + tag);

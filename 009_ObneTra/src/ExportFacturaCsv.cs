@@ -25,7 +25,7 @@ namespace ObneTra
 
         /// <summary>
         /// Returns the path of the written CSV, or an empty string when the invoice is not found or
-        /// the export fails before the file name is set.
+        /// the export fails.
         /// </summary>
         public string ExportFacturaCsvFile(int id, bool numai_devize)
         {
@@ -253,9 +253,10 @@ namespace ObneTra
             }
             catch (Exception fex)
             {
-                // Any other failure is only logged; the returned name may then point to a partial
-                // file or be empty.
+                // Any other failure is logged and an empty name is returned, so a partial file is
+                // not taken for the export.
                 this.mylog.LogMessage("Export Factura CSV." + fex.ToString());
+                filename = "";
             }
 
             return filename;
