@@ -482,6 +482,27 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void EfacturaDeliversToTheCustomersAddress()
+        {
+            int cl = Client("Livr_" + tag);
+            TestDb.Scalar(con, "UPDATE DISTRIBUITORI SET STRADA=@p0,NUMAR='7',LOCALITATE=@p1,CODPOSTAL='400100' WHERE ID=@p2", "Str. Livezii " + tag, "Cluj " + tag, cl);
+            int fid = Exec("FACTURI", "NR,SERIA,BENEFICIAR,DATA_EMITERII,DATA_PLATII,VALOARE_FARA_TVA,VALOARE_TVA,VALOARE_CU_TVA,EXCHANGE_ID", "6", "EF", cl, day, day.AddDays(30), 10.00m, 1.90m, 11.90m, vfu.exchange_local_id);
+            var ef = Activator.CreateInstance(typeof(VFUtils).Assembly.GetType("ObneTra.EfacturaS2S"), con, vfu);
+            var ms = new MemoryStream();
+            UblSharp.UblDocument.Save((UblSharp.InvoiceType)ef.GetType().GetMethod("ExportFactura").Invoke(ef, new object[] { fid }), ms);
+            var x = new XmlDocument();
+            x.LoadXml(System.Text.Encoding.UTF8.GetString(ms.ToArray()));
+            var ns = new XmlNamespaceManager(x.NameTable);
+            ns.AddNamespace("cac", UblSharp.Ubl.Cac); ns.AddNamespace("cbc", UblSharp.Ubl.Cbc);
+            Func<string, string> v = p => x.SelectSingleNode(p, ns)?.InnerText;
+            string loc = "//cac:Delivery/cac:DeliveryLocation", cust = "//cac:AccountingCustomerParty/cac:Party/cac:PostalAddress";
+            Assert.That(v(loc + "/cbc:ID"), Is.EqualTo("C" + cl));
+            Assert.That(new[] { v(loc + "/cac:Address/cbc:StreetName"), v(loc + "/cac:Address/cbc:CityName"), v(loc + "/cac:Address/cbc:PostalZone") }, Is.EqualTo(new[] { "Str. Livezii " + tag, "Cluj " + tag, "400100" }));
+            foreach (string e in new[] { "cbc:AdditionalStreetName", "cbc:CountrySubentity" })
+                Assert.That(v(loc + "/cac:Address/" + e), Is.EqualTo(v(cust + "/" + e)), e + " is the customer's");
+        }
+
+        [Test]
         public void RapidSyncReceptionsAddToTheStockPointAndTheSalesFileLowersIt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sync_" + tag);

@@ -64,20 +64,20 @@ namespace ObneTra
             String in_cl_scara = "";
             String in_cl_apartament = "";            
             String in_cl_adresa1 = "";
-            String in_cl_localitate = "Small city";
-            String in_cl_cod_postal = "53321";
+            String in_cl_localitate = "";
+            String in_cl_cod_postal = "";
             Int32 in_cl_judet_id = 0;
             String in_cl_judet = "";
             String in_cl_tara = "RO";
             String in_benef_email = "";
             String in_benef_tel = "";
             DateTime asc_in_data_livrare = DateTime.Now;
-            String asc_in_id_livrare = "737746648";
-            String asc_in_adresa_livrare = "Deliverystreet";
-            String asc_in_adresa2_livrare = "Side door";
-            String asc_in_localitate_livrare = "DeliveryCity";
-            String asc_in_codpostal_livrare = "523427";
-            String asc_in_judet_livrare = "RO-AR";
+            String asc_in_id_livrare = "";
+            String asc_in_adresa_livrare = "";
+            String asc_in_adresa2_livrare = "";
+            String asc_in_localitate_livrare = "";
+            String asc_in_codpostal_livrare = "";
+            String asc_in_judet_livrare = "";
             String asc_in_tara_livrare = "RO";
             String asc_in_codplata = "31";
             String in_cont_iban = "";
@@ -256,6 +256,15 @@ namespace ObneTra
 
                 if (!r.IsDBNull(11)) { in_benef_tel = r.GetString(11); }
                 if (!r.IsDBNull(12)) { in_benef_email = r.GetString(12); }
+
+                // The invoice holds no delivery address of its own, so the delivery location is
+                // the customer's: its id and its address.
+                asc_in_id_livrare = in_cl_id;
+                asc_in_adresa_livrare = in_cl_strada;
+                asc_in_adresa2_livrare = in_cl_adresa1;
+                asc_in_localitate_livrare = in_cl_localitate;
+                asc_in_codpostal_livrare = in_cl_cod_postal;
+                asc_in_judet_livrare = in_cl_judet;
 
             }
             r.Close();
