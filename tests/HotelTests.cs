@@ -532,14 +532,24 @@ namespace Enterprise.Tests
         }
 
         [Test]
-        public void RoomStatusReportThatCannotBeWrittenGivesNoFileToOpen()
+        public void ReportsThatCannotBeWrittenGiveNoFileToOpen()
         {
-            // the day's report file is held open, as by a viewer
+            // each day's report file is held open, as by a viewer
             Directory.CreateDirectory(mf.vfuvf.root_path + "/Rapoarte");
-            string pdf = mf.vfuvf.root_path + "/Rapoarte/starea_camerelor" + DateTime.Today.ToString(mf.vfuvf.filenameformat) + ".pdf";
-            using (new FileStream(pdf, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
-                Assert.That(new Raport_StareaCamerelor(con, mf.hut, mf.vfuvf).PrintRaport(DateTime.Today), Is.EqualTo(""), "no path of an unwritten report to open");
-            File.Delete(pdf);
+            string day = DateTime.Today.ToString(mf.vfuvf.filenameformat) + ".pdf";
+            var reports = new Dictionary<string, Func<string>>
+            {
+                { "starea_camerelor", () => new Raport_StareaCamerelor(con, mf.hut, mf.vfuvf).PrintRaport(DateTime.Today) },
+                { "lista_rezervari", () => new Raport_ListaRezervari(con, mf.vfuvf).PrintRaport(DateTime.Today, "toate") },
+                { "analiza_zilnica_a_spatiului", () => new Raport_AnalizaZilnicaASpatiului(con, mf.hut, mf.vfuvf).PrintRaport(DateTime.Today) },
+            };
+            foreach (var report in reports)
+            {
+                string pdf = mf.vfuvf.root_path + "/Rapoarte/" + report.Key + day;
+                using (new FileStream(pdf, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                    Assert.That(report.Value(), Is.EqualTo(""), report.Key + ": no path of an unwritten report to open");
+                File.Delete(pdf);
+            }
         }
 
         [Test]

@@ -511,10 +511,12 @@ namespace Hotel
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                filepath = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                filepath = "";
             }
 
             // Close flushes the PDF and is reached on both the success and the caught-error paths.

@@ -470,10 +470,12 @@ namespace Hotel
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                rfile = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                rfile = "";
             }
 
             // Close finishes and flushes the PDF. It runs even after a caught error.

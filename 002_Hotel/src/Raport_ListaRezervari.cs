@@ -291,8 +291,8 @@ namespace Hotel {
    
         /// <summary>
         /// Builds the report for one day into a PDF under the Rapoarte folder of the root path and
-        /// returns that file's path. The path is returned even when a DocumentException or
-        /// IOException was caught and only logged to the error stream.
+        /// returns that file's path, or "" when a DocumentException or IOException was caught and
+        /// logged to the error stream.
         /// </summary>
         public string PrintRaport(DateTime cday, string tiplista)
         {
@@ -320,9 +320,11 @@ namespace Hotel {
             }
             catch (DocumentException de) {
                 Console.Error.WriteLine(de.Message);
+                fn = "";
             }
             catch (IOException ioe) {
                 Console.Error.WriteLine(ioe.Message);
+                fn = "";
             }
             // Close sits outside the try so it also runs after a caught exception.
             document.Close();

@@ -539,8 +539,8 @@ namespace Hotel
 
         /// <summary>
         /// Creates the Rapoarte folder when needed and writes a file whose name carries the current
-        /// time in filenameformat. The path is returned even if a DocumentException or IOException
-        /// was caught and only logged to the error console.
+        /// time in filenameformat. "" is returned instead of the path if a DocumentException or
+        /// IOException was caught and logged to the error console.
         /// </summary>
         public string PrintRaport()
         {
@@ -578,10 +578,12 @@ namespace Hotel
             catch (DocumentException de)
             {
                 System.Console.Error.WriteLine(de.Message);
+                fname = "";
             }
             catch (System.IO.IOException ioe)
             {
                 System.Console.Error.WriteLine(ioe.Message);
+                fname = "";
             }
 
 

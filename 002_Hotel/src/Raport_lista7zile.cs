@@ -229,8 +229,8 @@ namespace Hotel
         }
 
         /// <summary>
-        /// Same save-and-return flow as the housekeeping report. Errors go only to stderr, and the
-        /// path is returned anyway.
+        /// Same save-and-return flow as the housekeeping report. Errors go only to stderr, and ""
+        /// is returned then.
         /// </summary>
         public string PrintRaport()
         {
@@ -257,10 +257,12 @@ namespace Hotel
             catch (DocumentException de)
             {
                 Console.Error.WriteLine(de.Message);
+                rfile = "";
             }
             catch (IOException ioe)
             {
                 Console.Error.WriteLine(ioe.Message);
+                rfile = "";
             }
 
             doc.Close();
