@@ -211,6 +211,13 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ActivaPaymentThatFailsIsNotReportedAsDone()
+        {
+            var v = new VFUtils(con) { FpNormevio = new LansaNex.FP() };   // no server address: the register's commands fail
+            Assert.That(new fpr_activa(v).Pay(10m, 0), Is.Not.EqualTo("OK"));
+        }
+
+        [Test]
         public void GetCatTvaGivesTheIdOfTheRateItAdds()
         {
             decimal rate = 40m + new Random().Next(1, 5000) / 100m;   // a rate no TVA row holds

@@ -437,7 +437,7 @@ namespace ObneTra
         }
         /// <summary>
         /// Payment codes 0, 1, 3 and 6 select the matching payment slot. Any other code falls back
-        /// to Payment_0. Errors are only logged, and the method still returns "OK".
+        /// to Payment_0. An error is logged and its text is returned instead of "OK".
         /// </summary>
         public string Pay(decimal suma,byte paytype)
         {
@@ -466,6 +466,7 @@ namespace ObneTra
             catch (Exception ex1)
             {
                 Log("Pay Error: " + ex1.Message);
+                ret = ex1.ToString();
             }
             return ret;
         }
