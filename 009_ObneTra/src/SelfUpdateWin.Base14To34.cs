@@ -119,7 +119,7 @@ namespace ObneTra
                 catch (System.Exception)
                 {
                     //data
-                    String sql = "ALTER TABLE INCASARI ADD NR_FACTURA VARCHAR(30) NOT NULL";
+                    String sql = "ALTER TABLE INCASARI ADD NR_FACTURA VARCHAR(30) DEFAULT '' NOT NULL";
                     FirebirdSql.Data.FirebirdClient.FbCommand cmd = vfdbcon.CreateCommand();
                     cmd.CommandText = sql;
                     cmd.ExecuteNonQuery();
@@ -356,7 +356,8 @@ namespace ObneTra
         }
 
         /// <summary>
-        /// Adds ANGAJAT to RECEPTIE as NOT NULL with no default, and only when the probe fails.
+        /// Adds ANGAJAT to RECEPTIE as NOT NULL with a default of 0, so existing rows get 0, and only
+        /// when the probe fails.
         /// </summary>
         private void Update_Base_23()
         {
@@ -373,7 +374,7 @@ namespace ObneTra
                 catch (System.Exception)
                 {
                     //data
-                    String sql = "ALTER TABLE RECEPTIE ADD ANGAJAT INTEGER NOT NULL";
+                    String sql = "ALTER TABLE RECEPTIE ADD ANGAJAT INTEGER DEFAULT 0 NOT NULL";
                     FirebirdSql.Data.FirebirdClient.FbCommand cmd = vfdbcon.CreateCommand();
                     cmd.CommandText = sql;
                     cmd.ExecuteNonQuery();
@@ -405,7 +406,7 @@ namespace ObneTra
                 catch (System.Exception)
                 {
                     //data
-                    String sql = "ALTER TABLE BON_CONSUM ADD ANGAJAT INTEGER NOT NULL";
+                    String sql = "ALTER TABLE BON_CONSUM ADD ANGAJAT INTEGER DEFAULT 0 NOT NULL";
                     FirebirdSql.Data.FirebirdClient.FbCommand cmd = vfdbcon.CreateCommand();
                     cmd.CommandText = sql;
                     cmd.ExecuteNonQuery();
