@@ -513,6 +513,50 @@ namespace Enterprise.Tests
             finally { System.IO.File.Delete(cut); }
         }
 
+        [Test, Order(3)]
+        public void VatChangeThatStopsMidwayIsToldAndFinishesWhenRunAgain()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8), gestName = "G" + tag;
+            int gest = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT) VALUES((SELECT COALESCE(MAX(ID),0)+1 FROM GRUP_PRODUSE),@p0,0) RETURNING ID", gestName));
+            int tva = Convert.ToInt32(TestDb.Scalar(con, "INSERT INTO TVA(ID,TVA_NAME,TVA_VAL,CASA_GRUP) VALUES((SELECT MAX(ID)+1 FROM TVA),'20%',20,5) RETURNING ID"));
+            int idm = Convert.ToInt32(TestDb.Scalar(con, "SELECT COALESCE(MAX(IDM),0) FROM PRODUSE"));
+            // three products at 20 %, 12.00 gross and 10.00 net; the second has stock and a barcode longer than the price-change list holds
+            string[] ids = { "A" + tag, "B" + tag, "C" + tag };
+            for (int i = 0; i < 3; i++)
+                TestDb.Scalar(con, "INSERT INTO PRODUSE(IDM,ID,NUME,PRET,BRUT,UM,STOC,STATUS,PRODIMG,TVA_ID) VALUES(@p0,@p1,@p1,10,12,1,0,'OK',@p2,@p3)", idm + 1 + i, ids[i], i == 1 ? new string('5', 60) : "1", tva);
+            Vfu.SetStocProdus(ids[1], 3, gest, "TEST", "TEST", 12m, DateTime.Now, 1);
+            var closeBackup = new System.Windows.Forms.Timer { Interval = 200 };   // the backup screen the change shows first is closed
+            closeBackup.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<BackupForm>().ToList()) f.Close(); };
+            closeBackup.Start();
+            Func<string> run = () =>
+            {
+                using (var f = new SchimbTvaBaza(con, Vfu, "localhost", Get<string>(mf, "FirebirdDb")))
+                {
+                    f.Show();
+                    Get<ComboBox>(f, "combo_gest").SelectedItem = gestName;
+                    Get<CheckBox>(f, "check_schimba_brut").Checked = true;
+                    return TestDb.Said(() => Call(f, "button_ok_Click", null, EventArgs.Empty));
+                }
+            };
+            try
+            {
+                Assert.That(run(), Is.Not.Null, "the stop is told");
+                TestDb.Scalar(con, "UPDATE PRODUSE SET PRODIMG='2' WHERE ID=@p0", ids[1]);   // the barcode corrected, the change is run again
+                run();
+                Assert.That(TestDb.Scalar(con, "SELECT TVA_VAL FROM TVA WHERE ID=@p0", tva), Is.EqualTo(19m));
+                foreach (string id in ids)
+                    Assert.That(TestDb.Scalar(con, "SELECT BRUT FROM PRODUSE WHERE ID=@p0", id), Is.EqualTo(11.9m), id + " has the gross price at 19 %");
+            }
+            finally
+            {
+                closeBackup.Dispose();
+                foreach (string sql in new[] { "DELETE FROM MODIFICARI_PRET WHERE PROD_ID IN (@p0,@p1,@p2)", "DELETE FROM FISA_MAGAZIE WHERE PRODID IN (@p0,@p1,@p2)", "DELETE FROM STOC WHERE PROD_ID IN (@p0,@p1,@p2)", "DELETE FROM PRODUSE WHERE ID IN (@p0,@p1,@p2)" })
+                    TestDb.Scalar(con, sql, ids[0], ids[1], ids[2]);
+                TestDb.Scalar(con, "DELETE FROM TVA WHERE ID=@p0", tva);
+                TestDb.Scalar(con, "DELETE FROM GRUP_PRODUSE WHERE ID=@p0", gest);
+            }
+        }
+
         [Test, Order(4)]
         public void LogoutShowsTheLoginPanelAgain()
         {

@@ -42,6 +42,13 @@ namespace ObneTra
 
         private void button_ok_Click(object sender, EventArgs e)
         {
+            // Collects the IDs of every rate that was 20, comma-separated. Once those rows are
+            // set to 19, no rate can be found by the value 20 any more, so the product queries
+            // below select by these IDs instead. Until every product is converted, a failure sets
+            // these rates back to 20, so that a new run finds them and finishes the conversion.
+            string tval = "";
+            StreamWriter csv = null;
+
             try
             {
                 // Both buttons stay off for the whole run because Log calls Application.DoEvents.
@@ -66,11 +73,6 @@ namespace ObneTra
                 BackupForm BQ = new BackupForm(vfdbcon, vfu, dbpath, false);
                 BQ.ShowDialog();
                 BQ.Dispose();
-
-                // Collects the IDs of every rate that was 20, comma-separated. Once those rows are
-                // set to 19, no rate can be found by the value 20 any more, so the product queries
-                // below select by these IDs instead.
-                string tval = "";
 
                 IDbCommand cmd1 = vfdbcon.CreateCommand();
                 cmd1.CommandText = "SELECT ID,TVA_NAME FROM TVA WHERE TVA_VAL=20";
@@ -145,7 +147,7 @@ namespace ObneTra
 
                 // The file is appended to, so each run adds its header rows and lines after those
                 // of earlier runs.
-                StreamWriter csv = File.AppendText(vfu.root_path + "/ProcesVerbalDeModificarePret/tva_20_19.csv");
+                csv = File.AppendText(vfu.root_path + "/ProcesVerbalDeModificarePret/tva_20_19.csv");
                 csv.WriteLine("\"Proces verbal de modificare preturi\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\"");
                 csv.WriteLine("\"Numar 1 din 01.01.2017\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\"");
                 csv.WriteLine("\"Explicatie: Reducere pret de vanzare\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\",\"\"");
@@ -375,6 +377,8 @@ namespace ObneTra
                 csv.WriteLine("\"\",\"\",\"\",\"\" ,\"\",\"\",\"\",\"\",\""+total+"\",\"\",\""+total_brut+"\",\"\",\"\",\"\"");
                 csv.Close();
                 csv.Dispose();
+                // Every product is converted: the rates stay at 19 whatever fails after this.
+                tval = "";
 
                 Log("END.");
 
@@ -385,7 +389,31 @@ namespace ObneTra
 
                 MessageBox.Show("Modificarile au fost facute cu succes! Reporniti aplicatia pentru a avea efect!");
             }
-            catch (Exception ex) { Log("EROARE MODIFICARE TVA:" + ex); }
+            catch (Exception ex)
+            {
+                Log("EROARE MODIFICARE TVA:" + ex);
+                // The report file is closed, so that a new run can open it again.
+                if (csv != null)
+                    csv.Dispose();
+                if (tval != "")
+                {
+                    string msg = "Eroare la modificarea TVA! " + ex.Message;
+                    try
+                    {
+                        foreach (string id in tval.Split(','))
+                        {
+                            FbCommand cmdr = vfdbcon.CreateCommand();
+                            cmdr.CommandText = "UPDATE TVA SET TVA_VAL=20 WHERE ID=@id";
+                            cmdr.Parameters.AddWithValue("@id", int.Parse(id));
+                            cmdr.ExecuteNonQuery();
+                            cmdr.Dispose();
+                        }
+                        msg += "\nCotele TVA au fost readuse la 20%. Porniti din nou modificarea.";
+                    }
+                    catch (Exception exr) { Log("EROARE MODIFICARE TVA:" + exr); }
+                    MessageBox.Show(msg, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
         }
 
         /// <summary>
