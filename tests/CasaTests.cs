@@ -168,6 +168,27 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ZInReportModeBooksTheDaysCashOnce()
+        {
+            string id = Product(8m, 5, out string code);
+            Scan(code);
+            Click("button_cash_Click");
+            object old = TestDb.Scalar(con, "SELECT VFVALUE FROM VF_SETTINGS WHERE VFKEY='RAPGESTZ'");
+            TestDb.Scalar(con, "UPDATE OR INSERT INTO VF_SETTINGS(VFKEY,VFVALUE) VALUES('RAPGESTZ','RAP') MATCHING(VFKEY)");   // groups and takings from the till's receipts
+            try
+            {
+                int z = Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM INCASARI WHERE SERIA='Z' AND SUMA_REP LIKE '%NUMERAR%'"));
+                Click("button_z_Click");
+                Assert.That(Convert.ToInt32(TestDb.Scalar(con, "SELECT COUNT(*) FROM INCASARI WHERE SERIA='Z' AND SUMA_REP LIKE '%NUMERAR%'")), Is.EqualTo(z + 1), "the day's cash is booked once");
+            }
+            finally
+            {
+                if (old == null) TestDb.Scalar(con, "DELETE FROM VF_SETTINGS WHERE VFKEY='RAPGESTZ'");
+                else TestDb.Scalar(con, "UPDATE VF_SETTINGS SET VFVALUE=@p0 WHERE VFKEY='RAPGESTZ'", old);
+            }
+        }
+
+        [Test]
         public void StornoLineInASaleTakesTheProductBack()
         {
             string sold = Product(30m, 10, out string c1), back = Product(10m, 3, out string c2);

@@ -262,14 +262,18 @@ namespace ObneTra
 
                 int gest_id = vfu.SET_DEFAUL_GEST();
 
-                // Only positive totals are booked. A zero or negative payment type creates no
-                // INCASARI row.
-                if (total_cash > 0) AddIncasare("CASH", total_cash, rnr, rdate, gest_id);
-                if (total_card > 0) AddIncasare("CARD", total_card, rnr, rdate, gest_id);
-                if (total_cec > 0) AddIncasare("CEC", total_cec, rnr, rdate, gest_id);
-                if (total_tichet > 0) AddIncasare("TICHET", total_tichet, rnr, rdate, gest_id);
-
                 string gestModeZ = vfu.SET_RapGest_ZCasa();
+                // Only positive totals are booked. A zero or negative payment type creates no
+                // INCASARI row. "RAP" and "RAPMARFA" book the takings from the local receipts
+                // below instead, so they are not booked twice.
+                if (gestModeZ != "RAP" && gestModeZ != "RAPMARFA")
+                {
+                    if (total_cash > 0) AddIncasare("CASH", total_cash, rnr, rdate, gest_id);
+                    if (total_card > 0) AddIncasare("CARD", total_card, rnr, rdate, gest_id);
+                    if (total_cec > 0) AddIncasare("CEC", total_cec, rnr, rdate, gest_id);
+                    if (total_tichet > 0) AddIncasare("TICHET", total_tichet, rnr, rdate, gest_id);
+                }
+
                 // "YES" and "CASA" book the VAT groups as the printer reported them. "RAP" and
                 // "RAPMARFA" recompute them from the local receipts instead.
                 if (gestModeZ == "YES" || gestModeZ == "CASA")
@@ -344,9 +348,8 @@ namespace ObneTra
                     cmdX.Dispose();
 
 
-                    // Takings are booked from the local receipts in this mode. In "RAP" mode with
-                    // a model whose branch filled the printer totals, they are booked twice, once
-                    // above and once here.
+                    // Takings are booked from the local receipts in this mode, not from the
+                    // printer totals.
                     if (posTotalCash > 0) AddIncasare("CASH", posTotalCash, rnr, rdate, gest_id);
                     if (posTotalCard > 0) AddIncasare("CARD", posTotalCard, rnr, rdate, gest_id);
                     if (posTotalCec > 0) AddIncasare("CEC", posTotalCec, rnr, rdate, gest_id);
