@@ -168,23 +168,24 @@ namespace Enterprise.Tests
         [Test]
         public void RequiredColumnsAreAddedToTablesThatHaveRows()
         {
-            // SelfUpdateWin's steps 16, 23 and 24 on a scratch database whose INCASARI, RECEPTIE and BON_CONSUM already hold a row
+            // SelfUpdateWin's steps 16, 23, 24 and 40 on a scratch database whose INCASARI, RECEPTIE, BON_CONSUM and PRODUSE already hold a row
             var b = new FbConnectionStringBuilder(con.ConnectionString) { Database = System.IO.Path.GetDirectoryName(con.Database) + "/notnull_test.fdb" };
             FbConnection.CreateDatabase(b.ToString(), 16384, true, true);
             using (var c = new FbConnection(b.ToString()))
             {
                 c.Open();
-                foreach (string t in new[] { "INCASARI", "RECEPTIE", "BON_CONSUM" })
+                foreach (string t in new[] { "INCASARI", "RECEPTIE", "BON_CONSUM", "PRODUSE" })
                 {
-                    TestDb.Scalar(c, "CREATE TABLE " + t + " (ID INTEGER)");
-                    TestDb.Scalar(c, "INSERT INTO " + t + " VALUES (1)");
+                    TestDb.Scalar(c, "CREATE TABLE " + t + " (ID VARCHAR(20))");
+                    TestDb.Scalar(c, "INSERT INTO " + t + " VALUES ('1')");
                 }
                 using (var w = new SelfUpdateWin(c, vfu))
-                    foreach (string step in new[] { "Update_Base_16", "Update_Base_23", "Update_Base_24" })
+                    foreach (string step in new[] { "Update_Base_16", "Update_Base_23", "Update_Base_24", "Update_Base_40" })
                         typeof(SelfUpdateWin).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, null);
                 Assert.That(TestDb.Scalar(c, "SELECT '[' || NR_FACTURA || ']' FROM INCASARI"), Is.EqualTo("[]"));
                 Assert.That(TestDb.Scalar(c, "SELECT ANGAJAT FROM RECEPTIE"), Is.EqualTo(0));
                 Assert.That(TestDb.Scalar(c, "SELECT ANGAJAT FROM BON_CONSUM"), Is.EqualTo(0));
+                Assert.That(TestDb.Scalar(c, "SELECT IDM FROM PRODUSE"), Is.EqualTo(0));
             }
             FbConnection.ClearAllPools();
             FbConnection.DropDatabase(b.ToString());

@@ -266,9 +266,9 @@ namespace ObneTra
         }
         catch (Exception)
         {
-          // Adding a NOT NULL column without a default to a table with rows depends on the server
-          // accepting it; the loop below gives each row a value.
-          string CommandText = "ALTER TABLE PRODUSE ADD IDM INTEGER NOT NULL";
+          // The default lets the server add the NOT NULL column to a table with rows; the loop
+          // below gives each row its own value.
+          string CommandText = "ALTER TABLE PRODUSE ADD IDM INTEGER DEFAULT 0 NOT NULL";
           IDbCommand command = this.vfdbcon.CreateCommand();
           command.CommandText = CommandText;
           command.ExecuteNonQuery();
