@@ -465,5 +465,26 @@ namespace Enterprise.Tests
             }
             finally { TestDb.Scalar(con, "DELETE FROM CRM_SARCINI WHERE NUME=@p0", "cap " + sfx); }
         }
+
+        [Test]
+        public void TodayPanelOfACustomerWithNoEventsIsEmptiedAndShowsPageOneOfOne()
+        {
+            int cust = Customer("Ev " + sfx), none = Customer("Fara " + sfx);
+            TestDb.Scalar(con, "INSERT INTO CRM_HISTORY(ID,TEXT,TIP,ANGAJAT_ID,ANGAJAT_NUME,DATA_ADD,ACT_ID,CUST_ID,CUST_NUME) VALUES(@p0,'Nota','NOTA',0,'',@p1,0,@p2,@p3)",
+                NextId("CRM_HISTORY"), DateTime.Now, cust, "Ev " + sfx);
+            var today = new CrmCustomerHistoryToday(vp);
+            vp.customerId = cust;
+            vp.useCustomerId = true;
+            try
+            {
+                today.LoadTodayHistory();
+                Assert.That(((Control)F(today, "panelAzi")).Controls.Count, Is.EqualTo(1));
+                vp.customerId = none;
+                today.LoadTodayHistory();
+                Assert.That(((Control)F(today, "panelAzi")).Controls.Count, Is.EqualTo(0), "the other customer's event leaves");
+                Assert.That(((Label)F(today, "lbl_page")).Text, Is.EqualTo("1 / 1"));
+            }
+            finally { vp.customerId = 0; vp.useCustomerId = false; today.Dispose(); }
+        }
     }
 }

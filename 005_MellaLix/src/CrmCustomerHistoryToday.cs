@@ -651,7 +651,8 @@ namespace MellaLix
                 if (page < 1) page = 1;
                 // Example: 45 events at 20 per page give 3 pages. Page 3 asks for ROWS 41 TO 60,
                 // and Firebird, counting from 1 and inclusive, returns rows 41 to 45.
-                tlPages = (int)Math.Ceiling((decimal)total_found / (decimal)entryOnPage);
+                // No events still make one (empty) page, so the row range never goes below 1.
+                tlPages = Math.Max(1, (int)Math.Ceiling((decimal)total_found / (decimal)entryOnPage));
                 if (page > tlPages) page = tlPages;
                 int row_min = (page - 1) * entryOnPage + 1;
                 int row_max = row_min + entryOnPage - 1;
