@@ -471,5 +471,28 @@ namespace Enterprise.Tests
             }
             finally { l.Stop(); }
         }
+
+        [Test]
+        public void ClientImportThatCannotClearTheOldClientsSaysSoAndAddsNone()
+        {
+            int old = Id("DISTRIBUITORI");
+            TestDb.Scalar(con, "INSERT INTO DISTRIBUITORI(ID,NUMEFIRMA) VALUES(@p0,@p1)", old, "Vechi " + sfx);
+            string csv = Path.Combine(Path.GetTempPath(), "clienti" + sfx + ".csv");
+            File.WriteAllText(csv, "\"Vechi " + sfx + "\",\"Str. Mare\",\"1\",\"\",\"\",\"\",\"Cluj\",\"Cluj\",\"400000\",\"RO123\",\"J12/1/2020\",\"0722\",\"\",\"a@b.ro\",\"\",\"RO49AAAA\",\"Banca\"\n");
+            using (var till = TestDb.Open())
+            using (var busy = till.BeginTransaction())
+            using (var form = new ImportClientiCsv(con, vfu))
+            {
+                // another workstation is updating that client, so its row cannot be deleted now
+                new FbCommand("UPDATE DISTRIBUITORI SET TEL='0722' WHERE ID=" + old, till, busy).ExecuteNonQuery();
+                form.Show();
+                F<OpenFileDialog>(form, "ofd").FileName = csv;
+                F<CheckBox>(form, "check_golire_clienti").Checked = true;
+                Assert.That(TestDb.Said(() => Click(form, "btn_cat_Click")), Does.StartWith("Eroare la stergerea clientilor existenti!"));
+                busy.Rollback();
+            }
+            File.Delete(csv);
+            Assert.That(TestDb.Scalar(con, "SELECT COUNT(*) FROM DISTRIBUITORI WHERE NUMEFIRMA=@p0", "Vechi " + sfx), Is.EqualTo(1), "no second copy of the client");
+        }
     }
 }

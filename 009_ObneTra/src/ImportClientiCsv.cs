@@ -1132,8 +1132,7 @@ namespace ObneTra
                 if (ofd.FileName.Length > 3)
                 {
                     // With the box checked, every client row is deleted before importing. If the
-                    // delete fails, the error goes to the application log and the import still
-                    // runs on top of the existing rows.
+                    // delete fails, the error is logged and shown, and nothing is imported.
                     if (check_golire_clienti.Checked)
                     {
                         try
@@ -1141,15 +1140,16 @@ namespace ObneTra
                             string sql = "DELETE FROM DISTRIBUITORI";
 
                             IDbCommand updatecmd = vfdbcon.CreateCommand();
-                            // The list entry is added before the DELETE runs, so it shows even
-                            // when the delete fails.
-                            eventlist.Items.Add("client table cleared");
                             updatecmd.CommandText = sql;
                             updatecmd.ExecuteNonQuery();
+                            // The list entry is added once the DELETE has run.
+                            eventlist.Items.Add("client table cleared");
                         }
                         catch (Exception ex)
                         {
                             mylog.LogMessage("ImportClientiCsv::Import:GolireClienti" + ex.ToString());
+                            MessageBox.Show("Eroare la stergerea clientilor existenti!\n\n" + ex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
                     }
                     ImportClienti();
@@ -1195,13 +1195,15 @@ namespace ObneTra
                             string sql = "DELETE FROM DISTRIBUITORI";
 
                             IDbCommand updatecmd = vfdbcon.CreateCommand();
-                            eventlist.Items.Add("client table cleared");
                             updatecmd.CommandText = sql;
                             updatecmd.ExecuteNonQuery();
+                            eventlist.Items.Add("client table cleared");
                         }
                         catch (Exception ex)
                         {
                             mylog.LogMessage("ImportClientiCsv::Import:GolireClienti1" + ex.ToString());
+                            MessageBox.Show("Eroare la stergerea clientilor existenti!\n\n" + ex.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
                     }
                     ImportClientiFidelizare();
