@@ -268,5 +268,21 @@ namespace Enterprise.Tests
             Assert.That(TestDb.Scalar(con, "SELECT NUMEFIRMA FROM DISTRIBUITORI WHERE ID=@p0", id), Is.EqualTo(name).IgnoreCase);
             Assert.That(vfu.GetIdDistribuitor(name.ToUpper() + " mare srl"), Is.EqualTo(other), "the whole name, in any case");
         }
+
+        [Test]
+        public void ExchangeRateOfADayWithNoneIsTheLastStoredOneWhenTheDownloadFails()
+        {
+            DateTime day = new DateTime(2005, new Random().Next(1, 13), new Random().Next(5, 28));
+            TestDb.Scalar(con, "DELETE FROM CURS_BNR WHERE VALUTA='EUR' AND DATA_ADD>=@p0 AND DATA_ADD<@p1", day.AddDays(-3), day.AddDays(1));
+            TestDb.Scalar(con, "INSERT INTO CURS_BNR(DATA_ADD,VALUTA,CURS) VALUES(@p0,'EUR',4.1234)", day.AddDays(-3));
+            string url = vfu.bnr_xml;
+            vfu.bnr_xml = "http://127.0.0.1:9/nbrfxrates.xml";   // the rate server cannot be reached
+            try
+            {
+                Assert.That(vfu.GetCursValutar("EUR", day), Is.EqualTo(4.1234m));
+                Assert.That(vfu.curs_euro, Is.EqualTo(4.1234m));
+            }
+            finally { vfu.bnr_xml = url; }
+        }
     }
 }

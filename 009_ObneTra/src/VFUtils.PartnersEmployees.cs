@@ -619,23 +619,24 @@ namespace ObneTra
 
                             cmd.Dispose();
                         }
-                        FirebirdSql.Data.FirebirdClient.FbCommand cmd2 = vfdbcon.CreateCommand();
-                        cmd2.CommandText = "SELECT CURS,DATA_ADD FROM CURS_BNR WHERE VALUTA=@valuta AND DATA_ADD<='" + data.ToString(this.dbdateformat) + "' ORDER BY DATA_ADD DESC";
-                        cmd2.Parameters.AddWithValue("@valuta", valuta);
-                        System.Data.IDataReader tbl = cmd2.ExecuteReader();
-                        if (tbl.Read())
-                        {
-                            rdi = tbl.GetDecimal(0);
-                            this.data_euro = tbl.GetDateTime(1);
-                        }
-                        tbl.Close();
-                        tbl.Dispose();
-                        cmd2.Dispose();
                     }
-                    catch (System.Exception)
+                    catch (System.Exception ex)
                     {
-                        //do nothing;
+                        // A failed download is logged; the latest stored rate is still read below.
+                        mylog.LogMessage("VFUTIL::GetCursValutar() download " + ex.ToString());
                     }
+                    FirebirdSql.Data.FirebirdClient.FbCommand cmd2 = vfdbcon.CreateCommand();
+                    cmd2.CommandText = "SELECT CURS,DATA_ADD FROM CURS_BNR WHERE VALUTA=@valuta AND DATA_ADD<='" + data.ToString(this.dbdateformat) + "' ORDER BY DATA_ADD DESC";
+                    cmd2.Parameters.AddWithValue("@valuta", valuta);
+                    System.Data.IDataReader tbl = cmd2.ExecuteReader();
+                    if (tbl.Read())
+                    {
+                        rdi = tbl.GetDecimal(0);
+                        this.data_euro = tbl.GetDateTime(1);
+                    }
+                    tbl.Close();
+                    tbl.Dispose();
+                    cmd2.Dispose();
                 }
                 rdi = System.Math.Round(rdi, 4, System.MidpointRounding.AwayFromZero);//strict
                 this.curs_euro = rdi;
