@@ -425,6 +425,21 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void TaxWithheldPaymentWhoseProductLineFailsToSaveIsToldToTheUser()
+        {
+            string p = Product("V", 3m, 1, 3m, 0, 0);
+            Q("UPDATE PRODUSE SET NUME=@p0 WHERE ID=@p1", "Fier ștanțat " + tag, p);   // the line's table keeps WIN1251 text, which has no ș
+            using (var f = new DispozitiePlataCuRetinereImpozit(con, vfu))
+            {
+                f.Show();
+                Fld<TextBox>(f, "box_nume").Text = "Pf " + tag;
+                Fld<TextBox>(f, "box_cnp").Text = "1900101123456";
+                Call(f, "AddToCart", p, 1m, 3m);
+                Assert.That(TestDb.Said(() => Click(f, "Btn_okClick")), Does.StartWith("Eroare la salvarea dispozitiei!"));
+            }
+        }
+
+        [Test]
         public void SalesAnalysisListsTheSoldProductAndClient()
         {
             int client = Client("Client AV " + tag);

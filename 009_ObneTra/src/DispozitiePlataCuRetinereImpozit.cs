@@ -1291,6 +1291,7 @@ namespace ObneTra
 					} catch(Exception er)
 					{
 						mylog.LogMessage("DispozitiePlataCuRetinereImpozit::Save"+er.ToString());
+						MessageBox.Show("Eroare la salvarea dispozitiei!\n\n" + er.Message, "Eroare", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			} catch (Exception er) {
