@@ -256,17 +256,30 @@ namespace ObneTra
                 newcode = newcode.Replace(' ', '_');
                 newcode = this.vfu.ClearString(newcode, 20);
                 string nume = "Conform bon fiscal " + nrBon + " din " + datetime.ToString(this.vfu.clientdateformat);
-                this.dbcmd = this.vfdbcon.CreateCommand();
                 // Any product with this code is removed first, so the insert below replaces it.
-                this.dbcmd.CommandText = "DELETE FROM PRODUSE WHERE ID=@ID";
-                this.AddParameter("@ID", newcode);
-                this.dbcmd.ExecuteNonQuery();
-                this.query = string.Concat(new object[] { "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,DATALAST) VALUES (", idm, ",@ID,@NUME,0,0,", pret, ",1,1,'OK','", DateTime.Now.ToString(this.vfu.dbdateformat), "')" });
-                this.dbcmd = this.vfdbcon.CreateCommand();
-                this.dbcmd.CommandText = this.query;
-                this.AddParameter("@ID", newcode);
-                this.AddParameter("@NUME", nume);
-                this.dbcmd.ExecuteNonQuery();
+                // Both run in one transaction, so a failed insert leaves that product in place.
+                IDbTransaction dbtrans = this.vfdbcon.BeginTransaction();
+                try
+                {
+                    this.dbcmd = this.vfdbcon.CreateCommand();
+                    this.dbcmd.Transaction = dbtrans;
+                    this.dbcmd.CommandText = "DELETE FROM PRODUSE WHERE ID=@ID";
+                    this.AddParameter("@ID", newcode);
+                    this.dbcmd.ExecuteNonQuery();
+                    this.query = string.Concat(new object[] { "INSERT INTO PRODUSE(IDM,ID, NUME, GRUP_PRODUS, AMBALAJ, PRET, UM, STOC, STATUS,DATALAST) VALUES (", idm, ",@ID,@NUME,0,0,", pret, ",1,1,'OK','", DateTime.Now.ToString(this.vfu.dbdateformat), "')" });
+                    this.dbcmd = this.vfdbcon.CreateCommand();
+                    this.dbcmd.Transaction = dbtrans;
+                    this.dbcmd.CommandText = this.query;
+                    this.AddParameter("@ID", newcode);
+                    this.AddParameter("@NUME", nume);
+                    this.dbcmd.ExecuteNonQuery();
+                    dbtrans.Commit();
+                }
+                catch
+                {
+                    dbtrans.Rollback();
+                    throw;
+                }
                 // Set only after both statements succeed; otherwise it stays empty for the caller.
                 this.lastcode = newcode;
                 base.Close();
