@@ -230,7 +230,7 @@ public partial class DalnoraCategoriiTva : System.Windows.Forms.Form
                     setcatg.Dispose();
                 }
                 // Only reached when every row was written. On an exception the form stays open and
-                // the error is only logged.
+                // the error is logged and shown; rows written before it stay.
                 Close();
             }
             catch (Exception le)
