@@ -50,7 +50,11 @@ fi
 # an FTP server on this machine for the exports (user ftpsync, folder /srv/ftpsync)
 id ftpsync >/dev/null 2>&1 || { useradd -m -d /srv/ftpsync -s /bin/sh ftpsync; echo 'ftpsync:ftpsync' | chpasswd; }
 install -d -o ftpsync -g ftpsync /srv/ftpsync   # also when an earlier run's folder was removed
-pgrep -x pure-ftpd >/dev/null || pure-ftpd -S 127.0.0.1,21 -l unix -A -E -B
+# (one that the package started itself does not chroot its users, so the stock export's "/C.<user>/..." misses the folder: that one is stopped)
+if ! kill -0 "$(cat /run/pure-ftpd.ftpsync.pid 2>/dev/null)" 2>/dev/null; then
+  pkill -x pure-ftpd || true; for i in $(seq 1 20); do pgrep -x pure-ftpd >/dev/null || break; sleep 0.5; done
+  pure-ftpd -S 127.0.0.1,21 -l unix -A -E -B -g /run/pure-ftpd.ftpsync.pid
+fi
 # MariaDB for the online server's tables (StocSync, the till's online search, NewProduct's barcode check)
 if ! mariadb -e "select 1" >/dev/null 2>&1; then
   mkdir -p /run/mysqld; chown mysql:mysql /run/mysqld
