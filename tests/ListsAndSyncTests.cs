@@ -20,6 +20,7 @@ namespace Enterprise.Tests
         VFUtils vfu;
         string tag;
         DateTime day;
+        static int month = new Random().Next(240);   // each test its own month of 1990-2009 (ImportExportTests dates its notes 2010-2019)
 
         [SetUp]
         public void Open()
@@ -27,8 +28,7 @@ namespace Enterprise.Tests
             con = TestDb.Open();
             vfu = new VFUtils(con);
             tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-            var rnd = new Random();
-            day = new DateTime(1990 + rnd.Next(25), rnd.Next(1, 13), rnd.Next(1, 28));
+            day = new DateTime(1990, 1, 1).AddMonths(month++ % 240).AddDays(new Random().Next(27));
         }
 
         [TearDown]
