@@ -176,6 +176,23 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void ExportBeforeTheLocationIsFoundOnTheServerUploadsNothing()
+        {
+            SetField("FolderPl", "");   // the location code is not in the server's list, so the folders were never checked
+            SetField("CanSyncVanzari", true);
+            Lib.vfu.API_set_LastSync("fa", DateTime.Now.AddSeconds(-5));
+            int fid = NextId("FACTURI"), before = LastDoc("FACT");
+            TestDb.Scalar(con, "INSERT INTO FACTURI(ID,SERIA,NR,DATA_EMITERII,GEST_ID,CRM2) VALUES(@p0,'FT',@p1,@p2,0,0)", fid, "79" + fid, DateTime.Now);
+            try
+            {
+                Call("ExportNow");
+                Assert.That(LastDoc("FACT"), Is.EqualTo(before), "no invoice file goes to the server's root");
+                Assert.That(TestDb.Scalar(con, "SELECT CRM2 FROM FACTURI WHERE ID=@p0", fid), Is.EqualTo(0));
+            }
+            finally { TestDb.Scalar(con, "UPDATE FACTURI SET CRM2=1 WHERE ID=@p0", fid); }
+        }
+
+        [Test]
         public void SubscriptionCheckRefusesWhenTheRightsServerCannotBeReachedAndNothingIsExported()
         {
             string live = Lib.vfu.ApiWebServerLive;

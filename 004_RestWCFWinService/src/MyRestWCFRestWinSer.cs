@@ -412,6 +412,13 @@ namespace RestWCFWinService
         /// </summary>
         private void ExportNow()
                 {
+                    // Every remote path is built from FolderPl, which stays empty until the
+                    // location code is found on the server.
+                    if (FolderPl == "")
+                    {
+                        Log("AutoSync API STOP!: Cod PL negasit pe server!");
+                        return;
+                    }
                     // Row caps per run for stock, receipts and invoices. Rows beyond a cap are
                     // exported on later ticks, because each watermark stops at the last row read.
                     int QryRecordLimitP = 1000;
