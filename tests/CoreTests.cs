@@ -237,10 +237,12 @@ namespace Enterprise.Tests
         }
 
         [Test]
-        public void ActivaPaymentThatFailsIsNotReportedAsDone()
+        public void RegisterPaymentThatFailsIsNotReportedAsDone()
         {
             var v = new VFUtils(con) { FpNormevio = new LansaNex.FP() };   // no server address: the register's commands fail
             Assert.That(new fpr_activa(v).Pay(10m, 0), Is.Not.EqualTo("OK"));
+            v = new VFUtils(con) { BF_casa_comm = "TCPIP", BF_casa_ip = "127.0.0.1" };   // no register listens here
+            Assert.That(new fpr_partner(v).Pay(10m, "cash", out decimal owed), Is.Not.EqualTo("OK"));
         }
 
         [Test]

@@ -230,7 +230,7 @@ namespace ObneTra
             return rez;
         }
         /// <summary>
-        /// Always returns "OK". Failures are only logged, and subtotal then stays 0.
+        /// Returns "OK", or the error's text when the payment fails; subtotal then stays 0.
         /// </summary>
         public string Pay(decimal suma, string paytype, out decimal subtotal)
         {
@@ -259,6 +259,7 @@ namespace ObneTra
             catch (Exception ex)
             {
                 Log("Pay Error: " + ex.Message);
+                rez = ex.ToString();
             }
             vfu.ReqIndex_Bf++;
             return rez;
