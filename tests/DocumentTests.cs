@@ -466,6 +466,23 @@ namespace Enterprise.Tests
         }
 
         [Test]
+        public void YearlyReceiptsPerStoreAreThoseOfTheSelectedYear()
+        {
+            int pos = Next("BON_FISCAL", "POSNR"), year = DateTime.Now.Year - 1;
+            Q("INSERT INTO GRUP_PRODUSE(ID,DENUMIRE,PARENT,CODSYNC) VALUES(@p0,@p1,0,@p2)", Next("GRUP_PRODUSE"), "Gest AV " + tag, pos);
+            Q("INSERT INTO BON_FISCAL(NR,ANGAJAT_ID,DATA_ADD,VALOARE_CU_TVA,STATUS,POSNR) VALUES(@p0,1,@p1,300,'OK',@p2)", "AG" + tag, new DateTime(year, 6, 1), pos);
+            Q("UPDATE OR INSERT INTO CURS_BNR(DATA_ADD,VALUTA,CURS) VALUES(@p0,'EUR',4.9750) MATCHING(DATA_ADD,VALUTA)", new DateTime(year, 1, 1));   // the year's months are shown in euro too
+            using (var f = new AnalizaVanzari(con, vfu))
+            {
+                f.Show();
+                Fld<ComboBox>(f, "combo_anbf").SelectedItem = year.ToString();
+                Click(f, "btn_gen_bfrap_Click");
+                var store = Fld<System.Windows.Forms.DataVisualization.Charting.Chart>(f, "chart_bf_an_gest").Series["bfLei1"].Points.Single(p => p.AxisLabel == "Gest AV " + tag);
+                Assert.That(store.YValues[0], Is.EqualTo(300d), "the store's receipts of " + year);
+            }
+        }
+
+        [Test]
         public void RollLabelsPrintThePdfWithTheProductName()
         {
             string p = Product("E", 10m, 1, 11.9m, 0, 0);

@@ -190,9 +190,9 @@ namespace ObneTra
 
                 lbl_bftl1x.Text = "Total BF lei pe gestiuni (" + anulbf1 + ")";
                 chart_bf_an_gest.Series["bfLei1"].Points.Clear();
-                // The per-store chart covers the whole year of dataCur, not the selected year.
-                DateTime dela0 = new DateTime(dataCur.Year, 1, 1, 0, 0, 0);
-                DateTime pinala0 = new DateTime(dataCur.Year, 12, 31, 23, 59, 59);
+                // The per-store chart covers the whole first selected year.
+                DateTime dela0 = new DateTime(anulbf1, 1, 1, 0, 0, 0);
+                DateTime pinala0 = new DateTime(anulbf1, 12, 31, 23, 59, 59);
                 // Top-level product groups are the stores. Their CODSYNC is matched against
                 // BON_FISCAL.POSNR.
                 string sqlString_gest = "SELECT DENUMIRE,CODSYNC FROM GRUP_PRODUSE WHERE PARENT=0 ORDER BY DENUMIRE";
